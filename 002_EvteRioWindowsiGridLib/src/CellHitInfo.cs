@@ -1,0 +1,21 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace EvteRio.Windows.iGridLib
+{
+class CellHitInfo
+{
+public iGControlState ControlState;
+public CellInfo Cell;
+public Rectangle Bounds;
+public bool IsActive; 
+/// <summary>
+/// The constructor leaves Bounds and ControlState at their default values.
+/// </summary>
+public CellHitInfo(CellInfo cell, bool isActive)
+{
+	Cell = cell;
+	IsActive = isActive;
+}
+} 
+}

@@ -1,0 +1,775 @@
+namespace EvteRio.Windows.iGridLib {
+    using System;
+    using System.ComponentModel;
+    using System.ComponentModel.Design;
+    using System.ComponentModel.Design.Serialization;
+    using System.Collections.Generic;
+    public partial class iGrid : System.Windows.Forms.Control, System.ComponentModel.ISupportInitialize {
+        /// <summary>
+        /// Returns the first and last visible index whose area is neither Hidden nor Disabled and
+        /// that is Active or flagged. Both stay -1 when none qualify.
+        /// </summary>
+        private void GetVisibleRowRange(out int colIndexFirst, out int colIndexLast) {
+            colIndexFirst = -1;
+            colIndexLast = -1;
+            bool l = HasTreeColumnActive();
+            for (int i = 0; i < VisibleRowCount; i++) {
+                CellKind c = GetHitArea(i, l);
+                if (c == CellKind.Hidden || c == CellKind.Disabled) {
+                    continue;
+                }
+                if (columns[RowIndexes[i]].e || c == CellKind.Active) {
+                    if (colIndexFirst < 0) {
+                        colIndexFirst = i;
+                    }
+                    colIndexLast = i;
+                }
+            }
+        }
+        /// <summary>
+        /// Puts the pair in ascending order: (7, 3) gives 3 and 7. Equal values pass through.
+        /// </summary>
+        private void OrderBounds(int row1, int row2, out int resRow1, out int resRow2) {
+            if (row1 > row2) {
+                resRow2 = row1;
+                resRow1 = row2;
+            } else {
+                resRow2 = row2;
+                resRow1 = row1;
+            }
+        }
+        private bool CanLayout() {
+            return suspendCount == 0 && IsHorizontalLayout();
+        }
+        private bool HasPendingRedraw() {
+            return (isScrolling || hasPendingRedraw) && CanLayout();
+        }
+        /// <summary>
+        /// Paints one band per level, each columnWidth wide, from x rightward or from the right
+        /// edge when flipped. The graphics clip is restored before returning.
+        /// </summary>
+        private void DrawTreeColumnBands(System.Drawing.Graphics graphics, int rowIndex, int levelCount, int firstBottomLevel, bool printing, bool skipBackColor, bool skipSelectionColor, bool clipToVisible, bool drawBorders, int x, int width, int y, int height, int visibleHeight, iGCellStyle style, bool fillSelection, bool rowSelected, System.Drawing.SolidBrush[] levelBrushes, int colIndex, bool bottomFlag1, bool bottomFlag2, bool bottomFlag3, bool bottomFlag4, bool bottomFlag5, bool drawLines, System.Drawing.Pen linePen, int lineOffset, int lineExtension, bool isFlipped, System.Collections.Generic.List<iGTreeBranchState> branchStates, bool backColorFlag1, bool backColorFlag2) {
+            System.Drawing.Region region2Restore = null;
+            System.Drawing.Region region = null;
+            // Clipping is needed only when the bands overflow: 3 levels of 16 need 48, so width 40
+            // is clipped to x..x+40 over the full control height. A zero or negative width draws
+            // nothing.
+            if (width < levelCount * columnWidth) {
+                if (width <= 0) {
+                    return;
+                }
+                // The clip read here is kept to be restored and disposed at the end.
+                region2Restore = graphics.Clip;
+                region = region2Restore.Clone();
+                region.Intersect(new System.Drawing.Rectangle(x, 0, width, Height));
+                graphics.Clip = region;
+            }
+            int w;
+            // The branch pen width is kept free inside each band for the separator line. The fill
+            // is columnWidth - w wide and shifted by w when flipped.
+            if (drawLines) {
+                w = TreeBranchPen.Width;
+            } else {
+                w = 0;
+            }
+            bool mm;
+            // Clipping to the visible height is disabled when printing or drawing borders. ee is
+            // subtracted from band height only for levels at or past firstBottomLevel, and only
+            // when mm is set.
+            int ee = GetColHdrsBottomDisp(rowIndex, colIndex, printing, bottomFlag1, bottomFlag2, bottomFlag3, bottomFlag4, printing || drawBorders ? false : clipToVisible, out mm);
+            System.Drawing.Size sgs = GetTreeButtonFullSize();
+            int yy = 0;
+            System.Drawing.Color c = GetSelectionBackColor(rowSelected);
+            for (int i = 0; i < levelCount; i++) {
+                int xt;
+                if (isFlipped) {
+                    // yy is the horizontal offset of the level: with columnWidth 16, level 2
+                    // starts at x + 32, or flipped at x + width - 48.
+                    xt = x + width - yy - columnWidth;
+                } else {
+                    xt = x + yy;
+                }
+                int bxt = xt;
+                if (isFlipped) {
+                    bxt = bxt + w;
+                }
+                int wtt = columnWidth - w;
+                bool draw;
+                int ht;
+                if (!printing && !drawBorders && clipToVisible != false) {
+                    ht = System.Math.Min(visibleHeight, height);
+                } else {
+                    ht = height;
+                }
+                if (firstBottomLevel <= i) {
+                    if (mm) {
+                        ht = ht - ee;
+                    }
+                }
+                System.Drawing.SolidBrush br;
+                System.Drawing.Brush b;
+                if (DrawLevelIndentPart(rowIndex, i, graphics, new System.Drawing.Rectangle(xt, y, columnWidth, ht))) {
+                    // A cached brush for this level takes precedence. An empty color skips the
+                    // fill but still draws the separator line. Without a cached brush, the cell
+                    // back color and selection fill the full band and no separator is drawn.
+                    if (i < levelBrushes.Length && levelBrushes[i] != null) {
+                        if (!levelBrushes[i].Color.IsEmpty) {
+                            graphics.FillRectangle(levelBrushes[i], bxt, y, wtt, ht);
+                        }
+                        draw = true;
+                    } else {
+                        if (colorizeRowLevelIndentEnabled || !skipBackColor) {
+                            System.Drawing.Color cl = ResolveCellBackColor(rowIndex, false, null, style, null, iGControlState.Normal, backColorFlag1, backColorFlag2);
+                            if (!cl.IsEmpty) {
+                                br = new System.Drawing.SolidBrush(cl);
+                                try {
+                                    graphics.FillRectangle(br, xt, y, columnWidth, ht);
+                                } finally {
+                                    if (br != null) {
+                                        ((System.IDisposable)br).Dispose();
+                                    }
+                                }
+                            }
+                        }
+                        if (colorizeRowLevelIndentEnabled || !skipSelectionColor) {
+                            if (fillSelection) {
+                                b = new System.Drawing.SolidBrush(c);
+                                try {
+                                    graphics.FillRectangle(b, xt, y, columnWidth, ht);
+                                } finally {
+                                    if (b != null) {
+                                        ((System.IDisposable)b).Dispose();
+                                    }
+                                }
+                            }
+                        }
+                        draw = false;
+                    }
+                } else {
+                    draw = false;
+                }
+                if (drawLines) {
+                    if (draw) {
+                        if (isFlipped) {
+                            graphics.DrawLine(linePen, bxt - lineOffset, y, bxt - lineOffset, y + height + lineExtension);
+                        } else {
+                            graphics.DrawLine(linePen, bxt + columnWidth - lineOffset, y, bxt + columnWidth - lineOffset, y + height + lineExtension);
+                        }
+                    }
+                }
+                int ax, axx, awidth;
+                // branchStates is indexed by level, so when not null it must hold at least
+                // levelCount entries. Full draws a line through the tree button's center position
+                // for the full or visible height.
+                if (branchStates != null && branchStates[i] == iGTreeBranchState.Full) {
+                    GetTreeStateX(sgs.Width, xt, columnWidth, isFlipped, out ax, out axx);
+                    awidth = ax + axx / 2;
+                    int ay;
+                    if (!printing && !drawBorders && clipToVisible != false) {
+                        ay = y + System.Math.Min(visibleHeight, height);
+                    } else {
+                        ay = y + height;
+                    }
+                    DrawTreeLine(graphics, awidth, y, awidth, ay);
+                }
+                yy += columnWidth;
+            }
+            if (region2Restore != null) {
+                graphics.Clip = region2Restore;
+                region.Dispose();
+                region2Restore.Dispose();
+            }
+        }
+        /// <summary>
+        /// The array is grown so index level exists: length 2 and level 4 request 3 more slots. The
+        /// previous brush in that slot is disposed before being replaced.
+        /// </summary>
+        private void UpdateBrushCache(int rowIndex, int colIndex, int level, ref System.Drawing.SolidBrush[] b) {
+            System.Drawing.Color c = GetCellForeColor(rowIndex, colIndex, false, GetCell(rowIndex, colIndex).d, GetRowData(rowIndex).n, GetColumnByVisibleIndex(colIndex).n, iGControlState.Normal, false, false, false, false);
+            if (b.Length < level + 1) {
+                b = (System.Drawing.SolidBrush[])ArrayResizer.b(b, typeof(System.Drawing.SolidBrush), b.Length, level - b.Length + 1, b.Length, true);
+            }
+            if (b[level] != null) {
+                b[level].Dispose();
+            }
+            b[level] = new System.Drawing.SolidBrush(c);
+        }
+        /// <summary>
+        /// Walks upward from the row above rowIndex while the level keeps falling. Each auto group
+        /// row with a lower level refreshes the brush for that level, and the walk stops at level
+        /// 0. A zero indent does nothing.
+        /// </summary>
+        private void UpdateGroupIndent(int rowIndex, bool transparentBack, int treeBranchIndent, ref System.Drawing.SolidBrush[] brushes, ref int color_col_sort_grp) {
+            if (treeBranchIndent == 0) return;
+            int colIndex = GetLastFrozenColumn();
+            bool firstSortRow = false;
+            for (int i = rowIndex - 1; i >= 0; i--) {
+                RowInfo rr = GetRowData(i);
+                if (rr.e == iGRowType.AutoGroupRow) {
+                    if (rr.i < treeBranchIndent) {
+                        if (!firstSortRow) {
+                            // Only the nearest qualifying group row sets color_col_sort_grp, and
+                            // only when the back color is not transparent.
+                            if (!transparentBack) color_col_sort_grp = rr.i;
+                            firstSortRow = true;
+                        }
+                        treeBranchIndent = rr.i;
+                        UpdateBrushCache(i, colIndex, treeBranchIndent, ref brushes);
+                        if (treeBranchIndent == 0) return;
+                    }
+                } else {
+                    if (rr.i < treeBranchIndent) {
+                        treeBranchIndent = rr.i;
+                        if (treeBranchIndent == 0) return;
+                    }
+                }
+            }
+        }
+        /// <summary>
+        /// Both branches subtract the scroll offset from baseX: offset 20 and baseX 100 give 80.
+        /// Without horizontal layout, baseX is returned unchanged.
+        /// </summary>
+        private int ComputeOffsetPosition(int x, int baseX, bool isFlipped) {
+            if (isFlipped) return baseX - (ApplyScrollOffset(x, isFlipped) - x);
+            return baseX - (x - ApplyScrollOffset(x, isFlipped));
+        }
+        private int GetLastVisibleRow() {
+            int c = FindLastVisibleRowIndex();
+            if (c >= 0) return RowIndexes[c];
+            else return -1;
+        }
+        /// <summary>
+        /// Returns the visible index, not the RowIndexes entry. -1 means none.
+        /// </summary>
+        private int FindLastVisibleRowIndex() {
+            for (int c = VisibleRowCount - 1; c >= 0; c--) {
+                int tabFirst = GetNextColumn(c);
+                if (UpdateColumnAutoHeight(RowIndexes[tabFirst])) return tabFirst;
+            }
+            return -1;
+        }
+        private int FindVisibleRowAtOrBefore(int startIndex) {
+            return FindVisibleRowInRange(startIndex, 0);
+        }
+        private int FindVisibleRowInRange(int startIndex, int endIndex) {
+            // -1 means start at the last row. The scan runs backward to endIndex inclusive and
+            // returns -1 when no row passes.
+            if (startIndex == -1) startIndex = rowCount - 1;
+            for (int i = startIndex; i >= endIndex; i--) {
+                RowInfo rr = GetRowData(i);
+                if (AndFlags(rr.d, rr.h)) return i;
+            }
+            return -1;
+        }
+        /// <summary>
+        /// Moves x past the level bands: columnWidth 16, 3 levels, 1 frozen gives x + 48 for a
+        /// frozen row and x + 32 otherwise.
+        /// </summary>
+        private int OffsetForBranch(bool fallback, int colIndex, int x, int rowIndex, int frozenLevels, int levelCount) {
+            bool mm;
+            if (GetActualUseShowCols()) {
+                mm = IsKeyCol(colIndex);
+            } else {
+                mm = fallback;
+            }
+            if (mm) {
+                if (rowIndex < FrozenRowCount) {
+                    return x + (levelCount * columnWidth);
+                }
+                return x + ((levelCount - frozenLevels) * columnWidth);
+            }
+            return x;
+        }
+        public System.Drawing.Size GetTreeButtonFullSize() {
+            if (ControlPaint != null && (ControlPaint.SupportedFunctions & iGControlPaintFunctions.TreeButton) == iGControlPaintFunctions.TreeButton) {
+                return ControlPaint.GetTreeButtonSize();
+            }
+            return PaintProvider.e().GetTreeButtonSize();
+        }
+        public static int GetTreeButtonIndent() {
+            return 3;
+        }
+        private int GetTreeButtonWidth() {
+            return GetTreeButtonSpace(GetTreeButtonFullSize());
+        }
+        /// <summary>
+        /// Space is the button width plus 6: a 9-pixel button takes 15.
+        /// </summary>
+        private int GetTreeButtonSpace(System.Drawing.Size size) {
+            return size.Width + 6;
+        }
+        private int FindLastVisibleFrozenColumn() {
+            // Only visible indexes below both frozenColumnCount and VisibleRowCount are checked.
+            for (int c = System.Math.Min(frozenColumnCount, VisibleRowCount) - 1; c >= 0; c--) {
+                int cl = RowIndexes[c];
+                if (UpdateColumnAutoHeight(cl)) return c;
+            }
+            return -1;
+        }
+        private int FindLastVisibleFrozenRow() {
+            for (int r = System.Math.Min(FrozenRowCount, rowCount) - 1; r >= 0; r--) {
+                RowInfo rr = GetRowData(r);
+                if (AndFlags(rr.d, rr.h)) { return r; }
+            }
+            return -1;
+        }
+        /// <summary>
+        /// Border plus row header width from the left, or mirrored from the right edge when
+        /// flipped.
+        /// </summary>
+        private int GetScrollbarEdge(bool isFlipped) {
+            if (isFlipped) return Width - GetBorderWidth() - rowHeader.e();
+            return GetBorderWidth() + rowHeader.e();
+        }
+        private int AddIfRightToLeft(bool isFlipped, int xRightmostPixOfMostLeftCCI, int txtMargin) {
+            if (isFlipped) return xRightmostPixOfMostLeftCCI + txtMargin;
+            return xRightmostPixOfMostLeftCCI;
+        }
+        /// <summary>
+        /// Not flipped, the area right of limit is kept: x 10, width 100, limit 30 gives x 30,
+        /// width 80. Flipped, x..limit is kept, width 20.
+        /// </summary>
+        private void SetClipRect(System.Drawing.Graphics graphics, int limit, int x, int y, int width, int height, bool isFlipped) {
+            if (!IsHorizontalLayout()) return;
+            if (isFlipped) {
+                width = limit - x;
+            } else {
+                width -= limit - x;
+                x = limit;
+            }
+            // The clip is intersected on both the Graphics and its device context, so drawing
+            // through either is limited.
+            graphics.SetClip(new System.Drawing.Rectangle(x, y, width, height), System.Drawing.Drawing2D.CombineMode.Intersect);
+            System.IntPtr hdc = graphics.GetHdc();
+            NativeGdi.IntersectClipRect(hdc, x, y, x + width, y + height);
+            graphics.ReleaseHdc(hdc);
+        }
+        /// <summary>
+        /// Without horizontal layout the value is returned unchanged. Flipped adds the offset;
+        /// otherwise it is subtracted.
+        /// </summary>
+        private int ApplyScrollOffset(int c, bool isFlipped) {
+            if (!IsHorizontalLayout()) return c;
+            if (isFlipped) return c + ScrollOffset.n();
+            return c - ScrollOffset.n();
+        }
+        /// <summary>
+        /// A non-positive size or an empty color draws nothing.
+        /// </summary>
+        private void FillRectIfVisible(System.Drawing.Graphics graphics, int x, int y, int width, int height, System.Drawing.Color color) {
+            if (width <= 0 || height <= 0) return;
+            if (!color.IsEmpty) {
+                using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color)) {
+                    graphics.FillRectangle(brush, x, y, width, height);
+                }
+            }
+        }
+        /// <summary>
+        /// Paints the content and the background of the specified header row of the grid to the specified graphics object.
+        /// </summary>
+        public void DrawRowHdrContents(System.Drawing.Graphics g, int rowIndex, int x, int y, int width, int height, bool drawBackground, bool drawSystemBackground, bool adjustForPrinter) {
+            if (g == null) {
+                throw new System.ArgumentNullException("g");
+            }
+            ValidateRowIndex(rowIndex);
+            if (width < 0 || height < 0) throw new System.ArgumentOutOfRangeException("The width and height cannot be less than zero.");
+            // The Printing flag is reset in finally, even when painting throws.
+            Printing = adjustForPrinter;
+            dpiY = this.CreateGraphics().DpiY;
+            try {
+                rowHeader.a(g, x, y, width, height, rowIndex, iGControlState.Normal, iGRowHdrGlyph.None, GetHdrCellStyle(rowIndex), false, drawBackground, drawSystemBackground, RightToLeft == System.Windows.Forms.RightToLeft.Yes);
+            } finally {
+                Printing = false;
+            }
+        }
+        /// <summary>
+        /// Paints the content and the background of the specified cell of the grid to the specified graphics object.
+        /// </summary>
+        public void DrawCellContents(System.Drawing.Graphics g, int rowIndex, int colIndex, int x, int y, int width, int height, bool drawBackground, int backgroundX, int backgroundWidth, int backgroundHeight, bool isEven, bool isOdd, bool drawComboButton, bool drawEllipsisButton, bool drawTreeButton, iGTreeBranchState treeBranchState, bool forceTreeButtonExpanded, bool plainCheckBox, bool adjustForPrinter) {
+            // Callers pass a column index one lower than the internal one. It is shifted before
+            // validation, and the custom-draw event args convert it back with c - 1.
+            colIndex += 1;
+            if (g == null) {
+                throw new System.ArgumentNullException("g");
+            }
+            ValidateCell(rowIndex, colIndex);
+            if (width < 0 || height < 0) throw new System.ArgumentOutOfRangeException("The width and height cannot be less than zero.");
+            if (drawBackground) {
+                if (backgroundWidth < 0) throw new System.ArgumentOutOfRangeException("The background width cannot be less than zero.");
+                if (backgroundHeight < 0) throw new System.ArgumentOutOfRangeException("The background height cannot be less than zero.");
+            }
+            Cell c = GetCell(rowIndex, colIndex);
+            iGCellStyle s = GetColumn(colIndex).n;
+            RowInfo rr = GetRowData(rowIndex);
+            // The visual-style setting is saved, turned off for printer output, and restored in
+            // finally.
+            bool forceCanUseVisualStyle = PaintProvider.d();
+            if (adjustForPrinter) PaintProvider.b(false);
+            IiGControlPaint cp = PaintProvider.e();
+            System.Drawing.Size treeButtonSize;
+            if (ControlPaint != null && (ControlPaint.SupportedFunctions & iGControlPaintFunctions.TreeButton) == iGControlPaintFunctions.TreeButton) {
+                treeButtonSize = ControlPaint.GetTreeButtonSize();
+            } else {
+                treeButtonSize = cp.GetTreeButtonSize();
+            }
+            int treeButtonWidth = GetTreeButtonSpace(treeButtonSize);
+            iGTreeButtonState tState;
+            bool killTree = GetActualUseShowCols() ? IsKeyCol(colIndex) : IsScrollableCol(GetColumnOrder(colIndex));
+            // Tree buttons appear on group rows, or, for column 1 and above, where killTree is
+            // true.
+            if (drawTreeButton && (rr.e == iGRowType.AutoGroupRow || rr.e == iGRowType.ManualGroupRow || (colIndex >= 1 && killTree != false))) {
+                tState = rr.k;
+            } else {
+                tState = iGTreeButtonState.Absent;
+            }
+            Printing = adjustForPrinter;
+            dpiY = this.CreateGraphics().DpiY;
+            bool enabled = Enabled && PickEnabled(c.d, rr.n, s);
+            iGControlState state = enabled ? iGControlState.Normal : iGControlState.Disabled;
+            System.Drawing.Color back_col, fore_col;
+            System.Drawing.Font font;
+            ResolveCellStyle(rowIndex, colIndex, false, c.d, rr.n, s, state, isEven, isOdd, false, false, out back_col, out fore_col, out font);
+            try {
+                // rr.g forces the expanded glyph regardless of forceTreeButtonExpanded.
+                DrawCellContent(g, rowIndex, colIndex, false, cp, x, y, width, height, backgroundX, backgroundWidth, backgroundHeight, RightToLeft == System.Windows.Forms.RightToLeft.Yes, drawBackground, c.a, c.b, c.c, c.d, rr.n, s, false, false, false, false, state, PickReadOnly(c.d, rr.n, s), PickSingleClickEdit(c.d, rr.n, s), true, rr.e, tState, rr.g ? true : forceTreeButtonExpanded, treeButtonSize, treeButtonWidth, treeBranchState, drawComboButton, drawEllipsisButton, plainCheckBox, back_col, fore_col, font);
+            } finally {
+                Printing = false;
+                if (adjustForPrinter) PaintProvider.b(forceCanUseVisualStyle);
+            }
+        }
+        private void DrawCellContent(System.Drawing.Graphics g, int r, int c, bool isColHdr, IiGControlPaint controlPaint, int x, int y, int width, int height, int bgX, int bgWidth, int bgHeight, bool isFlipped, bool drawBackground, object cellValue, object cellAuxValue, int cellFlags, iGStyleBase cellQuery, iGStyleBase rowQuery, iGStyleBase colQuery, bool isCurrent, bool isShadowed, bool isSelected, bool isRowSelected, iGControlState state, bool readOnly, bool singleClickEdit, bool hasFocus, iGRowType rowType, iGTreeButtonState treeButtonState, bool forceTreeButtonExpanded, System.Drawing.Size treeSignSize, int treeButtonWidth, iGTreeBranchState treeBranchState, bool drawComboButton, bool drawEllipsisButton, bool plainCheckBox, System.Drawing.Color backColor, System.Drawing.Color foreColor, System.Drawing.Font font) {
+            // A zero or negative background size returns before anything is drawn, including
+            // content and hatching, even when width and height are positive.
+            if (bgWidth <= 0 || bgHeight <= 0) return;
+            int xx;
+            // int.MinValue means no explicit background X. The background then starts at the
+            // cell's left edge, or is right-aligned when flipped: x 100, width 80, bgWidth 60
+            // flipped gives 120.
+            if (bgX == int.MinValue) {
+                if (isFlipped) {
+                    xx = x + (width - bgWidth);
+                } else {
+                    xx = x;
+                }
+            } else {
+                xx = bgX;
+            }
+            System.Drawing.Color selColor;
+            if (hasFocus) {
+                selColor = SelectedBackColor;
+            } else {
+                selColor = BackColor2;
+            }
+            System.Drawing.Color rowSelColor = GetSelectionBackColor(hasFocus);
+            SortMode drawType = PickDrawType(cellQuery, rowQuery, colQuery);
+            CellDrawFlags drawFlags = PickDrawTypeFlags(cellQuery, rowQuery, colQuery);
+            CellStyleResult styleResult = PickDrawFlags(cellQuery, rowQuery, colQuery);
+            iGCustomDrawFlags cust = PickCustomDrawFlags(cellQuery, rowQuery, colQuery);
+            if (drawBackground) {
+                if ((cust & iGCustomDrawFlags.Background) != 0) {
+                    if (isColHdr) {
+                        iGCustomDrawColHdrEventArgs chc = new iGCustomDrawColHdrEventArgs(r, c - 1, g, new System.Drawing.Rectangle(xx, y, bgWidth, bgHeight), state);
+                        OnCustomDrawColHdrBackground(chc);
+                    } else {
+                        iGCustomDrawCellEventArgs ce = new iGCustomDrawCellEventArgs(r, c - 1, g, new System.Drawing.Rectangle(xx, y, bgWidth, bgHeight), state, isSelected, isRowSelected);
+                        OnCustomDrawCellBackground(ce);
+                    }
+                } else {
+                    FillRectIfVisible(g, xx, y, bgWidth, bgHeight, backColor);
+                }
+            }
+            if (width > 0 && height > 0) {
+                iGIndent indent;
+                indent = new iGIndent();
+                System.Drawing.ContentAlignment align = System.Drawing.ContentAlignment.TopLeft;
+                // limitFirst and limitLength hold the span still free for content. They are
+                // narrowed in this order: tree button, ellipsis, combo. Each button is placed
+                // inside what the previous ones left.
+                int limitFirst = x;
+                int limitLength = width;
+                bool showButtons = isCurrent || forceTreeButtons;
+                IiGDropDownControl lt = ResolveDropDownControl(r, c, isColHdr, cellQuery, rowQuery, colQuery, false);
+                System.Drawing.Rectangle tsign = System.Drawing.Rectangle.Empty;
+                if (treeButtonState == iGTreeButtonState.Visible || treeButtonState == iGTreeButtonState.Hidden) {
+                    tsign = TreeButtonRectangle(x, y, width, height, isFlipped);
+                    if (isFlipped) {
+                        // When the button is wider than the cell, content starts 3 pixels past the
+                        // button and gets zero length. Otherwise, with width 100 and
+                        // treeButtonWidth 15, the span becomes x + 15 with length 85.
+                        if (treeButtonWidth > limitLength) {
+                            limitFirst = tsign.X + 3;
+                            limitLength = 0;
+                        } else {
+                            limitLength -= treeButtonWidth;
+                        }
+                    } else {
+                        if (treeButtonWidth > limitLength) {
+                            limitFirst = tsign.Right + 3;
+                            limitLength = 0;
+                        } else {
+                            limitFirst += treeButtonWidth;
+                            limitLength -= treeButtonWidth;
+                        }
+                    }
+                }
+                System.Drawing.Rectangle ellipsis;
+                // The ellipsis is shown only when the Clipped flag is set and buttons are shown,
+                // that is, for the current cell or with forceTreeButtons.
+                bool showEllipsis = (drawFlags & CellDrawFlags.Clipped) == 0 || !showButtons ? false : drawEllipsisButton;
+                if (showEllipsis) {
+                    ellipsis = GetPaddedButtonRect(limitFirst, y, limitLength, height, isFlipped);
+                    if (isFlipped) {
+                        limitLength -= ellipsis.X - limitFirst + ellipsis.Width;
+                        limitFirst = ellipsis.X + ellipsis.Width;
+                    } else {
+                        // Not flipped, the span is cut so it ends at the button's left edge.
+                        // limitFirst 20, length 80, ellipsis.X 84 gives length 64. Flipped, the
+                        // span instead starts after the button.
+                        limitLength -= limitFirst + limitLength - ellipsis.X;
+                    }
+                } else {
+                    ellipsis = System.Drawing.Rectangle.Empty;
+                }
+                System.Drawing.Rectangle combo;
+                bool showCombo = showButtons && drawComboButton != false && CanShowComboButton(drawType, drawFlags, lt);
+                if (showCombo) {
+                    combo = GetAlignedButtonRect(limitFirst, y, limitLength, height, isFlipped);
+                    if (isFlipped) {
+                        limitLength -= combo.X - limitFirst + combo.Width;
+                        limitFirst = combo.X + combo.Width;
+                    } else {
+                        limitLength -= limitFirst + limitLength - combo.X;
+                    }
+                } else {
+                    combo = System.Drawing.Rectangle.Empty;
+                }
+                System.Drawing.Rectangle bounds;
+                // A Centered draw type gives the whole remaining span to the check box. The
+                // content span is then emptied, so highlight passes treat the entire background as
+                // the control part.
+                bool onlyCheck = drawType == SortMode.Centered;
+                if (onlyCheck) {
+                    bounds = new System.Drawing.Rectangle(limitFirst, y, limitLength, height);
+                    limitFirst = x;
+                    limitLength = 0;
+                } else {
+                    bounds = System.Drawing.Rectangle.Empty;
+                }
+                // First highlight pass, drawn before buttons and images. An opaque color, or a
+                // part not flagged in SelectedCellHighlight, is painted here so it sits
+                // underneath. The order is row selection, cell selection, then shadow.
+                if (drawBackground) {
+                    if (isRowSelected) {
+                        FillHighlightRect(g, rowSelColor, xx, y, bgWidth, bgHeight, limitFirst, limitLength, (rowSelColor.A == 255 || !((SelectedCellHighlight & iGHighlightSelCellItems.Controls) == iGHighlightSelCellItems.Controls)), (rowSelColor.A == 255 || !((SelectedCellHighlight & iGHighlightSelCellItems.Images) == iGHighlightSelCellItems.Images)), false);
+                    }
+                    if (isSelected) {
+                        FillHighlightRect(g, selColor, xx, y, bgWidth, bgHeight, limitFirst, limitLength, (selColor.A == 255 || !((SelectedCellHighlight & iGHighlightSelCellItems.Controls) == iGHighlightSelCellItems.Controls)), (selColor.A == 255 || !((SelectedCellHighlight & iGHighlightSelCellItems.Images) == iGHighlightSelCellItems.Images)), false);
+                    }
+                    if (isShadowed) {
+                        FillHighlightRect(g, ShadowColor, xx, y, bgWidth, bgHeight, limitFirst, limitLength, (ShadowColor.A == 255 || !((SelectedCellHighlight & iGHighlightSelCellItems.Controls) == iGHighlightSelCellItems.Controls)), (ShadowColor.A == 255 || !((SelectedCellHighlight & iGHighlightSelCellItems.Images) == iGHighlightSelCellItems.Images)), false);
+                    }
+                }
+                int vTop, ww;
+                bool dd;
+                // Branch lines are drawn for Hidden buttons too. Only the button glyph itself
+                // depends on Visible.
+                if (treeButtonState == iGTreeButtonState.Visible || treeButtonState == iGTreeButtonState.Hidden) {
+                    if (treeBranchState != iGTreeBranchState.Absent && treeBranchState != iGTreeBranchState.NotSpecified) {
+                        if (isFlipped) {
+                            vTop = tsign.X + tsign.Width - treeSignSize.Width / 2 - 1;
+                            ww = tsign.X - 3;
+                            if (ww < x) ww = x;
+                            dd = vTop >= x;
+                        } else {
+                            // Not flipped, tsign.X 40 and a 9-pixel sign give a vertical line at
+                            // 44 and a horizontal stub ending at 52, clamped to the cell's last
+                            // pixel.
+                            vTop = tsign.X + treeSignSize.Width / 2;
+                            ww = tsign.X + treeSignSize.Width + 3;
+                            if (ww >= x + width) ww = x + width - 1;
+                            dd = vTop < (x + width);
+                        }
+                        // When the button's center lies outside the cell, no branch lines are
+                        // drawn.
+                        if (dd) {
+                            if (treeBranchState == iGTreeBranchState.Up || treeBranchState == iGTreeBranchState.Full) {
+                                DrawTreeLine(g, vTop, y, vTop, tsign.Y + tsign.Height / 2);
+                            }
+                            if (treeBranchState == iGTreeBranchState.Down || treeBranchState == iGTreeBranchState.Full) {
+                                DrawTreeLine(g, vTop, tsign.Y + tsign.Height / 2, vTop, y + height);
+                            }
+                            DrawTreeLine(g, vTop, tsign.Y + tsign.Height / 2, ww, tsign.Y + tsign.Height / 2);
+                        }
+                    }
+                }
+                if (treeButtonState == iGTreeButtonState.Visible) {
+                    if (ControlPaint != null && (ControlPaint.SupportedFunctions & iGControlPaintFunctions.TreeButton) == iGControlPaintFunctions.TreeButton) {
+                        ControlPaint.DrawTreeButton(g, tsign.X, tsign.Y, tsign.Width, tsign.Height, forceTreeButtonExpanded);
+                    } else {
+                        controlPaint.DrawTreeButton(g, tsign.X, tsign.Y, tsign.Width, tsign.Height, forceTreeButtonExpanded);
+                    }
+                }
+                if (showEllipsis) {
+                    DrawEllipsisButton(g, controlPaint, r, c, state, readOnly, singleClickEdit, ellipsis, isFlipped);
+                }
+                if (showCombo) {
+                    DrawComboButton(g, controlPaint, r, c, isCurrent, !((drawFlags & CellDrawFlags.Underlined) == CellDrawFlags.Underlined), singleClickEdit, state, readOnly, combo);
+                }
+                bool customfore = (cust & iGCustomDrawFlags.Foreground) == iGCustomDrawFlags.Foreground;
+                if (!customfore) {
+                    align = PickImageAlign(cellQuery, rowQuery, colQuery);
+                    indent = PickContentIndent(cellQuery, rowQuery, colQuery);
+                    System.Drawing.Size imgSize = System.Drawing.Size.Empty;
+                    bool textVisible, imageVisible;
+                    string text;
+                    int imageIndex;
+                    System.Windows.Forms.ImageList imageList;
+                    ResolveCellDetails(r, c, isColHdr, cellValue, cellAuxValue, cellFlags, cellQuery, rowQuery, colQuery, drawType, drawFlags, styleResult, lt, out textVisible, out text, out imageVisible, out imageIndex, out imageList);
+                    if (onlyCheck) {
+                        DrawCheckBoxCell(g, controlPaint, cellValue, PickDrawTypeFlags(cellQuery, rowQuery, colQuery), state, readOnly, singleClickEdit, isCurrent, bounds.X, bounds.Y, bounds.Width, bounds.Height, align, indent, plainCheckBox, isFlipped);
+                    } else {
+                        // A pressed column header shifts image and text one pixel right and down.
+                        // The changed y also applies to the highlight pass, the text and the
+                        // custom foreground rectangle.
+                        if (isColHdr && state == iGControlState.Pressed) {
+                            limitFirst++;
+                            y++;
+                        }
+                        // An image index outside the list skips the image without error.
+                        if (imageVisible && imageList != null && imageIndex >= 0 && imageIndex < imageList.Images.Count) {
+                            imgSize = imageList.ImageSize;
+                            DrawCellImage(g, imageList, imageIndex, limitFirst, y, limitLength, height, align, indent, isFlipped, isColHdr && (state == iGControlState.Hot || state == iGControlState.Pressed));
+                        }
+                    }
+                    // Second pass after the image is drawn. Flagged parts are overlaid, and
+                    // FillHighlightRect turns an opaque color into alpha 90 so the image or
+                    // control stays visible.
+                    if (drawBackground && SelectedCellHighlight != 0) {
+                        bool controlsPart = (SelectedCellHighlight & iGHighlightSelCellItems.Controls) == iGHighlightSelCellItems.Controls;
+                        bool imagesPart = (SelectedCellHighlight & iGHighlightSelCellItems.Images) == iGHighlightSelCellItems.Images;
+                        if (isRowSelected) {
+                            FillHighlightRect(g, rowSelColor, xx, y, bgWidth, bgHeight, limitFirst, limitLength, controlsPart, imagesPart, true);
+                        }
+                        if (isSelected) {
+                            FillHighlightRect(g, selColor, xx, y, bgWidth, bgHeight, limitFirst, limitLength, controlsPart, imagesPart, true);
+                        }
+                        if (isShadowed) {
+                            FillHighlightRect(g, ShadowColor, xx, y, bgWidth, bgHeight, limitFirst, limitLength, controlsPart, imagesPart, true);
+                        }
+                    }
+                    if (drawType != SortMode.Centered) {
+                        if (textVisible && text != null && text.Length > 0) {
+                            iGIndent textindent = ApplyImageIndent(cellQuery, rowQuery, colQuery, imgSize, indent, align);
+                            System.Drawing.StringFormat sf = CreateStringFormat(r, c, isColHdr, cellQuery, rowQuery, colQuery);
+                            using (System.Drawing.SolidBrush ee = new System.Drawing.SolidBrush(foreColor)) {
+                                DrawRotatableText(g, text, font, ee, sf, limitFirst, y, limitLength, height, textindent, isFlipped);
+                            }
+                        }
+                    }
+                }
+                // The custom foreground handler gets only the span left after buttons, not the
+                // full cell.
+                if (customfore) {
+                    System.Drawing.Rectangle ee = new System.Drawing.Rectangle(limitFirst, y, limitLength, height);
+                    if (isColHdr) {
+                        iGCustomDrawColHdrEventArgs chf = new iGCustomDrawColHdrEventArgs(r, c - 1, g, ee, state);
+                        OnCustomDrawColHdrForeground(chf);
+                    } else {
+                        iGCustomDrawCellEventArgs eg = new iGCustomDrawCellEventArgs(r, c - 1, g, ee, state, isSelected, isRowSelected);
+                        OnCustomDrawCellForeground(eg);
+                    }
+                }
+            }
+            if (isCurrent) {
+                if (hasFocus && ShowHatchedBackground) {
+                    // With HatchAllRows set, only group rows are hatched here.
+                    if (!HatchAllRows || rowType == iGRowType.AutoGroupRow || rowType == iGRowType.ManualGroupRow) {
+                        DrawHatchedRow(g, xx, y, bgWidth, bgHeight);
+                    }
+                }
+            }
+        }
+        /// <summary>
+        /// A non-empty override color wins over the base color.
+        /// </summary>
+        private System.Drawing.Color GetSelectionBackColor(bool inFocusedRrow) {
+            if (inFocusedRrow) {
+                if (SelectedBackColorOverride.IsEmpty) return SelectedBackColor;
+                return SelectedBackColorOverride;
+            } else {
+                if (BackColorOverride.IsEmpty) return BackColor2;
+                return BackColorOverride;
+            }
+        }
+        /// <summary>
+        /// The image part is the span x to x + width. The control part is whatever of the
+        /// background lies outside it: bgX 0, bgWidth 100, x 20, width 60 fills 0..20 and 80..100
+        /// as controls and 20..80 as image.
+        /// </summary>
+        private void FillHighlightRect(System.Drawing.Graphics graphics, System.Drawing.Color color, int bgX, int y, int bgWidth, int bgHeight, int x, int width, bool paintControlPart, bool paintImagePart, bool fast) {
+            // Only a fast call with a fully opaque color is made translucent. A translucent color
+            // is used as given.
+            if (fast && color.A == 255) color = System.Drawing.Color.FromArgb(90, color);
+            using (System.Drawing.Brush hlCellBrush = new System.Drawing.SolidBrush(color)) {
+                if (paintControlPart) {
+                    if (bgX < x)
+                        graphics.FillRectangle(hlCellBrush, bgX, y, x - bgX, bgHeight);
+                    if (bgX + bgWidth > x + width)
+                        graphics.FillRectangle(hlCellBrush, x + width, y, bgX + bgWidth - (x + width), bgHeight);
+                }
+                if (paintImagePart == true && width > 0)
+                    graphics.FillRectangle(hlCellBrush, x, y, width, bgHeight);
+            }
+        }
+        private void DrawHatchedRow(System.Drawing.Graphics graphics, int x, int y, int width, int height) {
+            System.Drawing.Drawing2D.HatchBrush brush;
+            int yy;
+            // The hatch fore and back colors swap when the chosen value is odd.
+            if (useAltStripe) yy = StripeSource.n() % 2;
+            else yy = ScrollOffset.n() % 2;
+            if (yy == 0) {
+                brush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Percent50, hatchForeColor, hatchBackColor);
+            } else {
+                brush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Percent50, hatchBackColor, hatchForeColor);
+            }
+            CheckBoxRenderer.a(graphics, brush, x, y, width, height);
+            brush.Dispose();
+        }
+        /// <summary>
+        /// The image is placed by alignment and indent. Clipping is used only when the placed image
+        /// spills outside the indented area.
+        /// </summary>
+        private void DrawCellImage(System.Drawing.Graphics graphics, System.Windows.Forms.ImageList imgList, int imageIndex, int limitFirst, int limitTop, int limitLength, int limitHeight, System.Drawing.ContentAlignment align, iGIndent indent, bool mirrorImage, bool ignoreTransparentColor) {
+            if (imgList == null) return;
+            if (imageIndex >= imgList.Images.Count) return;
+            int imagesLimitFirst = limitFirst + indent.a;
+            int imagesLimitTop = limitTop + indent.b;
+            System.Drawing.Size imgSize = imgList.ImageSize;
+            CellLayout.a(ref limitFirst, ref limitTop, limitLength, limitHeight, imgSize.Width, imgSize.Height, align, indent, mirrorImage);
+            // indent.a and indent.c narrow the width, and indent.b and indent.d narrow the height.
+            limitLength -= indent.a + indent.c;
+            limitHeight -= indent.b + indent.d;
+            if (limitFirst < imagesLimitFirst || limitTop < imagesLimitTop || limitFirst + imgSize.Width > imagesLimitFirst + limitLength || limitTop + imgSize.Height > imagesLimitTop + limitHeight) {
+                System.IntPtr clipping = NativeGdi.CreateRectRgn(0, 0, 0, 0);
+                System.IntPtr st = graphics.GetHdc();
+                // GetClipRgn returns 1 when the device context already had a clip region. It is
+                // then restored afterwards; otherwise clipping is removed.
+                bool hasClipping = NativeGdi.GetClipRgn(st, clipping) == 1;
+                NativeGdi.IntersectClipRect(st, imagesLimitFirst, imagesLimitTop, imagesLimitFirst + limitLength, imagesLimitTop + limitHeight);
+                graphics.ReleaseHdc(st);
+                DrawListImage(graphics, limitFirst, limitTop, imgList, imageIndex, ignoreTransparentColor);
+                st = graphics.GetHdc();
+                if (hasClipping) {
+                    NativeGdi.SelectClipRgn(st, clipping);
+                } else {
+                    NativeGdi.SelectClipRgn(st, System.IntPtr.Zero);
+                }
+                graphics.ReleaseHdc(st);
+                // The region handle created above is deleted here.
+                NativeGdi.DeleteObject(clipping);
+            } else {
+                DrawListImage(graphics, limitFirst, limitTop, imgList, imageIndex, ignoreTransparentColor);
+            }
+        }
+    }
+}

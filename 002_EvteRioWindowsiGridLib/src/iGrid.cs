@@ -1,0 +1,1273 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace EvteRio.Windows.iGridLib
+{
+	public partial class iGrid : Control, ISupportInitialize
+	{
+		#region Private Methods - Events helpers
+
+		private void RaiseColumnHeaderMouseEnter()
+		{
+			// Every header event gets getColIndex minus one as its column index. All helpers here
+			// use the same offset and must stay in step.
+			OnColHdrMouseEnter(new iGColHdrMouseEnterLeaveEventArgs(
+				mouseData.displayColIndex,
+				getColIndex(
+					mouseData.IsHeaderExtraCell, mouseData.IsRowHdrHdr,
+					mouseData.displayColIndex, mouseData.colHdr) - 1,
+				getHeaderExtraRow(
+					mouseData.IsHeaderExtraCell, mouseData.IsRowHdrHdr,
+					mouseData.colHdr),
+				mouseData.clientLocation));
+			resetTooltipTimer();
+		}
+
+		private void RaiseColumnHeaderMouseMove(MouseButtons button)
+		{
+			iGColHdrMouseMoveEventArgs e = new iGColHdrMouseMoveEventArgs(
+				mouseData.displayColIndex,
+				getColIndex(
+					mouseData.IsHeaderExtraCell, mouseData.IsRowHdrHdr,
+					mouseData.displayColIndex, mouseData.colHdr) - 1,
+				getHeaderExtraRow(
+					mouseData.IsHeaderExtraCell, mouseData.IsRowHdrHdr,
+					mouseData.colHdr),
+				button, mouseData.clientLocation,
+				mouseData.iGLocation);
+			OnColHdrMouseMove(e);
+		}
+
+		private void RaiseColumnWidthStartChange(int width)
+		{	
+			iGColWidthEventArgs ea = new iGColWidthEventArgs(
+				mouseData.displayColIndex,
+				getColIndex(mouseData.displayColIndex, mouseData.colHdr) - 1, 
+				width);
+			OnColWidthStartChange(ea);
+		}
+		
+		private void RaiseColumnWidthEndChange(int width)
+		{
+			iGColWidthEventArgs ea = new iGColWidthEventArgs(
+				mouseData.displayColIndex,
+				getColIndex(mouseData.displayColIndex, mouseData.colHdr) - 1, 
+				width);
+			OnColWidthEndChange(ea);
+		}
+
+		private void RaiseColumnWidthChanging(int width)
+		{
+			iGColWidthEventArgs ea = new iGColWidthEventArgs(
+				mouseData.displayColIndex,
+				getColIndex(mouseData.displayColIndex, mouseData.colHdr) - 1, 
+				width);
+			OnColWidthChanging(ea);
+		}
+
+		private bool RaiseColumnHeaderMouseDown(MouseButtons button)
+		{
+			iGColHdrMouseDownEventArgs e = new iGColHdrMouseDownEventArgs(
+					mouseData.displayColIndex,
+					getColIndex(
+						mouseData.IsHeaderExtraCell, 
+						mouseData.IsRowHdrHdr,
+						mouseData.displayColIndex,
+						mouseData.colHdr) - 1,
+					getHeaderExtraRow(
+						mouseData.IsHeaderExtraCell,
+						mouseData.IsRowHdrHdr,
+						mouseData.colHdr),
+					button, mouseData.clientLocation, 
+					mouseData.iGLocation, ModifierKeys);
+			OnColHdrMouseDown(e);
+			// DoDefault lets a handler veto the default handling of the press.
+			return e.DoDefault;
+		}
+		
+		private void RaiseColumnHeaderMouseUp(Keys modifierKeys, MouseButtons button)
+		{
+			iGColHdrMouseUpEventArgs e = new iGColHdrMouseUpEventArgs(
+				mouseData.displayColIndex, 
+				getColIndex(
+					mouseData.IsHeaderExtraCell, 
+					mouseData.IsRowHdrHdr,
+					mouseData.displayColIndex,
+					mouseData.colHdr) - 1, 
+				getHeaderExtraRow(
+					mouseData.IsHeaderExtraCell,
+					mouseData.IsRowHdrHdr,
+					mouseData.colHdr),
+				button, mouseData.clientLocation, 
+				mouseData.iGLocation, modifierKeys);
+			OnColHdrMouseUp(e);
+		}
+
+		private bool RaiseColumnHeaderDragging(int toDisplayIndex, bool isLeft)
+		{
+			// A group-box target (isLeft true) is passed unchanged; a header target is reported
+			// one lower.
+			iGColHdrEndDragEventArgs e = new iGColHdrEndDragEventArgs(
+				mouseData.displayColIndex, 
+				getColIndex(mouseData.displayColIndex, mouseData.colHdr) - 1, 
+				isLeft ? toDisplayIndex : toDisplayIndex - 1, isLeft);
+			OnColHdrDragging(e);
+			return e.DoDefault;
+		}
+		
+		private bool RaiseColumnHeaderStartDrag()
+		{
+			iGColHdrStartDragEventArgs e = new iGColHdrStartDragEventArgs(
+				mouseData.displayColIndex, 
+				getColIndex(mouseData.displayColIndex, mouseData.colHdr) - 1);
+			OnColHdrStartDrag(e);
+			return e.DoDefault;
+		}
+
+		private bool RaiseColumnHeaderEndDrag(int toDisplayIndex, bool isLeft)
+		{
+			iGColHdrEndDragEventArgs e = new iGColHdrEndDragEventArgs(
+				mouseData.displayColIndex, 
+				getColIndex(mouseData.displayColIndex, mouseData.colHdr) - 1, 
+				isLeft ? toDisplayIndex : toDisplayIndex - 1, isLeft);
+			OnColHdrEndDrag(e);
+			return e.DoDefault;
+		}
+
+		private bool RaiseColumnDividerDoubleClick(int rowIndex, int displayIndex)
+		{
+			iGColDividerDoubleClickEventArgs e = new iGColDividerDoubleClickEventArgs(
+				rowIndex, RowIndexes[displayIndex] - 1);
+			OnColDividerDoubleClick(e);
+			return e.DoDefault;
+		}
+
+		private void RaiseColumnHeaderDoubleClick()
+		{
+			iGColHdrDoubleClickEventArgs e = new iGColHdrDoubleClickEventArgs(
+				mouseData.displayColIndex, 
+				getColIndex(
+					mouseData.IsHeaderExtraCell, 
+					mouseData.IsRowHdrHdr,
+					mouseData.displayColIndex,
+					mouseData.colHdr) - 1,
+				getHeaderExtraRow(
+					mouseData.IsHeaderExtraCell,
+					mouseData.IsRowHdrHdr,
+					mouseData.colHdr),
+				mouseData.clientLocation);
+			OnColHdrDoubleClick(e);
+		}
+
+		private bool RaiseColumnHeaderClick(Keys modifierKeys)
+		{
+			iGColHdrClickEventArgs e = new iGColHdrClickEventArgs(
+				mouseData.displayColIndex,
+				getColIndex(
+					mouseData.IsHeaderExtraCell,
+					mouseData.IsRowHdrHdr,
+					mouseData.displayColIndex,
+					mouseData.colHdr) - 1, 
+				getHeaderExtraRow(
+					mouseData.IsHeaderExtraCell,
+					mouseData.IsRowHdrHdr,
+					mouseData.colHdr),
+				mouseData.clientLocation, modifierKeys);
+			OnColHdrClick(e);
+			return e.DoDefault;
+		}
+		
+		#endregion Private Methods - Events helpers
+		
+		#region Private Methods - Column Width Resizing by Mouse
+
+		private void ResizeColumnByDrag(int newMousePos, int oldMousePos)
+		{
+			bool isRightToLeft = RightToLeft == RightToLeft.Yes;
+			
+			ViewportState resizeData = (ViewportState)mouseData.altArg;
+			// deltaX is measured from the press point, not from the previous move. Each move
+			// therefore recomputes the widths from those saved at drag start.
+			int deltaX = newMousePos - mouseData.iGLocation.X;
+			int widthDelta = 0;
+
+			// After a live resize scrolled the view, StartRow holds the scrolled pixels. Mouse
+			// travel in the widening direction, past the last handled position, first uses up that
+			// amount and moves the drag anchor instead of widening the column.
+			if (resizeData.StartRow > 0 &&
+				(newMousePos - resizeData.EndRow > 0 && !isRightToLeft ||
+				newMousePos - resizeData.EndRow < 0 && isRightToLeft)) {
+				deltaX = newMousePos - resizeData.EndRow;
+				mouseData.iGLocation.X += deltaX;
+				deltaX = Math.Abs(deltaX);
+				resizeData.StartRow = resizeData.StartRow - deltaX;
+			} else {
+				if (isRightToLeft) {
+					// In right-to-left layout the divider is on the column's left, so moving left
+					// widens it.
+					deltaX = -deltaX;
+				}
+				widthDelta = ClampResizeDelta(deltaX, resizeData);
+
+				int newWidth;
+				if (isColumnResizing) {
+					int oldOffset = ScrollOffset.GetOffset();
+					widthDelta = DistributeColumnWidth(mouseData.colHdr,
+						resizeData.Indexes, resizeData.Top, widthDelta);
+					
+					if (autoFitColumns) {
+						updateColHdrHeights(0, mouseData.colHdr +
+							mouseData.colHdrRowSpan, false, false);
+					}
+					setAutoHeightHdr(
+						iGHdrAutoHeightFlags.OnResizeCol, false);
+					if (isVisualReady && widthDelta != 0) {
+						MakeColumnsAutoWidth();
+						Invalidate();
+					}
+					
+					newWidth = SumVisibleWidth(mouseData.colHdr,
+						mouseData.colHdrRowSpan);
+
+					// Live resizing can scroll the view. Only columns at or past frozenColumnCount
+					// scroll, so only then is the shift recorded in StartRow.
+					int scrolled = oldOffset - ScrollOffset.GetOffset();
+					if (scrolled > 0 && mouseData.colHdr >= frozenColumnCount) {
+						resizeData.StartRow = resizeData.StartRow + scrolled;
+					}
+				} else {
+					// The line is set at the old position before the move and at the new one after
+					// it. BeginColumnResizeState and FinishColumnResize each make one call, so
+					// these calls must stay paired.
+					setResizeLine(resizeData.RowCount);
+					if (isRightToLeft) {
+						resizeData.RowCount = mouseData.clientLocation.Left -
+							widthDelta;
+					} else {
+						resizeData.RowCount = mouseData.clientLocation.Right +
+							widthDelta - 1;
+					}
+					setResizeLine(resizeData.RowCount);
+					
+					widthDelta = mouseData.clientLocation.Width - widthDelta;
+					newWidth = mouseData.clientLocation.Width + widthDelta;
+				}
+
+				if (widthDelta != 0) {
+					RaiseColumnWidthChanging(newWidth);
+					// A ColWidthChanging handler may end the mouse operation; the state is then
+					// not written back.
+					if (mouseData.IsEmpty) {
+						return;
+					}
+				}
+			}
+			
+			// Stored back so the next move compares against this position and sees the updated
+			// StartRow.
+			resizeData.EndRow = newMousePos;
+			mouseData.altArg = resizeData;
+		}
+
+		/// <summary>
+		/// A divider drag is in progress only while the left button stays pressed over a Stage2
+		/// area and the cursor is still hotTrackCursor.
+		/// </summary>
+		private bool IsDividerDragActive()
+		{
+			return !mouseData.IsEmpty &&
+				mouseData.areaType == ElementState.Stage2 &&
+				mouseData.controlState == iGControlState.Pressed &&
+				mouseData.buttonKeys == MouseButtons.Left &&
+				Cursor == hotTrackCursor;
+		}
+
+		/// <summary>
+		/// ColWidthStartChange is raised before any state is built. If a handler ends the mouse
+		/// operation, the resize never starts and altArg is not set.
+		/// </summary>
+		private void BeginColumnResizeState()
+		{
+			int[] widths;
+			int resizableCount;
+			GetColumnSpanWidth(mouseData.colHdr, mouseData.colHdrRowSpan,
+				out resizableCount, out widths);
+			
+			RaiseColumnWidthStartChange(SumVisibleWidth(mouseData.colHdr,
+				mouseData.colHdrRowSpan));
+			if (mouseData.IsEmpty) {
+				return;
+			}
+			
+			// is the left or is the right of the column
+			int colLeft;
+			bool isRightToLeft = RightToLeft == RightToLeft.Yes;
+			if (isRightToLeft) {
+				colLeft = mouseData.clientLocation.Left;
+			} else {
+				colLeft = mouseData.clientLocation.Right - 1;
+			}
+			
+			int minWidth, maxWidth, left, width;
+			// With a tree indent, the indent is left out of the width. In left-to-right layout it
+			// lies on the left, so left moves past it only there.
+			if (hasTreeIndent(mouseData.colHdr)) {
+				int indent = GetSortedHeight();
+				left = mouseData.clientLocation.X;
+				width = mouseData.clientLocation.Width - indent;
+				if (!isRightToLeft) {
+					left += indent;
+				}
+			} else {
+				left = mouseData.clientLocation.X;
+				width = mouseData.clientLocation.Width;
+			}
+			GetColumnRangeLimits(mouseData.colHdr, mouseData.colHdrRowSpan,
+				left, left + width, true, out maxWidth, out minWidth);
+			mouseData.altArg = new ViewportState(widths, 0,
+				mouseData.iGLocation.X, colLeft, resizableCount, minWidth, maxWidth,
+				left, width);
+
+			// Live resizing applies widths on every move and draws no line. Otherwise only the
+			// line moves until the button is released.
+			if (!isColumnResizing) {
+				setResizeLine(colLeft);
+			}
+		}
+
+		private int GetColumnSpanWidth(int displayIndex, int count,
+			out int resizableCount, out int[] widths)
+		{
+			int resizableOutside;
+			return SumVisibleColumnWidths(displayIndex, count, 0, 0,
+				out resizableCount, out resizableOutside, out widths);
+		}
+
+		private int SumVisibleColumnWidths(int displayIndex, int count,
+			int excludedStart, int excludedCount, out int resizableCount,
+			out int resizableOutside, out int[] widths)
+		{
+			// widths is indexed from displayIndex, and entries for hidden columns stay 0.
+			widths = new int[count];
+			resizableCount = 0;
+			resizableOutside = 0;
+			int totalWidth = 0;
+			for (int i = 0; i < count; i++, displayIndex++) {
+				int colIndex = RowIndexes[displayIndex];
+				ColumnInfo col = columns[colIndex];
+				if (isDisplayable(col.Visible, col.GroupVisible, colIndex)) {
+					widths[i] = col.Width;
+					totalWidth += col.Width;
+					if (col.Resizable) {
+						resizableCount++;
+						if (displayIndex < excludedStart ||
+							displayIndex >= excludedStart + excludedCount) {
+							resizableOutside++;
+						}
+					}
+				}
+			}
+			return totalWidth;
+		}
+
+		private void GetScrollableRangeBounds(ref int maxWidth, ref int minWidth)
+		{
+			int lastCol = GetLastScrollableColumn();
+			AccumulateColumnRange(dragStartIndex, lastCol - dragStartIndex + 1, true,
+				ref maxWidth, ref minWidth);
+		}
+
+		private void AccumulateColumnExtent(int displayIndex, bool visibleOnly,
+			ref int maxWidth, ref int minWidth)
+		{
+			int minExtent, maxExtent;
+			int colIndex = RowIndexes[displayIndex];
+			ColumnInfo col = columns[colIndex];
+			if (!visibleOnly || isDisplayable(col.Visible, col.GroupVisible, colIndex)) {
+				// A fixed-size column adds its current width to both limits. A negative MinWidth
+				// counts as 0.
+				if (!col.Resizable) {
+					minExtent = col.Width;
+				} else if (col.MinWidth < 0) {
+					minExtent = 0;
+				} else {
+					minExtent = col.MinWidth;
+				}
+				minWidth = minWidth + minExtent;
+				
+				if (maxWidth < int.MaxValue) {
+					if (!col.Resizable) {
+						maxExtent = col.Width;
+					} else if (col.MaxWidth < 0) {
+						// A negative MaxWidth means unlimited. Adding int.MaxValue - maxWidth
+						// makes the sum exactly int.MaxValue, so a running 300 becomes
+						// int.MaxValue. The check above then skips later columns, and the sum
+						// never overflows.
+						maxExtent = int.MaxValue - maxWidth;
+					} else {
+						maxExtent = col.MaxWidth;
+					}
+					maxWidth = maxWidth + maxExtent;
+				}
+			}
+		}
+
+		private void AccumulateColumnRange(int displayIndex, int count, bool visibleOnly,
+			ref int maxWidth, ref int minWidth)
+		{
+			for (int last = displayIndex + count - 1; displayIndex <= last; displayIndex++) {
+				AccumulateColumnExtent(displayIndex, visibleOnly, ref maxWidth, ref minWidth);
+			}
+		}
+
+		private void GetColumnRangeLimits(int displayIndex, int count, int left, int right,
+			bool visibleOnly, out int maxWidth, out int minWidth)
+		{
+			maxWidth = 0;
+			minWidth = 0;
+			CellKind kind = GetHitArea(displayIndex, HasTreeColumnActive());
+			// A Disabled area allows no range, and both limits stay 0. For a Hidden area the
+			// limits cover the scrollable columns from dragStartIndex to the last scrollable one,
+			// not the given span.
+			if (kind == CellKind.Disabled) {
+				return;
+			}
+			if (kind == CellKind.Hidden) {
+				GetScrollableRangeBounds(ref maxWidth, ref minWidth);
+				displayIndex = dragStartIndex;
+				count = GetLastScrollableColumn() - dragStartIndex + 1;
+			} else {
+				AccumulateColumnRange(displayIndex, count, visibleOnly,
+					ref maxWidth, ref minWidth);
+			}
+			
+			if (autoFitColumns) {
+				// widths taken by the following columns
+				int followingMin = 0;
+				int followingMax = 0;
+				for (int i = displayIndex + count; i < VisibleRowCount; i++) {
+					int colIndex = RowIndexes[i];
+					ColumnInfo col = columns[colIndex];
+					if (isDisplayable(col.Visible, col.GroupVisible, colIndex)) {
+						if (col.Resizable) {
+							if (col.MinWidth > 0) {
+								followingMin += col.MinWidth;
+							}
+							// A resizable following column without a positive MaxWidth makes
+							// followingMax unlimited, which drops the span's floor from this rule
+							// to 0.
+							if (col.MaxWidth > 0 && followingMax < int.MaxValue) {
+								followingMax += col.MaxWidth;
+							} else {
+								followingMax = int.MaxValue;
+							}
+						} else {
+							followingMin += col.Width;
+							if (followingMax < int.MaxValue) {
+								followingMax += col.Width;
+							}
+						}
+					}
+				}
+				
+				int available;
+				if (RightToLeft == RightToLeft.Yes) {
+					available = right - GetBorderWidth() - getVScrollBarWidth();
+				} else {
+					available = Width - GetBorderWidth() - getVScrollBarWidth() - left;
+				}
+				// With autofit, the span may only take what the following columns leave of the
+				// client width. For 500 pixels available and following columns needing 100 to 300,
+				// the span is held between 200 and 400. Negative results become 0.
+				int minLimit = available - followingMax;
+				int maxLimit = available - followingMin;
+				if (maxLimit < 0) {
+					maxLimit = 0;
+				}
+				if (minLimit < 0) {
+					minLimit = 0;
+				}
+				if (minLimit > minWidth) {
+					minWidth = minLimit;
+				}
+				if (maxLimit < maxWidth) {
+					maxWidth = maxLimit;
+				}
+			}
+			
+			// The range is never inverted; when the limits conflict, the minimum wins.
+			if (minWidth > maxWidth) {
+				maxWidth = minWidth;
+			}
+		}
+
+		private int DistributeColumnWidth(int displayIndex, int[] widths,
+			int resizableCount, int delta)
+		{
+			return ApplyColumnWidthDistribution(displayIndex, widths, 0, 0,
+				resizableCount, resizableCount, delta);
+		}
+
+		private int ApplyColumnWidthDistribution(int displayIndex, int[] widths,
+			int excludedStart, int excludedCount, int growCount, int shrinkCount,
+			int delta)
+		{
+			int wStep;
+			if (delta < 0) {
+				wStep = shrinkCount;
+			} else {
+				wStep = growCount;
+			}
+
+			if (wStep == 0) {
+				return 0;
+			}
+
+			// Splits delta evenly over the wStep adjustable columns, and the remainder goes to the
+			// first one. For delta 7 over 3 columns, w is 2 and errorDelta is 1, giving +3, +2,
+			// +2. The C# remainder keeps the sign of delta, so -7 gives w -2 and errorDelta -1.
+			int w = delta / wStep;
+			int errorDelta = delta % wStep;
+			int changedWidth = 0;
+			bool firstPass = true;
+			// A column that hits its MinWidth or MaxWidth leaves the excess in errorDelta, and the
+			// next adjustable column absorbs it. Later passes start from the current widths and
+			// add only that leftover. The loop stops when nothing is left over, or when no column
+			// in a pass took its share unclamped.
+			while (errorDelta != 0 || firstPass) {
+				int unclamped = wStep;
+				for (int c = displayIndex, j = 0; j < wStep && c < VisibleRowCount; c++) {
+					int colIndex = RowIndexes[c];
+					ColumnInfo col = columns[colIndex];
+					bool adjustable = col.Resizable;
+					if (delta < 0) {
+						// When shrinking, columns in the excluded range are left alone; growing
+						// may still use them. DistributeColumnWidth passes an empty range, so none
+						// are excluded there.
+						adjustable &= c < excludedStart || !(c < excludedStart + excludedCount);
+					}
+					if (isDisplayable(col.Visible, col.GroupVisible, colIndex)) {
+						if (adjustable) {
+							int colWidth = col.Width;
+							int width;
+							if (firstPass) {
+								width = widths[c - displayIndex] + w + errorDelta;
+							} else {
+								width = colWidth + errorDelta;
+							}
+							
+							int minWidth = col.MinWidth;
+							int maxWidth = col.MaxWidth;
+							if (minWidth < 0) {
+								minWidth = 0;
+							}
+							if (width <= minWidth) {
+								errorDelta = width - minWidth;
+								width = minWidth;
+							} else if (maxWidth > 0 && width >= maxWidth) {
+								errorDelta = width - maxWidth;
+								width = maxWidth;
+							} else {
+								errorDelta = 0;
+								unclamped--;
+							}
+							
+							changedWidth += width - colWidth;
+							columns[colIndex].Width = width;
+							j++;
+						}
+					}
+				}
+				firstPass = false;
+				if (unclamped == wStep) {
+					break;
+				}
+			}
+			// columnWidthSum has to follow every width change made here. The return value is the
+			// change actually made, which can be smaller than delta after clamping.
+			if (changedWidth != 0) {
+				columnWidthSum += changedWidth;
+			}
+			return changedWidth;
+		}
+		
+		private int SumVisibleWidth(int displayIndex, int count)
+		{
+			int width = 0;
+			for (int i = displayIndex + count - 1; i >= displayIndex; i--) {
+				int colIndex = RowIndexes[i];
+				ColumnInfo col = columns[colIndex];
+				if (isDisplayable(col.Visible, col.GroupVisible, colIndex)) {
+					width += col.Width;
+				}
+			}
+			return width;
+		}
+
+		private void FinishColumnResize(bool commit)
+		{
+			mouseData.controlState = iGControlState.Normal;
+			mouseData.buttonKeys = MouseButtons.None;
+			ViewportState resizeData;
+			int deltaX;
+			
+			// In line mode the widths are applied only here, and the line is removed whether or
+			// not the resize is committed. In live mode every move has already applied them.
+			if (!isColumnResizing) {
+				resizeData = (ViewportState)mouseData.altArg;
+				setResizeLine(resizeData.RowCount);
+				if (commit) {
+					deltaX = resizeData.EndRow - mouseData.iGLocation.X;
+					if (RightToLeft == RightToLeft.Yes) {
+						deltaX = -deltaX;
+					}
+					deltaX = ClampResizeDelta(deltaX, resizeData);
+					
+					if (DistributeColumnWidth(mouseData.colHdr, resizeData.Indexes,
+						resizeData.Top, deltaX) != 0) {
+						if (autoFitColumns) {
+							updateColHdrHeights(0, mouseData.colHdr +
+								mouseData.colHdrRowSpan, false, false);
+						}
+						setAutoHeightHdr(
+							iGHdrAutoHeightFlags.OnResizeCol, false);
+						if (isVisualReady) {
+							MakeColumnsAutoWidth();
+							Invalidate();
+						}
+					}
+				}
+			}
+			
+			mouseData.clientLocation = getColHdrBounds(mouseData.displayColIndex,
+				mouseData.colHdr);
+			
+			ViewportState finalData = (ViewportState)mouseData.altArg;
+			int newWidth = SumVisibleWidth(mouseData.colHdr, mouseData.colHdrRowSpan);
+			// ColWidthEndChange is raised only when the width differs from the Flags value saved
+			// at drag start.
+			if (newWidth != finalData.Flags) {
+				RaiseColumnWidthEndChange(newWidth);
+			}
+			resetColResize();
+		}
+		
+		/// <summary>
+		/// Keeps the span between the limits stored at drag start. Flags is the base width the
+		/// delta applies to, Left is the minimum and Right the maximum, and a negative Right means
+		/// no upper limit. For Flags 100, Left 40 and deltaX -80, the result is -60.
+		/// </summary>
+		private int ClampResizeDelta(int deltaX, ViewportState resizeData)
+		{
+			if (resizeData.Flags + deltaX < resizeData.Left) {
+				return resizeData.Left - resizeData.Flags;
+			}
+			if (resizeData.Right >= 0 && resizeData.Flags + deltaX > resizeData.Right) {
+				return resizeData.Right - resizeData.Flags;
+			}
+			return deltaX;
+		}
+
+		/// <summary>
+		/// Returns true when the span has a displayable resizable column and, with autofit, its
+		/// limits still leave room, with the minimum below the maximum.
+		/// </summary>
+		private bool IsColumnSpanClipped(bool check, int displayIndex, int count)
+		{
+			bool result = false;
+			if (check) {
+				int width = 0;
+				for (int i = displayIndex + count - 1; i >= displayIndex; i--) {
+					int colIndex = RowIndexes[i];
+					ColumnInfo col = columns[colIndex];
+					if (isDisplayable(col.Visible, col.GroupVisible, colIndex)) {
+						if (col.Resizable) {
+							result = true;
+						}
+						width += col.Width;
+					}
+				}
+				
+				if (autoFitColumns) {
+					if (result) {
+						result = false;
+						int maxWidth, minWidth;
+						bool unused;
+						int edgeIndex = displayIndex;
+						if (RightToLeft == RightToLeft.Yes) {
+							edgeIndex += count - 1;
+						}
+						// In right-to-left layout, the span's on-screen left edge belongs to its
+						// last display index.
+						int left = getColLeft(edgeIndex, false, out unused);
+						GetColumnRangeLimits(displayIndex, count, left, left + width, true,
+							out maxWidth, out minWidth);
+						if (minWidth < maxWidth) {
+							result = true;
+						}
+					}
+				}
+			}
+			return result;
+		}
+		
+		#endregion Private Methods - Column Width Resizing by Mouse
+
+		#region Private Methods - dragging, grouping, reordering
+
+		private void PaintDragIndicator(int x, int y)
+		{
+			bool isRightToLeft = RightToLeft == RightToLeft.Yes;
+			// Nothing is drawn until TryBeginColumnDrag has created the drag state.
+			if (!TryBeginColumnDrag(x, y)) {
+				return;
+			}
+			
+			int colIndex;
+			ColumnInfo col;
+			RenderInfo dragData = (RenderInfo)mouseData.altArg;
+			// Everything is composed in the buffer and copied to the screen in one call: first the
+			// saved header area, then the dragged header at 60% opacity, then the drop marker.
+			using (Graphics g = CreateGraphics())
+			using (Bitmap buffer = new Bitmap(dragData.ImageOff.Width,
+				dragData.ImageOff.Height, g))
+			using (Graphics bufferGraphics = Graphics.FromImage(buffer)) {
+				int border = GetBorderWidth();
+				// Drawing on the control leaves out its border.
+				g.SetClip(new Rectangle(border, border, Width - 2 * border,
+					Height - 2 * border));
+				bufferGraphics.DrawImageUnscaled(dragData.ImageOff, 0, 0);
+				
+				// the dragged header image follows the mouse
+				int markX = mouseData.clientLocation.X + x - mouseData.iGLocation.X +
+					dragData.Indent.Left;
+				int markY;
+				if (hasTreeLayout && dragData.IsVisible) {
+					markY = mouseData.clientLocation.Y + y - mouseData.iGLocation.Y +
+						dragData.Indent.Top;
+					int headerHeight = getColHdrHeight();
+					// Keeps the dragged image vertically inside the header area.
+					int overflow = markY + dragData.ImageOn.Height - headerHeight - border;
+					if (overflow > 0) {
+						markY -= overflow;
+					}
+					if (markY < border) {
+						markY = border;
+					}
+				} else {
+					markY = mouseData.clientLocation.Y + dragData.Indent.Top;
+				}
+				bufferGraphics.DrawImage(dragData.ImageOn,
+					new Rectangle(markX, markY, dragData.ImageOn.Width, dragData.ImageOn.Height),
+					0, 0, dragData.ImageOn.Width, dragData.ImageOn.Height,
+					GraphicsUnit.Pixel, createAlphaAttributes(0.6f));
+				
+				bool accepted = false;
+				if (hasTreeLayout && y < getGroupBoxBounds(isRightToLeft).Bottom) {
+					// dragging over the group box
+					int groupPos = getGroupBoxInsertPos(g, x, isRightToLeft, out markX);
+					colIndex = RowIndexes[mouseData.colHdr];
+					bool showMark;
+					if (!dragData.IsVisible) {
+						showMark = false;
+					} else if (mouseData.colHdrRowSpan > 1) {
+						showMark = true;
+					} else if (sortObject != null &&
+						sortObject.entries[colIndex].SortOrder != iGSortOrder.None) {
+						// A sorted single column dropped next to its own group position changes
+						// nothing, so no marker is shown.
+						showMark = !(sortObject.entries[colIndex].Position == groupPos - 1 ||
+							sortObject.entries[colIndex].Position == groupPos);
+					} else {
+						showMark = true;
+					}
+					
+					if (showMark) {
+						if (sortObject != null && sortObject.Count != 0 &&
+							groupPos == sortObject.Count) {
+							markY = getGroupBoxItemTop(groupPos - 1, border) +
+								GetHeaderTextWidth();
+						} else {
+							markY = getGroupBoxItemTop(groupPos, border) +
+								GetHeaderTextWidth();
+						}
+						// Taking the column out of its current group position shifts later
+						// positions down by one. A sorted column at position 1 dropped at 3 ends
+						// up at 2.
+						if (sortObject != null &&
+							sortObject.entries[colIndex].SortOrder != iGSortOrder.None &&
+							groupPos > sortObject.entries[colIndex].Position) {
+							groupPos--;
+						}
+						
+						// ColHdrDragging is raised only when the target changes. For the same
+						// group-box target, the previous answer kept in IsPressed is reused.
+						if (dragData.IsHovered && dragData.Index == groupPos) {
+							accepted = dragData.IsPressed;
+						} else {
+							accepted = RaiseColumnHeaderDragging(groupPos, true);
+							// The handler may end the mouse operation, so return before the stale
+							// state is touched.
+							if (mouseData.IsEmpty) {
+								return;
+							}
+						}
+						if (accepted) {
+							if (arrowUpIcon == null) {
+								arrowUpIcon = new Icon(typeof(iGrid), "Resources.ArrowUp.ico");
+							}
+							bufferGraphics.DrawIconUnstretched(arrowUpIcon,
+								new Rectangle(markX - arrowUpIcon.Width / 2, markY, 0, 0));
+						}
+						// IsHovered marks a group-box target and Index the target position.
+						// IsPressed tells CompleteColumnDrop whether a drop here is accepted.
+						dragData.Index = groupPos;
+						dragData.IsHovered = true;
+						dragData.IsPressed = accepted;
+						mouseData.altArg = dragData;
+					} else {
+						dragData.IsPressed = false;
+						dragData.Index = -1;
+						mouseData.altArg = dragData;
+					}
+				} else {
+					// dragging over the column headers
+					int toColHdr = 0;
+					int colWidth = 0;
+					bool isLeft;
+					bool found;
+					int shift = 0;
+					if (treeLevel == 0) {
+						found = true;
+						toColHdr = dragData.Level;
+						if (isRightToLeft) {
+							markX = Width - border - rowHeader.GetWidth();
+						} else {
+							markX = border + rowHeader.GetWidth();
+						}
+						colWidth = 0;
+					} else if (getColHdrAt(x, 0, true, out toColHdr, out markX, out colWidth,
+						1073741823, isRightToLeft, out isLeft)) {
+						found = true;
+						if (isRightToLeft) {
+							// The half of the column that comes first in reading order (the right
+							// half in right-to-left layout) inserts before it, and the other half
+							// inserts after it. Hidden columns are skipped so the mark lands next
+							// to a visible one.
+							if (x >= markX + colWidth / 2) {
+								while (toColHdr > dragData.Level + dragData.Offset) {
+									colIndex = RowIndexes[toColHdr - 1];
+									col = columns[colIndex];
+									if (isDisplayable(col.Visible, col.GroupVisible, colIndex)) {
+										break;
+									}
+									toColHdr--;
+									markX += colWidth;
+									colWidth = 0;
+								}
+							} else if (toColHdr == VisibleRowCount - 1) {
+								// Past the last column, shift 1 places the drop after it.
+								shift = 1;
+							} else {
+								do {
+									toColHdr++;
+									colIndex = RowIndexes[toColHdr];
+									col = columns[colIndex];
+									if (isDisplayable(col.Visible, col.GroupVisible, colIndex)) {
+										colWidth = col.Width;
+										markX -= colWidth;
+										break;
+									}
+									colWidth = 0;
+								} while (toColHdr < dragData.Level);
+							}
+						} else {
+							if (x <= markX + colWidth / 2) {
+								while (toColHdr > dragData.Level + dragData.Offset) {
+									colIndex = RowIndexes[toColHdr - 1];
+									col = columns[colIndex];
+									if (isDisplayable(col.Visible, col.GroupVisible, colIndex)) {
+										break;
+									}
+									toColHdr--;
+									colWidth = 0;
+								}
+							} else if (toColHdr == VisibleRowCount - 1) {
+								shift = 1;
+							} else {
+								do {
+									toColHdr++;
+									markX += colWidth;
+									colIndex = RowIndexes[toColHdr];
+									col = columns[colIndex];
+									if (isDisplayable(col.Visible, col.GroupVisible, colIndex)) {
+										colWidth = col.Width;
+										break;
+									}
+									colWidth = 0;
+								} while (toColHdr < dragData.Level);
+							}
+						}
+						
+						if (toColHdr > dragData.Level + dragData.Offset && shift == 0) {
+							while (true) {
+								colIndex = RowIndexes[toColHdr];
+								col = columns[colIndex];
+								if (isDisplayable(col.Visible, col.GroupVisible, colIndex) ||
+									isInSameBand(RowIndexes[toColHdr - 1], colIndex,
+									dragData.Flags)) {
+									break;
+								}
+								if (toColHdr == VisibleRowCount - 1) {
+									shift = 1;
+									break;
+								}
+								toColHdr++;
+							}
+						} else if (toColHdr < dragData.Level) {
+							for (; toColHdr > 1; toColHdr--) {
+								colIndex = RowIndexes[toColHdr - 1];
+								col = columns[colIndex];
+								if (isDisplayable(col.Visible, col.GroupVisible, colIndex) ||
+									isInSameBand(colIndex, RowIndexes[toColHdr],
+									dragData.Flags)) {
+									break;
+								}
+							}
+						}
+					} else {
+						found = false;
+					}
+					
+					if (found) {
+						bool canDrop;
+						// A drop from the group header back onto the headers is always allowed.
+						// Otherwise a drop onto the span itself is never offered, and a move needs
+						// at least one column between span and target for which
+						// UpdateColumnAutoHeight is true.
+						if (mouseData.isDraggingFromGroupHdr) {
+							canDrop = true;
+						} else if (toColHdr < dragData.Level ||
+							toColHdr + shift > dragData.Level + dragData.Offset) {
+							canDrop = IsAnyVisibleColumnInRange(dragData.Level,
+								dragData.Offset, toColHdr + shift);
+						} else {
+							canDrop = false;
+						}
+						// Targets past the dragged span are reduced by its size, which gives the
+						// index once the span is removed. With Level 2, Offset 3 and target 7, the
+						// index becomes 4.
+						if (toColHdr >= dragData.Level + dragData.Offset) {
+							toColHdr += shift - dragData.Offset;
+						}
+						
+						// The target must also lie between dragData.Width and dragData.Height.
+						if (canDrop && dragData.Width <= toColHdr &&
+							dragData.Height >= toColHdr) {
+							if (!dragData.IsHovered && dragData.Index == toColHdr) {
+								accepted = dragData.IsPressed;
+							} else {
+								accepted = canMoveCols(dragData.Level, toColHdr,
+									dragData.Offset, dragData.Flags);
+								if (accepted) {
+									accepted = RaiseColumnHeaderDragging(toColHdr, false);
+									if (mouseData.IsEmpty) {
+										return;
+									}
+								}
+							}
+							if (accepted) {
+								if (arrowsIcon == null) {
+									arrowsIcon = new Icon(typeof(iGrid), "Resources.Arrows.ico");
+								}
+								if (isRightToLeft) {
+									markX += (1 - shift) * colWidth + 1;
+								} else {
+									markX += shift * colWidth;
+								}
+								markX -= 8;
+								if (mouseData.isDraggingFromGroupHdr) {
+									markY = dragData.ImageOff.Height -
+										columnHeaderRows[0].Height / 2 - 4;
+								} else {
+									markY = mouseData.clientLocation.Y +
+										mouseData.clientLocation.Height / 2 - 4;
+								}
+								bufferGraphics.DrawIconUnstretched(arrowsIcon,
+									new Rectangle(markX, markY, 0, 0));
+							}
+						}
+						dragData.IsPressed = accepted;
+						dragData.Index = toColHdr;
+						dragData.IsHovered = false;
+						mouseData.altArg = dragData;
+					} else {
+						dragData.IsPressed = false;
+						dragData.Index = -1;
+						mouseData.altArg = dragData;
+					}
+				}
+				
+				g.DrawImageUnscaled(buffer, 0, 0);
+			}
+		}
+
+		private bool IsAnyVisibleColumnInRange(int displayIndex, int count, int target)
+		{
+			int from, to;
+			if (target > displayIndex) {
+				from = displayIndex + count;
+				to = target - 1;
+			} else {
+				from = target;
+				to = displayIndex - 1;
+			}
+			for (; from <= to; from++) {
+				int colIndex = RowIndexes[from];
+				if (UpdateColumnAutoHeight(colIndex)) {
+					return true;
+				}
+			}
+			return false;
+		}
+
+		private bool TryBeginColumnDrag(int x, int y)
+		{
+			// A drag starts only after the mouse moves 5 pixels horizontally, or also vertically
+			// in tree layout. Smaller moves keep altArg null, and nothing is drawn.
+			if (mouseData.altArg == null) {
+				if (Math.Abs(x - mouseData.iGLocation.X) < 5) {
+					if (!hasTreeLayout || Math.Abs(y - mouseData.iGLocation.Y) < 5) {
+						return false;
+					}
+				}
+				
+				if (mouseData.lastDragColHdr == mouseData.colHdr) {
+					return false;
+				}
+				// Recorded before the checks below, so a header whose drag was refused is not
+				// offered again while it is the pressed header.
+				mouseData.lastDragColHdr = mouseData.colHdr;
+				
+				int start, count;
+				bool[] flags;
+				if (!getDragColSpan(mouseData.colHdr, mouseData.colHdrRowSpan,
+					out start, out count, out flags)) {
+					return false;
+				}
+				if (!RaiseColumnHeaderStartDrag()) {
+					return false;
+				}
+				if (mouseData.IsEmpty) {
+					return false;
+				}
+				
+				int parentStart, parentCount;
+				getParentSpan(mouseData.colHdr, out parentStart, out parentCount);
+				// When the pressed header belongs to a parent span of the matching kind, the whole
+				// parent span is dragged instead.
+				if (parentCount > 1) {
+					bool[] parentFlags;
+					int spanStart, spanCount;
+					int spanKind = getSpanKind(parentStart, parentCount);
+					if (mouseData.isDraggingFromGroupHdr && spanKind == 0 ||
+						!mouseData.isDraggingFromGroupHdr && spanKind == 1) {
+						if (getDragColSpan(parentStart, parentCount, out spanStart,
+							out spanCount, out parentFlags)) {
+							mouseData.altArg = CreateDragImageState(spanStart, spanCount,
+								parentFlags, parentStart, parentCount);
+							return true;
+						}
+					}
+				}
+				mouseData.altArg = CreateDragImageState(start, count, flags,
+					mouseData.colHdr, mouseData.colHdrRowSpan);
+			}
+			return true;
+		}
+
+		private bool IsColumnDragActive()
+		{
+			// altArg must hold a RenderInfo; a column resize keeps a ViewportState there.
+			return !mouseData.IsEmpty &&
+				mouseData.controlState == iGControlState.Pressed &&
+				mouseData.buttonKeys == MouseButtons.Left &&
+				mouseData.areaType == ElementState.Stage2 &&
+				mouseData.altArg != null &&
+				mouseData.altArg is RenderInfo;
+		}
+
+		private void CompleteColumnDrop(bool commit)
+		{
+			mouseData.controlState = iGControlState.Normal;
+			mouseData.buttonKeys = MouseButtons.None;
+
+			RenderInfo dragData = (RenderInfo)mouseData.altArg;
+			// Only a drop whose last target was accepted is applied. Otherwise the images are
+			// released and the control repainted.
+			if (commit && dragData.IsPressed) {
+				if (RaiseColumnHeaderEndDrag(dragData.Index, dragData.IsHovered)) {
+					if (mouseData.IsEmpty) {
+						return;
+					}
+					
+					// When inserting into the group box, a single groupable column that is already
+					// sorted is moved within the grouping instead of being inserted again.
+					if (dragData.IsHovered) {
+						// dropped into the group box
+						if (mouseData.isDraggingFromGroupHdr) {
+							startSorting();
+							GroupObject.MoveGroupColumn(RowIndexes[mouseData.colHdr],
+								dragData.Index);
+						} else {
+							int groupableCount = 0;
+							int firstCol = 0;
+							for (int i = mouseData.colHdr;
+								i < mouseData.colHdr + mouseData.colHdrRowSpan; i++) {
+								int colIndex = RowIndexes[i];
+								if (UpdateColumnAutoHeight(colIndex)) {
+									if (groupableCount == 0) {
+										firstCol = colIndex;
+									}
+									groupableCount++;
+								}
+							}
+							startSorting();
+							if (groupableCount == 1 && sortObject != null &&
+								sortObject.entries[firstCol].SortOrder != iGSortOrder.None) {
+								GroupObject.MoveGroupColumn(firstCol, dragData.Index);
+							} else {
+								GroupObject.InsertGroupColumns(dragData.Index,
+									mouseData.colHdr, mouseData.colHdrRowSpan);
+							}
+						}
+						finishSorting(true);
+					} else if (mouseData.isDraggingFromGroupHdr) {
+						startSorting();
+						GroupObject.SetSortOrderAt(
+							GroupObject.entries[RowIndexes[mouseData.colHdr]].Position,
+							iGSortOrder.None);
+						MoveColumns(dragData.Level, dragData.Index, dragData.Offset);
+						finishSorting(true);
+					} else {
+						MoveColumns(dragData.Level, dragData.Index, dragData.Offset);
+					}
+				} else if (mouseData.IsEmpty) {
+					return;
+				}
+			}
+			
+			// The two bitmaps made by CreateDragImageState belong to the drag state and are
+			// released here.
+			dragData.ImageOn.Dispose();
+			dragData.ImageOff.Dispose();
+			Invalidate();
+		}
+
+		private RenderInfo CreateDragImageState(int start, int count, bool[] flags,
+			int level, int offset)
+		{
+			bool isRightToLeft = RightToLeft == RightToLeft.Yes;
+			RenderInfo result;
+			int border = GetBorderWidth();
+			
+			using (Graphics g = CreateGraphics()) {
+				int colHdrHeight = getColHdrHeight();
+				// the header area shown behind the dragged header
+				Bitmap objCellHdrBmp = new Bitmap(Width, colHdrHeight + border, g);
+				using (Graphics gg = Graphics.FromImage(objCellHdrBmp)) {
+					gg.Clear(BackColor);
+					Rectangle rectHeader = new Rectangle(0, 0, objCellHdrBmp.Width,
+						objCellHdrBmp.Height);
+					OnPaintBackground(new PaintEventArgs(gg, rectHeader));
+					DrawHeaderRegion(gg, border, border, objCellHdrBmp.Width - 2 * border,
+						objCellHdrBmp.Height, new Rectangle(0, 0,
+						objCellHdrBmp.Width, objCellHdrBmp.Height), isRightToLeft);
+					drawAtTheEndAllPhases(gg);
+				}
+
+				int colIndex = RowIndexes[mouseData.colHdr];
+				HeaderItem item = getHeaderItem(mouseData.displayColIndex, colIndex);
+				iGIndent headerTextIndent = new iGIndent(-1, -1, -1, -1);
+				
+				int indent = getIndentWidth(mouseData.colHdr + mouseData.colHdrRowSpan - 1);
+				headerTextIndent.Right = headerTextIndent.Right + indent;
+				int width = mouseData.clientLocation.Width - indent;
+				int height = mouseData.clientLocation.Height -
+					getHeaderExtraHeight(mouseData.displayColIndex);
+				if (isRightToLeft) {
+					headerTextIndent = CellLayout.InvertHorzIndent(headerTextIndent);
+				}
+				
+				// For system-drawn headers, the header padding is taken off the image size and
+				// added to the text indent. This is skipped when dragging from the group header
+				// with custom header paint.
+				if (drawingSystemBackground) {
+					if (!mouseData.isDraggingFromGroupHdr ||
+						!IsCustomHeaderPaint(paintProvider.GetControlPaint())) {
+						iGIndent res = paintProvider.GetControlPaint().GetHeaderIndent(isRightToLeft);
+						width -= res.Right + res.Left;
+						height -= res.Top + res.Bottom;
+						
+						headerTextIndent.Left = headerTextIndent.Left + res.Left;
+						headerTextIndent.Right = headerTextIndent.Right + res.Right;
+						headerTextIndent.Top = headerTextIndent.Top + res.Top;
+						headerTextIndent.Bottom = headerTextIndent.Bottom + res.Bottom;
+					}
+				}
+				
+				// the image we are going to drag
+				Bitmap cellHdrBmp = new Bitmap(width + 2, height + 2, g);
+				using (Graphics gg = Graphics.FromImage(cellHdrBmp)) {
+					gg.Clear(Color.Transparent);
+					
+					Color backColor = GetPaintBackColor();
+					using (Brush backBrush = new SolidBrush(backColor)) {
+						gg.FillRectangle(backBrush, 0, 0, width + 2, height + 2);
+					}
+					using (Pen borderPen = new Pen(ColorShades.GetDarkestColor(backColor))) {
+						// DrawRectangle covers width + 1 pixels, so width + 1 ends on the bitmap's
+						// last pixel.
+						gg.DrawRectangle(borderPen, 0, 0, width + 1, height + 1);
+					}
+
+					PickDrawType(item.Style, null, columns[colIndex].HdrStyle);
+					
+					iGControlState controlState;
+					if (hotTrackEnabled) {
+						controlState = iGControlState.Hot;
+					} else {
+						controlState = iGControlState.Normal;
+					}
+					Color fc;
+					Color bc;
+					Font font;
+					ResolveCellStyle(mouseData.displayColIndex, colIndex, true, item.Style,
+						null, columns[colIndex].HdrStyle, controlState, false, false, false,
+						false, out fc, out bc, out font);
+					
+					DrawCellContent(gg, mouseData.displayColIndex, colIndex, true,
+						paintProvider.GetControlPaint(), 1, 1, width, height, int.MinValue,
+						width, height, isRightToLeft, true, item.Value, null, item.ImageIndex,
+						item.Style, null, columns[colIndex].HdrStyle,
+						false, false, false, false, controlState, true, false,
+						Focused || IsEditTextBoxVisible() || drawAsFocused ||
+						findControlFocused(), iGRowType.Normal,
+						iGTreeButtonState.Absent, false, Size.Empty, 0,
+						iGTreeBranchState.None, true, true, false,
+						fc, bc, font);
+				}
+				
+				// A drop is allowed only when the span is not locked and isReadOnlyCell is false.
+				result = new RenderInfo(cellHdrBmp, objCellHdrBmp, start, count, flags,
+					!isColSpanLocked(mouseData.colHdr, mouseData.colHdrRowSpan) &&
+					!isReadOnlyCell, level, offset, headerTextIndent);
+			}
+			return result;
+		}
+		
+		#endregion Private Methods - dragging, grouping, reordering
+	}
+}
