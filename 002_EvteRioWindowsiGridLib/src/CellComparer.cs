@@ -20,18 +20,18 @@ public CellComparer(iGrid grid, ColumnSpanInfo[] sortKeys, bool compareFlag)
 
 public int Compare(CellEntry x, CellEntry y)
 {
-GridRow rowsX = grid.patternTables[x.wb.a];
-GridRow rowsY = grid.patternTables[y.wb.a];
+GridRow rowsX = grid.patternTables[x.wb.Block];
+GridRow rowsY = grid.patternTables[y.wb.Block];
 
 int result = 0;
 // Keys apply in order; the first key with a nonzero result decides, and later keys only break
 // ties.
 for (int i = 0; i < this.sortKeys.Length; i++)
 {
-	Cell cellX = rowsX.d(x.wb.b, this.sortKeys[i].a);
-	Cell cellY = rowsY.d(y.wb.b, this.sortKeys[i].a);
-	iGCellStyle styleX = rowsX.c(x.wb.b).n;
-	iGCellStyle styleY = rowsY.c(y.wb.b).n;
+	Cell cellX = rowsX.GetCell(x.wb.Offset, this.sortKeys[i].ColIndex);
+	Cell cellY = rowsY.GetCell(y.wb.Offset, this.sortKeys[i].ColIndex);
+	iGCellStyle styleX = rowsX.GetRow(x.wb.Offset).Style;
+	iGCellStyle styleY = rowsY.GetRow(y.wb.Offset).Style;
 
 	result = CellCompareHelper.a(grid, this.sortKeys, i, cellX, cellY, styleX, styleY,
 		x.b, y.b, x.b, y.b, false, this.compareFlag);
@@ -42,9 +42,9 @@ for (int i = 0; i < this.sortKeys.Length; i++)
 }
 // When every key ties, fall back to table index, then row index, so tied entries keep their
 // original order.
-result = x.wb.a.CompareTo(y.wb.a);
+result = x.wb.Block.CompareTo(y.wb.Block);
 if (result == 0)
-	result = x.wb.b.CompareTo(y.wb.b);
+	result = x.wb.Offset.CompareTo(y.wb.Offset);
 return result;
 } 
 } 

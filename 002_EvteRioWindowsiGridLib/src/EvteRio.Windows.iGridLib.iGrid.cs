@@ -18,7 +18,7 @@ namespace EvteRio.Windows.iGridLib {
                 if (c == CellKind.Hidden || c == CellKind.Disabled) {
                     continue;
                 }
-                if (columns[RowIndexes[i]].e || c == CellKind.Active) {
+                if (columns[RowIndexes[i]].AllowSelection || c == CellKind.Active) {
                     if (colIndexFirst < 0) {
                         colIndexFirst = i;
                     }
@@ -185,9 +185,9 @@ namespace EvteRio.Windows.iGridLib {
         /// previous brush in that slot is disposed before being replaced.
         /// </summary>
         private void UpdateBrushCache(int rowIndex, int colIndex, int level, ref System.Drawing.SolidBrush[] b) {
-            System.Drawing.Color c = GetCellForeColor(rowIndex, colIndex, false, GetCell(rowIndex, colIndex).d, GetRowData(rowIndex).n, GetColumnByVisibleIndex(colIndex).n, iGControlState.Normal, false, false, false, false);
+            System.Drawing.Color c = GetCellForeColor(rowIndex, colIndex, false, GetCell(rowIndex, colIndex).Style, GetRowData(rowIndex).Style, GetColumnInfo(colIndex).CellStyle, iGControlState.Normal, false, false, false, false);
             if (b.Length < level + 1) {
-                b = (System.Drawing.SolidBrush[])ArrayResizer.b(b, typeof(System.Drawing.SolidBrush), b.Length, level - b.Length + 1, b.Length, true);
+                b = (System.Drawing.SolidBrush[])ArrayResizer.InsertRange(b, typeof(System.Drawing.SolidBrush), b.Length, level - b.Length + 1, b.Length, true);
             }
             if (b[level] != null) {
                 b[level].Dispose();
@@ -205,21 +205,21 @@ namespace EvteRio.Windows.iGridLib {
             bool firstSortRow = false;
             for (int i = rowIndex - 1; i >= 0; i--) {
                 RowInfo rr = GetRowData(i);
-                if (rr.e == iGRowType.AutoGroupRow) {
-                    if (rr.i < treeBranchIndent) {
+                if (rr.Type == iGRowType.AutoGroupRow) {
+                    if (rr.Level < treeBranchIndent) {
                         if (!firstSortRow) {
                             // Only the nearest qualifying group row sets color_col_sort_grp, and
                             // only when the back color is not transparent.
-                            if (!transparentBack) color_col_sort_grp = rr.i;
+                            if (!transparentBack) color_col_sort_grp = rr.Level;
                             firstSortRow = true;
                         }
-                        treeBranchIndent = rr.i;
+                        treeBranchIndent = rr.Level;
                         UpdateBrushCache(i, colIndex, treeBranchIndent, ref brushes);
                         if (treeBranchIndent == 0) return;
                     }
                 } else {
-                    if (rr.i < treeBranchIndent) {
-                        treeBranchIndent = rr.i;
+                    if (rr.Level < treeBranchIndent) {
+                        treeBranchIndent = rr.Level;
                         if (treeBranchIndent == 0) return;
                     }
                 }
@@ -257,7 +257,7 @@ namespace EvteRio.Windows.iGridLib {
             if (startIndex == -1) startIndex = rowCount - 1;
             for (int i = startIndex; i >= endIndex; i--) {
                 RowInfo rr = GetRowData(i);
-                if (AndFlags(rr.d, rr.h)) return i;
+                if (AndFlags(rr.Visible, rr.TreeVisible)) return i;
             }
             return -1;
         }
@@ -284,7 +284,7 @@ namespace EvteRio.Windows.iGridLib {
             if (ControlPaint != null && (ControlPaint.SupportedFunctions & iGControlPaintFunctions.TreeButton) == iGControlPaintFunctions.TreeButton) {
                 return ControlPaint.GetTreeButtonSize();
             }
-            return PaintProvider.e().GetTreeButtonSize();
+            return PaintProvider.GetControlPaint().GetTreeButtonSize();
         }
         public static int GetTreeButtonIndent() {
             return 3;
@@ -309,7 +309,7 @@ namespace EvteRio.Windows.iGridLib {
         private int FindLastVisibleFrozenRow() {
             for (int r = System.Math.Min(FrozenRowCount, rowCount) - 1; r >= 0; r--) {
                 RowInfo rr = GetRowData(r);
-                if (AndFlags(rr.d, rr.h)) { return r; }
+                if (AndFlags(rr.Visible, rr.TreeVisible)) { return r; }
             }
             return -1;
         }
@@ -318,8 +318,8 @@ namespace EvteRio.Windows.iGridLib {
         /// flipped.
         /// </summary>
         private int GetScrollbarEdge(bool isFlipped) {
-            if (isFlipped) return Width - GetBorderWidth() - rowHeader.e();
-            return GetBorderWidth() + rowHeader.e();
+            if (isFlipped) return Width - GetBorderWidth() - rowHeader.GetWidth();
+            return GetBorderWidth() + rowHeader.GetWidth();
         }
         private int AddIfRightToLeft(bool isFlipped, int xRightmostPixOfMostLeftCCI, int txtMargin) {
             if (isFlipped) return xRightmostPixOfMostLeftCCI + txtMargin;
@@ -350,8 +350,8 @@ namespace EvteRio.Windows.iGridLib {
         /// </summary>
         private int ApplyScrollOffset(int c, bool isFlipped) {
             if (!IsHorizontalLayout()) return c;
-            if (isFlipped) return c + ScrollOffset.n();
-            return c - ScrollOffset.n();
+            if (isFlipped) return c + ScrollOffset.GetScrollPosition();
+            return c - ScrollOffset.GetScrollPosition();
         }
         /// <summary>
         /// A non-positive size or an empty color draws nothing.
@@ -377,7 +377,7 @@ namespace EvteRio.Windows.iGridLib {
             Printing = adjustForPrinter;
             dpiY = this.CreateGraphics().DpiY;
             try {
-                rowHeader.a(g, x, y, width, height, rowIndex, iGControlState.Normal, iGRowHdrGlyph.None, GetHdrCellStyle(rowIndex), false, drawBackground, drawSystemBackground, RightToLeft == System.Windows.Forms.RightToLeft.Yes);
+                rowHeader.DrawCell(g, x, y, width, height, rowIndex, iGControlState.Normal, iGRowHdrGlyph.None, GetHdrCellStyle(rowIndex), false, drawBackground, drawSystemBackground, RightToLeft == System.Windows.Forms.RightToLeft.Yes);
             } finally {
                 Printing = false;
             }
@@ -399,13 +399,13 @@ namespace EvteRio.Windows.iGridLib {
                 if (backgroundHeight < 0) throw new System.ArgumentOutOfRangeException("The background height cannot be less than zero.");
             }
             Cell c = GetCell(rowIndex, colIndex);
-            iGCellStyle s = GetColumn(colIndex).n;
+            iGCellStyle s = GetColumn(colIndex).CellStyle;
             RowInfo rr = GetRowData(rowIndex);
             // The visual-style setting is saved, turned off for printer output, and restored in
             // finally.
-            bool forceCanUseVisualStyle = PaintProvider.d();
-            if (adjustForPrinter) PaintProvider.b(false);
-            IiGControlPaint cp = PaintProvider.e();
+            bool forceCanUseVisualStyle = PaintProvider.GetSystemStyles();
+            if (adjustForPrinter) PaintProvider.SetSystemStyles(false);
+            IiGControlPaint cp = PaintProvider.GetControlPaint();
             System.Drawing.Size treeButtonSize;
             if (ControlPaint != null && (ControlPaint.SupportedFunctions & iGControlPaintFunctions.TreeButton) == iGControlPaintFunctions.TreeButton) {
                 treeButtonSize = ControlPaint.GetTreeButtonSize();
@@ -417,24 +417,24 @@ namespace EvteRio.Windows.iGridLib {
             bool killTree = GetActualUseShowCols() ? IsKeyCol(colIndex) : IsScrollableCol(GetColumnOrder(colIndex));
             // Tree buttons appear on group rows, or, for column 1 and above, where killTree is
             // true.
-            if (drawTreeButton && (rr.e == iGRowType.AutoGroupRow || rr.e == iGRowType.ManualGroupRow || (colIndex >= 1 && killTree != false))) {
-                tState = rr.k;
+            if (drawTreeButton && (rr.Type == iGRowType.AutoGroupRow || rr.Type == iGRowType.ManualGroupRow || (colIndex >= 1 && killTree != false))) {
+                tState = rr.TreeButton;
             } else {
                 tState = iGTreeButtonState.Absent;
             }
             Printing = adjustForPrinter;
             dpiY = this.CreateGraphics().DpiY;
-            bool enabled = Enabled && PickEnabled(c.d, rr.n, s);
+            bool enabled = Enabled && PickEnabled(c.Style, rr.Style, s);
             iGControlState state = enabled ? iGControlState.Normal : iGControlState.Disabled;
             System.Drawing.Color back_col, fore_col;
             System.Drawing.Font font;
-            ResolveCellStyle(rowIndex, colIndex, false, c.d, rr.n, s, state, isEven, isOdd, false, false, out back_col, out fore_col, out font);
+            ResolveCellStyle(rowIndex, colIndex, false, c.Style, rr.Style, s, state, isEven, isOdd, false, false, out back_col, out fore_col, out font);
             try {
                 // rr.g forces the expanded glyph regardless of forceTreeButtonExpanded.
-                DrawCellContent(g, rowIndex, colIndex, false, cp, x, y, width, height, backgroundX, backgroundWidth, backgroundHeight, RightToLeft == System.Windows.Forms.RightToLeft.Yes, drawBackground, c.a, c.b, c.c, c.d, rr.n, s, false, false, false, false, state, PickReadOnly(c.d, rr.n, s), PickSingleClickEdit(c.d, rr.n, s), true, rr.e, tState, rr.g ? true : forceTreeButtonExpanded, treeButtonSize, treeButtonWidth, treeBranchState, drawComboButton, drawEllipsisButton, plainCheckBox, back_col, fore_col, font);
+                DrawCellContent(g, rowIndex, colIndex, false, cp, x, y, width, height, backgroundX, backgroundWidth, backgroundHeight, RightToLeft == System.Windows.Forms.RightToLeft.Yes, drawBackground, c.Value, c.AuxValue, c.ImageIndex, c.Style, rr.Style, s, false, false, false, false, state, PickReadOnly(c.Style, rr.Style, s), PickSingleClickEdit(c.Style, rr.Style, s), true, rr.Type, tState, rr.Expanded ? true : forceTreeButtonExpanded, treeButtonSize, treeButtonWidth, treeBranchState, drawComboButton, drawEllipsisButton, plainCheckBox, back_col, fore_col, font);
             } finally {
                 Printing = false;
-                if (adjustForPrinter) PaintProvider.b(forceCanUseVisualStyle);
+                if (adjustForPrinter) PaintProvider.SetSystemStyles(forceCanUseVisualStyle);
             }
         }
         private void DrawCellContent(System.Drawing.Graphics g, int r, int c, bool isColHdr, IiGControlPaint controlPaint, int x, int y, int width, int height, int bgX, int bgWidth, int bgHeight, bool isFlipped, bool drawBackground, object cellValue, object cellAuxValue, int cellFlags, iGStyleBase cellQuery, iGStyleBase rowQuery, iGStyleBase colQuery, bool isCurrent, bool isShadowed, bool isSelected, bool isRowSelected, iGControlState state, bool readOnly, bool singleClickEdit, bool hasFocus, iGRowType rowType, iGTreeButtonState treeButtonState, bool forceTreeButtonExpanded, System.Drawing.Size treeSignSize, int treeButtonWidth, iGTreeBranchState treeBranchState, bool drawComboButton, bool drawEllipsisButton, bool plainCheckBox, System.Drawing.Color backColor, System.Drawing.Color foreColor, System.Drawing.Font font) {
@@ -531,7 +531,7 @@ namespace EvteRio.Windows.iGridLib {
                     ellipsis = System.Drawing.Rectangle.Empty;
                 }
                 System.Drawing.Rectangle combo;
-                bool showCombo = showButtons && drawComboButton != false && CanShowComboButton(drawType, drawFlags, lt);
+                bool showCombo = showButtons && drawComboButton != false && HasComboButton(drawType, drawFlags, lt);
                 if (showCombo) {
                     combo = GetAlignedButtonRect(limitFirst, y, limitLength, height, isFlipped);
                     if (isFlipped) {
@@ -725,14 +725,14 @@ namespace EvteRio.Windows.iGridLib {
             System.Drawing.Drawing2D.HatchBrush brush;
             int yy;
             // The hatch fore and back colors swap when the chosen value is odd.
-            if (useAltStripe) yy = StripeSource.n() % 2;
-            else yy = ScrollOffset.n() % 2;
+            if (useAltStripe) yy = StripeSource.GetScrollPosition() % 2;
+            else yy = ScrollOffset.GetScrollPosition() % 2;
             if (yy == 0) {
                 brush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Percent50, hatchForeColor, hatchBackColor);
             } else {
                 brush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Percent50, hatchBackColor, hatchForeColor);
             }
-            CheckBoxRenderer.a(graphics, brush, x, y, width, height);
+            CheckBoxRenderer.FillRectangle(graphics, brush, x, y, width, height);
             brush.Dispose();
         }
         /// <summary>
@@ -742,13 +742,13 @@ namespace EvteRio.Windows.iGridLib {
         private void DrawCellImage(System.Drawing.Graphics graphics, System.Windows.Forms.ImageList imgList, int imageIndex, int limitFirst, int limitTop, int limitLength, int limitHeight, System.Drawing.ContentAlignment align, iGIndent indent, bool mirrorImage, bool ignoreTransparentColor) {
             if (imgList == null) return;
             if (imageIndex >= imgList.Images.Count) return;
-            int imagesLimitFirst = limitFirst + indent.a;
-            int imagesLimitTop = limitTop + indent.b;
+            int imagesLimitFirst = limitFirst + indent.Left;
+            int imagesLimitTop = limitTop + indent.Top;
             System.Drawing.Size imgSize = imgList.ImageSize;
-            CellLayout.a(ref limitFirst, ref limitTop, limitLength, limitHeight, imgSize.Width, imgSize.Height, align, indent, mirrorImage);
-            // indent.a and indent.c narrow the width, and indent.b and indent.d narrow the height.
-            limitLength -= indent.a + indent.c;
-            limitHeight -= indent.b + indent.d;
+            CellLayout.CalcContentBounds(ref limitFirst, ref limitTop, limitLength, limitHeight, imgSize.Width, imgSize.Height, align, indent, mirrorImage);
+            // indent.Left and indent.Right narrow the width, and indent.Top and indent.Bottom narrow the height.
+            limitLength -= indent.Left + indent.Right;
+            limitHeight -= indent.Top + indent.Bottom;
             if (limitFirst < imagesLimitFirst || limitTop < imagesLimitTop || limitFirst + imgSize.Width > imagesLimitFirst + limitLength || limitTop + imgSize.Height > imagesLimitTop + limitHeight) {
                 System.IntPtr clipping = NativeGdi.CreateRectRgn(0, 0, 0, 0);
                 System.IntPtr st = graphics.GetHdc();

@@ -128,14 +128,14 @@ namespace EvteRio.Windows.iGridLib
 					actualHeight = pad;
 				int hotColIndex;
 				// A band is hot only while the mouse is over the group box on row 0.
-				if (mouseData.IsEmpty || mouseData.Area != ElementState.Stage2 ||
-					mouseData.RowIndex != 0 || mouseData.IsHeaderExtraCell ||
-					mouseData.IsRowHdrHdr || !mouseData.InGroupBox)
+				if (mouseData.IsEmpty || mouseData.areaType != ElementState.Stage2 ||
+					mouseData.displayColIndex != 0 || mouseData.IsHeaderExtraCell ||
+					mouseData.IsRowHdrHdr || !mouseData.isDraggingFromGroupHdr)
 				{
 					hotColIndex = -1;
 				}
 				else
-					hotColIndex = RowIndexes[mouseData.ColOrder];
+					hotColIndex = RowIndexes[mouseData.colHdr];
 				Color borderColor = lineColor;
 				if (borderColor.IsEmpty)
 					borderColor = GetCellSelectionColor();
@@ -166,7 +166,7 @@ namespace EvteRio.Windows.iGridLib
 						if (hotColIndex == colIndex)
 						{
 							groupLabelState = GetMouseControlState();
-							if ((!hotTrackSuppressed || HasFocusedEditor()) &&
+							if ((!hotTrackSuppressed || IsDropDownShown()) &&
 								groupLabelState == iGControlState.Hot)
 							{
 								groupLabelState = iGControlState.Normal;
@@ -289,17 +289,17 @@ namespace EvteRio.Windows.iGridLib
 			if (!Enabled)
 				return iGControlState.Disabled;
 			iGControlState state;
-			if (mouseData.State == iGControlState.Pressed)
+			if (mouseData.controlState == iGControlState.Pressed)
 			{
 				if (Cursor == hotTrackCursor)
 					state = iGControlState.Hot;
-				else if (isTrackingMouse && isCaptured && mouseData.Button == MouseButtons.Left)
+				else if (isTrackingMouse && isCaptured && mouseData.buttonKeys == MouseButtons.Left)
 					state = iGControlState.Pressed;
 				else
 					state = iGControlState.Hot;
 			}
 			else
-				state = mouseData.State;
+				state = mouseData.controlState;
 			if (state == iGControlState.Hot && !hotTrackEnabled)
 				state = iGControlState.Normal;
 			return state;
@@ -321,12 +321,12 @@ namespace EvteRio.Windows.iGridLib
 				return;
 
 			int hotCellIndex;
-			if (!mouseData.IsEmpty && mouseData.Area == ElementState.Stage2 &&
-				!mouseData.IsHeaderExtraCell && !mouseData.IsRowHdrHdr && !mouseData.InGroupBox)
+			if (!mouseData.IsEmpty && mouseData.areaType == ElementState.Stage2 &&
+				!mouseData.IsHeaderExtraCell && !mouseData.IsRowHdrHdr && !mouseData.isDraggingFromGroupHdr)
 			{
 				// cellIndexes is level-major: the entry for level L and column index c is at L *
 				// VisibleRowCount + c.
-				hotCellIndex = cellIndexes[mouseData.RowIndex * VisibleRowCount + RowIndexes[mouseData.ColOrder]];
+				hotCellIndex = cellIndexes[mouseData.displayColIndex * VisibleRowCount + RowIndexes[mouseData.colHdr]];
 			}
 			else
 				hotCellIndex = -1;
@@ -335,24 +335,24 @@ namespace EvteRio.Windows.iGridLib
 			if (ControlPaint != null && (ControlPaint.SupportedFunctions & iGControlPaintFunctions.Header) == iGControlPaintFunctions.Header)
 				cPainter = ControlPaint;
 			else
-				cPainter = paintProvider.GetPainter();
+				cPainter = paintProvider.GetControlPaint();
 
 			bool drawVertLines;
 			Pen vertPen;
 			int vertOffset, vertExtend;
-			CreateGridLinePen(verticalLinePen, false, true, out drawVertLines, out vertPen, out vertOffset, out vertExtend);
+			GetLinePen(verticalLinePen, false, true, out drawVertLines, out vertPen, out vertOffset, out vertExtend);
 			bool drawHorzLines;
 			Pen horzPen;
 			int horzOffset, horzExtend;
-			CreateGridLinePen(horizontalLinePen, false, true, out drawHorzLines, out horzPen, out horzOffset, out horzExtend);
+			GetLinePen(horizontalLinePen, false, true, out drawHorzLines, out horzPen, out horzOffset, out horzExtend);
 			bool drawLastLine;
 			Pen lastPen;
 			int lastOffset, lastExtend;
-			CreateGridLinePen(lastHeaderPen, false, true, out drawLastLine, out lastPen, out lastOffset, out lastExtend);
+			GetLinePen(lastHeaderPen, false, true, out drawLastLine, out lastPen, out lastOffset, out lastExtend);
 			Pen frozenPen;
 			bool drawFrozenLine;
 			int frozenOffset, frozenExtend;
-			CreateGridLinePen(firstColumnPen, true, false, out drawFrozenLine, out frozenPen, out frozenOffset, out frozenExtend);
+			GetLinePen(firstColumnPen, true, false, out drawFrozenLine, out frozenPen, out frozenOffset, out frozenExtend);
 			bool frozenLineDrawn = false;
 
 			// Save the current clipping
@@ -391,7 +391,7 @@ namespace EvteRio.Windows.iGridLib
 				int cellBottom = headerBottom;
 				int colIndex = RowIndexes[colOrder];
 				ColumnInfo column = columns[colIndex];
-				if (!ShouldUpdateColumn(column.Visible, column.Grouped, colIndex))
+				if (!ShouldUpdateColumn(column.Visible, column.IgnoreGrouping, colIndex))
 					continue;
 
 				int level = 0;
@@ -430,7 +430,7 @@ namespace EvteRio.Windows.iGridLib
 						{
 							int spanColIndex = RowIndexes[endOrder];
 							ColumnInfo spanColumn = columns[spanColIndex];
-							if (ShouldUpdateColumn(spanColumn.Visible, spanColumn.Grouped, spanColIndex))
+							if (ShouldUpdateColumn(spanColumn.Visible, spanColumn.IgnoreGrouping, spanColIndex))
 							{
 								// The first drawn column is widened by GetSortedHeight(). colX
 								// advances by the same amount below, and the two must stay in
@@ -483,7 +483,7 @@ namespace EvteRio.Windows.iGridLib
 							if (hotCellIndex == cellIndex)
 							{
 								cellState = GetMouseControlState();
-								if ((!hotTrackSuppressed || HasFocusedEditor()) && cellState == iGControlState.Hot)
+								if ((!hotTrackSuppressed || IsDropDownShown()) && cellState == iGControlState.Hot)
 									cellState = iGControlState.Normal;
 							}
 							else
@@ -642,8 +642,8 @@ namespace EvteRio.Windows.iGridLib
 			if (rightToLeftLayout)
 				rowHdrContentX += rowHdrVertLineWidth;
 			iGControlState rowHdrState;
-			if (!mouseData.IsEmpty && mouseData.Area == ElementState.Stage2 && mouseData.IsRowHdrHdr)
-				rowHdrState = mouseData.State;
+			if (!mouseData.IsEmpty && mouseData.areaType == ElementState.Stage2 && mouseData.IsRowHdrHdr)
+				rowHdrState = mouseData.controlState;
 			else
 				rowHdrState = iGControlState.Normal;
 			DrawHeaderItem(g, rowHdrContentX, y, rowHeaderWidth - rowHdrVertLineWidth, headerHeight - rowHdrHorzLineWidth,
@@ -685,7 +685,7 @@ namespace EvteRio.Windows.iGridLib
 				if (ControlPaint != null && (ControlPaint.SupportedFunctions & iGControlPaintFunctions.Header) == iGControlPaintFunctions.Header)
 					cPainter = ControlPaint;
 				else
-					cPainter = paintProvider.GetPainter();
+					cPainter = paintProvider.GetControlPaint();
 				cPainter.DrawHeader(g, systemBackgroundX, y, systemBackgroundWidth, height, iGHeaderPart.Item, state, rightToLeftLayout);
 				return;
 			}
@@ -896,7 +896,7 @@ namespace EvteRio.Windows.iGridLib
 			this.dpiY = CreateGraphics().DpiY;
 			try
 			{
-				DrawColHdrCell(g, paintProvider.GetPainter(), iGControlState.Normal, cellIndexes[rowIndex * VisibleRowCount + colIndex],
+				DrawColHdrCell(g, paintProvider.GetControlPaint(), iGControlState.Normal, cellIndexes[rowIndex * VisibleRowCount + colIndex],
 					rowIndex, colIndex, x, y, width, height, systemBackgroundX, systemBackgroundWidth, sortOrder,
 					sortLevel, RightToLeft == RightToLeft.Yes, false, false,
 					plainSortInfo, drawBackground);
@@ -1000,7 +1000,7 @@ namespace EvteRio.Windows.iGridLib
 				int.MinValue, width, height, rightToLeftLayout, drawBackground,
 				headerItem.Value, null, headerItem.ImageIndex, headerItem.Style, null, sColHdrStyle,
 				false, false, false, false, cs, true, false,
-				Focused || IsEditTextBoxVisible() || drawAsFocused || HasFocusedEditor(),
+				Focused || IsEditTextBoxVisible() || drawAsFocused || IsDropDownShown(),
 				iGRowType.Normal, iGTreeButtonState.Absent, false, Size.Empty, 0, iGTreeBranchState.None,
 				true, true, false, backColor, foreColor, cellFont);
 			// Shift the sort info when the header is pressed

@@ -108,20 +108,20 @@ namespace EvteRio.Windows.iGridLib
         /// </summary>
         [DefaultValue(17)]
         [Category("Layout"), Description("The height of the row."), Localizable(true)]
-        public int Height { get { return OwnerGrid.GetRow(RowIndex).h; } set { OwnerGrid.SetRowHeight(RowIndex, value, true); } }
+        public int Height { get { return OwnerGrid.GetRow(RowIndex).Height; } set { OwnerGrid.SetRowHeight(RowIndex, value, true); } }
         /// <summary>
         /// Determines whether the row is visible.
         /// </summary>                
         [DefaultValue(true)]
         [Category("Behavior"), Description("Determines whether the row is visible.")]
-        public bool Visible { get { return OwnerGrid.GetRow(RowIndex).visible; } set { OwnerGrid.SetRowVisibility(RowIndex, value); } }
+        public bool Visible { get { return OwnerGrid.GetRow(RowIndex).Visible; } set { OwnerGrid.SetRowVisibility(RowIndex, value); } }
         
         /// <summary>
         /// The height in pixles of the cells above the row text cell.
         /// </summary>
         [Category("Layout"), Description("The height of the cells above the row text cell."), Localizable(true)]
         [DefaultValue(17)]
-        public int NormalCellHeight { get { return OwnerGrid.GetRow(RowIndex).cellH; } set { var rowInt = OwnerGrid.GetRow(RowIndex); rowInt.cellH = value; OwnerGrid.SetRowData(RowIndex, rowInt); } }
+        public int NormalCellHeight { get { return OwnerGrid.GetRow(RowIndex).CellsHeight; } set { var rowInt = OwnerGrid.GetRow(RowIndex); rowInt.CellsHeight = value; OwnerGrid.SetRowData(RowIndex, rowInt); } }
 
         /// <summary>
         /// The type of the row.
@@ -129,13 +129,13 @@ namespace EvteRio.Windows.iGridLib
         /// <remarks>This property is read-only if the row belongs to the grid. To change the property value, the row should first be removed from the grid and should be added back some some time later.</remarks>
         [DefaultValue(iGRowType.Normal)]
         [Category("Behavior"), Description("The type of the row.")]
-        public iGRowType Type { get { return OwnerGrid.GetRow(RowIndex).type; } set { OwnerGrid.SetRowType(RowIndex, value); } }
+        public iGRowType Type { get { return OwnerGrid.GetRow(RowIndex).Type; } set { OwnerGrid.SetRowType(RowIndex, value); } }
 
         /// <summary>
         /// The user-defined data connected to the row.
         /// </summary>
         [Browsable(false)]
-        public object Tag { get { return OwnerGrid.GetRow(RowIndex).tag; } set { RowInfo rowInt = OwnerGrid.GetRow(RowIndex); rowInt.tag = value; OwnerGrid.SetRowData(RowIndex, rowInt); } }
+        public object Tag { get { return OwnerGrid.GetRow(RowIndex).Tag; } set { RowInfo rowInt = OwnerGrid.GetRow(RowIndex); rowInt.Tag = value; OwnerGrid.SetRowData(RowIndex, rowInt); } }
         /// <summary>
         /// The index of the row in the grid's collection of rows.
         /// </summary>
@@ -159,7 +159,7 @@ namespace EvteRio.Windows.iGridLib
         [Description("The string key of the row.")]
         [Category("Behavior")]
         [DefaultValue( null)]
-        public string Key { get { return OwnerGrid.GetRow(RowIndex).key; } set { OwnerGrid.SetRowKey(RowIndex, value, true); } }
+        public string Key { get { return OwnerGrid.GetRow(RowIndex).Key; } set { OwnerGrid.SetRowKey(RowIndex, value, true); } }
 
         /// <summary>
         /// Determines whether the row is expanded or collapsed.
@@ -167,7 +167,7 @@ namespace EvteRio.Windows.iGridLib
         [Description("Determines whether the row is expanded or collapsed.")]
         [DefaultValue(true)]
         [Category("Behavior")]
-        public bool Expanded { get { return OwnerGrid.GetRow(RowIndex).expanded; } set { RowInfo rowInt = OwnerGrid.GetRow(RowIndex); if ((value == rowInt.expanded)) return; OwnerGrid.InsertOrRemove(RowIndex, rowInt, value); } }
+        public bool Expanded { get { return OwnerGrid.GetRow(RowIndex).Expanded; } set { RowInfo rowInt = OwnerGrid.GetRow(RowIndex); if ((value == rowInt.Expanded)) return; OwnerGrid.InsertOrRemove(RowIndex, rowInt, value); } }
 
         /// <summary>
         /// The horizontal indent of the first cell in the row. Helps to create a treelike grid.
@@ -175,21 +175,21 @@ namespace EvteRio.Windows.iGridLib
         [Description("The horizontal indent of the first cell in the row. Helps to create a treelike grid.")]
         [Category("Behavior")]
         [DefaultValue(0)]
-        public int Level { get { return OwnerGrid.GetRow(RowIndex).level; } set { OwnerGrid.SetRowLevel(RowIndex, value); } }
+        public int Level { get { return OwnerGrid.GetRow(RowIndex).Level; } set { OwnerGrid.SetRowLevel(RowIndex, value); } }
 
         /// <summary>
         /// Determines whether the row is visible in case of grouping.
         /// </summary>                        
         [Browsable(false)]
         [Category("Behavior")]
-        public bool VisibleUnderGrouping { get { return OwnerGrid.GetRow(RowIndex).visibleUnderGrouping; } set { OwnerGrid.SetRowFlag(RowIndex, value); } }
+        public bool VisibleUnderGrouping { get { return OwnerGrid.GetRow(RowIndex).Visible; } set { OwnerGrid.SetRowFlag(RowIndex, value); } }
 
         /// <summary>
         /// Determines whether the row can change its position while sorting.
         /// </summary>
         [DefaultValue(true)]
         [Category("Behavior"), Description("Determines whether the row can change its position while sorting.")]
-        public bool Sortable { get { return OwnerGrid.GetRow(RowIndex).sortable; } set { OwnerGrid.SetRowLocked(RowIndex, value); } }
+        public bool Sortable { get { return OwnerGrid.GetRow(RowIndex).Locked; } set { OwnerGrid.SetRowLocked(RowIndex, value); } }
         
         /// <summary>
         /// The state of the row's tree button.
@@ -197,20 +197,20 @@ namespace EvteRio.Windows.iGridLib
         [DefaultValue(iGTreeButtonState.Absent)]
         [Description("The state of the row's tree button.")]
         [Category("Behavior")]
-        public iGTreeButtonState TreeButton { get { return OwnerGrid.GetRow( RowIndex).treeBtn; } set { OwnerGrid.SetRowTreeButton(RowIndex, value); } }
+        public iGTreeButtonState TreeButton { get { return OwnerGrid.GetRow( RowIndex).TreeButton; } set { OwnerGrid.SetRowTreeButton(RowIndex, value); } }
         /// <summary>
         /// The glyph displayed in row header.
         /// </summary>
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public iGRowHdrGlyph HdrGlyph { get { return OwnerGrid.GetHdrGlyph(RowIndex); } }
+        public iGRowHdrGlyph HdrGlyph { get { return OwnerGrid.GetRowHdrGlyph(RowIndex); } }
 
         /// <summary>
         /// Indicates whether the specified row can be selected.
         /// </summary>
         [Category("Behavior"), Description("Indicates whether the specified row can be selected.")]
         [DefaultValue(true)]
-        public bool Selectable { get { return OwnerGrid.GetRow(RowIndex).selectable; } set { OwnerGrid.SetRowMarked(RowIndex, value); } }
+        public bool Selectable { get { return OwnerGrid.GetRow(RowIndex).Marked; } set { OwnerGrid.SetRowMarked(RowIndex, value); } }
         /// <summary>
         /// Indicates whether the specified row is selected.
         /// </summary>
@@ -242,7 +242,7 @@ namespace EvteRio.Windows.iGridLib
         /// </remarks>
         [TypeConverter("EvteRio.Windows.iGridLib.Design.iGCellStyleConverter, EvteRio.Windows.iGridLib.iGrid.Design.v3.0, Version=3.0.42.0")]
         [Category("Appearance and Behavior"), Description("A style object determining the appearance and behavior of the row's cells."), Localizable(true), RefreshProperties(RefreshProperties.Repaint)]
-        public iGCellStyle CellStyle { get { return OwnerGrid.GetRow( RowIndex).cellStyle; } set { OwnerGrid.SetRowStyle(RowIndex, value); } }
+        public iGCellStyle CellStyle { get { return OwnerGrid.GetRow( RowIndex).Style; } set { OwnerGrid.SetRowStyle(RowIndex, value); } }
 
 
         /// <summary>
@@ -253,7 +253,7 @@ namespace EvteRio.Windows.iGridLib
         /// </summary>
         iGCellStyle DefaultCellStyle()
         {
-            iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+            iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
             // No style yet: a new, empty style is attached with ApplyRowStyle. The caller then
             // sets its one property on that same object.
             if (cs == null)
@@ -298,7 +298,7 @@ namespace EvteRio.Windows.iGridLib
 
                 // NotSet is read as Color.Empty when the row has no style. Other style properties
                 // use NotSet or null for the same purpose.
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
                 if (cs == null) return Color.Empty;
                 return cs.BackColor;
             }
@@ -311,10 +311,10 @@ namespace EvteRio.Windows.iGridLib
                 // Two paths. When SetCellFlagsCanClone returns true, the row gets a replacement
                 // style object through ReplaceCell. Otherwise the existing style is changed in
                 // place through DefaultCellStyle.
-                if (OwnerGrid.SetCellFlagsCanClone(RowIndex, -1, iGSortType.CellStyle))
+                if (OwnerGrid.IsSortedBy(RowIndex, -1, iGSortType.CellStyle))
                 {
                     // The old style is read with GetRowData here, while the getter uses GetRow.
-                    iGCellStyle oldCs = OwnerGrid.GetRowData(RowIndex).cellStyle;
+                    iGCellStyle oldCs = OwnerGrid.GetRowData(RowIndex).Style;
                     // With no old style, a fresh style is created. Otherwise a copy is taken, so
                     // the object handed to ReplaceCell is not the old one.
                     iGCellStyle newCs = oldCs != null ? (iGCellStyle)oldCs.Clone() : new iGCellStyle();
@@ -367,7 +367,7 @@ namespace EvteRio.Windows.iGridLib
             get
             {
 
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
                 if (cs == null) return Color.Empty;
                 return cs.ForeColor;
             }
@@ -375,9 +375,9 @@ namespace EvteRio.Windows.iGridLib
             {
                 OwnerGrid.ValidateRowIndex(RowIndex);
                 // The same sequence as the BackColor setter, applied to ForeColor.
-                if (OwnerGrid.SetCellFlagsCanClone(RowIndex, -1, iGSortType.CellStyle))
+                if (OwnerGrid.IsSortedBy(RowIndex, -1, iGSortType.CellStyle))
                 {
-                    iGCellStyle oldCs = OwnerGrid.GetRowData(RowIndex).cellStyle;
+                    iGCellStyle oldCs = OwnerGrid.GetRowData(RowIndex).Style;
                     iGCellStyle newCs = oldCs != null ? (iGCellStyle)oldCs.Clone() : new iGCellStyle();
                     newCs.ForeColor = value;
                     OwnerGrid.ReplaceCell(ref RowIndex, -1, default(Cell), newCs);
@@ -415,7 +415,7 @@ namespace EvteRio.Windows.iGridLib
             get
             {
 
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
                 if (cs == null) return null;
                 return cs.Font;
             }
@@ -424,9 +424,9 @@ namespace EvteRio.Windows.iGridLib
                 OwnerGrid.ValidateRowIndex(RowIndex);
                 // The same sequence as the BackColor setter, applied to Font. The old and the
                 // copied style end up referring to the same Font object.
-                if (OwnerGrid.SetCellFlagsCanClone(RowIndex, -1, iGSortType.CellStyle))
+                if (OwnerGrid.IsSortedBy(RowIndex, -1, iGSortType.CellStyle))
                 {
-                    iGCellStyle oldCs = OwnerGrid.GetRowData(RowIndex).cellStyle;
+                    iGCellStyle oldCs = OwnerGrid.GetRowData(RowIndex).Style;
                     iGCellStyle newCs = oldCs != null ? (iGCellStyle)oldCs.Clone() : new iGCellStyle();
                     newCs.Font = value;
                     OwnerGrid.ReplaceCell(ref RowIndex, -1, default(Cell), newCs);
@@ -463,7 +463,7 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
                 // NotSet means the row has no style.
                 if (cs == null) return iGContentAlignment.NotSet;
                 return cs.ImageAlign;
@@ -484,7 +484,7 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
                 // NotSet means the row has no style.
                 if (cs == null) return iGIndent.NotSet;
                 return cs.ContentIndent;
@@ -511,7 +511,7 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
                 if (cs == null) return iGTextPosToImage.NotSet;
                 return cs.TextPosToImage;
             }
@@ -530,7 +530,7 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
                 if (cs == null) return iGCellType.NotSet;
                 // The row's CellType maps to the style member named Type.
                 return cs.Type;
@@ -551,7 +551,7 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
                 if (cs == null) return iGContentAlignment.NotSet;
                 return cs.TextAlign;
             }
@@ -571,7 +571,7 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
                 if (cs == null) return iGStringFormatFlags.NotSet;
                 return cs.TextFormatFlags;
             }
@@ -591,7 +591,7 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
                 if (cs == null) return iGStringTrimming.NotSet;
                 return cs.TextTrimming;
             }
@@ -610,7 +610,7 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
                 if (cs == null) return iGBool.NotSet;
                 return cs.Enabled;
             }
@@ -629,7 +629,7 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
                 if (cs == null) return iGBool.NotSet;
                 return cs.ReadOnly;
             }
@@ -652,7 +652,7 @@ namespace EvteRio.Windows.iGridLib
             get
             {
 
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
                 if (cs == null) return null;
                 return cs.FormatString;
             }
@@ -672,7 +672,7 @@ namespace EvteRio.Windows.iGridLib
             get
             {
 
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
                 if (cs == null) return null;
                 return cs.FormatProvider;
             }
@@ -689,7 +689,7 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
                 if (cs == null) return iGCustomDrawFlags.NotSet;
                 return cs.CustomDrawFlags;
             }
@@ -707,7 +707,7 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
                 if (cs == null) return iGCellTypeFlags.NotSet;
                 // The row's CellTypeFlags maps to the style member named TypeFlags.
                 return cs.TypeFlags;
@@ -725,7 +725,7 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
                 if (cs == null) return iGCellFlags.NotSet;
                 return cs.Flags;
             }
@@ -742,7 +742,7 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
                 if (cs == null) return iGBool.NotSet;
                 return cs.SingleClickEdit;
             }
@@ -759,7 +759,7 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
                 if (cs == null) return null;
                 return cs.ValueType;
             }
@@ -776,7 +776,7 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
                 if (cs == null) return null;
                 return cs.DropDownControl;
             }
@@ -794,7 +794,7 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
                 if (cs == null) return null;
                 return cs.ImageList;
             }
@@ -812,7 +812,7 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
                 if (cs == null) return iGEmptyStringAs.NotSet;
                 return cs.EmptyStringAs;
             }
@@ -830,7 +830,7 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).cellStyle;
+                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
                 if (cs == null) return iGBool.NotSet;
                 // This is the cell-level Selectable of the row style. It is separate from the
                 // row's own Selectable property, which is stored through SetRowMarked.

@@ -35,9 +35,9 @@ namespace EvteRio.Windows.iGridLib {
             int selColEnd = 0;
             System.Drawing.Brush selectionBrush = null;
             if (mouseSelecting) {
-                var anchor = (LayoutInfo) mouseData.Info;
-                this.OrderBounds(anchor.RowIndex, mouseData.RowIndex, out selRowStart, out selRowEnd);
-                this.OrderBounds(anchor.ColIndex, mouseData.ColIndex, out selColStart, out selColEnd);
+                var anchor = (LayoutInfo) mouseData.altArg;
+                this.OrderBounds(anchor.RowIndex, mouseData.displayColIndex, out selRowStart, out selRowEnd);
+                this.OrderBounds(anchor.ColIndex, mouseData.colHdr, out selColStart, out selColEnd);
                 System.Drawing.Color selColor;
                 if (HatchAllRows) {
                     if (SelectedBackColorOverride.IsEmpty)
@@ -178,8 +178,8 @@ namespace EvteRio.Windows.iGridLib {
                 EvteRio.Windows.iGridLib.RowInfo rowInfo;
                 if (row >= 0) {
                     slot = patternSlots[row];
-                    table = patternTables[slot.TableIndex];
-                    rowInfo = table.GetRowInfo(slot.RowIndex);
+                    table = patternTables[slot.Block];
+                    rowInfo = table.GetRow(slot.Offset);
                     isAutoGroup = rowInfo.Type == EvteRio.Windows.iGridLib.iGRowType.AutoGroupRow;
                     isGroup = isAutoGroup || rowInfo.Type == EvteRio.Windows.iGridLib.iGRowType.ManualGroupRow;
                 } else {
@@ -202,9 +202,9 @@ namespace EvteRio.Windows.iGridLib {
                     if (nextRow == FrozenRowCount)
                         nextRow = pivotRowIndex;
                     EvteRio.Windows.iGridLib.RowSlot nextSlot = patternSlots[nextRow];
-                    EvteRio.Windows.iGridLib.RowInfo nextInfo = patternTables[nextSlot.TableIndex].GetRowInfo(nextSlot.RowIndex);
+                    EvteRio.Windows.iGridLib.RowInfo nextInfo = patternTables[nextSlot.Block].GetRow(nextSlot.Offset);
                     // Frozen rows are always treated as level 0 and get no tree indent.
-                    if (this.AndFlags(nextInfo.Visible, nextInfo.ParentVisible)) {
+                    if (this.AndFlags(nextInfo.Visible, nextInfo.TreeVisible)) {
                         if (nextRow >= FrozenRowCount)
                             nextLevel = nextInfo.Level;
                         else
@@ -296,7 +296,7 @@ namespace EvteRio.Windows.iGridLib {
                                 rowMoveIndex = ~rowMoveIndex;
                             if (rowMoveIndex == int.MaxValue) {
                                 rowMoveIndex = rowMoveListener.IndexOf(new EvteRio.Windows.iGridLib.iGCellNavigator(row, 0));
-                                if (rowMoveIndex < 0 && ~rowMoveIndex < rowMoveListener.Count() && rowMoveListener.GetItem(~rowMoveIndex).RowIndex == row)
+                                if (rowMoveIndex < 0 && ~rowMoveIndex < rowMoveListener.Count() && rowMoveListener.GetItem(~rowMoveIndex).rowIndex == row)
                                     rowMoveIndex = ~rowMoveIndex;
                             } else if (rowMoveIndex != rowMoveListener.Count())
                                 rowMoveIndex = rowMoveListener.FindNextRow(row, rowMoveIndex);
@@ -385,7 +385,7 @@ namespace EvteRio.Windows.iGridLib {
                                         this.SetClipRect(graphics, cellX, cellsLeft, cellsTop, cellsWidth, cellsHeight, rightToLeft);
                                         cellX = this.ApplyScrollOffset(cellX, rightToLeft);
                                     }
-                                    if (kind == EvteRio.Windows.iGridLib.CellKind.Disabled || !this.ShouldUpdateColumn(colInfo.Visible, colInfo.IsFixed, col))
+                                    if (kind == EvteRio.Windows.iGridLib.CellKind.Disabled || !this.ShouldUpdateColumn(colInfo.Visible, colInfo.IgnoreGrouping, col))
                                         continue;
                                     // Tree-level bands are drawn once per row, before the tree
                                     // column's own cell, covering the column plus the full indent
@@ -496,16 +496,16 @@ namespace EvteRio.Windows.iGridLib {
                                     }
                                     if (canLayout == true) {
                                         if (rightToLeft)
-                                            cellX += ScrollOffset.GetPosition();
+                                            cellX += ScrollOffset.GetScrollPosition();
                                         else
-                                            cellX -= ScrollOffset.GetPosition();
+                                            cellX -= ScrollOffset.GetScrollPosition();
                                     } else
                                         cellWidth = this.ComputeOffsetPosition(cellX, cellWidth, rightToLeft);
                                 }
                                 // Only the current row gets a hatch. Its span grows by each cell
                                 // in range, and by the level indent of the tree column when
                                 // indents are colorized or the range has already started.
-                                if (HatchAllRows == true && currentCell.RowIndex == row && colOrder >= rangeStart && colOrder <= rangeEnd) {
+                                if (HatchAllRows == true && currentCell.rowIndex == row && colOrder >= rangeStart && colOrder <= rangeEnd) {
                                     int indentWidth = (level - lastBrushLevel - 1) * columnWidth;
                                     if (hatchX == int.MinValue) {
                                         hatchX = cellX;
@@ -580,17 +580,17 @@ namespace EvteRio.Windows.iGridLib {
                                 int innerLeft = cellLeft;
                                 if (rightToLeft)
                                     innerLeft += vertLineWidth;
-                                EvteRio.Windows.iGridLib.Cell cell = table.GetCell(slot.RowIndex, col);
-                                bool cellEnabled = enabled && this.PickEnabled(cell.Style, rowInfo.Style, colInfo.Style);
-                                bool readOnly = defaultReadOnly || this.PickReadOnly(cell.Style, rowInfo.Style, colInfo.Style);
+                                EvteRio.Windows.iGridLib.Cell cell = table.GetCell(slot.Offset, col);
+                                bool cellEnabled = enabled && this.PickEnabled(cell.Style, rowInfo.Style, colInfo.CellStyle);
+                                bool readOnly = defaultReadOnly || this.PickReadOnly(cell.Style, rowInfo.Style, colInfo.CellStyle);
                                 iGControlState state;
                                 // The mouse state applies only to the cell under the pointer. A
                                 // press by any button other than the left shows as Hot.
                                 if (!cellEnabled)
                                     state = iGControlState.Disabled;
-                                else if (!mouseData.IsEmpty && mouseData.Element == EvteRio.Windows.iGridLib.ElementState.Stage1 && mouseData.RowIndex == row && mouseData.ColIndex == colOrder) {
-                                    state = mouseData.ControlState;
-                                    if (mouseData.ControlState == iGControlState.Pressed && mouseData.Buttons != System.Windows.Forms.MouseButtons.Left)
+                                else if (!mouseData.IsEmpty && mouseData.areaType == EvteRio.Windows.iGridLib.ElementState.Stage1 && mouseData.displayColIndex == row && mouseData.colHdr == colOrder) {
+                                    state = mouseData.controlState;
+                                    if (mouseData.controlState == iGControlState.Pressed && mouseData.buttonKeys != System.Windows.Forms.MouseButtons.Left)
                                         state = iGControlState.Hot;
                                     // Hot is kept only when hotTrackSuppressed is true and no
                                     // drop-down is open; otherwise the cell shows Normal.
@@ -598,7 +598,7 @@ namespace EvteRio.Windows.iGridLib {
                                         state = iGControlState.Normal;
                                 } else
                                     state = iGControlState.Normal;
-                                bool isCurrent = (row == currentCell.RowIndex && col == currentCell.ColIndex);
+                                bool isCurrent = (row == currentCell.rowIndex && col == currentCell.colIndex);
                                 bool isEditing = this.IsCellBeingEdited(row, col);
                                 // In whole-row hatch mode, the focus rectangle is drawn only on
                                 // group rows or when showFocusInRowMode is set.
@@ -607,7 +607,7 @@ namespace EvteRio.Windows.iGridLib {
                                 if (HatchAllRows)
                                     selectable = false;
                                 else
-                                    selectable = this.PickSelectable(cell.Style, rowInfo.Style, colInfo.Style) & colInfo.AllowSelection;
+                                    selectable = this.PickSelectable(cell.Style, rowInfo.Style, colInfo.CellStyle) & colInfo.AllowSelection;
                                 // Hidden cells and group rows always count as inside the range, so
                                 // the row-mode highlights cover them.
                                 bool inColRange = (rowInfo.Selected && colOrder >= rangeStart && colOrder <= rangeEnd) || kind == EvteRio.Windows.iGridLib.CellKind.Hidden || isGroup == true;
@@ -678,7 +678,7 @@ namespace EvteRio.Windows.iGridLib {
                                 System.Drawing.Color foreColor;
                                 System.Drawing.Color backColor;
                                 System.Drawing.Font font;
-                                this.ResolveCellStyle(row, col, false, cell.Style, rowInfo.Style, colInfo.Style, state, (oddRow == true && isGroup == false), (oddRow == false && isGroup == false), rowMoveMark, colMoveMark, out foreColor, out backColor, out font);
+                                this.ResolveCellStyle(row, col, false, cell.Style, rowInfo.Style, colInfo.CellStyle, state, (oddRow == true && isGroup == false), (oddRow == false && isGroup == false), rowMoveMark, colMoveMark, out foreColor, out backColor, out font);
                                 this.ApplyStateBackColor(ref backColor, drawFocus, rowMoveMark, colMoveMark, cellEnabled, focused);
                                 iGTreeBranchState branchState;
                                 // branchStates is indexed by level and exists only after a pending
@@ -688,12 +688,12 @@ namespace EvteRio.Windows.iGridLib {
                                 else
                                     branchState = iGTreeBranchState.None;
                                 iGCustomDrawFlags drawFlags;
-                                this.DrawCellContent(graphics, row, col, false, defaultPaint, contentX, cellTop, contentWidth, innerHeight, fillX, fillWidth, fillHeight, rightToLeft, true, cell.Value, cell.AuxValue, cell.ImageIndex, cell.Style, rowInfo.Style, colInfo.Style, isCurrent, drawFocus, rowMoveMark, colMoveMark, state, readOnly, this.PickSingleClickEdit(cell.Style, rowInfo.Style, colInfo.Style), focused, rowInfo.Type, treeButton, rowInfo.ShowTreeButton, treeButtonSize, treeButtonSpace, branchState, true, true, false, foreColor, backColor, font);
+                                this.DrawCellContent(graphics, row, col, false, defaultPaint, contentX, cellTop, contentWidth, innerHeight, fillX, fillWidth, fillHeight, rightToLeft, true, cell.Value, cell.AuxValue, cell.ImageIndex, cell.Style, rowInfo.Style, colInfo.CellStyle, isCurrent, drawFocus, rowMoveMark, colMoveMark, state, readOnly, this.PickSingleClickEdit(cell.Style, rowInfo.Style, colInfo.CellStyle), focused, rowInfo.Type, treeButton, rowInfo.Expanded, treeButtonSize, treeButtonSpace, branchState, true, true, false, foreColor, backColor, font);
                                 // An auto-group row with child rows gets a colored band under its
                                 // content in this level's brush. The band is at most the inner
                                 // width, and is skipped when the cell paints its own background.
                                 if (isAutoGroup == true && nextLevel > level) {
-                                    drawFlags = this.PickCustomDrawFlags(cell.Style, rowInfo.Style, colInfo.Style);
+                                    drawFlags = this.PickCustomDrawFlags(cell.Style, rowInfo.Style, colInfo.CellStyle);
                                     if ((drawFlags & iGCustomDrawFlags.Background) == 0) {
                                         int bandWidth = columnWidth - horzLineWidth;
                                         if (bandWidth > cellWidth - vertLineWidth)
@@ -813,7 +813,7 @@ namespace EvteRio.Windows.iGridLib {
                                 int extraStart;
                                 int extraEnd;
                                 if (rightToLeft) {
-                                    lineEnd = cellsRight + 1 - suspendCount + ScrollOffset.GetPosition();
+                                    lineEnd = cellsRight + 1 - suspendCount + ScrollOffset.GetScrollPosition();
                                     if (suspendCount == 0)
                                         lineEnd -= levelIndent;
                                     lineStart = rowEnd;
@@ -822,7 +822,7 @@ namespace EvteRio.Windows.iGridLib {
                                     if (hasSepLine)
                                         lineStart += separatorLinePen.Width;
                                 } else {
-                                    lineStart = cellsLeft + suspendCount - ScrollOffset.GetPosition();
+                                    lineStart = cellsLeft + suspendCount - ScrollOffset.GetScrollPosition();
                                     if (suspendCount == 0)
                                         lineStart += levelIndent;
                                     lineEnd = rowEnd;
@@ -865,7 +865,7 @@ namespace EvteRio.Windows.iGridLib {
                         }
                         // The hatch is shown only for the current row while the grid is focused,
                         // and only after at least one cell of the row was in range.
-                        bool drawHatch = (HatchAllRows && hatchX > int.MinValue && ShowHatchedBackground && currentCell.RowIndex == row && focused);
+                        bool drawHatch = (HatchAllRows && hatchX > int.MinValue && ShowHatchedBackground && currentCell.rowIndex == row && focused);
                         int hatchY = 0;
                         int hatchHeight = 0;
                         if (drawHatch) {
@@ -878,7 +878,7 @@ namespace EvteRio.Windows.iGridLib {
                             // A hatch that began in frozen columns loses the scroll distance,
                             // because its scrolled part has shifted under the frozen area.
                             if (horzScrollFrozen == true && hatchInScrollArea == false)
-                                hatchWidth -= ScrollOffset.GetPosition();
+                                hatchWidth -= ScrollOffset.GetScrollPosition();
                             bool hatchVertInside;
                             int hatchVertWidth = this.GetVertLineWidth(System.Math.Min(rangeEnd, this.FindLastVisibleRowIndex()), lastFrozenCol, hasFirstColLine, hasVertLines, hasSepLine, hasHorzLines, EvteRio.Windows.iGridLib.CellKind.Frozen, isGroup, maxHeaderCol, out hatchVertInside);
                             if (hatchVertInside == true)
@@ -982,16 +982,16 @@ namespace EvteRio.Windows.iGridLib {
                         // is pressed.
                         iGControlState headerState;
                         if (!mouseData.IsEmpty) {
-                            if (mouseData.Element == EvteRio.Windows.iGridLib.ElementState.Stage4 && mouseData.RowIndex == row) {
-                                if (((RowHeaderHitInfo) mouseData.Info).IsOverGlyph == true)
+                            if (mouseData.areaType == EvteRio.Windows.iGridLib.ElementState.Stage4 && mouseData.displayColIndex == row) {
+                                if (((RowHeaderHitInfo) mouseData.altArg).IsOverGlyph == true)
                                     headerState = iGControlState.Hot;
                                 else
                                     headerState = iGControlState.Normal;
-                            } else if (mouseData.Element == EvteRio.Windows.iGridLib.ElementState.Stage3 && mouseData.RowIndex == row) {
-                                if (mouseData.ControlState == iGControlState.Pressed)
+                            } else if (mouseData.areaType == EvteRio.Windows.iGridLib.ElementState.Stage3 && mouseData.displayColIndex == row) {
+                                if (mouseData.controlState == iGControlState.Pressed)
                                     headerState = iGControlState.Hot;
                                 else
-                                    headerState = mouseData.ControlState;
+                                    headerState = mouseData.controlState;
                             } else
                                 headerState = iGControlState.Normal;
                         } else
@@ -1055,7 +1055,7 @@ namespace EvteRio.Windows.iGridLib {
                     int colIndex = RowIndexes[order];
                     EvteRio.Windows.iGridLib.ColumnInfo emptyColInfo = columns[colIndex];
 
-                    if (!this.ShouldUpdateColumn(emptyColInfo.Visible, emptyColInfo.IsFixed, colIndex))
+                    if (!this.ShouldUpdateColumn(emptyColInfo.Visible, emptyColInfo.IgnoreGrouping, colIndex))
                         continue;
                     if (rightToLeft)
                         cellX -= emptyColInfo.Width;

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Drawing.Imaging;
 
 namespace EvteRio.Windows.iGridLib
 {
@@ -157,7 +158,7 @@ namespace EvteRio.Windows.iGridLib
             else
                 FR = GridRect(isRightToLeft);
 
-            int colOrder = GetColOrder(Col);
+            int colOrder = GetColumnOrder(Col);
             CellKind cellKind = GetRowHitArea(colOrder);
             bool isFrozen;
 
@@ -169,7 +170,7 @@ namespace EvteRio.Windows.iGridLib
 
                 // Group rows are handled as Disabled, so they are treated as frozen and get no
                 // column clip.
-                if (rowForType.RowType == iGRowType.AutoGroupRow || rowForType.RowType == iGRowType.ManualGroupRow)
+                if (rowForType.Type == iGRowType.AutoGroupRow || rowForType.Type == iGRowType.ManualGroupRow)
                     cellKind = CellKind.Disabled;
 
                 switch (cellKind)
@@ -210,7 +211,7 @@ namespace EvteRio.Windows.iGridLib
             // size.
             if (!isFixedCell && drawType == SortMode.Centered)
             {
-                int diam = GetCheckBoxSizeFor(PaintProvider.GetIGControlPaintInternal(), int.MaxValue, int.MaxValue, new iGIndent(0, 0, 0, 0));
+                int diam = GetCheckBoxSizeFor(PaintProvider.GetControlPaint(), int.MaxValue, int.MaxValue, new iGIndent(0, 0, 0, 0));
 
                 System.Drawing.Rectangle cb = GetCellRect(Row, Col);
 
@@ -574,7 +575,7 @@ namespace EvteRio.Windows.iGridLib
             iGCellStyle MainStyle = GetCell(Row, Col).Style;
             RowInfo row = GetRowData(Row);
             iGCellStyle RowMainStyle = row.Style;
-            iGCellStyle ColMainStyle = GetColumnData(Col).Style;
+            iGCellStyle ColMainStyle = GetColumnInfo(Col).CellStyle;
 
             SortMode drawType = PickDrawType(MainStyle, RowMainStyle, ColMainStyle);
             CellDrawFlags drawFlags = PickDrawTypeFlags(MainStyle, RowMainStyle, ColMainStyle);
@@ -584,8 +585,8 @@ namespace EvteRio.Windows.iGridLib
             IiGDropDownControl cellDropDownControl = ResolveDropDownControl(Row, Col, false, MainStyle, RowMainStyle, ColMainStyle, false);
 
             // The tree button is tested first and wins over any button inside the cell.
-            if (row.TreeButtonState == iGTreeButtonState.Visible && 
-                IsTreeButtonHit(myX, myY, Row, GetColOrder(Col), row.RowType, row.TreeIndent, x, y, width, height))
+            if (row.TreeButton == iGTreeButtonState.Visible && 
+                IsTreeButtonHit(myX, myY, Row, GetColumnOrder(Col), row.Type, row.Level, x, y, width, height))
                     return iGControl.TreeButton;
 
             if ((drawFlags & CellDrawFlags.Clipped) != 0)
@@ -638,9 +639,9 @@ namespace EvteRio.Windows.iGridLib
                 // Fixed cells take their painter from the paintProvider field, all others from the
                 // PaintProvider property.
                 if (isFixedCell)
-                    cpa = paintProvider.GetIGControlPaintInternal();
+                    cpa = paintProvider.GetControlPaint();
                 else
-                    cpa = PaintProvider.GetIGControlPaintInternal();
+                    cpa = PaintProvider.GetControlPaint();
 
                 int cbDia = GetCheckBoxSizeFor(cpa, width, height, cellUserIndent);
 

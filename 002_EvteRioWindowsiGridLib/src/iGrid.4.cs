@@ -894,7 +894,7 @@ namespace EvteRio.Windows.iGridLib
         {
             Cell cell = this.GetCell(rowIndex, colIndex);
             iGCellStyle rowStyle = this.GetRowData(rowIndex).Style;
-            iGCellStyle colStyle = this.GetColumnData(colIndex).Style;
+            iGCellStyle colStyle = this.GetColumnInfo(colIndex).CellStyle;
             bool showText;
             bool showImage;
             string text;
@@ -1082,7 +1082,7 @@ namespace EvteRio.Windows.iGridLib
                 }
                 else
                 {
-                    HeaderPainter painter = this.paintProvider.GetHeaderPainter();
+                    HeaderPainter painter = this.paintProvider.GetControlPaint();
                     controlPaint = painter;
                     customPaint = (painter.GetAlignment() != Alignment2.Start);
                 }
@@ -1112,7 +1112,7 @@ namespace EvteRio.Windows.iGridLib
                 }
                 else
                 {
-                    HeaderPainter painter = this.paintProvider.GetHeaderPainter();
+                    HeaderPainter painter = this.paintProvider.GetControlPaint();
                     controlPaint = painter;
                     customPaint = this.IsCustomHeaderPaint(painter);
                 }
@@ -1126,7 +1126,7 @@ namespace EvteRio.Windows.iGridLib
                 }
                 else
                 {
-                    controlPaint = this.paintProvider.GetHeaderPainter();
+                    controlPaint = this.paintProvider.GetControlPaint();
                 }
                 indent = new iGIndent(0, 0, 0, 0);
                 customPaint = false;

@@ -112,7 +112,7 @@ namespace EvteRio.Windows.iGridLib {
 					{
 						// A supplied isRowVisible replaces the built-in check of LevelVisible and
 						// Visible. Hidden rows are skipped, so branches join across them.
-						bool nextVisible = isRowVisible != null ? isRowVisible.Invoke(nextRow) : this.AndFlags(nextInfo.LevelVisible, nextInfo.Visible);
+						bool nextVisible = isRowVisible != null ? isRowVisible.Invoke(nextRow) : this.AndFlags(nextInfo.TreeVisible, nextInfo.Visible);
 						if (!nextVisible)
 						{
 							continue;
@@ -137,7 +137,7 @@ namespace EvteRio.Windows.iGridLib {
 						}
 						else
 						{
-							bool prevVisible = isRowVisible != null ? isRowVisible.Invoke(scanRow) : this.AndFlags(prevInfo.LevelVisible, prevInfo.Visible);
+							bool prevVisible = isRowVisible != null ? isRowVisible.Invoke(scanRow) : this.AndFlags(prevInfo.TreeVisible, prevInfo.Visible);
 							if (!prevVisible)
 							{
 								scanRow--;
@@ -856,7 +856,7 @@ namespace EvteRio.Windows.iGridLib {
             for (int row = startRow; row != rowIndex && row >= 0 && row < rowCount; row += step)
             {
                 RowInfo info = GetRow(row);
-                if (AndFlags(info.LevelVisible, info.Visible))
+                if (AndFlags(info.TreeVisible, info.Visible))
                 {
                     alternate = !alternate;
                 }
@@ -885,19 +885,19 @@ namespace EvteRio.Windows.iGridLib {
 		private bool SetRowFlagCore(int rowIndex, bool value)
 		{
 			RowSlot slot = patternSlots[rowIndex];
-			RowInfo info = patternTables[slot.TableIndex].GetInfo(slot.Index);
+			RowInfo info = patternTables[slot.Block].GetRow(slot.Offset);
 			if (info.Visible == value)
 			{
 				return false;
 			}
-			patternTables[slot.TableIndex].SetVisible(slot.Index, value);
-			return UpdateRowVisibility(rowIndex, AndFlags(info.LevelVisible, info.Visible), AndFlags(info.LevelVisible, value), info.Height, info.Height, true);
+			patternTables[slot.Block].SetVisible(slot.Offset, value);
+			return UpdateRowVisibility(rowIndex, AndFlags(info.TreeVisible, info.Visible), AndFlags(info.TreeVisible, value), info.Height, info.Height, true);
 		}
 
 		internal bool IsRowFlagged(int rowIndex)
 		{
 			RowInfo info = this.GetRowData(rowIndex);
-			return this.AndFlags(info.LevelVisible, info.Visible);
+			return this.AndFlags(info.TreeVisible, info.Visible);
 		}
 
         /// <summary>
@@ -992,12 +992,12 @@ namespace EvteRio.Windows.iGridLib {
 						RowInfo secondInfo = GetRowData(newIndex);
 						if (newIndex < oldPivot)
 						{
-							UpdateRowVisibility(FrozenRowCount, AndFlags(firstInfo.LevelVisible, firstInfo.Visible), AndFlags(secondInfo.LevelVisible, secondInfo.Visible), firstInfo.Height, secondInfo.Height, false);
+							UpdateRowVisibility(FrozenRowCount, AndFlags(firstInfo.TreeVisible, firstInfo.Visible), AndFlags(secondInfo.TreeVisible, secondInfo.Visible), firstInfo.Height, secondInfo.Height, false);
 						}
 						else
 						{
-							UpdateRowVisibility(FrozenRowCount, AndFlags(firstInfo.LevelVisible, firstInfo.Visible), false, firstInfo.Height, 0, false);
-							if (AndFlags(secondInfo.LevelVisible, secondInfo.Visible))
+							UpdateRowVisibility(FrozenRowCount, AndFlags(firstInfo.TreeVisible, firstInfo.Visible), false, firstInfo.Height, 0, false);
+							if (AndFlags(secondInfo.TreeVisible, secondInfo.Visible))
 							{
 								parityCount--;
 							}
@@ -1009,12 +1009,12 @@ namespace EvteRio.Windows.iGridLib {
 						RowInfo firstInfo = GetRowData(newIndex);
 						if (oldIndex < oldPivot)
 						{
-							UpdateRowVisibility(FrozenRowCount, AndFlags(firstInfo.LevelVisible, firstInfo.Visible), AndFlags(secondInfo.LevelVisible, secondInfo.Visible), firstInfo.Height, secondInfo.Height, false);
+							UpdateRowVisibility(FrozenRowCount, AndFlags(firstInfo.TreeVisible, firstInfo.Visible), AndFlags(secondInfo.TreeVisible, secondInfo.Visible), firstInfo.Height, secondInfo.Height, false);
 						}
 						else
 						{
-							UpdateRowVisibility(FrozenRowCount, false, AndFlags(secondInfo.LevelVisible, secondInfo.Visible), 0, secondInfo.Height, false);
-							if (AndFlags(firstInfo.LevelVisible, firstInfo.Visible))
+							UpdateRowVisibility(FrozenRowCount, false, AndFlags(secondInfo.TreeVisible, secondInfo.Visible), 0, secondInfo.Height, false);
+							if (AndFlags(firstInfo.TreeVisible, firstInfo.Visible))
 							{
 								parityCount++;
 							}
@@ -1026,8 +1026,8 @@ namespace EvteRio.Windows.iGridLib {
 					if (oldIndex > newIndex)
 					{
 						RowInfo secondInfo = GetRowData(newIndex);
-						UpdateRowVisibility(FrozenRowCount, false, AndFlags(secondInfo.LevelVisible, secondInfo.Visible), 0, secondInfo.Height, false);
-						if (AndFlags(secondInfo.LevelVisible, secondInfo.Visible))
+						UpdateRowVisibility(FrozenRowCount, false, AndFlags(secondInfo.TreeVisible, secondInfo.Visible), 0, secondInfo.Height, false);
+						if (AndFlags(secondInfo.TreeVisible, secondInfo.Visible))
 						{
 							parityCount++;
 						}
@@ -1035,8 +1035,8 @@ namespace EvteRio.Windows.iGridLib {
 					else if (oldIndex < newIndex)
 					{
 						RowInfo firstInfo = GetRowData(newIndex);
-						UpdateRowVisibility(FrozenRowCount, AndFlags(firstInfo.LevelVisible, visible), false, firstInfo.Height, 0, false);
-						if (AndFlags(firstInfo.LevelVisible, firstInfo.Visible))
+						UpdateRowVisibility(FrozenRowCount, AndFlags(firstInfo.TreeVisible, visible), false, firstInfo.Height, 0, false);
+						if (AndFlags(firstInfo.TreeVisible, firstInfo.Visible))
 						{
 							parityCount--;
 						}
@@ -1049,14 +1049,14 @@ namespace EvteRio.Windows.iGridLib {
 				if (newIndex > oldIndex)
 				{
 					RowInfo firstInfo = GetRowData(FrozenRowCount - 1);
-					if (AndFlags(secondInfo.LevelVisible, secondInfo.Visible))
+					if (AndFlags(secondInfo.TreeVisible, secondInfo.Visible))
 					{
-						if (!AndFlags(firstInfo.LevelVisible, secondInfo.Visible))
+						if (!AndFlags(firstInfo.TreeVisible, secondInfo.Visible))
 						{
 							parityCount--;
 						}
 					}
-					else if (AndFlags(firstInfo.LevelVisible, firstInfo.Visible))
+					else if (AndFlags(firstInfo.TreeVisible, firstInfo.Visible))
 					{
 						parityCount++;
 					}
@@ -1064,14 +1064,14 @@ namespace EvteRio.Windows.iGridLib {
 				else
 				{
 					RowInfo firstInfo = GetRowData(FrozenRowCount);
-					if (AndFlags(secondInfo.LevelVisible, secondInfo.Visible))
+					if (AndFlags(secondInfo.TreeVisible, secondInfo.Visible))
 					{
-						if (!AndFlags(firstInfo.LevelVisible, firstInfo.Visible))
+						if (!AndFlags(firstInfo.TreeVisible, firstInfo.Visible))
 						{
 							parityCount++;
 						}
 					}
-					else if (AndFlags(firstInfo.LevelVisible, firstInfo.Visible))
+					else if (AndFlags(firstInfo.TreeVisible, firstInfo.Visible))
 					{
 						parityCount--;
 					}
@@ -1232,14 +1232,14 @@ namespace EvteRio.Windows.iGridLib {
 		private void SetRowPageKey(int rowIndex, string key)
 		{
 			RowSlot slot = patternSlots[rowIndex];
-			patternTables[slot.TableIndex].SetKey(slot.Index, key);
+			patternTables[slot.Block].SetKey(slot.Offset, key);
 		}
 
 		private void SetCellPatterns(int rowIndex, Cell[] cells)
 		{
 			RowSlot slot = patternSlots[rowIndex];
-			GridRow table = patternTables[slot.TableIndex];
-			table.SetCells(slot.Index, cells);
+			GridRow table = patternTables[slot.Block];
+			table.SetCells(slot.Offset, cells);
 		}
 
 		internal iGCellPattern[] ArrayShifter(int rowIndex)
@@ -1247,10 +1247,10 @@ namespace EvteRio.Windows.iGridLib {
 			this.ValidateRowIndex(rowIndex);
 			iGCellPattern[] patterns = new iGCellPattern[VisibleRowCount];
 			RowSlot slot = patternSlots[rowIndex];
-			GridRow table = patternTables[slot.TableIndex];
+			GridRow table = patternTables[slot.Block];
 			for (int col = patterns.Length - 1; col >= 0; col--)
 			{
-				patterns[col] = new iGCellPattern(table.GetCell(slot.Index, col));
+				patterns[col] = new iGCellPattern(table.GetCell(slot.Offset, col));
 			}
 			return patterns;
 		}
@@ -1273,10 +1273,10 @@ namespace EvteRio.Windows.iGridLib {
 		internal void CopyCellPatterns(int rowIndex, iGCellPattern[] patterns, int offset)
 		{
 			RowSlot slot = patternSlots[rowIndex];
-			GridRow table = patternTables[slot.TableIndex];
+			GridRow table = patternTables[slot.Block];
 			for (int col = 0; col < VisibleRowCount; col++)
 			{
-				table.SetCell(slot.Index, col, patterns[col + offset].Cell);
+				table.SetCell(slot.Offset, col, patterns[col + offset].Cell);
 			}
 		}
 		#endregion PATTERN GENERIC METHODS
@@ -1288,7 +1288,7 @@ namespace EvteRio.Windows.iGridLib {
 		/// </summary>
 		internal int FindRowPatternIndex(int startIndex, int count)
 		{
-			return this.InsertRows(startIndex, count, this.rowPattern.Info, true);
+			return this.InsertRows(startIndex, count, this.rowPattern.Row, true);
 		}
 
 		internal int FindRowIndexByPattern(int startIndex, int count, iGRowPattern pattern)
@@ -1297,7 +1297,7 @@ namespace EvteRio.Windows.iGridLib {
 			{
 				throw new System.ArgumentNullException();
 			}
-			return this.InsertRows(startIndex, count, pattern.Info, true);
+			return this.InsertRows(startIndex, count, pattern.Row, true);
 		}
 
         #endregion ROW ROW STYLE

@@ -177,7 +177,7 @@ namespace EvteRio.Windows.iGridLib
 				vI4=A_0 + A_1 - 1;				
 				while(vI4>=A_0)
 				{
-					pageLayout.Insert(vI4, vS0, null, rowCount, cDefaultPageCapacity, false);
+					pageLayout.AddKey(vI4, vS0, null, rowCount, cDefaultPageCapacity, false);
 					vI4--;
 				}
 			}
@@ -636,7 +636,7 @@ namespace EvteRio.Windows.iGridLib
             RowInfo vD2 = vD1.GetRow(vD0.Offset);
 
 			// The key index is updated before the group-row checks below.
-			pageLayout.Replace(A_0, A_1.Key, vD2.Key, rowCount, cDefaultPageCapacity, true);
+			pageLayout.ChangeKey(A_0, A_1.Key, vD2.Key, rowCount, cDefaultPageCapacity, true);
 				
 			if (vD2.Type != iGRowType.AutoGroupRow && vD2.Type!=iGRowType.ManualGroupRow)
 			{
@@ -997,7 +997,7 @@ namespace EvteRio.Windows.iGridLib
             IiGDropDownControl vG0 = ResolveDropDownControl(A_0, A_1, false, vE0, vE1, vE2, false);
             // Acts only when a drop-down list applies. The image index is set only when an item
             // was found, while a null item is still stored as the value.
-            if(UsesDropDownList(PickDrawType(vE0, vE1, vE2), vG0))
+            if(UsesDropDownControl(PickDrawType(vE0, vE1, vE2), vG0))
             {
                 object vO0 = vG0.GetItemByValue(A_2, false);
                 SetCellData(A_0, A_1, vO0, A_3);
@@ -1314,7 +1314,7 @@ namespace EvteRio.Windows.iGridLib
 			
 			for(vI0=dragStartIndex; vI0<=vI1; vI0++)
 			{
-				int vI2 = GetColumnAtOrder(vI0);
+				int vI2 = RowIndexes[vI0];
 				if(UpdateColumnAutoHeight(vI2))
 					return vI0;
 			}
@@ -1351,7 +1351,7 @@ namespace EvteRio.Windows.iGridLib
 		{
 			ValidateColIndex(A_0);
 			// The value returned by Replace is what gets stored as the key.
-			A_1 = columnTextWrap.Replace(A_0, A_1, columns[A_0].Key, VisibleRowCount, 5, A_2);
+			A_1 = columnTextWrap.ChangeKey(A_0, A_1, columns[A_0].Key, VisibleRowCount, 5, A_2);
 			columns[A_0].Key = A_1;
 		}
 
@@ -1428,7 +1428,7 @@ namespace EvteRio.Windows.iGridLib
 			ValidateColumn(A_0, A_1);
 			ColumnInfo vD0 = columns[A_0];
 			columns[A_0]=A_1;
-			columnTextWrap.Replace(A_0, A_1.Key, vD0.Key, VisibleRowCount, 5, true);
+			columnTextWrap.ChangeKey(A_0, A_1.Key, vD0.Key, VisibleRowCount, 5, true);
 			UpdateAutoHeightOnChange(A_1.AutoHeight, vD0.AutoHeight);
 			bool vZ1 = false, vZ2 = false;
 			// A column counts toward columnWidthSum and treeLevel only while ShouldUpdateColumn

@@ -90,8 +90,8 @@ namespace EvteRio.Windows.iGridLib
             set
             {
                 this.hideDropDownOnDeactivate = value;
-                if (this.dropDownHandler != null && this.dropDownHandler.IsShown() == true)
-                    this.dropDownHandler.SetStayOpen(this.hideDropDownOnDeactivate == false);
+                if (this.dropDownManager != null && this.dropDownManager.IsShown() == true)
+                    this.dropDownManager.SetStayOpen(this.hideDropDownOnDeactivate == false);
             }
         }
 
@@ -195,7 +195,7 @@ namespace EvteRio.Windows.iGridLib
 
             iGCellStyle defaultStyle = this.GetCell(A_0, A_1).Style;
             iGCellStyle rowStyle = this.GetRowData(A_0).Style;
-            iGCellStyle colStyle = this.columns[A_1].Style;
+            iGCellStyle colStyle = this.columns[A_1].CellStyle;
             bool A_4 = this.IsRowAlternateShaded(A_0);
             Color backColor, foreColor;
             Font cellFont;
@@ -364,7 +364,7 @@ namespace EvteRio.Windows.iGridLib
 
             Cell rowCol = this.EnsureCell(this.editCell.rowIndex, this.editCell.colIndex);
             iGCellStyle rowStyle = this.GetRowData(this.editCell.rowIndex).Style;
-            iGCellStyle colStyle = this.GetColumnInfo(this.editCell.colIndex).Style;
+            iGCellStyle colStyle = this.GetColumnInfo(this.editCell.colIndex).CellStyle;
 
             Type newType;
             IFormatProvider iFP;
@@ -487,7 +487,7 @@ namespace EvteRio.Windows.iGridLib
             SortMode drawType = this.PickDrawType(rowCol.Style, rowStyle, colStyle);
             IiGDropDownControl dropDownControl = this.ResolveDropDownControl(this.editCell.rowIndex, this.editCell.colIndex,
                 false, rowCol.Style, rowStyle, colStyle, false);
-            bool isCellCustom = this.UsesDropDownList(drawType, dropDownControl);
+            bool isCellCustom = this.UsesDropDownControl(drawType, dropDownControl);
 
             if (isCellCustom == true && this.keepEditFocus == false)
             {
@@ -609,7 +609,7 @@ namespace EvteRio.Windows.iGridLib
                     {
                         iGCellStyle defaultStyle = this.GetCell(anotherCellNavigator.rowIndex, anotherCellNavigator.colIndex).Style;
                         iGCellStyle rowStyle = this.GetRowData(anotherCellNavigator.rowIndex).Style;
-                        iGCellStyle colStyle = this.GetColumnInfo(anotherCellNavigator.colIndex).Style;
+                        iGCellStyle colStyle = this.GetColumnInfo(anotherCellNavigator.colIndex).CellStyle;
                         this.ShowDropDownForCell('\0', Keys.F4, defaultStyle, rowStyle, colStyle, true);
                     }
                     break;

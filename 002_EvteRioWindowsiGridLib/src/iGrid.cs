@@ -213,7 +213,7 @@ namespace EvteRio.Windows.iGridLib
 
 				int newWidth;
 				if (isColumnResizing) {
-					int oldOffset = ScrollOffset.GetOffset();
+					int oldOffset = ScrollOffset.GetScrollPosition();
 					widthDelta = DistributeColumnWidth(mouseData.colHdr,
 						resizeData.Indexes, resizeData.Top, widthDelta);
 					
@@ -221,7 +221,7 @@ namespace EvteRio.Windows.iGridLib
 						updateColHdrHeights(0, mouseData.colHdr +
 							mouseData.colHdrRowSpan, false, false);
 					}
-					setAutoHeightHdr(
+					UpdateHeaderAutoHeight(
 						iGHdrAutoHeightFlags.OnResizeCol, false);
 					if (isVisualReady && widthDelta != 0) {
 						MakeColumnsAutoWidth();
@@ -233,7 +233,7 @@ namespace EvteRio.Windows.iGridLib
 
 					// Live resizing can scroll the view. Only columns at or past frozenColumnCount
 					// scroll, so only then is the shift recorded in StartRow.
-					int scrolled = oldOffset - ScrollOffset.GetOffset();
+					int scrolled = oldOffset - ScrollOffset.GetScrollPosition();
 					if (scrolled > 0 && mouseData.colHdr >= frozenColumnCount) {
 						resizeData.StartRow = resizeData.StartRow + scrolled;
 					}
@@ -357,7 +357,7 @@ namespace EvteRio.Windows.iGridLib
 			for (int i = 0; i < count; i++, displayIndex++) {
 				int colIndex = RowIndexes[displayIndex];
 				ColumnInfo col = columns[colIndex];
-				if (isDisplayable(col.Visible, col.GroupVisible, colIndex)) {
+				if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
 					widths[i] = col.Width;
 					totalWidth += col.Width;
 					if (col.Resizable) {
@@ -385,7 +385,7 @@ namespace EvteRio.Windows.iGridLib
 			int minExtent, maxExtent;
 			int colIndex = RowIndexes[displayIndex];
 			ColumnInfo col = columns[colIndex];
-			if (!visibleOnly || isDisplayable(col.Visible, col.GroupVisible, colIndex)) {
+			if (!visibleOnly || ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
 				// A fixed-size column adds its current width to both limits. A negative MinWidth
 				// counts as 0.
 				if (!col.Resizable) {
@@ -450,7 +450,7 @@ namespace EvteRio.Windows.iGridLib
 				for (int i = displayIndex + count; i < VisibleRowCount; i++) {
 					int colIndex = RowIndexes[i];
 					ColumnInfo col = columns[colIndex];
-					if (isDisplayable(col.Visible, col.GroupVisible, colIndex)) {
+					if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
 						if (col.Resizable) {
 							if (col.MinWidth > 0) {
 								followingMin += col.MinWidth;
@@ -548,7 +548,7 @@ namespace EvteRio.Windows.iGridLib
 						// are excluded there.
 						adjustable &= c < excludedStart || !(c < excludedStart + excludedCount);
 					}
-					if (isDisplayable(col.Visible, col.GroupVisible, colIndex)) {
+					if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
 						if (adjustable) {
 							int colWidth = col.Width;
 							int width;
@@ -599,7 +599,7 @@ namespace EvteRio.Windows.iGridLib
 			for (int i = displayIndex + count - 1; i >= displayIndex; i--) {
 				int colIndex = RowIndexes[i];
 				ColumnInfo col = columns[colIndex];
-				if (isDisplayable(col.Visible, col.GroupVisible, colIndex)) {
+				if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
 					width += col.Width;
 				}
 			}
@@ -631,7 +631,7 @@ namespace EvteRio.Windows.iGridLib
 							updateColHdrHeights(0, mouseData.colHdr +
 								mouseData.colHdrRowSpan, false, false);
 						}
-						setAutoHeightHdr(
+						UpdateHeaderAutoHeight(
 							iGHdrAutoHeightFlags.OnResizeCol, false);
 						if (isVisualReady) {
 							MakeColumnsAutoWidth();
@@ -682,7 +682,7 @@ namespace EvteRio.Windows.iGridLib
 				for (int i = displayIndex + count - 1; i >= displayIndex; i--) {
 					int colIndex = RowIndexes[i];
 					ColumnInfo col = columns[colIndex];
-					if (isDisplayable(col.Visible, col.GroupVisible, colIndex)) {
+					if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
 						if (col.Resizable) {
 							result = true;
 						}
@@ -747,7 +747,7 @@ namespace EvteRio.Windows.iGridLib
 				if (hasTreeLayout && dragData.IsVisible) {
 					markY = mouseData.clientLocation.Y + y - mouseData.iGLocation.Y +
 						dragData.Indent.Top;
-					int headerHeight = getColHdrHeight();
+					int headerHeight = GetColHdrHeight();
 					// Keeps the dragged image vertically inside the header area.
 					int overflow = markY + dragData.ImageOn.Height - headerHeight - border;
 					if (overflow > 0) {
@@ -860,7 +860,7 @@ namespace EvteRio.Windows.iGridLib
 								while (toColHdr > dragData.Level + dragData.Offset) {
 									colIndex = RowIndexes[toColHdr - 1];
 									col = columns[colIndex];
-									if (isDisplayable(col.Visible, col.GroupVisible, colIndex)) {
+									if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
 										break;
 									}
 									toColHdr--;
@@ -875,7 +875,7 @@ namespace EvteRio.Windows.iGridLib
 									toColHdr++;
 									colIndex = RowIndexes[toColHdr];
 									col = columns[colIndex];
-									if (isDisplayable(col.Visible, col.GroupVisible, colIndex)) {
+									if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
 										colWidth = col.Width;
 										markX -= colWidth;
 										break;
@@ -888,7 +888,7 @@ namespace EvteRio.Windows.iGridLib
 								while (toColHdr > dragData.Level + dragData.Offset) {
 									colIndex = RowIndexes[toColHdr - 1];
 									col = columns[colIndex];
-									if (isDisplayable(col.Visible, col.GroupVisible, colIndex)) {
+									if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
 										break;
 									}
 									toColHdr--;
@@ -902,7 +902,7 @@ namespace EvteRio.Windows.iGridLib
 									markX += colWidth;
 									colIndex = RowIndexes[toColHdr];
 									col = columns[colIndex];
-									if (isDisplayable(col.Visible, col.GroupVisible, colIndex)) {
+									if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
 										colWidth = col.Width;
 										break;
 									}
@@ -915,7 +915,7 @@ namespace EvteRio.Windows.iGridLib
 							while (true) {
 								colIndex = RowIndexes[toColHdr];
 								col = columns[colIndex];
-								if (isDisplayable(col.Visible, col.GroupVisible, colIndex) ||
+								if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex) ||
 									isInSameBand(RowIndexes[toColHdr - 1], colIndex,
 									dragData.Flags)) {
 									break;
@@ -930,7 +930,7 @@ namespace EvteRio.Windows.iGridLib
 							for (; toColHdr > 1; toColHdr--) {
 								colIndex = RowIndexes[toColHdr - 1];
 								col = columns[colIndex];
-								if (isDisplayable(col.Visible, col.GroupVisible, colIndex) ||
+								if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex) ||
 									isInSameBand(colIndex, RowIndexes[toColHdr],
 									dragData.Flags)) {
 									break;
@@ -969,7 +969,7 @@ namespace EvteRio.Windows.iGridLib
 							if (!dragData.IsHovered && dragData.Index == toColHdr) {
 								accepted = dragData.IsPressed;
 							} else {
-								accepted = canMoveCols(dragData.Level, toColHdr,
+								accepted = CanMoveColumns(dragData.Level, toColHdr,
 									dragData.Offset, dragData.Flags);
 								if (accepted) {
 									accepted = RaiseColumnHeaderDragging(toColHdr, false);
@@ -1053,7 +1053,7 @@ namespace EvteRio.Windows.iGridLib
 				
 				int start, count;
 				bool[] flags;
-				if (!getDragColSpan(mouseData.colHdr, mouseData.colHdrRowSpan,
+				if (!GetColumnMoveRange(mouseData.colHdr, mouseData.colHdrRowSpan,
 					out start, out count, out flags)) {
 					return false;
 				}
@@ -1074,7 +1074,7 @@ namespace EvteRio.Windows.iGridLib
 					int spanKind = getSpanKind(parentStart, parentCount);
 					if (mouseData.isDraggingFromGroupHdr && spanKind == 0 ||
 						!mouseData.isDraggingFromGroupHdr && spanKind == 1) {
-						if (getDragColSpan(parentStart, parentCount, out spanStart,
+						if (GetColumnMoveRange(parentStart, parentCount, out spanStart,
 							out spanCount, out parentFlags)) {
 							mouseData.altArg = CreateDragImageState(spanStart, spanCount,
 								parentFlags, parentStart, parentCount);
@@ -1119,7 +1119,7 @@ namespace EvteRio.Windows.iGridLib
 						// dropped into the group box
 						if (mouseData.isDraggingFromGroupHdr) {
 							startSorting();
-							GroupObject.MoveGroupColumn(RowIndexes[mouseData.colHdr],
+							sortObject.MoveGroupColumn(RowIndexes[mouseData.colHdr],
 								dragData.Index);
 						} else {
 							int groupableCount = 0;
@@ -1137,17 +1137,17 @@ namespace EvteRio.Windows.iGridLib
 							startSorting();
 							if (groupableCount == 1 && sortObject != null &&
 								sortObject.entries[firstCol].SortOrder != iGSortOrder.None) {
-								GroupObject.MoveGroupColumn(firstCol, dragData.Index);
+								sortObject.MoveGroupColumn(firstCol, dragData.Index);
 							} else {
-								GroupObject.InsertGroupColumns(dragData.Index,
+								sortObject.InsertGroupColumns(dragData.Index,
 									mouseData.colHdr, mouseData.colHdrRowSpan);
 							}
 						}
 						finishSorting(true);
 					} else if (mouseData.isDraggingFromGroupHdr) {
 						startSorting();
-						GroupObject.SetSortOrderAt(
-							GroupObject.entries[RowIndexes[mouseData.colHdr]].Position,
+						sortObject.SetSortOrderAt(
+							sortObject.entries[RowIndexes[mouseData.colHdr]].Position,
 							iGSortOrder.None);
 						MoveColumns(dragData.Level, dragData.Index, dragData.Offset);
 						finishSorting(true);
@@ -1174,7 +1174,7 @@ namespace EvteRio.Windows.iGridLib
 			int border = GetBorderWidth();
 			
 			using (Graphics g = CreateGraphics()) {
-				int colHdrHeight = getColHdrHeight();
+				int colHdrHeight = GetColHdrHeight();
 				// the header area shown behind the dragged header
 				Bitmap objCellHdrBmp = new Bitmap(Width, colHdrHeight + border, g);
 				using (Graphics gg = Graphics.FromImage(objCellHdrBmp)) {
@@ -1198,7 +1198,7 @@ namespace EvteRio.Windows.iGridLib
 				int height = mouseData.clientLocation.Height -
 					getHeaderExtraHeight(mouseData.displayColIndex);
 				if (isRightToLeft) {
-					headerTextIndent = CellLayout.InvertHorzIndent(headerTextIndent);
+					headerTextIndent = CellLayout.MirrorIndent(headerTextIndent);
 				}
 				
 				// For system-drawn headers, the header padding is taken off the image size and
@@ -1233,7 +1233,7 @@ namespace EvteRio.Windows.iGridLib
 						gg.DrawRectangle(borderPen, 0, 0, width + 1, height + 1);
 					}
 
-					PickDrawType(item.Style, null, columns[colIndex].HdrStyle);
+					PickDrawType(item.Style, null, columns[colIndex].HeaderStyle);
 					
 					iGControlState controlState;
 					if (hotTrackEnabled) {
@@ -1245,16 +1245,16 @@ namespace EvteRio.Windows.iGridLib
 					Color bc;
 					Font font;
 					ResolveCellStyle(mouseData.displayColIndex, colIndex, true, item.Style,
-						null, columns[colIndex].HdrStyle, controlState, false, false, false,
+						null, columns[colIndex].HeaderStyle, controlState, false, false, false,
 						false, out fc, out bc, out font);
 					
 					DrawCellContent(gg, mouseData.displayColIndex, colIndex, true,
 						paintProvider.GetControlPaint(), 1, 1, width, height, int.MinValue,
 						width, height, isRightToLeft, true, item.Value, null, item.ImageIndex,
-						item.Style, null, columns[colIndex].HdrStyle,
+						item.Style, null, columns[colIndex].HeaderStyle,
 						false, false, false, false, controlState, true, false,
 						Focused || IsEditTextBoxVisible() || drawAsFocused ||
-						findControlFocused(), iGRowType.Normal,
+						IsDropDownShown(), iGRowType.Normal,
 						iGTreeButtonState.Absent, false, Size.Empty, 0,
 						iGTreeBranchState.None, true, true, false,
 						fc, bc, font);

@@ -1,0 +1,7 @@
+namespace EvteRio.Windows.iGridLib
+{
+	internal enum Alignment2
+	{
+		Start = 0
+	}
+}

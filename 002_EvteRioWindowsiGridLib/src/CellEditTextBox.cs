@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace EvteRio.Windows.iGridLib
+{
+	internal class CellEditTextBox : TextBox
+	{
+	}
+}

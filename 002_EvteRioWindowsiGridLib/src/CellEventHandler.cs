@@ -1,0 +1,6 @@
+using System;
+
+namespace EvteRio.Windows.iGridLib
+{
+	internal delegate void CellEventHandler(object sender, HandleDestroyedEventArgs e);
+}

@@ -1,0 +1,6 @@
+namespace EvteRio.Windows.iGridLib
+{
+	internal struct CellInfo
+	{
+	}
+}

@@ -1,0 +1,8 @@
+namespace EvteRio.Windows.iGridLib
+{
+	internal enum Direction
+	{
+		None = 0,
+		Up = 1
+	}
+}

@@ -1,0 +1,7 @@
+namespace EvteRio.Windows.iGridLib
+{
+	internal class GridLinePenInfo
+	{
+		internal int Width;
+	}
+}

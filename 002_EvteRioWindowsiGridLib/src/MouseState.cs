@@ -1,0 +1,65 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace EvteRio.Windows.iGridLib
+{
+	/// <summary>
+	/// What the mouse is over or has pressed: the area, the header cell or cell, and the payload of
+	/// the current operation (resize or drag state).
+	/// </summary>
+	internal class MouseState
+	{
+		/// <summary>Header level for header hits, row index for cells.</summary>
+		internal int displayColIndex;
+		/// <summary>Column display order of the header cell or cell.</summary>
+		internal int colHdr;
+		/// <summary>Number of column orders the header cell spans.</summary>
+		internal int colHdrRowSpan;
+		internal int lastDragColHdr;
+		internal bool IsHeaderExtraCell;
+		internal bool IsRowHdrHdr;
+		/// <summary>The press or hover is on a group box band.</summary>
+		internal bool isDraggingFromGroupHdr;
+		/// <summary>Client bounds of the header cell.</summary>
+		internal Rectangle clientLocation;
+		/// <summary>The press point in client coordinates.</summary>
+		internal Point iGLocation;
+		/// <summary>The payload of the operation: ViewportState, RenderInfo, LayoutInfo or RowHeaderHitInfo.</summary>
+		internal object altArg;
+		internal ElementState areaType;
+		internal iGControlState controlState;
+		internal MouseButtons buttonKeys;
+		internal iGControl ControlUnderMouse;
+		internal bool MouseInside;
+
+		internal MouseState()
+		{
+			Clear();
+		}
+
+		/// <summary>True when no mouse operation or hover is recorded.</summary>
+		internal bool IsEmpty
+		{
+			get { return displayColIndex < 0 && colHdr < 0; }
+		}
+
+		internal void Clear()
+		{
+			displayColIndex = -1;
+			colHdr = -1;
+			colHdrRowSpan = 0;
+			lastDragColHdr = -1;
+			IsHeaderExtraCell = false;
+			IsRowHdrHdr = false;
+			isDraggingFromGroupHdr = false;
+			clientLocation = Rectangle.Empty;
+			iGLocation = Point.Empty;
+			altArg = null;
+			areaType = ElementState.Stage1;
+			controlState = iGControlState.Normal;
+			buttonKeys = MouseButtons.None;
+			ControlUnderMouse = iGControl.None;
+			MouseInside = false;
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace EvteRio.Windows.iGridLib
+{
+	internal struct RowHeaderHitInfo
+	{
+		public bool IsOverGlyph;
+	}
+}

@@ -1,0 +1,8 @@
+namespace EvteRio.Windows.iGridLib
+{
+	internal struct SortEntry
+	{
+		public iGSortOrder SortOrder;
+		public int Position;
+	}
+}

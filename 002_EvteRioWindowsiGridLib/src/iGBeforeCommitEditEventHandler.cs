@@ -1,0 +1,6 @@
+using System;
+
+namespace EvteRio.Windows.iGridLib
+{
+	public delegate void iGBeforeCommitEditEventHandler(object sender, iGBeforeCommitEditEventArgs e);
+}

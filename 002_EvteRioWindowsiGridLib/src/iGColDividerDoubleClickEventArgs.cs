@@ -1,0 +1,17 @@
+using System;
+
+namespace EvteRio.Windows.iGridLib
+{
+	public class iGColDividerDoubleClickEventArgs : EventArgs
+	{
+		public iGColDividerDoubleClickEventArgs(int rowIndex, int colIndex)
+		{
+			DoDefault = true;
+			RowIndex = rowIndex;
+			ColIndex = colIndex;
+		}
+		public int RowIndex { get; private set; }
+		public int ColIndex { get; private set; }
+		public bool DoDefault { get; set; }
+	}
+}

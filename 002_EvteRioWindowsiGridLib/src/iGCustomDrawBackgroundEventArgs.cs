@@ -1,0 +1,18 @@
+using System;
+using System.Drawing;
+
+namespace EvteRio.Windows.iGridLib
+{
+	public class iGCustomDrawBackgroundEventArgs : EventArgs
+	{
+		public iGCustomDrawBackgroundEventArgs(Graphics g, Rectangle clientRectangle, Rectangle clipRectangle)
+		{
+			G = g;
+			ClientRectangle = clientRectangle;
+			ClipRectangle = clipRectangle;
+		}
+		public Graphics G { get; private set; }
+		public Rectangle ClientRectangle { get; private set; }
+		public Rectangle ClipRectangle { get; private set; }
+	}
+}

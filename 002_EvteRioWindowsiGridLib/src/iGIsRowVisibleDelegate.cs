@@ -1,0 +1,4 @@
+namespace EvteRio.Windows.iGridLib
+{
+	public delegate bool iGIsRowVisibleDelegate(int rowIndex);
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace EvteRio.Windows.iGridLib
+{
+	public enum iGRowHdrGlyph
+	{
+		None = 0
+	}
+}

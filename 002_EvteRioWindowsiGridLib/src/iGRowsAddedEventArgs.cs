@@ -1,0 +1,15 @@
+using System;
+
+namespace EvteRio.Windows.iGridLib
+{
+	public class iGRowsAddedEventArgs : EventArgs
+	{
+		public iGRowsAddedEventArgs(int start, int count)
+		{
+			Start = start;
+			Count = count;
+		}
+		public int Start { get; private set; }
+		public int Count { get; private set; }
+	}
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Windows.Forms;
+
+namespace EvteRio.Windows.iGridLib
+{
+	public class iGTextBox : TextBox
+	{
+		internal iGTextBox(iGrid grid)
+		{
+			throw new NotImplementedException();
+		}
+	}
+}

@@ -1,0 +1,65 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace EvteRio.Windows.iGridLib
+{
+	public partial class iGrid
+	{
+		internal bool defaultReadOnly;
+		internal bool defaultSingleClickEdit;
+		internal bool silentValidation;
+		internal bool hideDropDownOnDeactivate;
+		internal bool keepEditFocus;
+		internal bool editProceeding;
+		internal bool tabMovesFocus;
+		internal bool comboButtonPressed;
+		internal iGCellNavigator editCell;
+		internal Direction editState;
+		internal CellEditTextBox editTextBox;
+		internal iGTextBox textBox;
+		internal DropDownHandler dropDownManager;
+		internal IiGAutoCompleteControl autoCompleteControl;
+		internal Control autoCompleteDropDown;
+		internal void EndEditing()
+		{
+			throw new NotImplementedException();
+		}
+		internal void CommitPendingEdit()
+		{
+			throw new NotImplementedException();
+		}
+		internal bool CanShowDropDown(int rowIndex, int colIndex)
+		{
+			throw new NotImplementedException();
+		}
+		internal void ShowDropDownForCell(char keyChar, Keys key, iGCellStyle cellStyle, iGCellStyle rowStyle, iGCellStyle colStyle, bool flag)
+		{
+			throw new NotImplementedException();
+		}
+		internal Rectangle GetCellDropDownBounds(int rowIndex, int colIndex)
+		{
+			throw new NotImplementedException();
+		}
+		internal bool IsDropDownOpening()
+		{
+			throw new NotImplementedException();
+		}
+		internal bool ShouldFilterChar(char c)
+		{
+			throw new NotImplementedException();
+		}
+		internal bool UsesDropDownControl(SortMode drawType, IiGDropDownControl control)
+		{
+			throw new NotImplementedException();
+		}
+		internal bool HasComboButton(SortMode drawType, CellDrawFlags flags, IiGDropDownControl control)
+		{
+			throw new NotImplementedException();
+		}
+		internal void RaiseCellDynamicText(int rowIndex, int colIndex, ref string text, ref int imageIndex)
+		{
+			throw new NotImplementedException();
+		}
+	}
+}
