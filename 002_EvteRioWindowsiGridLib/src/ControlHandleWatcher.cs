@@ -37,7 +37,7 @@ internal class ControlHandleWatcher : NativeWindow
         get { return ncActivateOverride; }
         set { ncActivateOverride = value; }
     }
-    public event CellEventHandler HandleDestroyedCallback;
+    public event HandleDestroyedEventHandler HandleDestroyedCallback;
 
     #region Backing Fields
     private bool ncActivateOverride = false;

@@ -1,0 +1,4 @@
+namespace EvteRio.Windows.iGridLib
+{
+	internal delegate void HandleDestroyedEventHandler(object sender, HandleDestroyedEventArgs e);
+}
