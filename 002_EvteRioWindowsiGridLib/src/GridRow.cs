@@ -2,112 +2,170 @@ using System;
 
 namespace EvteRio.Windows.iGridLib
 {
+	/// <summary>
+	/// A block of rows (an element of iGrid.patternTables): room for a fixed number of rows, each
+	/// with its RowInfo and one Cell per column. Rows are only added at the end; freed rows are
+	/// reused through iGrid.pendingRows.
+	/// </summary>
 	internal class GridRow
 	{
+		private RowInfo[] rows;
+		private Cell[][] cells;
+		private int[] slotStates;
+		private int count;
+
 		internal GridRow(int blockSize, int columnCount)
 		{
-			throw new NotImplementedException();
+			rows = new RowInfo[blockSize];
+			cells = new Cell[blockSize][];
+			slotStates = new int[blockSize];
 		}
-		internal int Count { get; }
+
+		/// <summary>The number of rows in use.</summary>
+		internal int Count
+		{
+			get { return count; }
+		}
+
 		internal RowInfo GetRow(int offset)
 		{
-			throw new NotImplementedException();
+			return rows[offset];
 		}
-		internal RowInfo GetRowInfo(int offset)
-		{
-			throw new NotImplementedException();
-		}
-		internal RowInfo GetInfo(int offset)
-		{
-			throw new NotImplementedException();
-		}
-		internal RowInfo c(int offset)
-		{
-			throw new NotImplementedException();
-		}
+
 		internal Cell GetCell(int offset, int col)
 		{
-			throw new NotImplementedException();
+			return cells[offset][col];
 		}
-		internal Cell d(int offset, int col)
-		{
-			throw new NotImplementedException();
-		}
+
 		internal void SetRow(int offset, RowInfo row)
 		{
-			throw new NotImplementedException();
+			rows[offset] = row;
 		}
+
+		/// <summary>
+		/// Adds count rows with a copy of defaultCells each and returns the offset of the first.
+		/// </summary>
 		internal int AddRows(int count, Cell[] defaultCells, RowInfo row)
 		{
-			throw new NotImplementedException();
+			int first = this.count;
+			for (int i = 0; i < count; i++)
+			{
+				rows[this.count] = row;
+				cells[this.count] = (Cell[])defaultCells.Clone();
+				slotStates[this.count] = 0;
+				this.count++;
+			}
+			return first;
 		}
+
 		internal void ResetCells(int offset, Cell[] defaultCells)
 		{
-			throw new NotImplementedException();
+			cells[offset] = (Cell[])defaultCells.Clone();
+			slotStates[offset] = 0;
 		}
+
+		/// <summary>
+		/// Copies the row's cells into the given array.
+		/// </summary>
 		internal void SetCells(int offset, Cell[] cells)
 		{
-			throw new NotImplementedException();
+			Array.Copy(this.cells[offset], cells, cells.Length);
 		}
+
 		internal void SetCell(int offset, int col, Cell cell)
 		{
-			throw new NotImplementedException();
+			cells[offset][col] = cell;
 		}
+
 		internal void SetCellValue(int offset, int col, object value)
 		{
-			throw new NotImplementedException();
+			cells[offset][col].Value = value;
 		}
+
 		internal void SetCellAuxValue(int offset, int col, object value)
 		{
-			throw new NotImplementedException();
+			cells[offset][col].AuxValue = value;
 		}
+
 		internal void SetCellImageIndex(int offset, int col, int imageIndex)
 		{
-			throw new NotImplementedException();
+			cells[offset][col].ImageIndex = imageIndex;
 		}
+
 		internal void SetCellStyle(int offset, int col, iGCellStyle style)
 		{
-			throw new NotImplementedException();
+			cells[offset][col].Style = style;
 		}
+
 		internal void SetVisible(int offset, bool value)
 		{
-			throw new NotImplementedException();
+			rows[offset].Visible = value;
 		}
+
 		internal void SetKey(int offset, string key)
 		{
-			throw new NotImplementedException();
+			rows[offset].Key = key;
 		}
+
 		internal void SetRowType(int offset, iGRowType type)
 		{
-			throw new NotImplementedException();
+			rows[offset].Type = type;
 		}
+
 		internal void SetLevel(int offset, int level)
 		{
-			throw new NotImplementedException();
+			rows[offset].Level = level;
 		}
+
 		internal void SetLocked(int offset, bool value)
 		{
-			throw new NotImplementedException();
+			rows[offset].Locked = value;
 		}
+
 		internal void SetMarked(int offset, bool value)
 		{
-			throw new NotImplementedException();
+			rows[offset].Marked = value;
 		}
+
 		internal void SetTreeButton(int offset, iGTreeButtonState state)
 		{
-			throw new NotImplementedException();
+			rows[offset].TreeButton = state;
 		}
+
+		/// <summary>Sets or clears the bits of state on the row.</summary>
 		internal void SetSlotState(int offset, int state, bool value)
 		{
-			throw new NotImplementedException();
+			if (value)
+				slotStates[offset] |= state;
+			else
+				slotStates[offset] &= ~state;
 		}
+
 		internal void SetExpandedFlag(int offset, bool value)
 		{
-			throw new NotImplementedException();
+			rows[offset].Expanded = value;
 		}
+
 		internal void SetStyle(int offset, iGCellStyle style)
 		{
-			throw new NotImplementedException();
+			rows[offset].Style = style;
+		}
+
+		/// <summary>
+		/// Widens every row in use by count cells at index, each a copy of cell.
+		/// </summary>
+		internal void InsertColumns(int index, int count, Cell cell)
+		{
+			for (int row = 0; row < this.count; row++)
+			{
+				Cell[] old = cells[row];
+				Cell[] wider = new Cell[old.Length + count];
+				Array.Copy(old, 0, wider, 0, index);
+				for (int i = 0; i < count; i++)
+					wider[index + i] = cell;
+				Array.Copy(old, index, wider, index + count, old.Length - index);
+				cells[row] = wider;
+			}
 		}
 	}
 }

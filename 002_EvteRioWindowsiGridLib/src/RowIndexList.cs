@@ -1,36 +1,74 @@
-using System;
+using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib
 {
+	/// <summary>
+	/// A sorted set of row indexes (the selected rows, iGrid.colMoveListener) that follows rows
+	/// as they are inserted, removed and moved. Searches return the position of the row, or the
+	/// complement of the position where it would be.
+	/// </summary>
 	internal class RowIndexList
 	{
+		private readonly List<int> rows = new List<int>();
+
 		internal int Count()
 		{
-			throw new NotImplementedException();
+			return rows.Count;
 		}
+
 		internal int FindRow(int row)
 		{
-			throw new NotImplementedException();
+			return rows.BinarySearch(row);
 		}
+
+		/// <summary>Searches from position start on.</summary>
 		internal int FindRow(int row, int start)
 		{
-			throw new NotImplementedException();
+			return rows.BinarySearch(start, rows.Count - start, row, null);
 		}
+
+		internal void OnRowsInserted(int start, int count)
+		{
+			for (int i = 0; i < rows.Count; i++)
+			{
+				if (rows[i] >= start)
+					rows[i] += count;
+			}
+		}
+
+		internal void OnRowsRemoved(int start, int count)
+		{
+			rows.RemoveAll(row => row >= start && row < start + count);
+			for (int i = 0; i < rows.Count; i++)
+			{
+				if (rows[i] >= start + count)
+					rows[i] -= count;
+			}
+		}
+
+		/// <summary>count rows moved from start so that they begin at target.</summary>
 		internal void ShiftRows(int start, int target, int count)
 		{
-			throw new NotImplementedException();
+			for (int i = 0; i < rows.Count; i++)
+				rows[i] = MovedIndex(rows[i], start, target, count);
+			rows.Sort();
 		}
-		internal void RemoveRowRange(int start, int count)
-		{
-			throw new NotImplementedException();
-		}
-		internal void SetRowRange(int start, int count)
-		{
-			throw new NotImplementedException();
-		}
+
 		internal void ClearAllRows()
 		{
-			throw new NotImplementedException();
+			rows.Clear();
+		}
+
+		/// <summary>Where row is after count rows moved from start so that they begin at target.</summary>
+		internal static int MovedIndex(int row, int start, int target, int count)
+		{
+			if (row >= start && row < start + count)
+				return row - start + target;
+			if (target > start && row >= start + count && row < target + count)
+				return row - count;
+			if (target < start && row >= target && row < start)
+				return row + count;
+			return row;
 		}
 	}
 }

@@ -1,12 +1,29 @@
 using System;
+using System.Collections;
 
 namespace EvteRio.Windows.iGridLib
 {
-	public class iGRowCellCollection
+	/// <summary>
+	/// The cells of one row (iGRow.Cells) by public column index, without the row text cell.
+	/// </summary>
+	public class iGRowCellCollection : IiGEnumerableCollection, IEnumerable
 	{
+		private iGRow row;
+
 		internal iGRowCellCollection(iGRow row)
 		{
-			throw new NotImplementedException();
+			this.row = row;
+		}
+
+		public int Count { get { return row.OwnerGrid.VisibleRowCount - 1; } }
+
+		public iGCell this[int colIndex] { get { return new iGCell(row.OwnerGrid, row.RowIndex, colIndex + 1); } }
+
+		object IiGEnumerableCollection.this[int index] { get { return this[index]; } }
+
+		public IEnumerator GetEnumerator()
+		{
+			return new CollectionEnumerator(this);
 		}
 	}
 }

@@ -1092,7 +1092,7 @@ namespace EvteRio.Windows.iGridLib {
 		/// </summary>
 		private void ShiftRows(int startIndex, int count, int targetIndex, bool notify)
 		{
-			CommitPendingEdit();
+			EndEditing();
 			if (startIndex == targetIndex)
 			{
 				return;

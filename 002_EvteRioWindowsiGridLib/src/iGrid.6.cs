@@ -167,7 +167,7 @@ namespace EvteRio.Windows.iGridLib
                 vI4++;
 			}
 
-			// rowCount must already include the new rows before pageLayout.Insert runs, since that
+			// rowCount must already include the new rows before pageLayout.AddKey runs, since that
 			// call is given the new total.
 			rowCount+=A_1;
 									
@@ -207,7 +207,7 @@ namespace EvteRio.Windows.iGridLib
             }
             if(colMoveListener!=null)
             {
-                colMoveListener.RemoveRowRange(A_0, A_1);
+                colMoveListener.OnRowsInserted(A_0, A_1);
             }
             // Cleared because row positions have shifted.
             cachedIndex=-1;
@@ -378,7 +378,7 @@ namespace EvteRio.Windows.iGridLib
             }
             if(colMoveListener!=null)
             {
-                colMoveListener.SetRowRange(A_0, A_1);
+                colMoveListener.OnRowsRemoved(A_0, A_1);
             }
             cachedIndex=-1;
 
@@ -988,7 +988,10 @@ namespace EvteRio.Windows.iGridLib
 			return A_0;
 		}
         
-		internal void SetCellDropDownValue(int A_0, int A_1, object A_2, bool A_3)
+		/// <summary>
+		/// Returns the row's index after the change, as SetCellData and SetCellNumber do.
+		/// </summary>
+		internal int SetCellDropDownValue(int A_0, int A_1, object A_2, bool A_3)
 		{
             iGCellStyle vE0 = GetCell(A_0, A_1).Style;
             iGCellStyle vE1 = GetRow(A_0).Style;
@@ -1000,12 +1003,13 @@ namespace EvteRio.Windows.iGridLib
             if(UsesDropDownControl(PickDrawType(vE0, vE1, vE2), vG0))
             {
                 object vO0 = vG0.GetItemByValue(A_2, false);
-                SetCellData(A_0, A_1, vO0, A_3);
+                A_0 = SetCellData(A_0, A_1, vO0, A_3);
                 if(vO0!=null)
                 {
-                    SetCellNumber(A_0, A_1, vG0.GetItemImageIndex(vO0), A_3);
+                    A_0 = SetCellNumber(A_0, A_1, vG0.GetItemImageIndex(vO0), A_3);
                 }
             }
+            return A_0;
 		}
         
 		internal int SetCellItem(int A_0, int A_1, object A_2, bool A_3, bool A_4)
@@ -1020,7 +1024,7 @@ namespace EvteRio.Windows.iGridLib
 			}
 			SetCellValue(A_0, A_1, A_2);
 			if(A_4)
-				SetCellDropDownValue(A_0, A_1, A_2, A_3);
+				A_0 = SetCellDropDownValue(A_0, A_1, A_2, A_3);
 			if(A_3)
 				RefreshRow(A_0);
 			return A_0;

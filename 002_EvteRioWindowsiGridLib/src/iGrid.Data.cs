@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 
 namespace EvteRio.Windows.iGridLib
 {
@@ -37,89 +38,300 @@ namespace EvteRio.Windows.iGridLib
 		internal iGCellCollection cellCollection;
 		internal iGCellStyle[] groupRowStyles;
 		internal const int cDefaultPageCapacity = 0;
+		/// <summary>Rows per block of patternTables.</summary>
+		internal const int cDefaultBlockSize = 256;
+		internal const int cDefaultColWidth = 75;
+		internal const int cDefaultRowHeight = 17;
+
 		internal void CreatePatternTables()
 		{
-			throw new NotImplementedException();
+			blockSize = cDefaultBlockSize;
+			patternTables = new GridRow[4];
+			blockCount = 0;
+			patternSlots = new RowSlot[0];
+			pendingRows = new Stack();
+			defaultCells = new Cell[0];
+			columns = new ColumnInfo[0];
+			RowIndexes = new int[0];
+			VisibleRowCount = 0;
+			pageLayout = new KeyIndex();
+			columnTextWrap = new KeyIndex();
+			cellIndexes = new int[0];
+			colHdrInfos = new HeaderItem[0];
 		}
-		internal void InsertColumns(int index, object pattern, int count, bool flag)
+
+		/// <summary>
+		/// Adds count default columns at internal index index; they come last in display order.
+		/// With updateLayout the layout follows.
+		/// </summary>
+		internal void InsertColumns(int index, object pattern, int count, bool updateLayout)
 		{
-			throw new NotImplementedException();
+			if (index < 0 || index > VisibleRowCount || count < 0)
+				throw new ArgumentOutOfRangeException();
+			if (count == 0)
+				return;
+			EndEditing();
+			ResetMouseState();
+			int oldCount = VisibleRowCount;
+			ColumnInfo[] newColumns = new ColumnInfo[oldCount + count];
+			Array.Copy(columns, 0, newColumns, 0, index);
+			Array.Copy(columns, index, newColumns, index + count, oldCount - index);
+			for (int i = 0; i < count; i++)
+				newColumns[index + i] = CreateDefaultColumnInfo();
+			columns = newColumns;
+
+			int[] newOrder = new int[oldCount + count];
+			for (int order = 0; order < oldCount; order++)
+				newOrder[order] = RowIndexes[order] >= index ? RowIndexes[order] + count : RowIndexes[order];
+			for (int i = 0; i < count; i++)
+				newOrder[oldCount + i] = index + i;
+			RowIndexes = newOrder;
+
+			Cell cell = new Cell();
+			cell.ImageIndex = HeaderItem.cDefaultImageIndex;
+			defaultCells = (Cell[])ArrayResizer.InsertRange(defaultCells, typeof(Cell), index, count, oldCount, true);
+			for (int i = 0; i < count; i++)
+				defaultCells[index + i] = cell;
+			for (int block = 0; block < blockCount; block++)
+				patternTables[block].InsertColumns(index, count, cell);
+			columnTextWrap.ResetRange(index, count, oldCount);
+
+			int levels = Math.Max(groupCount, 1);
+			int[] newCellIndexes = new int[levels * (oldCount + count)];
+			List<HeaderItem> items = new List<HeaderItem>(colHdrInfos);
+			for (int level = 0; level < levels; level++)
+			{
+				for (int col = 0; col < oldCount + count; col++)
+				{
+					int pos = level * (oldCount + count) + col;
+					if (col >= index && col < index + count)
+					{
+						newCellIndexes[pos] = items.Count;
+						items.Add(new HeaderItem(null));
+					}
+					else
+					{
+						newCellIndexes[pos] = cellIndexes[level * oldCount + (col < index ? col : col - count)];
+					}
+				}
+			}
+			cellIndexes = newCellIndexes;
+			colHdrInfos = items.ToArray();
+			VisibleRowCount = oldCount + count;
+
+			if (maxHeaderRow >= index)
+				maxHeaderRow += count;
+			for (int i = 0; i < count; i++)
+			{
+				ColumnInfo col = columns[index + i];
+				if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, index + i))
+				{
+					columnWidthSum += col.Width;
+					treeLevel++;
+					maxHeaderRow = index + i;
+				}
+			}
+			if (updateLayout)
+			{
+				if (autoFitColumns)
+				{
+					ResetAutoFitCache();
+					AutoResizeColumns(oldCount, count, false, false);
+				}
+				UpdateHeaderAutoHeight(iGHdrAutoHeightFlags.OnShowCol, false);
+				if (isVisualReady)
+				{
+					UpdateScrollBars();
+					Invalidate();
+				}
+			}
 		}
+
+		internal static ColumnInfo CreateDefaultColumnInfo()
+		{
+			ColumnInfo col = new ColumnInfo();
+			col.Width = cDefaultColWidth;
+			col.MinWidth = 0;
+			col.MaxWidth = -1;
+			col.Resizable = true;
+			col.Visible = true;
+			col.AllowSelection = true;
+			col.CellStyle = new iGCellStyle();
+			col.HeaderStyle = new iGColHdrStyle();
+			return col;
+		}
+
+		/// <summary>
+		/// Row data stays in its block when rows move; only patternSlots, which ShiftRows has
+		/// already moved, maps row indexes to it. The moved rows take the tree visibility of their
+		/// new place.
+		/// </summary>
 		internal void MoveRowData(int start, int count, int target)
 		{
-			throw new NotImplementedException();
+			for (int row = target; row < target + count; row++)
+				UpdateTreeVisibility(row);
 		}
+
+		/// <summary>The current cell moves down with the rows at and after start.</summary>
 		internal void PrepareRowsInsert(int start, int count)
 		{
-			throw new NotImplementedException();
+			if (!currentCell.IsEmpty && currentCell.rowIndex >= start)
+				currentCell.rowIndex += count;
 		}
+
+		/// <summary>A current cell in the removed rows is dropped; one after them moves up.</summary>
 		internal void PrepareRowsRemoval(int start, int count)
 		{
-			throw new NotImplementedException();
+			if (currentCell.IsEmpty || currentCell.rowIndex < start)
+				return;
+			if (currentCell.rowIndex < start + count)
+				currentCell = iGCellNavigator.Empty;
+			else
+				currentCell.rowIndex -= count;
 		}
+
 		internal void NotifyRowsInserted(int start, int count)
 		{
-			throw new NotImplementedException();
+			if (autoFitCells)
+				ResetAutoFitCache();
 		}
+
 		internal void NotifyRowsRemoved(int start, int count)
 		{
-			throw new NotImplementedException();
+			if (autoFitCells)
+				ResetAutoFitCache();
 		}
+
+		/// <summary>The row keys and the scroll state go with the rows.</summary>
 		internal void NotifyRowsCleared()
 		{
-			throw new NotImplementedException();
+			pageLayout.Clear();
+			cachedIndex = -1;
+			pivotRowIndex = FrozenRowCount;
+			parityCount = 0;
+			scrollOffset = 0;
+			if (autoFitCells)
+				ResetAutoFitCache();
 		}
+
 		internal void RefreshRow(int rowIndex)
 		{
-			throw new NotImplementedException();
+			if (isVisualReady)
+				Invalidate();
 		}
+
 		internal void SetRowHeightAuto(int rowIndex)
 		{
 			throw new NotImplementedException();
 		}
+
+		/// <summary>
+		/// Expands or collapses the row: the rows below it with a higher level show or hide.
+		/// </summary>
 		internal void InsertOrRemove(int rowIndex, RowInfo row, bool expand)
 		{
-			throw new NotImplementedException();
+			SetRowExpandedFlag(rowIndex, expand);
+			bool layoutChanged = false;
+			for (int i = rowIndex + 1; i < rowCount && GetRowData(i).Level > row.Level; i++)
+				layoutChanged |= UpdateTreeVisibility(i);
+			if (layoutChanged)
+				UpdateScrollBars();
+			if (isVisualReady)
+				Invalidate();
 		}
+
+		/// <summary>
+		/// Sets the row's TreeVisible from its ancestors and keeps the visible row counters in
+		/// step. Returns true when the scroll bars need updating.
+		/// </summary>
+		private bool UpdateTreeVisibility(int rowIndex)
+		{
+			RowInfo info = GetRowData(rowIndex);
+			bool treeVisible = IsTreeBranchVisible(rowIndex, info.Level);
+			if (treeVisible == info.TreeVisible)
+				return false;
+			bool oldVisible = AndFlags(info.Visible, info.TreeVisible);
+			info.TreeVisible = treeVisible;
+			RowSlot slot = patternSlots[rowIndex];
+			patternTables[slot.Block].SetRow(slot.Offset, info);
+			return UpdateRowVisibility(rowIndex, oldVisible, AndFlags(info.Visible, treeVisible), info.Height, info.Height, true);
+		}
+
+		/// <summary>
+		/// A row of level at rowIndex shows in the tree when its nearest ancestor (the closest row
+		/// above with a lower level) is expanded and shows itself.
+		/// </summary>
 		internal bool IsTreeBranchVisible(int rowIndex, int level)
 		{
-			throw new NotImplementedException();
+			for (int i = rowIndex - 1; i >= 0; i--)
+			{
+				RowInfo info = GetRowData(i);
+				if (info.Level < level)
+					return info.Expanded && info.TreeVisible;
+			}
+			return true;
 		}
+
+		/// <summary>The tree column is not the first column in display order.</summary>
 		internal bool IsTreeColNotFirst()
 		{
-			throw new NotImplementedException();
+			return IsTreeMode() && VisibleRowCount > 1 && !IsTreeColumn(RowIndexes[GetNextColumn(GetFirstColumn())]);
 		}
+
 		internal ColumnInfo GetColumnInfo(int colIndex)
 		{
-			throw new NotImplementedException();
+			return columns[colIndex];
 		}
+
+		/// <summary>The display order of a column.</summary>
 		internal int GetColumnOrder(int colIndex)
 		{
-			throw new NotImplementedException();
+			return Array.IndexOf(RowIndexes, colIndex, 0, VisibleRowCount);
 		}
+
 		internal void ValidateColumnWidth(int width, int minWidth, int maxWidth)
 		{
-			throw new NotImplementedException();
+			if (width < 0 || minWidth < 0 || (maxWidth >= 0 && (maxWidth < minWidth || width > maxWidth)) || width < minWidth)
+				throw new ArgumentOutOfRangeException("Width");
 		}
-		internal bool TrySetColumnWidth(int colIndex, int width, bool flag)
+
+		/// <summary>
+		/// Sets the width of a column, kept within its limits, and returns true when it changed.
+		/// </summary>
+		internal bool TrySetColumnWidth(int colIndex, int width, bool keepCount)
 		{
-			throw new NotImplementedException();
+			ColumnInfo col = columns[colIndex];
+			if (width < col.MinWidth)
+				width = col.MinWidth;
+			if (col.MaxWidth >= 0 && width > col.MaxWidth)
+				width = col.MaxWidth;
+			if (width == col.Width)
+				return false;
+			if (!keepCount && ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex))
+				columnWidthSum += width - col.Width;
+			columns[colIndex].Width = width;
+			return true;
 		}
+
 		internal void CheckColIndex(int rowIndex, int colIndex)
 		{
-			throw new NotImplementedException();
+			ValidateRowIndex(rowIndex);
+			ValidateColIndex(colIndex);
 		}
+
 		internal bool IsKeyCol(int colIndex)
 		{
-			throw new NotImplementedException();
+			return IsTreeColumn(colIndex);
 		}
+
 		internal bool IsScrollableCol(int order)
 		{
-			throw new NotImplementedException();
+			return order >= 1 && order <= GetLastScrollableColumn();
 		}
+
 		internal bool GetActualUseShowCols()
 		{
-			throw new NotImplementedException();
+			return IsTreeMode();
 		}
 	}
 }

@@ -21,13 +21,14 @@ namespace EvteRio.Windows.iGridLib
 		internal DropDownHandler dropDownManager;
 		internal IiGAutoCompleteControl autoCompleteControl;
 		internal Control autoCompleteDropDown;
+		/// <summary>
+		/// Commits an open edit before rows or columns change; an edit that cannot be committed is
+		/// cancelled.
+		/// </summary>
 		internal void EndEditing()
 		{
-			throw new NotImplementedException();
-		}
-		internal void CommitPendingEdit()
-		{
-			throw new NotImplementedException();
+			if (TryCommitEdit(null, false))
+				CancelCellEdit();
 		}
 		internal bool CanShowDropDown(int rowIndex, int colIndex)
 		{
@@ -49,9 +50,10 @@ namespace EvteRio.Windows.iGridLib
 		{
 			throw new NotImplementedException();
 		}
+		/// <summary>A text cell with a drop-down control shows and edits through that control.</summary>
 		internal bool UsesDropDownControl(SortMode drawType, IiGDropDownControl control)
 		{
-			throw new NotImplementedException();
+			return control != null && drawType == SortMode.Descending;
 		}
 		internal bool HasComboButton(SortMode drawType, CellDrawFlags flags, IiGDropDownControl control)
 		{

@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace EvteRio.Windows.iGridLib
@@ -89,13 +91,66 @@ namespace EvteRio.Windows.iGridLib
 		{
 			throw new NotImplementedException();
 		}
+		/// <summary>
+		/// Raises the <see cref="RowsAdded"/> event.
+		/// </summary>
 		protected virtual void OnRowsAdded(iGRowsAddedEventArgs e)
 		{
-			throw new NotImplementedException();
+			if (rowsAddedHandler != null)
+				rowsAddedHandler(this, e);
 		}
+		/// <summary>
+		/// Raises the <see cref="RowsRemoved"/> event.
+		/// </summary>
 		protected virtual void OnRowsRemoved(iGRowsRemovedEventArgs e)
 		{
-			throw new NotImplementedException();
+			if (rowsRemovedHandler != null)
+				rowsRemovedHandler(this, e);
+		}
+
+		internal iGRowsAddedEventHandler rowsAddedHandler;
+		internal iGRowsRemovedEventHandler rowsRemovedHandler;
+
+		/// <summary>
+		/// Occurs after rows are added to the grid.
+		/// </summary>
+		[
+		Category("Rows"),
+		Description("Occurs after rows are added to the grid.")
+		]
+		public event iGRowsAddedEventHandler RowsAdded
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				rowsAddedHandler += value;
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				rowsAddedHandler -= value;
+			}
+		}
+
+		/// <summary>
+		/// Occurs after rows are removed from the grid.
+		/// </summary>
+		[
+		Category("Rows"),
+		Description("Occurs after rows are removed from the grid.")
+		]
+		public event iGRowsRemovedEventHandler RowsRemoved
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				rowsRemovedHandler += value;
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				rowsRemovedHandler -= value;
+			}
 		}
 	}
 }

@@ -47,7 +47,7 @@ namespace EvteRio.Windows.iGridLib
 		}
 		internal bool HasScrollableRows()
 		{
-			throw new NotImplementedException();
+			return rowCount > FrozenRowCount;
 		}
 		internal void ResetPivotRow()
 		{
@@ -77,13 +77,16 @@ namespace EvteRio.Windows.iGridLib
 		{
 			throw new NotImplementedException();
 		}
-		internal void UpdateHeaderAutoHeight(iGHdrAutoHeightFlags flags, bool flag)
+		/// <summary>The changes after which the column header heights fit their contents.</summary>
+		internal iGHdrAutoHeightFlags colHdrAutoHeightFlags = iGHdrAutoHeightFlags.None;
+		internal void UpdateHeaderAutoHeight(iGHdrAutoHeightFlags flags, bool noRedraw)
 		{
-			throw new NotImplementedException();
+			if (IsHeaderAutoHeightOn(flags))
+				updateColHdrHeights(0, VisibleRowCount - 1, true, noRedraw);
 		}
 		internal bool IsHeaderAutoHeightOn(iGHdrAutoHeightFlags flags)
 		{
-			throw new NotImplementedException();
+			return (colHdrAutoHeightFlags & flags) != 0;
 		}
 		internal void updateColHdrHeights(int start, int end, bool flag1, bool flag2)
 		{

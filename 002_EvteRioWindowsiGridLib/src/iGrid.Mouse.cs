@@ -19,11 +19,15 @@ namespace EvteRio.Windows.iGridLib
 		internal int focusedRow;
 		internal void ResetMouseState()
 		{
-			throw new NotImplementedException();
+			if (mouseData.IsEmpty)
+				return;
+			mouseData.Clear();
+			if (isVisualReady)
+				Invalidate();
 		}
 		internal void ResetCurrentCell()
 		{
-			throw new NotImplementedException();
+			currentCell = iGCellNavigator.Empty;
 		}
 		internal void resetTooltipTimer()
 		{

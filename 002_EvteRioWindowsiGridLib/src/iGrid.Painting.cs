@@ -127,13 +127,15 @@ namespace EvteRio.Windows.iGridLib
 		{
 			throw new NotImplementedException();
 		}
+		/// <summary>The internal index of the tree column, or -1 when the first displayed column is.</summary>
+		internal int treeColumn = -1;
 		internal bool IsTreeMode()
 		{
-			throw new NotImplementedException();
+			return treeColumn >= 0;
 		}
 		internal bool IsTreeColumn(int colIndex)
 		{
-			throw new NotImplementedException();
+			return colIndex == treeColumn;
 		}
 	}
 }

@@ -13,16 +13,23 @@ namespace EvteRio.Windows.iGridLib
 		{
 			throw new NotImplementedException();
 		}
+		/// <summary>Rows are grouped while the group box is shown and holds a column.</summary>
 		internal bool IsGrouped()
 		{
-			throw new NotImplementedException();
+			return hasTreeLayout && sortObject != null && sortObject.Count > 0;
 		}
 		internal bool IsColumnGrouped(int colIndex)
 		{
-			throw new NotImplementedException();
+			return IsGrouped() && sortObject.entries[colIndex].SortOrder != iGSortOrder.None;
 		}
+		/// <summary>
+		/// True when the row must move to keep its sorted place after this part of the cell (or
+		/// of the row, when colIndex is -1) changes; only in stay-sorted mode.
+		/// </summary>
 		internal bool IsSortedBy(int rowIndex, int colIndex, iGSortType part)
 		{
+			if (!isReadOnlyCell)
+				return false;
 			throw new NotImplementedException();
 		}
 		internal bool IsDropDownTextSorted(int rowIndex, int colIndex)

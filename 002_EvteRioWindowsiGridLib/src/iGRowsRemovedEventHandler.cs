@@ -1,0 +1,4 @@
+namespace EvteRio.Windows.iGridLib
+{
+	public delegate void iGRowsRemovedEventHandler(object sender, iGRowsRemovedEventArgs e);
+}
