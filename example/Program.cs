@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace EvteRio.Windows.iGridLib.Example
@@ -14,11 +15,14 @@ namespace EvteRio.Windows.iGridLib.Example
 	}
 
 	/// <summary>
-	/// A form that holds a grid filled with columns and rows.
+	/// A form that holds a grid: a tree of folders and files with text, formatted numbers,
+	/// dates, a check box column, images from an image list and one row in its own colours.
+	/// The grid is larger than the form, so both scroll bars show.
 	/// </summary>
 	class ExampleForm : Form
 	{
 		readonly iGrid grid = new iGrid();
+		readonly ImageList images = new ImageList();
 
 		public ExampleForm()
 		{
@@ -26,22 +30,97 @@ namespace EvteRio.Windows.iGridLib.Example
 			Width = 640;
 			Height = 480;
 
+			images.ImageSize = new Size(16, 16);
+			images.Images.Add(MakeImage(Color.Goldenrod));
+			images.Images.Add(MakeImage(Color.SteelBlue));
+
 			grid.Dock = DockStyle.Fill;
 			grid.BeginInit();
-			grid.Cols.Add("Name");
-			grid.Cols.Add("Size");
-			grid.Cols.Add("Modified");
-			grid.Rows.AddRange(1000);
+			iGCol name = grid.Cols.Add("Name");
+			name.Text = "Name";
+			name.Width = 200;
+			name.CellStyle = new iGCellStyle { ImageList = images, TextAlign = iGContentAlignment.MiddleLeft, ImageAlign = iGContentAlignment.MiddleLeft };
+			iGCol size = grid.Cols.Add("Size");
+			size.Text = "Size";
+			size.Width = 110;
+			size.CellStyle = new iGCellStyle { FormatString = "{0:N0} KB", TextAlign = iGContentAlignment.MiddleRight };
+			iGCol modified = grid.Cols.Add("Modified");
+			modified.Text = "Modified";
+			modified.Width = 140;
+			modified.CellStyle = new iGCellStyle { FormatString = "{0:yyyy-MM-dd}", TextAlign = iGContentAlignment.MiddleLeft };
+			iGCol shared = grid.Cols.Add("Shared");
+			shared.Text = "Shared";
+			shared.Width = 60;
+			shared.CellStyle = new iGCellStyle { Type = iGCellType.CheckBox, ImageAlign = iGContentAlignment.MiddleCenter };
+			iGCol notes = grid.Cols.Add("Notes");
+			notes.Text = "Notes";
+			notes.Width = 220;
+			notes.CellStyle = new iGCellStyle { TextAlign = iGContentAlignment.MiddleLeft };
+
 			DateTime start = new DateTime(2026, 1, 1);
-			for (int r = 0; r < grid.Rows.Count; r++)
+			for (int folder = 0; folder < 20; folder++)
 			{
-				grid.Cells[r, 0].Value = "File " + r;
-				grid.Cells[r, 1].Value = r * 1024;
-				grid.Cells[r, 2].Value = start.AddDays(r);
-				grid.Rows[r].Key = "file" + r;
+				AddRow(0, "Folder " + folder, 0, folder * 4096, start.AddDays(folder), folder % 2 == 0, "files of project " + folder);
+				for (int file = 0; file < 4; file++)
+				{
+					int depth = file == 3 ? 2 : 1;
+					AddRow(depth, "File " + folder + "." + file, 1, folder * 1024 + file * 37, start.AddDays(folder).AddHours(file), file % 2 == 1, "");
+				}
 			}
+			grid.Rows[3].CellStyle = new iGCellStyle { BackColor = Color.LightYellow, ForeColor = Color.DarkRed };
 			grid.EndInit();
 			Controls.Add(grid);
+			AddPrintButtons();
+		}
+
+		/// <summary>
+		/// A toolbar over the grid with "Print preview" and "Print": the print manager prints the
+		/// grid with the form's caption in the page header and the page numbers in the footer.
+		/// </summary>
+		void AddPrintButtons()
+		{
+			var printManager = new EvteRio.Windows.iGridLib.Printing.iGPrintManager();
+			printManager.PrintedGrid = grid;
+			printManager.Header.LeftSection.Text = Text;
+			printManager.Footer.RightSection.Text = "Page %[PageNumber] of %[PageCount]";
+			ToolStrip toolbar = new ToolStrip();
+			toolbar.Dock = DockStyle.Top;
+			toolbar.Items.Add("Print preview", null, delegate { printManager.PrintPreview(); });
+			toolbar.Items.Add("Print", null, delegate { printManager.Print(); });
+			Controls.Add(toolbar);
+		}
+
+		void AddRow(int level, string name, int image, int size, DateTime modified, bool shared, string notes)
+		{
+			iGRow row = grid.Rows.Add();
+			row.Level = level;
+			row.Cells[0].Value = name;
+			row.Cells[0].ImageIndex = image;
+			row.Cells[1].Value = size;
+			row.Cells[2].Value = modified;
+			row.Cells[3].Value = shared;
+			row.Cells[4].Value = notes;
+			if (row.Index > 0)
+			{
+				// A row with deeper rows under it shows a tree button.
+				iGRow parent = grid.Rows[row.Index - 1];
+				if (parent.Level < level)
+					parent.TreeButton = iGTreeButtonState.Visible;
+			}
+			row.TreeButton = iGTreeButtonState.Hidden;
+		}
+
+		static Bitmap MakeImage(Color color)
+		{
+			Bitmap bitmap = new Bitmap(16, 16);
+			using (Graphics g = Graphics.FromImage(bitmap))
+			using (Brush brush = new SolidBrush(color))
+			{
+				g.Clear(Color.Transparent);
+				g.FillRectangle(brush, 2, 3, 12, 10);
+				g.DrawRectangle(Pens.Black, 2, 3, 11, 9);
+			}
+			return bitmap;
 		}
 	}
 }

@@ -40,12 +40,8 @@ for (int i = 0; i < this.sortKeys.Length; i++)
 		return result;
 	}
 }
-// When every key ties, fall back to table index, then row index, so tied entries keep their
-// original order.
-result = x.wb.Block.CompareTo(y.wb.Block);
-if (result == 0)
-	result = x.wb.Offset.CompareTo(y.wb.Offset);
-return result;
+// When every key ties, the row index decides, so tied entries keep their current order.
+return x.b.CompareTo(y.b);
 } 
 } 
 }

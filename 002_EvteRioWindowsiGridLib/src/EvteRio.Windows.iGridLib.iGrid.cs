@@ -185,7 +185,7 @@ namespace EvteRio.Windows.iGridLib {
         /// previous brush in that slot is disposed before being replaced.
         /// </summary>
         private void UpdateBrushCache(int rowIndex, int colIndex, int level, ref System.Drawing.SolidBrush[] b) {
-            System.Drawing.Color c = GetCellForeColor(rowIndex, colIndex, false, GetCell(rowIndex, colIndex).Style, GetRowData(rowIndex).Style, GetColumnInfo(colIndex).CellStyle, iGControlState.Normal, false, false, false, false);
+            System.Drawing.Color c = GetCellBackColor(rowIndex, colIndex, false, GetCell(rowIndex, colIndex).Style, GetRowData(rowIndex).Style, GetColumnInfo(colIndex).CellStyle, iGControlState.Normal, false, false, false, false);
             if (b.Length < level + 1) {
                 b = (System.Drawing.SolidBrush[])ArrayResizer.InsertRange(b, typeof(System.Drawing.SolidBrush), b.Length, level - b.Length + 1, b.Length, true);
             }

@@ -232,7 +232,7 @@ namespace EvteRio.Windows.iGridLib
 			if (rightToLeftLayout)
 			{
 				sformat.FormatFlags |= StringFormatFlags.DirectionRightToLeft;
-				messageX = width - messageX - messageWidth;
+				messageX = 2 * x + width - messageX - messageWidth;
 			}
 			using (Brush brush = new SolidBrush(GetHeaderBackColor()))
 				g.FillRectangle(brush, messageX, messageY, messageWidth, messageHeight);

@@ -9,11 +9,10 @@ namespace EvteRio.Windows.iGridLib
 		{
 			RowIndex = rowIndex;
 			ColIndex = colIndex;
-			Format = format;
+			StringFormat = format;
 		}
 		public int RowIndex { get; private set; }
 		public int ColIndex { get; private set; }
-		public StringFormat Format { get; private set; }
 		public StringFormat StringFormat { get; set; }
 	}
 }

@@ -7,11 +7,11 @@ namespace EvteRio.Windows.iGridLib
 	{
 		public iGCustomDrawBackgroundEventArgs(Graphics g, Rectangle clientRectangle, Rectangle clipRectangle)
 		{
-			G = g;
+			Graphics = g;
 			ClientRectangle = clientRectangle;
 			ClipRectangle = clipRectangle;
 		}
-		public Graphics G { get; private set; }
+		public Graphics Graphics { get; private set; }
 		public Rectangle ClientRectangle { get; private set; }
 		public Rectangle ClipRectangle { get; private set; }
 	}

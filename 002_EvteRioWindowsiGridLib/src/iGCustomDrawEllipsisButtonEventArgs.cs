@@ -10,13 +10,13 @@ namespace EvteRio.Windows.iGridLib
 			DoDefault = true;
 			RowIndex = rowIndex;
 			ColIndex = colIndex;
-			G = g;
+			Graphics = g;
 			Bounds = bounds;
 			State = state;
 		}
 		public int RowIndex { get; private set; }
 		public int ColIndex { get; private set; }
-		public Graphics G { get; private set; }
+		public Graphics Graphics { get; private set; }
 		public Rectangle Bounds { get; private set; }
 		public iGControlState State { get; private set; }
 		public bool DoDefault { get; set; }

@@ -10,12 +10,12 @@ namespace EvteRio.Windows.iGridLib
 			DoDefault = true;
 			RowIndex = rowIndex;
 			Level = level;
-			G = g;
+			Graphics = g;
 			Bounds = bounds;
 		}
 		public int RowIndex { get; private set; }
 		public int Level { get; private set; }
-		public Graphics G { get; private set; }
+		public Graphics Graphics { get; private set; }
 		public Rectangle Bounds { get; private set; }
 		public bool DoDefault { get; set; }
 	}

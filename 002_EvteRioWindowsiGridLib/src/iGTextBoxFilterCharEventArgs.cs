@@ -8,11 +8,10 @@ namespace EvteRio.Windows.iGridLib
 		{
 			RowIndex = rowIndex;
 			ColIndex = colIndex;
-			C = c;
+			Char = c;
 		}
 		public int RowIndex { get; private set; }
 		public int ColIndex { get; private set; }
-		public char C { get; private set; }
 		public char Char { get; set; }
 	}
 }

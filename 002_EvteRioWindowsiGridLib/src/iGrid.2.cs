@@ -678,7 +678,7 @@ namespace EvteRio.Windows.iGridLib {
                                 System.Drawing.Color foreColor;
                                 System.Drawing.Color backColor;
                                 System.Drawing.Font font;
-                                this.ResolveCellStyle(row, col, false, cell.Style, rowInfo.Style, colInfo.CellStyle, state, (oddRow == true && isGroup == false), (oddRow == false && isGroup == false), rowMoveMark, colMoveMark, out foreColor, out backColor, out font);
+                                this.ResolveCellStyle(row, col, false, cell.Style, rowInfo.Style, colInfo.CellStyle, state, (oddRow == true && isGroup == false), (oddRow == false && isGroup == false), rowMoveMark, colMoveMark, out backColor, out foreColor, out font);
                                 this.ApplyStateBackColor(ref backColor, drawFocus, rowMoveMark, colMoveMark, cellEnabled, focused);
                                 iGTreeBranchState branchState;
                                 // branchStates is indexed by level and exists only after a pending
@@ -688,7 +688,7 @@ namespace EvteRio.Windows.iGridLib {
                                 else
                                     branchState = iGTreeBranchState.None;
                                 iGCustomDrawFlags drawFlags;
-                                this.DrawCellContent(graphics, row, col, false, defaultPaint, contentX, cellTop, contentWidth, innerHeight, fillX, fillWidth, fillHeight, rightToLeft, true, cell.Value, cell.AuxValue, cell.ImageIndex, cell.Style, rowInfo.Style, colInfo.CellStyle, isCurrent, drawFocus, rowMoveMark, colMoveMark, state, readOnly, this.PickSingleClickEdit(cell.Style, rowInfo.Style, colInfo.CellStyle), focused, rowInfo.Type, treeButton, rowInfo.Expanded, treeButtonSize, treeButtonSpace, branchState, true, true, false, foreColor, backColor, font);
+                                this.DrawCellContent(graphics, row, col, false, defaultPaint, contentX, cellTop, contentWidth, innerHeight, fillX, fillWidth, fillHeight, rightToLeft, true, cell.Value, cell.AuxValue, cell.ImageIndex, cell.Style, rowInfo.Style, colInfo.CellStyle, isCurrent, drawFocus, rowMoveMark, colMoveMark, state, readOnly, this.PickSingleClickEdit(cell.Style, rowInfo.Style, colInfo.CellStyle), focused, rowInfo.Type, treeButton, rowInfo.Expanded, treeButtonSize, treeButtonSpace, branchState, true, true, false, backColor, foreColor, font);
                                 // An auto-group row with child rows gets a colored band under its
                                 // content in this level's brush. The band is at most the inner
                                 // width, and is skipped when the cell paints its own background.

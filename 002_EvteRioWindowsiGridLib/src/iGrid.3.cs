@@ -942,16 +942,16 @@ namespace EvteRio.Windows.iGridLib
             return res;
         }
 
-        internal System.Drawing.Color GetCellForeColor(int Row, int Col, bool isFixedCell, iGStyleBase MainStyle, iGStyleBase RowMainStyle, iGStyleBase ColMainStyle, iGControlState state, bool isAlternate, bool isNotAlternate, bool isCurrent, bool isSelected)
+        internal System.Drawing.Color GetCellBackColor(int Row, int Col, bool isFixedCell, iGStyleBase MainStyle, iGStyleBase RowMainStyle, iGStyleBase ColMainStyle, iGControlState state, bool isAlternate, bool isNotAlternate, bool isCurrent, bool isSelected)
         {
             System.Drawing.Color foreColor;
             System.Drawing.Color backColor;
             System.Drawing.Font font;
 
-            // All three values are resolved, but only the fore color is returned.
-            ResolveCellStyle(Row, Col, isFixedCell, MainStyle, RowMainStyle, ColMainStyle, state, isAlternate, isNotAlternate, isCurrent, isSelected, out foreColor, out backColor, out font);
+            // All three values are resolved, but only the back color is returned.
+            ResolveCellStyle(Row, Col, isFixedCell, MainStyle, RowMainStyle, ColMainStyle, state, isAlternate, isNotAlternate, isCurrent, isSelected, out backColor, out foreColor, out font);
 
-            return foreColor;
+            return backColor;
         }
     }
 }

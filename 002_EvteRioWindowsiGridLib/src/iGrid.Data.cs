@@ -79,6 +79,7 @@ namespace EvteRio.Windows.iGridLib
 			for (int i = 0; i < count; i++)
 				newColumns[index + i] = CreateDefaultColumnInfo();
 			columns = newColumns;
+			InsertSortColumns(index, count);
 
 			int[] newOrder = new int[oldCount + count];
 			for (int order = 0; order < oldCount; order++)
@@ -220,9 +221,30 @@ namespace EvteRio.Windows.iGridLib
 				Invalidate();
 		}
 
+		/// <summary>
+		/// Fits the row's height to the tallest content of its displayed cells, each measured at
+		/// its column's width, with the row's bottom grid line.
+		/// </summary>
 		internal void SetRowHeightAuto(int rowIndex)
 		{
-			throw new NotImplementedException();
+			RowInfo info = GetRowData(rowIndex);
+			bool alternate = IsRowAlternateShaded(rowIndex);
+			int height = 0;
+			using (System.Drawing.Graphics g = CreateGraphics())
+			{
+				for (int order = 0; order < VisibleRowCount; order++)
+				{
+					int colIndex = RowIndexes[order];
+					ColumnInfo col = columns[colIndex];
+					if (!ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex))
+						continue;
+					Cell cell = GetCell(rowIndex, colIndex);
+					System.Drawing.Font font = ResolveCellFont(rowIndex, colIndex, false, cell.Style, info.Style, col.CellStyle, iGControlState.Normal, alternate, !alternate, false, false);
+					int cellHeight = GetContentHeight(g, font, col.Width - vertGridLinePen.Width, cell.Value, cell.AuxValue, cell.ImageIndex, rowIndex, colIndex, false, cell.Style, info.Style, col.CellStyle);
+					height = Math.Max(height, cellHeight);
+				}
+			}
+			SetRowHeight(rowIndex, height + horzGridLinePen.Width, true);
 		}
 
 		/// <summary>

@@ -55,13 +55,20 @@ namespace EvteRio.Windows.iGridLib
 		{
 			return control != null && drawType == SortMode.Descending;
 		}
+		/// <summary>A cell shows a combo button where it uses a drop-down control.</summary>
 		internal bool HasComboButton(SortMode drawType, CellDrawFlags flags, IiGDropDownControl control)
 		{
-			throw new NotImplementedException();
+			return UsesDropDownControl(drawType, control);
 		}
+		/// <summary>
+		/// Raises CellDynamicText; the handlers may change the text and the image index.
+		/// </summary>
 		internal void RaiseCellDynamicText(int rowIndex, int colIndex, ref string text, ref int imageIndex)
 		{
-			throw new NotImplementedException();
+			iGCellDynamicTextEventArgs e = new iGCellDynamicTextEventArgs(rowIndex, colIndex - 1, text, imageIndex);
+			OnCellDynamicText(e);
+			text = e.Text;
+			imageIndex = e.ImageIndex;
 		}
 	}
 }

@@ -41,9 +41,10 @@ namespace EvteRio.Windows.iGridLib
 		{
 			throw new NotImplementedException();
 		}
+		/// <summary>A drag selection is under way: the mouse payload is its anchor (LayoutInfo).</summary>
 		internal bool IsMouseSelecting()
 		{
-			throw new NotImplementedException();
+			return mouseData.altArg is LayoutInfo;
 		}
 		internal int getColIndex(int rowIndex, int order)
 		{

@@ -1,0 +1,6 @@
+using System;
+
+namespace EvteRio.Windows.iGridLib
+{
+	public delegate void iGCellDynamicTextEventHandler(object sender, iGCellDynamicTextEventArgs e);
+}

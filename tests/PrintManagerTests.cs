@@ -1,0 +1,135 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Reflection;
+using EvteRio.Windows.iGridLib;
+using EvteRio.Windows.iGridLib.Printing;
+using Xunit;
+
+namespace EvteRio.Windows.iGridLib.Tests
+{
+	public class PrintManagerTests
+	{
+		static object CallPrivate(object target, string name)
+		{
+			return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, null);
+		}
+
+		// count rows 100 high in three columns 100 wide; cell (r, c) holds "r,c".
+		static iGrid Grid(int count)
+		{
+			var grid = new iGrid();
+			for (int c = 0; c < 3; c++)
+				grid.Cols.Add("Col " + c).Width = 100;
+			grid.Rows.AddRange(count);
+			for (int r = 0; r < count; r++)
+			{
+				grid.Rows[r].Height = 100;
+				for (int c = 0; c < 3; c++)
+					grid.Cells[r, c].Value = r + "," + c;
+			}
+			return grid;
+		}
+
+		// Preview-renders the manager's document on 500 x 1100 pages whose margins leave 400 x 1000.
+		static Bitmap[] Preview(iGPrintManager manager, iGrid grid)
+		{
+			using (PrintDocument document = manager.CreateDocument(grid))
+			{
+				document.DefaultPageSettings.PaperSize = new PaperSize("Test", 500, 1100);
+				document.DefaultPageSettings.Margins = new Margins(50, 50, 50, 50);
+				var controller = new PreviewPrintController();
+				document.PrintController = controller;
+				document.Print();
+				return controller.GetPreviewPageInfo().Select(p => new Bitmap(p.Image)).ToArray();
+			}
+		}
+
+		static int[] Pixels(Bitmap bitmap)
+		{
+			var data = bitmap.LockBits(new Rectangle(Point.Empty, bitmap.Size), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+			var pixels = new int[bitmap.Width * bitmap.Height];
+			System.Runtime.InteropServices.Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
+			bitmap.UnlockBits(data);
+			return pixels;
+		}
+
+		static bool HasRed(Bitmap page)
+		{
+			return Pixels(page).Select(Color.FromArgb).Any(p => p.R > 200 && p.G < 120 && p.B < 120);
+		}
+
+		[Fact]
+		public void RowsRunOnToTheNextPagesAndTheFirstCellIsOnTheFirstPage()
+		{
+			iGrid grid = Grid(200);
+			grid.Cells[0, 0].Style = new iGCellStyle { ForeColor = Color.Red };
+			Bitmap[] pages = Preview(new iGPrintManager { PrintedGrid = grid }, null);
+			// 1000 high less the column header leaves 9 rows of 100 a page.
+			Assert.Equal(23, pages.Length);
+			Assert.True(HasRed(pages[0]));
+			Assert.False(HasRed(pages[1]));
+		}
+
+		[Fact]
+		public void ColumnsWiderThanThePageGoOnFurtherPages()
+		{
+			iGrid grid = Grid(5);
+			grid.Cols[2].Width = 250;
+			Assert.Equal(2, Preview(new iGPrintManager(), grid).Length);
+		}
+
+		[Fact]
+		public void HeaderAndFooterCarryThePageNumbers()
+		{
+			iGrid grid = Grid(30);
+			var tagged = new iGPrintManager();
+			tagged.Header.MiddleSection.Text = "%[PageNumber] of %[PageCount]";
+			tagged.Footer.RightSection.Text = "Page %[PageNumber]";
+			Bitmap[] pages = Preview(tagged, grid);
+			Assert.True(pages.Length > 2);
+
+			// The same document with the second page's texts written out.
+			var written = new iGPrintManager();
+			written.Header.MiddleSection.Text = "2 of " + pages.Length;
+			written.Footer.RightSection.Text = "Page 2";
+			Bitmap[] expected = Preview(written, grid);
+			Assert.Equal(Pixels(expected[1]), Pixels(pages[1]));
+			Assert.NotEqual(Pixels(expected[0]), Pixels(pages[0]));
+		}
+
+		[Fact]
+		public void NoGridThrows()
+		{
+			var manager = new iGPrintManager();
+			Assert.Equal(ErrorMessages.GridNotSpecifiedError, Assert.Throws<InvalidOperationException>(() => manager.Print()).Message);
+			Assert.Equal(ErrorMessages.GridNotSpecifiedError, Assert.Throws<InvalidOperationException>(() => manager.PrintPreview(null)).Message);
+		}
+
+		[Fact]
+		public void HeaderPreviewSettingsAndStringsSerializeOnlyWhenChangedAndReset()
+		{
+			var manager = new iGPrintManager();
+			iGIndent indent = manager.Header.Indent;
+			foreach (string name in new[] { "Header", "PreviewSettings", "UserInterfaceStrings" })
+				Assert.False((bool)CallPrivate(manager, "ShouldSerialize" + name));
+
+			manager.Header.LeftSection.Text = "x";
+			manager.Header.Indent = new iGIndent(1, 2, 3, 4);
+			manager.PreviewSettings.Zoom = iGPrintPreviewZoom.Zoom50;
+			manager.UserInterfaceStrings.PrintPreview.Caption = "Preview";
+			foreach (string name in new[] { "Header", "PreviewSettings", "UserInterfaceStrings" })
+			{
+				Assert.True((bool)CallPrivate(manager, "ShouldSerialize" + name));
+				CallPrivate(manager, "Reset" + name);
+				Assert.False((bool)CallPrivate(manager, "ShouldSerialize" + name));
+			}
+			Assert.Null(manager.Header.LeftSection.Text);
+			Assert.Equal(indent, manager.Header.Indent);
+			Assert.Equal(iGPrintPreviewZoom.Auto, manager.PreviewSettings.Zoom);
+			Assert.Equal("Print Preview", manager.UserInterfaceStrings.PrintPreview.Caption);
+		}
+	}
+}
