@@ -56,6 +56,10 @@ namespace EvteRio.Windows.iGridLib.Example
 			notes.Text = "Notes";
 			notes.Width = 220;
 			notes.CellStyle = new iGCellStyle { TextAlign = iGContentAlignment.MiddleLeft };
+			iGCol status = grid.Cols.Add("Status");
+			status.Text = "Status";
+			status.Width = 90;
+			status.CellStyle = new iGCellStyle { DropDownControl = new ItemList("New", "In work", "Done"), TextAlign = iGContentAlignment.MiddleLeft };
 
 			DateTime start = new DateTime(2026, 1, 1);
 			for (int folder = 0; folder < 20; folder++)
@@ -100,6 +104,7 @@ namespace EvteRio.Windows.iGridLib.Example
 			row.Cells[2].Value = modified;
 			row.Cells[3].Value = shared;
 			row.Cells[4].Value = notes;
+			row.Cells[5].Value = "New";
 			if (row.Index > 0)
 			{
 				// A row with deeper rows under it shows a tree button.
@@ -121,6 +126,36 @@ namespace EvteRio.Windows.iGridLib.Example
 				g.DrawRectangle(Pens.Black, 2, 3, 11, 9);
 			}
 			return bitmap;
+		}
+	}
+
+	/// <summary>
+	/// A drop-down list of texts for a cell (the library ships none): the combo button or F4 shows
+	/// it, a click or Return stores the chosen text, and a typed text that names an item is taken
+	/// as that item.
+	/// </summary>
+	class ItemList : ListBox, IiGDropDownControl
+	{
+		public ItemList(params string[] items)
+		{
+			Items.AddRange(items);
+			IntegralHeight = false;
+			Height = items.Length * ItemHeight + 4;
+		}
+		public ImageList ImageList { get { return null; } }
+		public bool AutoSubstitution { get { return true; } }
+		public object GetItemByValue(object value, bool firstByText) { return value != null && Items.Contains(value) ? value : null; }
+		public object GetItemByText(string text) { return GetItemByValue(text, true); }
+		public object GetItemValue(object item) { return item; }
+		public int GetItemImageIndex(object item) { return -1; }
+		public event iGAutoCompleteControlValueSelectedEventHandler ValueSelected;
+		public Control GetDropDownControl(iGrid grid, Font font, Type interfaceType) { Font = font; return this; }
+		protected override void OnMouseClick(MouseEventArgs e) { base.OnMouseClick(e); Choose(); }
+		protected override void OnKeyDown(KeyEventArgs e) { base.OnKeyDown(e); if (e.KeyCode == Keys.Return) Choose(); }
+		void Choose()
+		{
+			if (SelectedItem != null && ValueSelected != null)
+				ValueSelected(this, new iGAutoCompleteControlValueSelectedEventArgs { Value = SelectedItem });
 		}
 	}
 }

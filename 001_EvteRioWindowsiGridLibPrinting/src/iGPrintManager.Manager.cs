@@ -192,6 +192,7 @@ namespace EvteRio.Windows.iGridLib.Printing
         private sealed class GridPrintDocument : PrintDocument
         {
             private static readonly Color GridLineColor = SystemColors.ControlDark;
+            private const int PrinterBitmapDpi = 300;
 
             private readonly iGPrintManager mManager;
             private readonly iGrid mGrid;
@@ -227,7 +228,30 @@ namespace EvteRio.Windows.iGridLib.Printing
 
             protected override void OnPrintPage(PrintPageEventArgs e)
             {
-                Graphics g = e.Graphics;
+                if (Type.GetType("Mono.Runtime") != null && !PrintController.IsPreview)
+                {
+                    // Under Mono (libgdiplus) a printer's Graphics puts text in the wrong place and
+                    // drops text clipped to a layout rectangle, so the page is drawn on a bitmap,
+                    // as the preview draws it, and the bitmap is printed.
+                    Rectangle page = e.PageBounds;
+                    using (Bitmap bitmap = new Bitmap(page.Width * PrinterBitmapDpi / 100, page.Height * PrinterBitmapDpi / 100))
+                    {
+                        using (Graphics g = Graphics.FromImage(bitmap))
+                        {
+                            g.Clear(Color.White);
+                            g.ScaleTransform(PrinterBitmapDpi / 100f, PrinterBitmapDpi / 100f);
+                            DrawPage(g, e);
+                        }
+                        e.Graphics.DrawImage(bitmap, page);
+                    }
+                }
+                else
+                    DrawPage(e.Graphics, e);
+                base.OnPrintPage(e);
+            }
+
+            private void DrawPage(Graphics g, PrintPageEventArgs e)
+            {
                 Rectangle margins = e.MarginBounds;
                 int headerHeight = GetBandHeight(g, mManager.Header);
                 int footerHeight = GetBandHeight(g, mManager.Footer);
@@ -268,6 +292,7 @@ namespace EvteRio.Windows.iGridLib.Printing
                 finally
                 {
                     g.Clip = clip;
+                    clip.Dispose();
                 }
 
                 if (next >= mRows.Length)
@@ -277,7 +302,6 @@ namespace EvteRio.Windows.iGridLib.Printing
                 }
                 mRowPosition = next;
                 e.HasMorePages = mColumnPage < mColumnPages.Count;
-                base.OnPrintPage(e);
             }
 
             // bands

@@ -27,7 +27,7 @@ namespace EvteRio.Windows.iGridLib.Printing
             Height = 600;
 
             ToolStrip toolbar = new ToolStrip();
-            toolbar.Items.Add(CreateButton(strings.PrintButtonTip, strings.PrintButtonTip, delegate { mDocument.Print(); }));
+            toolbar.Items.Add(CreateButton(strings.PrintButtonTip, strings.PrintButtonTip, delegate { PrintDocument(); }));
             toolbar.Items.Add(CreateButton(strings.PrintDialogButtonTip, strings.PrintDialogButtonTip, delegate { ShowPrintDialog(); }));
             toolbar.Items.Add(CreateButton(strings.PageSetupButtonTip, strings.PageSetupButtonTip, delegate { ShowPageSetupDialog(); }));
             toolbar.Items.Add(new ToolStripSeparator());
@@ -125,6 +125,24 @@ namespace EvteRio.Windows.iGridLib.Printing
             mPreview.Columns = columns;
         }
 
+        /// <summary>
+        /// Under Mono the preview control leaves its preview controller on the document, so the
+        /// document prints through the usual controller and gets the preview's one back.
+        /// </summary>
+        private void PrintDocument()
+        {
+            PrintController previewController = mDocument.PrintController;
+            mDocument.PrintController = new PrintControllerWithStatusDialog(new StandardPrintController());
+            try
+            {
+                mDocument.Print();
+            }
+            finally
+            {
+                mDocument.PrintController = previewController;
+            }
+        }
+
         private void ShowPrintDialog()
         {
             using (PrintDialog dialog = new PrintDialog())
@@ -132,7 +150,7 @@ namespace EvteRio.Windows.iGridLib.Printing
                 dialog.Document = mDocument;
                 dialog.UseEXDialog = true;
                 if (dialog.ShowDialog(this) == DialogResult.OK)
-                    mDocument.Print();
+                    PrintDocument();
             }
         }
 

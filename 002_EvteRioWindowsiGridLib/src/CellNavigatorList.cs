@@ -35,6 +35,21 @@ namespace EvteRio.Windows.iGridLib
 			return cells[index];
 		}
 
+		/// <summary>Adds the cell at its sorted place; a cell in the set already stays once.</summary>
+		internal void Add(iGCellNavigator item)
+		{
+			int index = IndexOf(item);
+			if (index < 0)
+				cells.Insert(~index, item);
+		}
+
+		internal void Remove(iGCellNavigator item)
+		{
+			int index = IndexOf(item);
+			if (index >= 0)
+				cells.RemoveAt(index);
+		}
+
 		/// <summary>
 		/// From position start on, the position of the first cell of row, or the complement of the
 		/// position of the first cell after it.

@@ -27,6 +27,26 @@ namespace EvteRio.Windows.iGridLib
 			return rows.BinarySearch(start, rows.Count - start, row, null);
 		}
 
+		/// <summary>Adds the row at its sorted place; a row in the set already stays once.</summary>
+		internal void Add(int row)
+		{
+			int index = FindRow(row);
+			if (index < 0)
+				rows.Insert(~index, row);
+		}
+
+		internal void Remove(int row)
+		{
+			int index = FindRow(row);
+			if (index >= 0)
+				rows.RemoveAt(index);
+		}
+
+		internal int GetRow(int index)
+		{
+			return rows[index];
+		}
+
 		internal void OnRowsInserted(int start, int count)
 		{
 			for (int i = 0; i < rows.Count; i++)

@@ -23,9 +23,8 @@ namespace EvteRio.Windows.iGridLib
 		public bool Expanded;
 		/// <summary>Written by iGRow.Sortable.</summary>
 		public bool Locked;
-		/// <summary>Written by iGRow.Selectable.</summary>
+		/// <summary>Written by iGRow.Selectable; only a selectable row shows its selection.</summary>
 		public bool Marked;
-		public bool Selected;
 		public object Tag;
 	}
 }

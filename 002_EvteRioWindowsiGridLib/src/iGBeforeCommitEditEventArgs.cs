@@ -13,6 +13,8 @@ namespace EvteRio.Windows.iGridLib
 			NewImageIndex = newImageIndex;
 			NewDropDownControlItem = newDropDownControlItem;
 			Exception = exception;
+			// A converted text commits; a text that failed to convert keeps the edit open.
+			Result = exception == null ? iGEditResult.Commit : iGEditResult.Proceed;
 		}
 		public int RowIndex { get; private set; }
 		public int ColIndex { get; private set; }

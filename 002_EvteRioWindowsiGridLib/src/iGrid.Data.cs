@@ -164,11 +164,13 @@ namespace EvteRio.Windows.iGridLib
 
 		/// <summary>
 		/// Row data stays in its block when rows move; only patternSlots, which ShiftRows has
-		/// already moved, maps row indexes to it. The moved rows take the tree visibility of their
-		/// new place.
+		/// already moved, maps row indexes to it. The current cell moves with its row, and the
+		/// moved rows take the tree visibility of their new place.
 		/// </summary>
 		internal void MoveRowData(int start, int count, int target)
 		{
+			if (!currentCell.IsEmpty)
+				currentCell.rowIndex = RowIndexList.MovedIndex(currentCell.rowIndex, start, target, count);
 			for (int row = target; row < target + count; row++)
 				UpdateTreeVisibility(row);
 		}
@@ -346,9 +348,18 @@ namespace EvteRio.Windows.iGridLib
 			return IsTreeColumn(colIndex);
 		}
 
+		/// <summary>
+		/// True for the first displayed column after the row text column: it carries the tree
+		/// buttons when no tree column is set.
+		/// </summary>
 		internal bool IsScrollableCol(int order)
 		{
-			return order >= 1 && order <= GetLastScrollableColumn();
+			for (int first = 1; first < VisibleRowCount; first++)
+			{
+				if (UpdateColumnAutoHeight(RowIndexes[first]))
+					return first == order;
+			}
+			return false;
 		}
 
 		internal bool GetActualUseShowCols()

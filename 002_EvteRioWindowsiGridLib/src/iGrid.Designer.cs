@@ -736,10 +736,11 @@ namespace EvteRio.Windows.iGridLib
             }
         }
 
-        // Returns true if an auto-complete drop down control is shown.
+        // Returns true if a drop down control is shown: the auto-complete list of the text box or
+        // the drop-down list of a cell (which holds the focus, so the grid still paints as focused).
         private bool IsDropDownShown()
         {
-            if (this.editCell.IsEmpty == true || this.editState != Direction.Up || this.dropDownManager == null)
+            if ((this.editCell.IsEmpty == true || this.editState != Direction.Up) && this.dropDownList == null || this.dropDownManager == null)
                 return false;
             return this.dropDownManager.IsShown();
         }

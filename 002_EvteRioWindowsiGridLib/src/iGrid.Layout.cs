@@ -726,13 +726,36 @@ namespace EvteRio.Windows.iGridLib
 			return new Rectangle(inner.X, inner.Y, inner.Width, GetGroupBoxHeight());
 		}
 
+		/// <summary>
+		/// The client Y of the group box band at a position: the bands start 6 pixels below the
+		/// group box top (the border) and each lies 10 pixels below the one before.
+		/// </summary>
 		internal int getGroupBoxItemTop(int position, int border)
 		{
-			throw new NotImplementedException();
+			return border + 6 + 10 * position;
 		}
+
+		/// <summary>
+		/// The band position a column dropped at client x goes to in the group box: the number
+		/// of bands whose middle comes before x in reading order. markX is where the drop marker
+		/// goes: the near edge of the band at that position, or the far edge of the last band.
+		/// </summary>
 		internal int getGroupBoxInsertPos(Graphics g, int x, bool rightToLeft, out int markX)
 		{
-			throw new NotImplementedException();
+			Rectangle[] bands = GetGroupBandBounds(g, rightToLeft);
+			int position = 0;
+			while (position < bands.Length && (rightToLeft ? x < bands[position].X + bands[position].Width / 2 : x >= bands[position].X + bands[position].Width / 2))
+				position++;
+			if (bands.Length == 0)
+			{
+				Rectangle box = getGroupBoxBounds(rightToLeft);
+				markX = rightToLeft ? box.Right - 6 : box.X + 6;
+			}
+			else if (position < bands.Length)
+				markX = rightToLeft ? bands[position].Right : bands[position].X;
+			else
+				markX = rightToLeft ? bands[position - 1].X : bands[position - 1].Right;
+			return position;
 		}
 
 		/// <summary>
@@ -810,9 +833,57 @@ namespace EvteRio.Windows.iGridLib
 			isFrozen = order < frozenColumnCount;
 			return GetColumnLeft(order, unscrolled, out width);
 		}
-		internal bool getColHdrAt(int x, int y, bool flag, out int order, out int left, out int width, int maxLevel, bool rightToLeft, out bool isLeft)
+		/// <summary>
+		/// The displayed column at client x: its display order, its left edge and width, and
+		/// whether x lies in its left half. A scrollable column counts only where it is not
+		/// under the frozen ones. Outside the columns the nearest column is found when it is at
+		/// most limit pixels away. With anyY, y is not looked at; otherwise it must lie on the
+		/// column header cells.
+		/// </summary>
+		internal bool getColHdrAt(int x, int y, bool anyY, out int order, out int left, out int width, int limit, bool rightToLeft, out bool isLeft)
 		{
-			throw new NotImplementedException();
+			order = -1;
+			left = 0;
+			width = 0;
+			isLeft = false;
+			if (!anyY)
+			{
+				Rectangle header = FixedCellRect(rightToLeft);
+				if (y < header.Top || y >= header.Bottom)
+					return false;
+			}
+			Rectangle cells = GetCellsArea();
+			Rectangle scrollable = GetScrollableRect(rightToLeft);
+			int nearest = int.MaxValue;
+			for (int o = 0; o < VisibleRowCount; o++)
+			{
+				int w;
+				int l = GetColumnLeft(o, false, out w);
+				if (w <= 0)
+					continue;
+				Rectangle area = o < frozenColumnCount ? cells : scrollable;
+				int shownLeft = Math.Max(l, area.X);
+				int shownRight = Math.Min(l + w, area.Right);
+				if (shownLeft >= shownRight)
+					continue;
+				int distance = x < shownLeft ? shownLeft - x : (x >= shownRight ? x - shownRight + 1 : 0);
+				if (distance < nearest)
+				{
+					nearest = distance;
+					order = o;
+					left = l;
+					width = w;
+				}
+			}
+			if (order < 0 || nearest > limit)
+			{
+				order = -1;
+				left = 0;
+				width = 0;
+				return false;
+			}
+			isLeft = x < left + width / 2;
+			return true;
 		}
 
 		/// <summary>The height at the bottom of a header cell that its line takes, not its content.</summary>

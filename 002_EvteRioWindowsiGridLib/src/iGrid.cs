@@ -251,8 +251,7 @@ namespace EvteRio.Windows.iGridLib
 					}
 					setResizeLine(resizeData.RowCount);
 					
-					widthDelta = mouseData.clientLocation.Width - widthDelta;
-					newWidth = mouseData.clientLocation.Width + widthDelta;
+					newWidth = resizeData.Flags + widthDelta;
 				}
 
 				if (widthDelta != 0) {
