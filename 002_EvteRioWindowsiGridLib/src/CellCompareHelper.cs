@@ -14,7 +14,7 @@ namespace EvteRio.Windows.iGridLib
 		{
 			ColumnSpanInfo key = sortKeys[keyIndex];
 			iGCellStyle colStyle = grid.GetColumnInfo(key.ColIndex).CellStyle;
-			int result = CompareValues(GetSortValue(grid, cellX, rowStyleX, colStyle),
+			int result = CompareValues(grid, GetSortValue(grid, cellX, rowStyleX, colStyle),
 				GetSortValue(grid, cellY, rowStyleY, colStyle));
 			if (key.SortOrder == iGSortOrder.Descending)
 				result = -result;
@@ -33,13 +33,13 @@ namespace EvteRio.Windows.iGridLib
 		/// text by the current culture, other values of one type by their own order, and values
 		/// of different types by their text.
 		/// </summary>
-		internal static int CompareValues(object x, object y)
+		private static int CompareValues(iGrid grid, object x, object y)
 		{
 			bool emptyX = x == null || x is DBNull;
 			bool emptyY = y == null || y is DBNull;
 			if (emptyX || emptyY)
 				return emptyX == emptyY ? 0 : (emptyX ? -1 : 1);
-			if (IsNumber(x) && IsNumber(y))
+			if (grid.IsNumericType(x.GetType()) && grid.IsNumericType(y.GetType()))
 			{
 				if (x is double || x is float || y is double || y is float)
 					return Convert.ToDouble(x).CompareTo(Convert.ToDouble(y));
@@ -48,27 +48,6 @@ namespace EvteRio.Windows.iGridLib
 			if (x is string || y is string || x.GetType() != y.GetType() || !(x is IComparable))
 				return string.Compare(x.ToString(), y.ToString(), StringComparison.CurrentCulture);
 			return ((IComparable)x).CompareTo(y);
-		}
-
-		private static bool IsNumber(object value)
-		{
-			switch (Type.GetTypeCode(value.GetType()))
-			{
-				case TypeCode.SByte:
-				case TypeCode.Byte:
-				case TypeCode.Int16:
-				case TypeCode.UInt16:
-				case TypeCode.Int32:
-				case TypeCode.UInt32:
-				case TypeCode.Int64:
-				case TypeCode.UInt64:
-				case TypeCode.Single:
-				case TypeCode.Double:
-				case TypeCode.Decimal:
-					return true;
-				default:
-					return false;
-			}
 		}
 	}
 }

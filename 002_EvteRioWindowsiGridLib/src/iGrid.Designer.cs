@@ -645,7 +645,7 @@ namespace EvteRio.Windows.iGridLib
             e.Cancel = this.TryCommitEdit(null, false);
         }
 
-        private bool IsNumericType(Type A_0)
+        internal bool IsNumericType(Type A_0)
         {
             if (A_0.IsEnum == false)
             {
