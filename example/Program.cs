@@ -36,6 +36,7 @@ namespace EvteRio.Windows.iGridLib.Example
 
 			grid.Dock = DockStyle.Fill;
 			grid.BeginInit();
+			grid.GroupBoxVisible = true;
 			iGCol name = grid.Cols.Add("Name");
 			name.Text = "Name";
 			name.Width = 200;
@@ -68,7 +69,7 @@ namespace EvteRio.Windows.iGridLib.Example
 				for (int file = 0; file < 4; file++)
 				{
 					int depth = file == 3 ? 2 : 1;
-					AddRow(depth, "File " + folder + "." + file, 1, folder * 1024 + file * 37, start.AddDays(folder).AddHours(file), file % 2 == 1, "");
+					AddRow(depth, "File " + folder + "." + file, 1, folder * 1024 + file * 37, start.AddDays(folder), file % 2 == 1, "");
 				}
 			}
 			grid.Rows[3].CellStyle = new iGCellStyle { BackColor = Color.LightYellow, ForeColor = Color.DarkRed };

@@ -42,11 +42,11 @@ namespace EvteRio.Windows.iGridLib
 
   internal struct ItemSpan
   {
-    public Column Item;
+    public ColumnInfo Item;
     public int Start;
     public int End;
 
-    public ItemSpan(Column item, int start, int end)
+    public ItemSpan(ColumnInfo item, int start, int end)
     {
       Item = item;
       Start = start;

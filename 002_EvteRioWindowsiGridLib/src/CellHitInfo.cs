@@ -6,13 +6,13 @@ namespace EvteRio.Windows.iGridLib
 class CellHitInfo
 {
 public iGControlState ControlState;
-public CellInfo Cell;
+public iGCellNavigator Cell;
 public Rectangle Bounds;
 public bool IsActive; 
 /// <summary>
 /// The constructor leaves Bounds and ControlState at their default values.
 /// </summary>
-public CellHitInfo(CellInfo cell, bool isActive)
+public CellHitInfo(iGCellNavigator cell, bool isActive)
 {
 	Cell = cell;
 	IsActive = isActive;

@@ -1,6 +1,0 @@
-namespace EvteRio.Windows.iGridLib
-{
-	internal struct CellInfo
-	{
-	}
-}
