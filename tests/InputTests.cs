@@ -12,11 +12,11 @@ namespace EvteRio.Windows.iGridLib.Tests
 		// Sends mouse and key events as the system does.
 		class TestGrid : iGrid
 		{
-			public void Move(int x, int y) { OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, x, y, 0)); }
+			public new void Move(int x, int y) { OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, x, y, 0)); }
 			public void Drag(int x, int y) { OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, x, y, 0)); }
 			public void Down(int x, int y) { Move(x, y); OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)); }
 			public void Up(int x, int y) { OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)); }
-			public void Click(int x, int y) { Down(x, y); Up(x, y); }
+			public new void Click(int x, int y) { Down(x, y); Up(x, y); }
 			public void Key(Keys key) { OnKeyDown(new KeyEventArgs(key)); }
 		}
 
