@@ -76,7 +76,7 @@ namespace EvteRio.Windows.iGridLib {
             // Clipping to the visible height is disabled when printing or drawing borders. ee is
             // subtracted from band height only for levels at or past firstBottomLevel, and only
             // when mm is set.
-            int ee = GetColHdrsBottomDisp(rowIndex, colIndex, printing, bottomFlag1, bottomFlag2, bottomFlag3, bottomFlag4, printing || drawBorders ? false : clipToVisible, out mm);
+            int ee = GetHorzLineWidth(rowIndex, colIndex, printing, bottomFlag1, bottomFlag2, bottomFlag3, bottomFlag4, printing || drawBorders ? false : clipToVisible, out mm);
             System.Drawing.Size sgs = GetTreeButtonFullSize();
             int yy = 0;
             System.Drawing.Color c = GetSelectionBackColor(rowSelected);

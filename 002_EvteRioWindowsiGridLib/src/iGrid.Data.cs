@@ -270,8 +270,16 @@ namespace EvteRio.Windows.iGridLib
 		/// </summary>
 		private bool UpdateTreeVisibility(int rowIndex)
 		{
+			return SetTreeVisible(rowIndex, IsTreeBranchVisible(rowIndex, GetRowData(rowIndex).Level));
+		}
+
+		/// <summary>
+		/// Sets the row's TreeVisible and keeps the visible row counters in step. Returns true
+		/// when the scroll bars need updating.
+		/// </summary>
+		private bool SetTreeVisible(int rowIndex, bool treeVisible)
+		{
 			RowInfo info = GetRowData(rowIndex);
-			bool treeVisible = IsTreeBranchVisible(rowIndex, info.Level);
 			if (treeVisible == info.TreeVisible)
 				return false;
 			bool oldVisible = AndFlags(info.Visible, info.TreeVisible);
@@ -354,12 +362,7 @@ namespace EvteRio.Windows.iGridLib
 		/// </summary>
 		internal bool IsScrollableCol(int order)
 		{
-			for (int first = 1; first < VisibleRowCount; first++)
-			{
-				if (UpdateColumnAutoHeight(RowIndexes[first]))
-					return first == order;
-			}
-			return false;
+			return order >= 0 && order == NextShownOrder(-1, 1);
 		}
 
 		internal bool GetActualUseShowCols()

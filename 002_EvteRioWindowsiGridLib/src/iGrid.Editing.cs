@@ -159,7 +159,7 @@ namespace EvteRio.Windows.iGridLib
 		/// <summary>A drop-down list is open for the current cell: its combo button looks pressed.</summary>
 		internal bool IsDropDownOpening()
 		{
-			return dropDownList != null && dropDownCell.rowIndex == currentCell.rowIndex && dropDownCell.colIndex == currentCell.colIndex;
+			return dropDownList != null && IsCellCurrent(dropDownCell.rowIndex, dropDownCell.colIndex);
 		}
 		/// <summary>Printable characters reach TextBoxFilterChar; control characters pass unfiltered.</summary>
 		internal bool ShouldFilterChar(char c)

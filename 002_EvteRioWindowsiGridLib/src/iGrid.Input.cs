@@ -70,10 +70,7 @@ namespace EvteRio.Windows.iGridLib
 					pressedCellWasCurrent = wasCurrent;
 					MoveCurrentCellAndSelect(row, col, shift, control, false);
 					if (hit.ControlUnderMouse == iGControl.ComboButton)
-					{
-						if (CanShowDropDown(row, col))
-							ShowDropDownForCell('\0', Keys.None, GetCell(row, col).Style, GetRowData(row).Style, columns[col].CellStyle, true);
-					}
+						ShowCurrentCellDropDown(Keys.None);
 					else if (hit.ControlUnderMouse == iGControl.None && !shift && !control)
 						hit.altArg = new LayoutInfo { RowIndex = row, ColIndex = hit.colHdr };
 				}
@@ -280,11 +277,8 @@ namespace EvteRio.Windows.iGridLib
 						e.Handled = StartCellEdit(currentCell.rowIndex, currentCell.colIndex, '\r');
 					break;
 				case Keys.F4:
-					if (plain && !currentCell.IsEmpty && !IsEditing && CanShowDropDown(currentCell.rowIndex, currentCell.colIndex))
-					{
-						ShowDropDownForCell('\0', Keys.F4, GetCell(currentCell.rowIndex, currentCell.colIndex).Style, GetRowData(currentCell.rowIndex).Style, columns[currentCell.colIndex].CellStyle, true);
-						e.Handled = true;
-					}
+					if (plain && !currentCell.IsEmpty && !IsEditing)
+						e.Handled = ShowCurrentCellDropDown(Keys.F4);
 					break;
 				default:
 					e.Handled = MoveCurCellByKey(e.KeyCode, e.Shift, e.Control, e.Alt);
@@ -419,6 +413,20 @@ namespace EvteRio.Windows.iGridLib
 			mouseData.MouseInside = inside;
 			if (isVisualReady)
 				Invalidate();
+		}
+
+		/// <summary>
+		/// Opens the drop-down of the current cell where it has one (its combo button, F4);
+		/// false when it has none.
+		/// </summary>
+		private bool ShowCurrentCellDropDown(Keys key)
+		{
+			int row = currentCell.rowIndex;
+			int col = currentCell.colIndex;
+			if (!CanShowDropDown(row, col))
+				return false;
+			ShowDropDownForCell('\0', key, GetCell(row, col).Style, GetRowData(row).Style, columns[col].CellStyle, true);
+			return true;
 		}
 
 		/// <summary>Cancels a resize or a column drag under way and ends the press.</summary>

@@ -389,14 +389,9 @@ namespace EvteRio.Windows.iGridLib
 				if (AndFlags(info.Visible, info.TreeVisible))
 					top += info.Height;
 			}
-			int height = GetRowData(rowIndex).Height;
 			int viewHeight = GetRowsAreaHeight() - 2 * GetBorderWidth() - GetFrozenRowsHeight();
 			int position = StripeSource.GetScrollPosition();
-			if (top < position || height > viewHeight)
-				position = top;
-			else if (top + height > position + viewHeight)
-				position = top + height - viewHeight;
-			else
+			if (!ScrollToShow(top, GetRowData(rowIndex).Height, viewHeight, ref position))
 				return;
 			SetVerticalPosition(position);
 			if (isVisualReady)
@@ -421,15 +416,26 @@ namespace EvteRio.Windows.iGridLib
 			}
 			int viewWidth = GetCellsArea().Width - suspendCount;
 			int position = ScrollOffset.GetScrollPosition();
-			if (left < position || width > viewWidth)
-				position = left;
-			else if (left + width > position + viewWidth)
-				position = left + width - viewWidth;
-			else
+			if (!ScrollToShow(left, width, viewWidth, ref position))
 				return;
 			SetHorizontalPosition(position);
 			if (isVisualReady)
 				Invalidate();
+		}
+
+		/// <summary>
+		/// The scroll position that shows start..start + length in a view as long as view with
+		/// the least scrolling (the start when it does not fit); false when it shows already.
+		/// </summary>
+		private static bool ScrollToShow(int start, int length, int view, ref int position)
+		{
+			if (start < position || length > view)
+				position = start;
+			else if (start + length > position + view)
+				position = start + length - view;
+			else
+				return false;
+			return true;
 		}
 
 		/// <summary>
@@ -499,15 +505,7 @@ namespace EvteRio.Windows.iGridLib
 		/// </summary>
 		private bool IsTreeColumnAt(int order)
 		{
-			if (IsTreeMode())
-				return IsTreeColumn(RowIndexes[order]);
-			for (int o = 0; o < VisibleRowCount; o++)
-			{
-				int colIndex = RowIndexes[o];
-				if (ShouldUpdateColumn(columns[colIndex].Visible, columns[colIndex].IgnoreGrouping, colIndex))
-					return o == order;
-			}
-			return false;
+			return GetActualUseShowCols() ? IsKeyCol(RowIndexes[order]) : IsScrollableCol(order);
 		}
 
 		/// <summary>
@@ -792,12 +790,8 @@ namespace EvteRio.Windows.iGridLib
 		internal Rectangle getColHdrBounds(int rowIndex, int order)
 		{
 			int id = cellIndexes[rowIndex * VisibleRowCount + RowIndexes[order]];
-			int first = order;
-			while (first > 0 && cellIndexes[rowIndex * VisibleRowCount + RowIndexes[first - 1]] == id)
-				first--;
-			int last = order;
-			while (last < VisibleRowCount - 1 && cellIndexes[rowIndex * VisibleRowCount + RowIndexes[last + 1]] == id)
-				last++;
+			int first, last;
+			GetHeaderSpan(rowIndex, order, out first, out last);
 			int width;
 			int left = GetColumnLeft(first, false, out width);
 			int right = left + width;
@@ -898,13 +892,7 @@ namespace EvteRio.Windows.iGridLib
 		/// </summary>
 		internal int getIndentWidth(int order)
 		{
-			bool first = true;
-			for (int o = 0; o < order; o++)
-				GetColumnWidthAt(o, ref first);
-			int colIndex = RowIndexes[order];
-			if (!first || !ShouldUpdateColumn(columns[colIndex].Visible, columns[colIndex].IgnoreGrouping, colIndex))
-				return 0;
-			return GetSortedHeight();
+			return order == NextShownOrder(-1, 1) ? GetSortedHeight() : 0;
 		}
 
 		internal bool hasTreeIndent(int order)

@@ -593,8 +593,7 @@ namespace EvteRio.Windows.iGridLib
 
 		private bool IsOrderShown(int order)
 		{
-			int colIndex = RowIndexes[order];
-			return ShouldUpdateColumn(columns[colIndex].Visible, columns[colIndex].IgnoreGrouping, colIndex);
+			return UpdateColumnAutoHeight(RowIndexes[order]);
 		}
 
 		/// <summary>The next visible row after (step 1) or before (step -1) a row, or -1.</summary>
@@ -783,9 +782,7 @@ namespace EvteRio.Windows.iGridLib
 				newValue = Convert.ChangeType((int)next, value.GetType());
 			else
 				newValue = next == CheckState.Checked;
-			int newRow = SetCellItem(rowIndex, colIndex, newValue, true, false);
-			if (currentCell.rowIndex == rowIndex)
-				currentCell.rowIndex = newRow;
+			SetCellItem(rowIndex, colIndex, newValue, true, false);
 		}
 
 		/// <summary>

@@ -114,13 +114,6 @@ namespace EvteRio.Windows.iGridLib
 		}
 
 		/// <summary>
-		/// The same as GetHorzLineWidth, under the argument names DrawTreeColumnBands uses.
-		/// </summary>
-		internal int GetColHdrsBottomDisp(int rowIndex, int colIndex, bool printing, bool f1, bool f2, bool f3, bool f4, bool clipToVisible, out bool apply)
-		{
-			return GetHorzLineWidth(rowIndex, colIndex, printing, f1, f2, f3, f4, clipToVisible, out apply);
-		}
-		/// <summary>
 		/// The width of the line PaintRows draws at the far side of a cell: the separator line
 		/// after the last column (and after a group row's cell), the first-column line after the
 		/// last frozen column, else the vertical grid line. The line lies inside the cell.

@@ -236,21 +236,14 @@ namespace EvteRio.Windows.iGridLib
 			bool layoutChanged = false;
 			for (int row = 0; row < rowCount; row++)
 			{
-				RowSlot slot = patternSlots[row];
-				RowInfo info = patternTables[slot.Block].GetRow(slot.Offset);
+				RowInfo info = GetRowData(row);
 				while (parentLevels.Count > 0 && parentLevels[parentLevels.Count - 1] >= info.Level)
 				{
 					parentLevels.RemoveAt(parentLevels.Count - 1);
 					parentShows.RemoveAt(parentShows.Count - 1);
 				}
 				bool treeVisible = parentShows.Count == 0 || parentShows[parentShows.Count - 1];
-				if (treeVisible != info.TreeVisible)
-				{
-					bool oldVisible = AndFlags(info.Visible, info.TreeVisible);
-					info.TreeVisible = treeVisible;
-					patternTables[slot.Block].SetRow(slot.Offset, info);
-					layoutChanged |= UpdateRowVisibility(row, oldVisible, AndFlags(info.Visible, treeVisible), info.Height, info.Height, true);
-				}
+				layoutChanged |= SetTreeVisible(row, treeVisible);
 				parentLevels.Add(info.Level);
 				parentShows.Add(info.Expanded && treeVisible);
 			}
