@@ -100,6 +100,53 @@ namespace EvteRio.Windows.iGridLib.Tests
 			Assert.NotEqual(Pixels(expected[0]), Pixels(pages[0]));
 		}
 
+		// The leftmost x of a pixel near the colour, or -1.
+		static int LeftMost(Bitmap page, Color color)
+		{
+			int[] pixels = Pixels(page);
+			int left = -1;
+			for (int i = 0; i < pixels.Length; i++)
+			{
+				Color p = Color.FromArgb(pixels[i]);
+				if (Math.Abs(p.R - color.R) + Math.Abs(p.G - color.G) + Math.Abs(p.B - color.B) < 60 && (left < 0 || i % page.Width < left))
+					left = i % page.Width;
+			}
+			return left;
+		}
+
+		[Fact]
+		public void PrintsTheShownRowsInDisplayOrderWithTheTreeIndent()
+		{
+			iGrid grid = Grid(4);
+			// Row 0 is collapsed over row 1; row 2 is expanded over row 3.
+			grid.Rows[1].Level = 1;
+			grid.Rows[3].Level = 1;
+			grid.Rows[0].TreeButton = iGTreeButtonState.Visible;
+			grid.Rows[0].Expanded = false;
+			grid.Cells[1, 1].Style = new iGCellStyle { BackColor = Color.Red };
+			// Column 2 is moved before column 1.
+			grid.MoveColumn(3, 2, 1);
+			grid.Cells[2, 1].Style = new iGCellStyle { BackColor = Color.Lime };
+			grid.Cells[2, 2].Style = new iGCellStyle { BackColor = Color.Blue };
+			grid.Cells[2, 0].Value = grid.Cells[3, 0].Value = "W";
+			grid.Cells[2, 0].Style = new iGCellStyle { ForeColor = Color.Magenta };
+			grid.Cells[3, 0].Style = new iGCellStyle { ForeColor = Color.Cyan };
+
+			Bitmap page = Preview(new iGPrintManager(), grid).Single();
+			Assert.False(HasRed(page));
+			Assert.True(LeftMost(page, Color.Blue) < LeftMost(page, Color.Lime));
+			float scale = page.Width / 500f;
+			Assert.InRange(LeftMost(page, Color.Cyan) - LeftMost(page, Color.Magenta), grid.LevelIndent * scale - 2, grid.LevelIndent * scale + 2);
+		}
+
+		[Fact]
+		public void AGridWithoutRowsPrintsItsHeaderRow()
+		{
+			iGrid grid = Grid(0);
+			grid.Cols[1].ColHdrStyle = new iGColHdrStyle { ForeColor = Color.Red };
+			Assert.True(HasRed(Preview(new iGPrintManager(), grid).Single()));
+		}
+
 		[Fact]
 		public void NoGridThrows()
 		{

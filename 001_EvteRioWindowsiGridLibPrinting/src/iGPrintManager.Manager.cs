@@ -185,9 +185,10 @@ namespace EvteRio.Windows.iGridLib.Printing
         #region Pages
 
         /// <summary>
-        /// One printing of a grid. Columns are split into page-wide groups; the rows of each group
-        /// run down the pages before the next group starts. Sizes are taken in display units (1/100
-        /// inch), one unit per screen pixel of the grid.
+        /// One printing of a grid as it shows: its shown rows and columns, in display order. Columns
+        /// are split into page-wide groups; the rows of each group run down the pages before the
+        /// next group starts. Sizes are taken in display units (1/100 inch), one unit per screen
+        /// pixel of the grid.
         /// </summary>
         private sealed class GridPrintDocument : PrintDocument
         {
@@ -215,7 +216,7 @@ namespace EvteRio.Windows.iGridLib.Printing
             {
                 List<int> rows = new List<int>();
                 for (int i = 0; i < mGrid.Rows.Count; i++)
-                    if (mGrid.Rows[i].Visible)
+                    if (mGrid.IsRowFlagged(i))
                         rows.Add(i);
                 mRows = rows.ToArray();
                 mColumnPages = null;
@@ -359,20 +360,22 @@ namespace EvteRio.Windows.iGridLib.Printing
             // grid layout
 
             /// <summary>
-            /// The visible columns in groups that fit the width; a column wider than the width gets
-            /// a page of its own and is cut at the page edge. There is always one group, so a grid
-            /// without columns still prints a page.
+            /// The shown columns in display order, in groups that fit the width; a column wider than
+            /// the width gets a page of its own and is cut at the page edge. There is always one
+            /// group, so a grid without columns still prints a page.
             /// </summary>
             private List<int[]> GetColumnPages(int width)
             {
                 List<int[]> pages = new List<int[]>();
                 List<int> page = new List<int>();
                 int pageWidth = 0;
-                for (int i = 0; i < mGrid.Cols.Count; i++)
+                for (int order = 0; order < mGrid.VisibleRowCount; order++)
                 {
-                    iGCol col = mGrid.Cols[i];
-                    if (!col.Visible)
+                    if (!mGrid.IsOrderShown(order))
                         continue;
+                    // The grid's internal column index is one higher than the public one.
+                    int i = mGrid.RowIndexes[order] - 1;
+                    iGCol col = mGrid.Cols[i];
                     if (page.Count > 0 && pageWidth + col.Width > width)
                     {
                         pages.Add(page.ToArray());
@@ -416,12 +419,11 @@ namespace EvteRio.Windows.iGridLib.Printing
             }
 
             /// <summary>
-            /// The grid has no public column header height; the height of its default row stands
-            /// in for it.
+            /// The height the grid shows its column header row (level 0) at.
             /// </summary>
             private int GetColHdrHeight()
             {
-                return mGrid.DefaultRow.Height;
+                return mGrid.columnHeaderRows[0].Height;
             }
 
             // grid drawing
@@ -461,8 +463,11 @@ namespace EvteRio.Windows.iGridLib.Printing
                     }
                     foreach (int col in columns)
                     {
+                        // The tree column's content starts at the row's level indent, as on screen;
+                        // its background spans the whole column.
                         int width = mGrid.Cols[col].Width;
-                        mGrid.DrawCellContents(g, row, col, x, y, width, height, true, x, width, height,
+                        int indent = Math.Min(mGrid.GetTreeIndent(row, mGrid.GetColumnOrder(col + 1)), width);
+                        mGrid.DrawCellContents(g, row, col, x + indent, y, width - indent, height, true, x, width, height,
                             isEven, !isEven, false, false, true, iGTreeBranchState.NotSpecified, false, true, true);
                         x += width;
                     }

@@ -345,9 +345,11 @@ namespace EvteRio.Windows.iGridLib
 			return true;
 		}
 
+		/// <summary>A column header cell: a header row (level) and an internal column index.</summary>
 		internal void CheckColIndex(int rowIndex, int colIndex)
 		{
-			ValidateRowIndex(rowIndex);
+			if (rowIndex < 0 || rowIndex >= groupCount)
+				throw new ArgumentOutOfRangeException("rowIndex");
 			ValidateColIndex(colIndex);
 		}
 

@@ -488,15 +488,24 @@ namespace EvteRio.Windows.iGridLib
 		{
 			int width;
 			int x = GetColumnLeft(order, false, out width);
-			RowInfo info = GetRowData(rowIndex);
-			if (asPainted && rowIndex >= FrozenRowCount && info.Level > 0 && IsTreeColumnAt(order))
+			if (asPainted)
 			{
-				int indent = info.Level * columnWidth;
+				int indent = GetTreeIndent(rowIndex, order);
 				if (RightToLeft != RightToLeft.Yes)
 					x += indent;
 				width -= indent;
 			}
-			return new Rectangle(x, GetRowTop(rowIndex), width, info.Height);
+			return new Rectangle(x, GetRowTop(rowIndex), width, GetRowData(rowIndex).Height);
+		}
+
+		/// <summary>
+		/// The level indent PaintRows puts before a cell: a scrollable row's level times
+		/// LevelIndent in the tree column, else none.
+		/// </summary>
+		internal int GetTreeIndent(int rowIndex, int order)
+		{
+			RowInfo info = GetRowData(rowIndex);
+			return rowIndex >= FrozenRowCount && info.Level > 0 && IsTreeColumnAt(order) ? info.Level * columnWidth : 0;
 		}
 
 		/// <summary>

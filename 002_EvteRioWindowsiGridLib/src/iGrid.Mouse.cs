@@ -591,7 +591,7 @@ namespace EvteRio.Windows.iGridLib
 			return GetRowData(rowIndex).Type != iGRowType.Normal;
 		}
 
-		private bool IsOrderShown(int order)
+		internal bool IsOrderShown(int order)
 		{
 			return UpdateColumnAutoHeight(RowIndexes[order]);
 		}
