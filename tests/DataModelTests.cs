@@ -144,6 +144,19 @@ namespace EvteRio.Windows.iGridLib.Tests
 		}
 
 		[Fact]
+		public void InsertedColumnsShowWhereTheirIndexSays()
+		{
+			var grid = Grid(0, "A", "B");
+			grid.Cols.Insert(0, "X");
+			grid.Cols.Insert(3, "Z");
+			grid.Cols.Insert(2, "Y");
+			var shown = new string[5];
+			for (int c = 0; c < 5; c++)
+				shown[grid.GetColumnOrder(c + 1) - 1] = (string)grid.Cols[c].Text;
+			Assert.Equal(new[] { "X", "A", "Y", "B", "Z" }, shown);
+		}
+
+		[Fact]
 		public void RowStyleSettersShareOneStyleAndLeaveTheCells()
 		{
 			var grid = Grid(2, "A");

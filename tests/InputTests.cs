@@ -100,7 +100,8 @@ namespace EvteRio.Windows.iGridLib.Tests
 			var grid = Grid(3);
 			var moves = new List<string>();
 			bool refuse = false;
-			grid.ColOrderChanged += (s, e) => moves.Add(e.ToString());
+			grid.ColOrderChanged += (s, e) => moves.Add("order " + e.From + " " + e.To);
+			grid.ColHdrMouseUp += (s, e) => moves.Add("up " + e.ColIndex);
 			grid.ColHdrStartDrag += (s, e) => e.DoDefault = !refuse;
 			int y = HeaderY(grid);
 			int first = Left(grid, 0) + 40;
@@ -114,7 +115,7 @@ namespace EvteRio.Windows.iGridLib.Tests
 				grid.Drag(end, y);
 				grid.Up(end, y);
 			}
-			Assert.Equal(2, moves.Count);
+			Assert.Equal(new[] { "order 0 2", "up 0", "order 0 2", "up 1", "up 2" }, moves);
 			Assert.Equal(new[] { 2, 3, 1 }, new[] { grid.GetColumnOrder(1), grid.GetColumnOrder(2), grid.GetColumnOrder(3) });
 		}
 

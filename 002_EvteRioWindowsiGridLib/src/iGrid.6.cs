@@ -1174,7 +1174,7 @@ namespace EvteRio.Windows.iGridLib
 
 		private void RaiseColOrderChanged(int A_0, int A_1, int A_2)
 		{
-			iGColOrderChangedEventArgs vE0 = new iGColOrderChangedEventArgs(A_0, A_1, A_2);
+			iGColOrderChangedEventArgs vE0 = new iGColOrderChangedEventArgs(A_0 - 1, A_1 - 1, A_2);
 			OnColOrderChanged(vE0);
 		}
         

@@ -61,8 +61,8 @@ namespace EvteRio.Windows.iGridLib
 		}
 
 		/// <summary>
-		/// Adds count default columns at internal index index; they come last in display order.
-		/// With updateLayout the layout follows.
+		/// Adds count default columns at internal index index; they show just before the column
+		/// that held index, or last. With updateLayout the layout follows.
 		/// </summary>
 		internal void InsertColumns(int index, object pattern, int count, bool updateLayout)
 		{
@@ -81,11 +81,12 @@ namespace EvteRio.Windows.iGridLib
 			columns = newColumns;
 			InsertSortColumns(index, count);
 
+			int at = index < oldCount ? GetColumnOrder(index) : oldCount;
 			int[] newOrder = new int[oldCount + count];
 			for (int order = 0; order < oldCount; order++)
-				newOrder[order] = RowIndexes[order] >= index ? RowIndexes[order] + count : RowIndexes[order];
+				newOrder[order < at ? order : order + count] = RowIndexes[order] >= index ? RowIndexes[order] + count : RowIndexes[order];
 			for (int i = 0; i < count; i++)
-				newOrder[oldCount + i] = index + i;
+				newOrder[at + i] = index + i;
 			RowIndexes = newOrder;
 
 			Cell cell = new Cell();
@@ -129,7 +130,8 @@ namespace EvteRio.Windows.iGridLib
 				{
 					columnWidthSum += col.Width;
 					treeLevel++;
-					maxHeaderRow = index + i;
+					if (maxHeaderRow < 0 || GetColumnOrder(index + i) > GetColumnOrder(maxHeaderRow))
+						maxHeaderRow = index + i;
 				}
 			}
 			if (updateLayout)

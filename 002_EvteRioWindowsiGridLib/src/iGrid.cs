@@ -1148,9 +1148,12 @@ namespace EvteRio.Windows.iGridLib
 						sortObject.SetSortOrderAt(
 							sortObject.entries[RowIndexes[mouseData.colHdr]].Position,
 							iGSortOrder.None);
+						// The pressed header follows its column, so ColHdrMouseUp names the dragged one.
+						mouseData.colHdr += dragData.Index - dragData.Level;
 						MoveColumns(dragData.Level, dragData.Index, dragData.Offset);
 						finishSorting(true);
 					} else {
+						mouseData.colHdr += dragData.Index - dragData.Level;
 						MoveColumns(dragData.Level, dragData.Index, dragData.Offset);
 					}
 				} else if (mouseData.IsEmpty) {
