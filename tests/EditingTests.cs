@@ -22,6 +22,8 @@ namespace EvteRio.Windows.iGridLib.Tests
 		class ItemList : ListBox, IiGAutoCompleteControl
 		{
 			public bool Follow;
+			public string Forwarded = "";
+			public int Handlers { get { return ValueSelected == null ? 0 : ValueSelected.GetInvocationList().Length; } }
 			public ItemList(params string[] texts)
 			{
 				for (int i = 0; i < texts.Length; i++)
@@ -49,7 +51,7 @@ namespace EvteRio.Windows.iGridLib.Tests
 			public Control GetDropDownControl(iGrid grid, Font font, Type interfaceType) { return this; }
 			public bool OnCellTextChange(string text) { return Follow; }
 			public void ProcessKeyDown(KeyEventArgs e) { }
-			public void ProcessKeyPress(KeyPressEventArgs e) { }
+			public void ProcessKeyPress(KeyPressEventArgs e) { Forwarded += e.KeyChar; }
 			public void ProcessKeyUp(KeyEventArgs e) { }
 			public void Choose(int index)
 			{
@@ -88,6 +90,11 @@ namespace EvteRio.Windows.iGridLib.Tests
 		static void Key(iGrid grid, Keys key)
 		{
 			typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid.editTextBox, new object[] { new KeyEventArgs(key) });
+		}
+
+		static void Press(Control control, char c)
+		{
+			typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new KeyPressEventArgs(c) });
 		}
 
 		[Fact]
@@ -132,6 +139,25 @@ namespace EvteRio.Windows.iGridLib.Tests
 			Assert.IsType<FormatException>(error);
 			Assert.True(grid.IsEditing);
 			Assert.Equal("old", grid.Cells[0, 0].Value);
+		}
+
+		[Fact]
+		public void FractionOrOverflowInIntCellIsReportedLikeBadText()
+		{
+			var grid = Grid(new iGCellStyle());
+			grid.SilentValidation = true;
+			Exception error = null;
+			grid.BeforeCommitEdit += (s, e) => error = e.Exception;
+			grid.Cells[0, 0].Value = 7;
+			foreach (string text in new[] { "1.5", "99999999999" })
+			{
+				Type(grid, 0, text);
+				Assert.True(Commit(grid));
+				Assert.IsType<OverflowException>(error);
+				Assert.True(grid.IsEditing);
+				Assert.Equal(7, grid.Cells[0, 0].Value);
+				Key(grid, Keys.Escape);
+			}
 		}
 
 		[Fact]
@@ -246,6 +272,31 @@ namespace EvteRio.Windows.iGridLib.Tests
 			Assert.False(grid.dropDownManager.IsShown());
 			Assert.Equal(2, grid.Cells[2, 0].Value);
 			Assert.Equal("two", grid.Cells[2, 0].AuxValue.ToString());
+		}
+
+		// On a shown form (under Mono the list's form took the focus and the text box's focus
+		// loss hid the list) typed keys keep the list open and reach it; each choice commits once.
+		[Fact]
+		public void AutoCompleteListStaysOpenWhileTyping()
+		{
+			var list = new ItemList("ant", "ape") { Follow = true };
+			var grid = Grid(new iGCellStyle { DropDownControl = list });
+			using (var form = new Form())
+			{
+				form.Controls.Add(grid);
+				form.Show();
+				for (int r = 0; r < 2; r++)
+				{
+					grid.currentCell = new iGCellNavigator(r, 1);
+					Press(grid, 'a');
+					Press(grid.editTextBox, 'p');
+					Assert.True(grid.dropDownManager.IsShown());
+					Assert.Equal(1, list.Handlers);
+					list.Choose(1);
+					Assert.Equal(2, grid.Cells[r, 0].Value);
+				}
+				Assert.Equal("pp", list.Forwarded);
+			}
 		}
 	}
 }

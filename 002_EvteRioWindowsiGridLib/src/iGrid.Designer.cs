@@ -422,7 +422,7 @@ namespace EvteRio.Windows.iGridLib
                                     {
                                         newValue = parseMethod.Invoke(null, new object[] { this.editTextBox.Text, NumberStyles.Any, iFP });
                                     }
-                                    catch (Exception exc)
+                                    catch (TargetInvocationException exc) // Mono throws an OverflowException unwrapped: it is reported as the error
                                     {
                                         minException = exc.InnerException; // Value.GetType() - failed (no ValueType info available)
                                     }
@@ -548,7 +548,11 @@ namespace EvteRio.Windows.iGridLib
 
         private void HandleEditLostFocus(object sender, System.EventArgs e)
         {
-            this.HideDropDown();
+            // The auto-complete list took the focus as it showed (Mono): the focus goes back to the text box
+            if (this.autoCompleteDropDown != null && this.autoCompleteDropDown.ContainsFocus == true)
+                this.editTextBox.Focus();
+            else
+                this.HideDropDown();
         }
 
         private void HandleEditKeyPress(object sender, KeyPressEventArgs e)
@@ -784,6 +788,8 @@ namespace EvteRio.Windows.iGridLib
         {
             if (this.dropDownManager != null)
                 this.dropDownManager.Hide(true);
+            if (this.autoCompleteControl != null)
+                this.autoCompleteControl.ValueSelected -= new iGAutoCompleteControlValueSelectedEventHandler(this.HandleAutoCompleteValueSelected);
             this.autoCompleteControl = null;
             this.autoCompleteDropDown = null;
         }
