@@ -4,6 +4,7 @@ using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using EvteRio.Windows.iGridLib;
 using EvteRio.Windows.iGridLib.Printing;
 using Xunit;
@@ -37,14 +38,17 @@ namespace EvteRio.Windows.iGridLib.Tests
 		static Bitmap[] Preview(iGPrintManager manager, iGrid grid)
 		{
 			using (PrintDocument document = manager.CreateDocument(grid))
-			{
-				document.DefaultPageSettings.PaperSize = new PaperSize("Test", 500, 1100);
-				document.DefaultPageSettings.Margins = new Margins(50, 50, 50, 50);
-				var controller = new PreviewPrintController();
-				document.PrintController = controller;
-				document.Print();
-				return controller.GetPreviewPageInfo().Select(p => new Bitmap(p.Image)).ToArray();
-			}
+				return Preview(document);
+		}
+
+		static Bitmap[] Preview(PrintDocument document)
+		{
+			document.DefaultPageSettings.PaperSize = new PaperSize("Test", 500, 1100);
+			document.DefaultPageSettings.Margins = new Margins(50, 50, 50, 50);
+			var controller = new PreviewPrintController();
+			document.PrintController = controller;
+			document.Print();
+			return controller.GetPreviewPageInfo().Select(p => new Bitmap(p.Image)).ToArray();
 		}
 
 		static int[] Pixels(Bitmap bitmap)
@@ -145,6 +149,52 @@ namespace EvteRio.Windows.iGridLib.Tests
 			iGrid grid = Grid(0);
 			grid.Cols[1].ColHdrStyle = new iGColHdrStyle { ForeColor = Color.Red };
 			Assert.True(HasRed(Preview(new iGPrintManager(), grid).Single()));
+		}
+
+		[Fact]
+		public void CellsPrintDisabledOnlyWhereTheGridIs()
+		{
+			iGrid grid = Grid(1);
+			var form = new Form();
+			form.Controls.Add(grid);
+			var manager = new iGPrintManager();
+			int[] enabled = Pixels(Preview(manager, grid)[0]);
+			using (PrintDocument document = manager.CreateDocument(grid))
+			{
+				// Mono turns the owner form off while the modal preview window is open.
+				form.Enabled = false;
+				Assert.Equal(enabled, Pixels(Preview(document)[0]));
+			}
+			form.Enabled = true;
+			grid.Enabled = false;
+			Assert.NotEqual(enabled, Pixels(Preview(manager, grid)[0]));
+		}
+
+		[Fact]
+		public void LandscapePagesPreviewUprightAndTheSettingsStay()
+		{
+			using (PrintDocument document = new iGPrintManager().CreateDocument(Grid(5)))
+			{
+				document.DefaultPageSettings.Landscape = true;
+				Bitmap page = Preview(document)[0];
+				Assert.True(page.Width > page.Height);
+				Assert.True(document.DefaultPageSettings.Landscape);
+				Assert.Equal(500, document.DefaultPageSettings.PaperSize.Width);
+			}
+		}
+
+		[Fact]
+		public void ZoomInFromAutoStepsAboveTheZoomAutoShows()
+		{
+			var manager = new iGPrintManager();
+			using (PrintDocument document = manager.CreateDocument(Grid(5)))
+			using (var form = new iGPrintPreviewForm(document, manager.PreviewSettings, manager.UserInterfaceStrings.PrintPreview))
+			{
+				form.Show();
+				var preview = form.Controls.OfType<PrintPreviewControl>().Single();
+				form.Controls.OfType<ToolStrip>().Single().Items.OfType<ToolStripButton>().Single(b => b.Text == "+").PerformClick();
+				Assert.Equal(0.25, preview.Zoom);
+			}
 		}
 
 		[Fact]

@@ -194,9 +194,14 @@ namespace EvteRio.Windows.iGridLib.Printing
         {
             private static readonly Color GridLineColor = SystemColors.ControlDark;
             private const int PrinterBitmapDpi = 300;
+            private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
 
             private readonly iGPrintManager mManager;
             private readonly iGrid mGrid;
+            // Mono turns the owner form, and so the grid, disabled while the modal preview window
+            // is open; the cells are printed with the Enabled the grid had when the document was made.
+            private readonly bool mGridEnabled;
+            private PageSettings mLandscapeSettings;
 
             // per printing, set in OnBeginPrint and on the first page
             private int[] mRows;
@@ -210,10 +215,23 @@ namespace EvteRio.Windows.iGridLib.Printing
             {
                 mManager = manager;
                 mGrid = grid;
+                mGridEnabled = grid.Enabled;
             }
 
             protected override void OnBeginPrint(PrintEventArgs e)
             {
+                // Mono sizes the preview pages and the printed pages' bitmap from the paper alone,
+                // and has the printer turn every landscape page after the first. A landscape page
+                // is printed as the paper turned on its side; OnEndPrint puts the settings back.
+                if (IsMono && DefaultPageSettings.Landscape)
+                {
+                    mLandscapeSettings = DefaultPageSettings;
+                    PageSettings turned = (PageSettings)mLandscapeSettings.Clone();
+                    PaperSize paper = turned.PaperSize;
+                    turned.PaperSize = new PaperSize(paper.PaperName, paper.Height, paper.Width);
+                    turned.Landscape = false;
+                    DefaultPageSettings = turned;
+                }
                 List<int> rows = new List<int>();
                 for (int i = 0; i < mGrid.Rows.Count; i++)
                     if (mGrid.IsRowFlagged(i))
@@ -227,9 +245,19 @@ namespace EvteRio.Windows.iGridLib.Printing
                 base.OnBeginPrint(e);
             }
 
+            protected override void OnEndPrint(PrintEventArgs e)
+            {
+                if (mLandscapeSettings != null)
+                {
+                    DefaultPageSettings = mLandscapeSettings;
+                    mLandscapeSettings = null;
+                }
+                base.OnEndPrint(e);
+            }
+
             protected override void OnPrintPage(PrintPageEventArgs e)
             {
-                if (Type.GetType("Mono.Runtime") != null && !PrintController.IsPreview)
+                if (IsMono && !PrintController.IsPreview)
                 {
                     // Under Mono (libgdiplus) a printer's Graphics puts text in the wrong place and
                     // drops text clipped to a layout rectangle, so the page is drawn on a bitmap,
@@ -286,12 +314,14 @@ namespace EvteRio.Windows.iGridLib.Printing
                 int next = GetNextRowPosition(mRowPosition, rowsHeight);
                 Region clip = g.Clip;
                 g.SetClip(area);
+                mGrid.PrintEnabled = mGridEnabled;
                 try
                 {
                     DrawGrid(g, area.Left, area.Top, mColumnPages[mColumnPage], mRowPosition, next, rowHdrWidth, colHdrHeight);
                 }
                 finally
                 {
+                    mGrid.PrintEnabled = null;
                     g.Clip = clip;
                     clip.Dispose();
                 }

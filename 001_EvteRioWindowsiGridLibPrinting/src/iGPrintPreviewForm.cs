@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
@@ -101,12 +102,12 @@ namespace EvteRio.Windows.iGridLib.Printing
         }
 
         /// <summary>
-        /// Goes to the next zoom level above (direction 1) or below (direction -1) the current
-        /// zoom; past the last level the zoom stays.
+        /// Goes to the next zoom level above (direction 1) or below (direction -1) the zoom shown;
+        /// past the last level the zoom stays.
         /// </summary>
         private void StepZoom(int direction)
         {
-            int current = (int)Math.Round(mPreview.Zoom * 100);
+            int current = (int)Math.Round(GetShownZoom() * 100);
             Array zooms = Enum.GetValues(typeof(iGPrintPreviewZoom));
             for (int i = 0; i < zooms.Length; i++)
             {
@@ -117,6 +118,26 @@ namespace EvteRio.Windows.iGridLib.Printing
                     return;
                 }
             }
+        }
+
+        /// <summary>
+        /// The zoom the preview shows. While AutoZoom is on, Mono leaves Zoom at its last fixed
+        /// value (0 at first); its Auto lays the pages out as wide as the columns allow inside an
+        /// 8-pixel padding, and no taller than the height shared by one row more than it shows.
+        /// </summary>
+        private double GetShownZoom()
+        {
+            if (!mPreview.AutoZoom || Type.GetType("Mono.Runtime") == null)
+                return mPreview.Zoom;
+            const int padding = 8;
+            PageSettings settings = mDocument.DefaultPageSettings;
+            PaperSize paper = settings.PaperSize;
+            int pageWidth = settings.Landscape ? paper.Height : paper.Width;
+            int pageHeight = settings.Landscape ? paper.Width : paper.Height;
+            Size client = mPreview.ClientSize;
+            int width = (client.Width - (mPreview.Columns + 1) * padding) / mPreview.Columns;
+            int height = (client.Height - (mPreview.Rows + 2) * padding) / (mPreview.Rows + 1);
+            return Math.Min((double)width / pageWidth, (double)height / pageHeight);
         }
 
         private void SetPageView(int rows, int columns)

@@ -424,7 +424,7 @@ namespace EvteRio.Windows.iGridLib {
             }
             Printing = adjustForPrinter;
             dpiY = this.CreateGraphics().DpiY;
-            bool enabled = Enabled && PickEnabled(c.Style, rr.Style, s);
+            bool enabled = (PrintEnabled ?? Enabled) && PickEnabled(c.Style, rr.Style, s);
             iGControlState state = enabled ? iGControlState.Normal : iGControlState.Disabled;
             System.Drawing.Color back_col, fore_col;
             System.Drawing.Font font;

@@ -8,6 +8,11 @@ namespace EvteRio.Windows.iGridLib
 	public partial class iGrid
 	{
 		internal bool Printing { get; set; }
+		/// <summary>
+		/// The Enabled that DrawCellContents draws with while the print manager prints, or null
+		/// for Enabled.
+		/// </summary>
+		internal bool? PrintEnabled { get; set; }
 		internal IiGControlPaint ControlPaint { get; set; }
 		internal ControlPaintProvider paintProvider;
 		/// <summary>Cells other than fixed cells take their painter through this property.</summary>
