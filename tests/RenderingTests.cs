@@ -89,6 +89,32 @@ namespace EvteRio.Windows.iGridLib.Tests
 		}
 
 		[Fact]
+		public void GroupBandShowsItsColumnsHeaderAfterAnInsert()
+		{
+			// Grouped by X, the band of a grid where X was inserted first looks like the band of
+			// a grid where X was added first.
+			var inserted = Grid(1, "A", "B");
+			inserted.Cols.Insert(0, "X");
+			var added = Grid(1, "X", "A", "B");
+			foreach (iGrid grid in new[] { inserted, added })
+			{
+				grid.GroupBoxVisible = true;
+				grid.startSorting();
+				grid.sortObject.InsertGroupColumns(0, grid.GetColumnOrder(1), 1);
+				grid.finishSorting(true);
+			}
+			Rectangle box = new Rectangle(0, 0, 160, added.GetGroupBoxHeight());
+			using (Bitmap expected = Render(added))
+			using (Bitmap bitmap = Render(inserted))
+			{
+				Assert.True(Count(expected, box, Dark) > 10);
+				for (int x = box.Left; x < box.Right; x++)
+					for (int y = box.Top; y < box.Bottom; y++)
+						Assert.Equal(expected.GetPixel(x, y), bitmap.GetPixel(x, y));
+			}
+		}
+
+		[Fact]
 		public void CheckedCheckBoxDiffersFromUnchecked()
 		{
 			var grid = Grid(2, "Check");

@@ -174,7 +174,7 @@ namespace EvteRio.Windows.iGridLib
 						}
 						else
 							groupLabelState = iGControlState.Normal;
-						DrawColHdrCell(g, cPainter, groupLabelState, colIndex, 0,
+						DrawColHdrCell(g, cPainter, groupLabelState, cellIndexes[colIndex], 0,
 							colIndex, actualBandX, bandY, headerTotalWidth, actualHeight,
 							actualBandX, headerTotalWidth, bands[i].SortOrder, 0,
 							rightToLeftLayout, true, true, plainSortInfo, drawColHdrBackground);
