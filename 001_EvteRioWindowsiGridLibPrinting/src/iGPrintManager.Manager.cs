@@ -19,6 +19,9 @@ namespace EvteRio.Windows.iGridLib.Printing
         /// </summary>
         private const int DefaultBandGap = 10;
 
+        /// <summary>Printing runs under Mono, whose printing and preview need the workarounds here.</summary>
+        internal static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
+
         private readonly iGPageBand m_Header = new iGPageBand(new iGIndent(0, 0, 0, DefaultBandGap));
         private readonly iGPageBand m_Footer = new iGPageBand(new iGIndent(0, DefaultBandGap, 0, 0));
         private readonly iGPrintPreviewSettings m_PreviewSettings = new iGPrintPreviewSettings();
@@ -194,7 +197,6 @@ namespace EvteRio.Windows.iGridLib.Printing
         {
             private static readonly Color GridLineColor = SystemColors.ControlDark;
             private const int PrinterBitmapDpi = 300;
-            private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
 
             private readonly iGPrintManager mManager;
             private readonly iGrid mGrid;

@@ -127,7 +127,7 @@ namespace EvteRio.Windows.iGridLib.Printing
         /// </summary>
         private double GetShownZoom()
         {
-            if (!mPreview.AutoZoom || Type.GetType("Mono.Runtime") == null)
+            if (!mPreview.AutoZoom || !iGPrintManager.IsMono)
                 return mPreview.Zoom;
             const int padding = 8;
             PageSettings settings = mDocument.DefaultPageSettings;
