@@ -142,22 +142,18 @@ namespace EvteRio.Windows.iGridLib.Tests
 		}
 
 		[Fact]
-		public void FractionOrOverflowInIntCellIsReportedLikeBadText()
+		public void FractionOrOverflowInUntypedIntCellTakesTheNumberFallback()
 		{
 			var grid = Grid(new iGCellStyle());
 			grid.SilentValidation = true;
-			Exception error = null;
-			grid.BeforeCommitEdit += (s, e) => error = e.Exception;
 			grid.Cells[0, 0].Value = 7;
-			foreach (string text in new[] { "1.5", "99999999999" })
-			{
-				Type(grid, 0, text);
-				Assert.True(Commit(grid));
-				Assert.IsType<OverflowException>(error);
-				Assert.True(grid.IsEditing);
-				Assert.Equal(7, grid.Cells[0, 0].Value);
-				Key(grid, Keys.Escape);
-			}
+			Type(grid, 0, "99999999999");
+			Assert.False(Commit(grid));
+			Assert.Equal(99999999999L, grid.Cells[0, 0].Value);
+			grid.Cells[0, 0].Value = 7;
+			Type(grid, 0, "1.5");
+			Assert.False(Commit(grid));
+			Assert.Equal(1.5m, grid.Cells[0, 0].Value);
 		}
 
 		[Fact]

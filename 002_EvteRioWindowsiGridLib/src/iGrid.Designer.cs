@@ -422,9 +422,9 @@ namespace EvteRio.Windows.iGridLib
                                     {
                                         newValue = parseMethod.Invoke(null, new object[] { this.editTextBox.Text, NumberStyles.Any, iFP });
                                     }
-                                    catch (TargetInvocationException exc) // Mono throws an OverflowException unwrapped: it is reported as the error
+                                    catch (Exception exc)
                                     {
-                                        minException = exc.InnerException; // Value.GetType() - failed (no ValueType info available)
+                                        minException = exc.InnerException ?? exc; // Value.GetType() - failed (no ValueType info available); Mono's OverflowException comes unwrapped
                                     }
                                 }
                             }
