@@ -11,14 +11,12 @@ namespace EvteRio.Windows.iGridLib
 	{
 		private RowInfo[] rows;
 		private Cell[][] cells;
-		private int[] slotStates;
 		private int count;
 
 		internal GridRow(int blockSize, int columnCount)
 		{
 			rows = new RowInfo[blockSize];
 			cells = new Cell[blockSize][];
-			slotStates = new int[blockSize];
 		}
 
 		/// <summary>The number of rows in use.</summary>
@@ -52,7 +50,6 @@ namespace EvteRio.Windows.iGridLib
 			{
 				rows[this.count] = row;
 				cells[this.count] = (Cell[])defaultCells.Clone();
-				slotStates[this.count] = 0;
 				this.count++;
 			}
 			return first;
@@ -61,7 +58,6 @@ namespace EvteRio.Windows.iGridLib
 		internal void ResetCells(int offset, Cell[] defaultCells)
 		{
 			cells[offset] = (Cell[])defaultCells.Clone();
-			slotStates[offset] = 0;
 		}
 
 		/// <summary>
@@ -132,13 +128,9 @@ namespace EvteRio.Windows.iGridLib
 			rows[offset].TreeButton = state;
 		}
 
-		/// <summary>Sets or clears the bits of state on the row.</summary>
+		/// <summary>Nothing reads a row's slot state bits, so none are kept.</summary>
 		internal void SetSlotState(int offset, int state, bool value)
 		{
-			if (value)
-				slotStates[offset] |= state;
-			else
-				slotStates[offset] &= ~state;
 		}
 
 		internal void SetExpandedFlag(int offset, bool value)

@@ -6,8 +6,8 @@ namespace EvteRio.Windows.iGridLib
 	/// <summary>
 	/// The row header strip: its width and its cells. A cell is drawn in the header style (the
 	/// header painter when the grid draws the system background, else a fill with the back
-	/// colour, lighter when hot and darker when pressed or when its row is selected), with a
-	/// glyph when one is given.
+	/// colour, lighter when hot and darker when pressed or when its row is selected). The glyph
+	/// is always iGRowHdrGlyph.None, which draws nothing.
 	/// </summary>
 	internal class RowHeaderPainter
 	{
@@ -44,7 +44,7 @@ namespace EvteRio.Windows.iGridLib
 			int vertLineWidth = drawVertLine ? grid.verticalLinePen.Width : 0;
 			int horzLineWidth = drawHorzLine ? grid.horizontalLinePen.Width : 0;
 			int contentX = rightToLeft ? x + vertLineWidth : x;
-			DrawContent(g, contentX, y, width - vertLineWidth, height - horzLineWidth, state, glyph, backColor,
+			DrawContent(g, contentX, y, width - vertLineWidth, height - horzLineWidth, state, backColor,
 				inColMove, true, grid.drawingSystemBackground, rightToLeft);
 			if (drawVertLine)
 			{
@@ -63,7 +63,7 @@ namespace EvteRio.Windows.iGridLib
 		}
 
 		/// <summary>
-		/// Draws the background and glyph of one row header cell in (x, y, width, height), without
+		/// Draws the background of one row header cell in (x, y, width, height), without
 		/// grid lines (DrawRowHdrContents). The back colour is the style's, else the grid's row
 		/// header back colour.
 		/// </summary>
@@ -74,15 +74,14 @@ namespace EvteRio.Windows.iGridLib
 				backColor = style.BackColor;
 			else
 				backColor = grid.GetRowHeaderBackColor();
-			DrawContent(g, x, y, width, height, state, glyph, backColor, inColMove, drawBackground, drawSystemBackground, rightToLeft);
+			DrawContent(g, x, y, width, height, state, backColor, inColMove, drawBackground, drawSystemBackground, rightToLeft);
 		}
 
 		/// <summary>
 		/// The system background is drawn whatever drawBackground says, as DrawHeaderItem does for
 		/// the column headers.
 		/// </summary>
-		private void DrawContent(Graphics g, int x, int y, int width, int height, iGControlState state, iGRowHdrGlyph glyph,
-			Color backColor, bool inColMove, bool drawBackground, bool drawSystemBackground, bool rightToLeft)
+		private void DrawContent(Graphics g, int x, int y, int width, int height, iGControlState state, Color backColor, bool inColMove, bool drawBackground, bool drawSystemBackground, bool rightToLeft)
 		{
 			if (width <= 0 || height <= 0)
 				return;
@@ -108,32 +107,6 @@ namespace EvteRio.Windows.iGridLib
 					backColor = ColorShades.GetDarkColor(backColor);
 				using (Brush brush = new SolidBrush(backColor))
 					g.FillRectangle(brush, x, y, width, height);
-			}
-			if (glyph != iGRowHdrGlyph.None)
-				DrawGlyph(g, x, y, width, height, state, rightToLeft);
-		}
-
-		/// <summary>
-		/// A solid triangle pointing at the cells (right, or left in right-to-left layout),
-		/// centred, a quarter of the cell's smaller side wide.
-		/// </summary>
-		private void DrawGlyph(Graphics g, int x, int y, int width, int height, iGControlState state, bool rightToLeft)
-		{
-			int size = Math.Min(width, height) / 4;
-			if (size <= 0)
-				return;
-			// ControlsForeColor comes from the custom painter whenever there is one.
-			IiGControlPaint painter = grid.ControlPaint != null ? grid.ControlPaint : grid.paintProvider.GetControlPaint();
-			Color color = state == iGControlState.Disabled ? painter.ControlsDisabledForeColor : painter.ControlsForeColor;
-			int glyphX = x + (width - size) / 2;
-			int middleY = y + height / 2;
-			using (Brush brush = new SolidBrush(color))
-			{
-				for (int column = 0; column < size; column++)
-				{
-					int half = rightToLeft ? column : size - 1 - column;
-					g.FillRectangle(brush, glyphX + column, middleY - half, 1, 2 * half + 1);
-				}
 			}
 		}
 	}

@@ -330,7 +330,7 @@ namespace EvteRio.Windows.iGridLib
 						ColumnInfo col = columns[colIndex];
 						if (!ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex))
 							continue;
-						HeaderItem item = colHdrInfos[cellIndexes[level * VisibleRowCount + colIndex]];
+						HeaderItem item = getHeaderItem(level, colIndex);
 						Font font = ResolveCellFont(level, colIndex, true, item.Style, null, col.HeaderStyle, iGControlState.Normal, false, false, false, false);
 						int height = GetContentHeight(g, font, col.Width, item.Value, null, item.ImageIndex, level, colIndex, true, item.Style, null, col.HeaderStyle) + GetHeaderRowOffset(level);
 						if (drawingSystemBackground)
@@ -578,7 +578,7 @@ namespace EvteRio.Windows.iGridLib
 		/// </summary>
 		internal Rectangle GetHeaderImageRect(int rowIndex, int colIndex, bool withButton)
 		{
-			HeaderItem item = colHdrInfos[cellIndexes[rowIndex * VisibleRowCount + colIndex]];
+			HeaderItem item = getHeaderItem(rowIndex, colIndex);
 			Rectangle bounds = getColHdrBounds(rowIndex, GetColumnOrder(colIndex));
 			bounds.Width -= verticalLinePen.Width;
 			bounds.Height -= GetHeaderRowOffset(rowIndex);
@@ -592,7 +592,7 @@ namespace EvteRio.Windows.iGridLib
 
 		internal Rectangle GetHeaderTextRect(int rowIndex, int colIndex)
 		{
-			HeaderItem item = colHdrInfos[cellIndexes[rowIndex * VisibleRowCount + colIndex]];
+			HeaderItem item = getHeaderItem(rowIndex, colIndex);
 			Rectangle image = GetHeaderImageRect(rowIndex, colIndex, false);
 			return GetTextRect(image, rowIndex, colIndex, true, item.ImageIndex, item.Style, null, columns[colIndex].HeaderStyle);
 		}
@@ -778,7 +778,7 @@ namespace EvteRio.Windows.iGridLib
 			for (int i = 0; i < bands.Length; i++)
 			{
 				int colIndex = bands[i].ColIndex;
-				HeaderItem item = colHdrInfos[cellIndexes[colIndex]];
+				HeaderItem item = getHeaderItem(0, colIndex);
 				iGColHdrStyle colStyle = columns[colIndex].HeaderStyle;
 				Font font = ResolveCellFont(0, colIndex, true, item.Style, null, colStyle, iGControlState.Normal, false, false, false, false);
 				int width = GetContentWidth(g, font, height, int.MaxValue, item.Value, null, item.ImageIndex, 0, colIndex, true, item.Style, null, colStyle);

@@ -676,8 +676,7 @@ namespace EvteRio.Windows.iGridLib
 		private void ClearSelection()
 		{
 			rowMoveListener.OnRowsCleared();
-			while (colMoveListener.Count() > 0)
-				SelectRow(colMoveListener.GetRow(0), false);
+			colMoveListener.ClearAllRows();
 		}
 
 		/// <summary>
@@ -830,13 +829,9 @@ namespace EvteRio.Windows.iGridLib
 					bool alternate = IsRowAlternateShaded(row);
 					Font font = ResolveCellFont(row, colIndex, false, cell.Style, info.Style, col.CellStyle, iGControlState.Normal, alternate, !alternate, false, false);
 					int cellWidth = GetContentWidth(g, font, info.Height - horzGridLinePen.Width, int.MaxValue, cell.Value, cell.AuxValue, cell.ImageIndex, row, colIndex, false, cell.Style, info.Style, col.CellStyle);
-					if (treeColumn)
-					{
-						if (row >= FrozenRowCount)
-							cellWidth += info.Level * columnWidth;
-						if (info.TreeButton != iGTreeButtonState.Absent)
-							cellWidth += GetTreeButtonWidth();
-					}
+					cellWidth += GetTreeIndent(row, order);
+					if (treeColumn && info.TreeButton != iGTreeButtonState.Absent)
+						cellWidth += GetTreeButtonWidth();
 					width = Math.Max(width, cellWidth + vertGridLinePen.Width);
 				}
 			}

@@ -33,7 +33,7 @@ namespace EvteRio.Windows.iGridLib
 		internal HeaderItem GetColumnHeader(int colIndex)
 		{
 			ValidateColIndex(colIndex);
-			return colHdrInfos[cellIndexes[colIndex]];
+			return getHeaderItem(0, colIndex);
 		}
 
 		internal void SetColumnHeader(int colIndex, HeaderItem item)
