@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Windows.Forms;
 using EvteRio.Windows.iGridLib;
 using Xunit;
 
@@ -210,11 +211,17 @@ namespace EvteRio.Windows.iGridLib.Tests
 		[Fact]
 		public void ScrollingMovesTheTopRow()
 		{
-			var grid = Grid(100, "A");
+			var grid = Grid(100, "A", "B", "C", "D", "E");
 			grid.Rows[50].CellStyle = new iGCellStyle { BackColor = Color.Blue };
 			int top = grid.Rows[0].Y;
 			using (Bitmap bitmap = Render(grid))
+			{
 				Assert.Equal(0, Count(bitmap, new Rectangle(30, top, 60, 100), c => Same(c, Color.Blue)));
+				// The row header of the last row, shown in part, stops above the horizontal scroll bar.
+				Rectangle header = grid.Rows[0].HdrBounds;
+				int barHeight = SystemInformation.HorizontalScrollBarHeight;
+				Assert.Equal(0, Count(bitmap, new Rectangle(header.X, grid.Height - 2 - barHeight, header.Width, barHeight), c => !Same(c, grid.BackColor)));
+			}
 			grid.Rows[55].EnsureVisible();
 			Assert.True(grid.Rows[0].Y < top);
 			Assert.True(grid.Rows[55].Y + grid.Rows[55].Height <= grid.Height - 2);

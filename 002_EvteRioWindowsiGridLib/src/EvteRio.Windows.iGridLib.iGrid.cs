@@ -375,7 +375,8 @@ namespace EvteRio.Windows.iGridLib {
             if (width < 0 || height < 0) throw new System.ArgumentOutOfRangeException("The width and height cannot be less than zero.");
             // The Printing flag is reset in finally, even when painting throws.
             Printing = adjustForPrinter;
-            dpiY = this.CreateGraphics().DpiY;
+            using (System.Drawing.Graphics controlGraphics = this.CreateGraphics())
+                dpiY = controlGraphics.DpiY;
             try {
                 rowHeader.DrawCell(g, x, y, width, height, rowIndex, iGControlState.Normal, iGRowHdrGlyph.None, GetHdrCellStyle(rowIndex), false, drawBackground, drawSystemBackground, RightToLeft == System.Windows.Forms.RightToLeft.Yes);
             } finally {
@@ -423,7 +424,8 @@ namespace EvteRio.Windows.iGridLib {
                 tState = iGTreeButtonState.Absent;
             }
             Printing = adjustForPrinter;
-            dpiY = this.CreateGraphics().DpiY;
+            using (System.Drawing.Graphics controlGraphics = this.CreateGraphics())
+                dpiY = controlGraphics.DpiY;
             bool enabled = (PrintEnabled ?? Enabled) && PickEnabled(c.Style, rr.Style, s);
             iGControlState state = enabled ? iGControlState.Normal : iGControlState.Disabled;
             System.Drawing.Color back_col, fore_col;
@@ -660,7 +662,7 @@ namespace EvteRio.Windows.iGridLib {
                     if (drawType != SortMode.Centered) {
                         if (textVisible && text != null && text.Length > 0) {
                             iGIndent textindent = ApplyImageIndent(cellQuery, rowQuery, colQuery, imgSize, indent, align);
-                            System.Drawing.StringFormat sf = CreateStringFormat(r, c, isColHdr, cellQuery, rowQuery, colQuery);
+                            using (System.Drawing.StringFormat sf = CreateStringFormat(r, c, isColHdr, cellQuery, rowQuery, colQuery))
                             using (System.Drawing.SolidBrush ee = new System.Drawing.SolidBrush(foreColor)) {
                                 DrawRotatableText(g, text, font, ee, sf, limitFirst, y, limitLength, height, textindent, isFlipped);
                             }

@@ -57,7 +57,8 @@ namespace EvteRio.Windows.iGridLib
 			this.drawingSystemBackground = drawSystemBackground;
 			this.Printing = adjustForPrinter;
 			// dpiY always comes from the control's own surface, not from g, even when printing.
-			this.dpiY = CreateGraphics().DpiY;
+			using (Graphics controlGraphics = CreateGraphics())
+				this.dpiY = controlGraphics.DpiY;
 			try
 			{
 				DrawColHdrLevels(g, x, y, width, height, lineColor, drawBackground, drawColHdrBackground, plainSortInfo, RightToLeft == RightToLeft.Yes);
@@ -240,6 +241,7 @@ namespace EvteRio.Windows.iGridLib
 				g.DrawString(strings.NoGroupsText, groupFont, brush,
 					new Rectangle(messageX, messageY, messageWidth, messageHeight),
 					sformat);
+			sformat.Dispose();
 		}
 
 		/// <summary>
@@ -657,7 +659,7 @@ namespace EvteRio.Windows.iGridLib
 			if (drawLastLine)
 			{
 				int lineY = headerBottom - lastOffset;
-				g.DrawLine(lastPen, x, lineY, x + width - horzExtend, lineY);
+				g.DrawLine(lastPen, x, lineY, x + width - lastExtend, lineY);
 			}
 			if (lastPen != null)
 				lastPen.Dispose();
@@ -665,6 +667,8 @@ namespace EvteRio.Windows.iGridLib
 				vertPen.Dispose();
 			if (horzPen != null)
 				horzPen.Dispose();
+			if (frozenPen != null)
+				frozenPen.Dispose();
 		}
 
 		/// <summary>
@@ -824,7 +828,8 @@ namespace EvteRio.Windows.iGridLib
 			bool savedDrawSystemBackground = this.drawingSystemBackground;
 			this.drawingSystemBackground = drawSystemBackground;
 			this.Printing = adjustForPrinter;
-			this.dpiY = CreateGraphics().DpiY;
+			using (Graphics controlGraphics = CreateGraphics())
+				this.dpiY = controlGraphics.DpiY;
 			try
 			{
 				DrawHeaderItem(g, x, y, width, height, systemBackgroundX,
@@ -893,7 +898,8 @@ namespace EvteRio.Windows.iGridLib
 			bool savedDrawSystemBackground = this.drawingSystemBackground;
 			this.drawingSystemBackground = drawSystemBackground;
 			this.Printing = adjustForPrinter;
-			this.dpiY = CreateGraphics().DpiY;
+			using (Graphics controlGraphics = CreateGraphics())
+				this.dpiY = controlGraphics.DpiY;
 			try
 			{
 				DrawColHdrCell(g, paintProvider.GetControlPaint(), iGControlState.Normal, cellIndexes[rowIndex * VisibleRowCount + colIndex],

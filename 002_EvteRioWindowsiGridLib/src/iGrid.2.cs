@@ -119,7 +119,7 @@ namespace EvteRio.Windows.iGridLib {
             // region is later reset by selecting a null region.
             var oldClip = graphics.Clip;
             graphics.SetClip(new System.Drawing.Rectangle(x, y, width, height), System.Drawing.Drawing2D.CombineMode.Intersect);
-            var rowsClip = oldClip;
+            var rowsClip = graphics.Clip;
             System.IntPtr savedRgn = EvteRio.Windows.iGridLib.NativeGdi.CreateRectRgn(0, 0, 0, 0);
             System.IntPtr rowsRgn = EvteRio.Windows.iGridLib.NativeGdi.CreateRectRgn(0, 0, 0, 0);
             System.IntPtr hdc = graphics.GetHdc();
@@ -220,6 +220,8 @@ namespace EvteRio.Windows.iGridLib {
                     // Brushes for this level and deeper belong to groups that have ended, so they
                     // are cleared before the current row is handled.
                     for (i = level; i < levelBrushes.Length; i++) {
+                        if (levelBrushes[i] != null)
+                            levelBrushes[i].Dispose();
                         levelBrushes[i] = null;
                     }
                     if (isAutoGroup == true) {
@@ -478,7 +480,7 @@ namespace EvteRio.Windows.iGridLib {
                                                 }
                                             }
                                         }
-                                        this.DrawTreeColumnBands(graphics, row, level, nextLevel, isGroup, true, true, false, false, groupX, groupWidth, rowTop, rowInfo.Height, rowInfo.CellsHeight, rowInfo.Style, colMoveHighlight, focused, levelBrushes, lastFrozenRow, hasFirstColLine, hasHorzLines, hasFocusLine, hasVertLines, pendingRedraw, hasGroupLine, groupPen, groupOffset, groupExtra, rightToLeft, branchStates, (oddRow == true && isGroup == false), (oddRow == false && isGroup == false));
+                                        this.DrawTreeColumnBands(graphics, row, level, nextLevel, isGroup, true, true, false, false, groupX, groupWidth, rowTop, rowInfo.Height, rowInfo.CellsHeight, rowInfo.Style, colMoveHighlight, focused, levelBrushes, lastFrozenRow, hasFrozenRowLine, hasHorzLines, hasFocusLine, hasVertLines, pendingRedraw, hasGroupLine, groupPen, groupOffset, groupExtra, rightToLeft, branchStates, (oddRow == true && isGroup == false), (oddRow == false && isGroup == false));
                                     }
                                     cellWidth = columnWidthSum;
                                     // The group cell starts after its level indent and loses that
@@ -1137,6 +1139,10 @@ namespace EvteRio.Windows.iGridLib {
                 firstColPen.Dispose();
             if (frozenRowPen != null)
                 frozenRowPen.Dispose();
+            if (bottomPen != null)
+                bottomPen.Dispose();
+            if (emptyVertPen != null)
+                emptyVertPen.Dispose();
             for (int k = levelBrushes.Length - 1; k >= 0; k -= 1) {
                 if (levelBrushes[k] != null)
                     levelBrushes[k].Dispose();

@@ -516,7 +516,7 @@ namespace EvteRio.Windows.iGridLib
                 
             CellLayout.CalcContentBounds(ref x, ref y, width, height, diam, diam, alignment, UserIndent, isRightToLeft);
             
-            // With drawIt, the box is filled with the fore color and a checkmark is drawn only for
+            // With drawIt, the box is framed in the fore color and a checkmark is drawn only for
             // Checked, so Indeterminate shows no mark. The state in cbs is used only by the
             // painter path.
             if (drawIt)

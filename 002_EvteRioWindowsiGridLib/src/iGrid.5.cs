@@ -1051,7 +1051,7 @@ namespace EvteRio.Windows.iGridLib {
 					RowInfo firstInfo = GetRowData(FrozenRowCount - 1);
 					if (AndFlags(secondInfo.TreeVisible, secondInfo.Visible))
 					{
-						if (!AndFlags(firstInfo.TreeVisible, secondInfo.Visible))
+						if (!AndFlags(firstInfo.TreeVisible, firstInfo.Visible))
 						{
 							parityCount--;
 						}

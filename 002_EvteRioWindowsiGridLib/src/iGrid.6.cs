@@ -635,21 +635,26 @@ namespace EvteRio.Windows.iGridLib
 
             RowInfo vD2 = vD1.GetRow(vD0.Offset);
 
-			// The key index is updated before the group-row checks below.
+			// A row turns into a group row only where group rows can be made.
+			if (vD2.Type != iGRowType.AutoGroupRow && vD2.Type!=iGRowType.ManualGroupRow && (A_1.Type==iGRowType.AutoGroupRow || A_1.Type==iGRowType.ManualGroupRow))
+			{
+				if(isReadOnlyCell)
+				{
+					throw new ArgumentException("Cannot create group rows in stay sorted mode");
+				}
+				if(IsTreeColNotFirst())
+				{
+					throw new InvalidOperationException("Cannot create group rows when the tree column is different from the first");
+				}
+			}
+			// The key index is updated after the group-row checks and before the counts change, so
+			// a refused row or a key that another row has leaves the grid as it was.
 			pageLayout.ChangeKey(A_0, A_1.Key, vD2.Key, rowCount, cDefaultPageCapacity, true);
 				
 			if (vD2.Type != iGRowType.AutoGroupRow && vD2.Type!=iGRowType.ManualGroupRow)
 			{
 				if(A_1.Type==iGRowType.AutoGroupRow || A_1.Type==iGRowType.ManualGroupRow)
 				{
-					if(isReadOnlyCell)
-					{
-						throw new ArgumentException("Cannot create group rows in stay sorted mode");
-					}
-					if(IsTreeColNotFirst())
-					{
-						throw new InvalidOperationException("Cannot create group rows when the tree column is different from the first");
-					}
 					groupRowCount++;
 				}
 			}
