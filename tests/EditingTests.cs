@@ -243,6 +243,14 @@ namespace EvteRio.Windows.iGridLib.Tests
 			Assert.Equal(2, grid.Cells[1, 0].Value);
 			Assert.Equal("two", grid.Cells[1, 0].AuxValue.ToString());
 			Assert.Equal(1, grid.Cells[1, 0].ImageIndex);
+			// Staying sorted by the items' text, a row whose value changes moves with its image.
+			grid.Cells[0, 0].Value = 1;
+			grid.Cells[2, 0].Value = 1;
+			grid.SortByHeaderClick(1, Keys.None);
+			grid.StaySorted = true;
+			grid.Cells[0, 0].Value = 3;
+			Assert.Equal("three", grid.Cells[1, 0].AuxValue.ToString());
+			Assert.Equal(new[] { 0, 2, 1 }, new[] { grid.Cells[0, 0].ImageIndex, grid.Cells[1, 0].ImageIndex, grid.Cells[2, 0].ImageIndex });
 		}
 
 		[Fact]
