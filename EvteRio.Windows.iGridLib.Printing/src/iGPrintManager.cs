@@ -1,525 +1,536 @@
 using System;
-using System.Reflection;
-using System.Reflection.Emit;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.Drawing.Printing;
-using System.Windows.Forms;
 
 namespace EvteRio.Windows.iGridLib.Printing
 {
-    #region Helper Classes
-
-    #region Extending Properties/Events Access
-
-    internal class DefaultValueHelper
-    {
-        /// <summary>
-        /// Returns true as soon as one public instance property differs from its default; returns
-        /// false for a null object or when no property can be shown to differ.
-        /// </summary>
-        public static bool HasNonDefaultProperties(object obj)
-        {
-            if (obj == null)
-                return false;
-
-            Type type = obj.GetType();
-            PropertyInfo[] props = type.GetProperties(BindingFlags.Instance |
-                                                    BindingFlags.Public);
-            foreach (PropertyInfo prop in props)
-            {
-                try
-                {
-                    // Properties marked Browsable(false) are never treated as non-default.
-                    if (! IsBrowsable(prop))
-                        continue;
-
-                    object[] attrs = prop.GetCustomAttributes(typeof(System.ComponentModel.DefaultValueAttribute), true);
-                    if (attrs.Length > 0)
-                    {
-                        System.ComponentModel.DefaultValueAttribute attr = attrs[0] as System.ComponentModel.DefaultValueAttribute;
-                        if (attr != null)
-                        {
-                            // object.Equals treats two nulls as equal, so a property whose
-                            // DefaultValue is null and whose current value is null counts as
-                            // default.
-                            if (object.Equals(attr.Value, prop.GetValue(obj, null)) == false)
-                                return true;
-                            // When a DefaultValue attribute is present it decides alone; the
-                            // ShouldSerialize method is not consulted for that property.
-                            continue;
-                        }
-                    }
-
-                    // Properties without a DefaultValue attribute fall back to a
-                    // ShouldSerializeXxx method looked up on the declaring type, private ones
-                    // included, which is how the private methods of iGPageBand and
-                    // iGPrintPreviewSettings are reached. A property with neither counts as
-                    // default.
-                    MethodInfo method = prop.DeclaringType.GetMethod("ShouldSerialize" + prop.Name,
-                        BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                    if (method != null && (bool) method.Invoke(obj, null))
-                        return true;
-                }
-                catch (Exception)
-                {
-                    // Any failure while reading a property, including an invalid cast of the
-                    // ShouldSerialize result or an exception thrown by a getter, skips that
-                    // property instead of aborting the whole check.
-                    continue;
-                }
-            }
-            return false;
-        }
-
-        /// <summary>
-        /// A property with no Browsable attribute counts as browsable; only an explicit
-        /// Browsable(false) hides it.
-        /// </summary>
-        private static bool IsBrowsable(PropertyInfo property)
-        {
-            object[] attrs = property.GetCustomAttributes(typeof(System.ComponentModel.BrowsableAttribute), true);
-            if (attrs.Length > 0)
-            {
-                System.ComponentModel.BrowsableAttribute attr = attrs[0] as System.ComponentModel.BrowsableAttribute;
-                if (attr != null && !attr.Browsable)
-                    return false;
-            }
-            return true;
-        }
-
-        /// <summary>
-        /// Resets one property to its DefaultValue if it has one, otherwise calls a ResetXxx method
-        /// on the declaring type if such a method exists. Non-browsable properties are left
-        /// unchanged, and every exception is swallowed, so a failed reset leaves the value as it
-        /// was.
-        /// </summary>
-        public static void ResetProperty(object obj, PropertyInfo property)
-        {
-            try
-            {
-                if (! IsBrowsable(property))
-                    return;
-
-                object[] attrs = property.GetCustomAttributes(typeof(System.ComponentModel.DefaultValueAttribute), true);
-                if (attrs.Length > 0)
-                {
-                    System.ComponentModel.DefaultValueAttribute attr = attrs[0] as System.ComponentModel.DefaultValueAttribute;
-                    if (attr != null)
-                    {
-                        // SetValue on a read-only property throws, and the throw ends in the empty
-                        // catch below; the Reset method fallback is not tried in that case.
-                        property.SetValue(obj, attr.Value, null);
-                        return;
-                    }
-                }
-
-                MethodInfo method = property.DeclaringType.GetMethod("Reset" + property.Name,
-                    BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                if (method != null) method.Invoke(obj, null);
-            }
-            catch (Exception)
-            {
-            }
-        }
-
-        /// <summary>
-        /// Resets every public instance property of the object in turn; a null object is ignored.
-        /// </summary>
-        public static void ResetProperties(object obj)
-        {
-            if (obj == null)
-                return;
-
-            Type type = obj.GetType();
-            PropertyInfo[] props = type.GetProperties(BindingFlags.Instance |
-                                                    BindingFlags.Public);
-            foreach (PropertyInfo prop in props)
-            {
-                ResetProperty(obj, prop);
-            }
-        }
-    }
-
-    #endregion
-
-    #region _CategoryAttribute_
-
-    internal class PropertyCategories
-    {
-        public const string CategoryAppearance = "Appearance";
-        public const string CategoryBehavior = "Behavior";
-        public const string CategoryDocumentSections = "Document Sections";
-        public const string CategoryMisc = "Misc";
-        public const string CategoryUserInterface = "User Interface";
-    }
-    #endregion
-
-    #region _PropertyDescription_
-    internal class PrintManagerDescriptions
-    {
-        public const string PagePrintOrderDescription = "Determines the order the pages are printed in.";
-        public const string HeaderDescription = "Determines the header that will be printed on all the pages.";
-        public const string FooterDescription = "Determines the footer that will be printed on all the pages.";
-        public const string FirstPageTextDescription = "Determines the text to be printed on the first page above the grid and under the header.";
-        public const string LastPageTextDescription = "Determines the text to be printed on the last page under the grid.";
-        public const string PrintingOptionsDescription = "Determines printing options.";
-        public const string PrintCellControlsDescription = "Determines whether to print particular cell controls";
-        public const string PrintLayoutDescription = "Specifies how the grid should appear on paper. This property actually modifies the " +
-                                "PrintingOptions and PrintCellControls properties.";
-        public const string PrintExpandedGroupsDescription = "Determines whether to print all the groups expanded or use their on-screen (real) state.";
-        public const string GridLineColorDescription = "Determines the color used to draw all the grid lines. If the value of this property is " +
-                                "set to Empty, the grid lines will be printed using the colors iGrid uses to draw them on the screen.";
-        public const string TreeLineColorDescription = "Determines the color used to draw all the tree lines. If the value of this property is set to Empty, " +
-                                "the tree lines will be printed using the colors iGrid uses to draw them on the screen.";
-        public const string GroupBoxDescription = "Determines whether to print the group box and where to print it.";
-        public const string GridOutlineColorDescription = "Determines the color of a one-point-width line that outlines the grid. If the value is Empty, the line is " +
-                                "not drawn. This property is useful if the grid has only vertical or horizontal grid lines.";
-        public const string PrintedGridDescription = "Determines the grid to be printed by the manager. You can either set up this property or " +
-                                "each time pass the grid to the manager’s methods when needed.";
-        public const string LeftTextDescription = "Specifies the text that is displayed on the left side of the band.";
-        public const string CentreTextDescription = "Specifies the text that is displayed in the centre of the band.";
-        public const string RightTextDescription = "Specifies the text that is displayed on the right side of the band.";
-        public const string SectionFontDescription = "Determines the font which the text of the section is printed with.";
-        public const string SectionTextDescription = "The text to be printed in the section.";
-        public const string IndentDescription = "Determines the gaps between the band sides and page margins or other document elements. The indents " +
-                                "are specified in display coordinates (1 display pixel = 1/100 inch).";
-        public const string ScaleColumnsDescription = "Determines whether to scale the column widths to fit the width of a page.";
-        public const string PrintRowHeaderDescription = "Determines whether to print the row header.";
-        public const string PreviewSettingsDescription = "The initial stettings for the print preview window.";
-        public const string PreviewWindowStateDescription = "Specifies the initial state of the print preview window.";
-        public const string PreviewZoomDescription = "Specifies the initial zoom factor in the print preview window.";
-        public const string UserInterfaceStringsDescription = "Allows you to specify standard strings used in the user interface.";
-    }
-    #endregion
-
-    #region _DocumentSectionType_
-
-    internal class DrawingAndPlacementCategories
-    {
-        public const string CustomDrawingCategory = "Custom Drawing";
-        public const string DataPlacementCategory = "Data Placement";
-    }
-    #endregion
-
-    #region _EventDescription_
-
-    internal class PrintManagerEventDescriptions
-    {
-        public const string PageHeaderBoundsDescription = "Occurs when PrintManager requests the page header band bounds.";
-        public const string PageHeaderDrawDescription = "Occurs before PrintManager draws the page header band.";
-        public const string PageFooterBoundsDescription = "Occurs when PrintManager requests the page footer band bounds.";
-        public const string PageFooterDrawDescription = "Occurs before PrintManager draws the page footer band.";
-        public const string DocumentHeaderBoundsDescription = "Occurs when PrintManager requests the document header band bounds.";
-        public const string DocumentHeaderDrawDescription = "Occurs before PrintManager draws the document header band.";
-        public const string DocumentFooterBoundsDescription = "Occurs when PrintManager requests the document footer band bounds.";
-        public const string DocumentFooterDrawDescription = "Occurs before PrintManager draws the document footer band.";
-        public const string ColumnPrintingDescription = "Occurs before a column is printed and allows you to exclude it from printing.";
-        public const string RowPrintingDescription = "Occurs before a row is printed and allows you to exclude it from printing.";
-        public const string RowPageBreakDescription = "Occurs before a row is printed and allows you to break a page and continue " +
-                                "printing from the next page.";
-    }
-    #endregion
-
-    #region _ExceptionDescription_
-    internal class ErrorMessages
-    {
-        public const string IndentRangeError = "All the fields of the indent should be specified and should be greater than or equal to zero";
-        public const string GridNotSpecifiedError = "The grid to be printed is not specified.";
-    }
-    #endregion
-
-    #endregion
-
-    #region Printing Page Band and Tags
-
     /// <summary>
-    /// Represents a part of the page band.
+    /// Prints and print-previews a grid: every page carries the Header band at the top, the Footer
+    /// band at the bottom and a part of the grid between them.
     /// </summary>
-    public class iGPageBandSection
+    public class iGPrintManager : Component
     {
         // fields
-        private Font m_Font;
-        private string m_Text;
+        /// <summary>
+        /// The default indents leave a gap between each band and the grid; the band sides start at
+        /// the page margins.
+        /// </summary>
+        private const int DefaultBandGap = 10;
+
+        /// <summary>Printing runs under Mono, whose printing and preview need the workarounds here.</summary>
+        internal static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
+
+        private readonly iGPageBand m_Header = new iGPageBand(new iGIndent(0, 0, 0, DefaultBandGap));
+        private readonly iGPageBand m_Footer = new iGPageBand(new iGIndent(0, DefaultBandGap, 0, 0));
+        private readonly iGPrintPreviewSettings m_PreviewSettings = new iGPrintPreviewSettings();
+        private readonly iGUIStrings m_UserInterfaceStrings = new iGUIStrings();
+        private iGrid m_PrintedGrid;
 
         // constructors
-        internal iGPageBandSection()
+        public iGPrintManager()
         {
         }
 
         // methods
-        internal string GetFormattedText(int pageNumber, int pageCount)
-        {
-            // A null or empty text yields null rather than an empty string, so a caller sees
-            // "nothing to print" for both cases.
-            if (m_Text == null || m_Text.Length == 0)
-                return null;
-
-            // The page-number tag is replaced first, then the page-count tag; each tag is replaced
-            // wherever it occurs. For example "Page %[PageNumber] of %[PageCount]" with page 3 of
-            // 10 gives "Page 3 of 10".
-            string str = m_Text.Replace(iGPageBand.PageNumberTag, pageNumber.ToString());
-            str = str.Replace(iGPageBand.PageCountTag, pageCount.ToString());
-
-            return str;
-        }
-
-        // properties
         /// <summary>
-        /// Determines the font which the text of the section is printed with.
+        /// Prints PrintedGrid to the default printer.
         /// </summary>
-        [Description(PrintManagerDescriptions.SectionFontDescription)]
-        [DefaultValue(null)]
-        [RefreshProperties(RefreshProperties.All)]
-        public Font Font
+        public void Print()
         {
-            get { return m_Font; }
-            set { m_Font = value; }
+            Print(null);
         }
 
         /// <summary>
-        /// The text to be printed in the section.
+        /// Prints the grid to the default printer; a null grid prints PrintedGrid.
         /// </summary>
-        [Description(PrintManagerDescriptions.SectionTextDescription)]
-        [RefreshProperties(RefreshProperties.All)]
-        [TypeConverter(typeof(iGStringConverter))]
-        [DefaultValue(null)]
-        public string Text
+        public void Print(iGrid grid)
         {
-            get { return m_Text; }
-            set { m_Text = value; }
+            using (PrintDocument document = CreateDocument(grid))
+                document.Print();
         }
-    }
-
-    /// <summary>
-    /// Represents the top/bottom band on a page.
-    /// </summary>
-    public class iGPageBand
-    {
-        // fields
-        private iGIndent mIndent;
-        /// <summary>
-        /// The indent passed to the constructor is kept as the band's default, for
-        /// ShouldSerializeIndent and ResetIndent to compare against and restore.
-        /// </summary>
-        private readonly iGIndent mdefaultIndent;
 
         /// <summary>
-        /// The sections are created once and exposed through get-only properties, so the designer
-        /// serializes their content rather than replacing them.
+        /// Shows PrintedGrid in the print preview window.
         /// </summary>
-        private iGPageBandSection m_LeftSection = new iGPageBandSection();
-        private iGPageBandSection m_MiddleSection = new iGPageBandSection();
-        private iGPageBandSection m_RightSection = new iGPageBandSection();
-
-        internal const string PageCountTag = "%[PageCount]";
-        internal const string PageNumberTag = "%[PageNumber]";
-
-        internal iGPageBand(iGIndent indent)
+        public void PrintPreview()
         {
-            mIndent = indent;
-            mdefaultIndent = indent;
+            PrintPreview(null);
+        }
+
+        /// <summary>
+        /// Shows the grid in the print preview window; a null grid shows PrintedGrid. The window
+        /// reads PreviewSettings and UserInterfaceStrings when it is built.
+        /// </summary>
+        public void PrintPreview(iGrid grid)
+        {
+            using (PrintDocument document = CreateDocument(grid))
+            using (iGPrintPreviewForm form = new iGPrintPreviewForm(document, m_PreviewSettings, m_UserInterfaceStrings.PrintPreview))
+                form.ShowDialog();
+        }
+
+        /// <summary>
+        /// The document Print and PrintPreview use; it lays the pages out again each time it is
+        /// printed.
+        /// </summary>
+        internal PrintDocument CreateDocument(iGrid grid)
+        {
+            if (grid == null)
+                grid = m_PrintedGrid;
+            if (grid == null)
+                throw new InvalidOperationException(ErrorMessages.GridNotSpecifiedError);
+            return new GridPrintDocument(this, grid);
         }
 
         #region ShouldSerialize/Reset
 
-        /// <summary>
-        /// Each section is serialized only when at least one of its own properties (Font or Text)
-        /// is non-default.
-        /// </summary>
-        private bool ShouldSerializeLeftSection()
+        private bool ShouldSerializeHeader()
         {
-            return DefaultValueHelper.HasNonDefaultProperties(LeftSection);
+            return DefaultValueHelper.HasNonDefaultProperties(Header);
         }
 
-        private bool ShouldSerializeMiddleSection()
+        private bool ShouldSerializeFooter()
         {
-            return DefaultValueHelper.HasNonDefaultProperties(MiddleSection);
+            return DefaultValueHelper.HasNonDefaultProperties(Footer);
         }
 
-        private bool ShouldSerializeRightSection()
+        private bool ShouldSerializePreviewSettings()
         {
-            return DefaultValueHelper.HasNonDefaultProperties(RightSection);
+            return DefaultValueHelper.HasNonDefaultProperties(PreviewSettings);
         }
 
-        private bool ShouldSerializeIndent()
+        private bool ShouldSerializeUserInterfaceStrings()
         {
-            // Equals is used, so the indent counts as changed only when its value differs from the
-            // default, whatever the instance.
-            return ! mIndent.Equals(mdefaultIndent);
+            return DefaultValueHelper.HasNonDefaultProperties(UserInterfaceStrings);
         }
 
-        /// <summary>
-        /// The section object itself is kept; only its Font and Text go back to their defaults, so
-        /// references to LeftSection stay valid.
-        /// </summary>
-        private void ResetLeftSection()
+        private void ResetHeader()
         {
-            DefaultValueHelper.ResetProperties(LeftSection);
+            DefaultValueHelper.ResetProperties(Header);
         }
 
-        private void ResetMiddleSection()
+        private void ResetFooter()
         {
-            DefaultValueHelper.ResetProperties(MiddleSection);
+            DefaultValueHelper.ResetProperties(Footer);
         }
 
-        private void ResetRightSection()
+        private void ResetPreviewSettings()
         {
-            DefaultValueHelper.ResetProperties(RightSection);
+            DefaultValueHelper.ResetProperties(PreviewSettings);
         }
 
-        private void ResetIndent()
+        private void ResetUserInterfaceStrings()
         {
-            mIndent = mdefaultIndent;
+            DefaultValueHelper.ResetProperties(UserInterfaceStrings);
         }
 
         #endregion
 
         // properties
         /// <summary>
-        /// Specifies the text that is displayed on the left side of the band.
+        /// Determines the header that will be printed on all the pages.
         /// </summary>
-        [Description(PrintManagerDescriptions.LeftTextDescription)]
+        [Description(PrintManagerDescriptions.HeaderDescription)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         [TypeConverter("EvteRio.Windows.iGridLib.Design.iGExpandableTypeConverter, EvteRio.Windows.iGridLib.iGrid.Design.v3.0, Version=3.0.42.0")]
-        [RefreshProperties(RefreshProperties.All)]
-        public iGPageBandSection LeftSection
+        public iGPageBand Header
         {
-            get { return m_LeftSection; }
+            get { return m_Header; }
         }
 
         /// <summary>
-        /// Specifies the text that is displayed in the centre of the band.
+        /// Determines the footer that will be printed on all the pages.
         /// </summary>
-        [Description(PrintManagerDescriptions.CentreTextDescription)]
+        [Description(PrintManagerDescriptions.FooterDescription)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         [TypeConverter("EvteRio.Windows.iGridLib.Design.iGExpandableTypeConverter, EvteRio.Windows.iGridLib.iGrid.Design.v3.0, Version=3.0.42.0")]
-        [RefreshProperties(RefreshProperties.All)]
-        public iGPageBandSection MiddleSection
+        public iGPageBand Footer
         {
-            get { return m_MiddleSection; }
+            get { return m_Footer; }
         }
 
         /// <summary>
-        /// Specifies the text that is displayed on the right side of the band.
+        /// The initial settings for the print preview window.
         /// </summary>
-        [Description(PrintManagerDescriptions.RightTextDescription)]
+        [Description(PrintManagerDescriptions.PreviewSettingsDescription)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         [TypeConverter("EvteRio.Windows.iGridLib.Design.iGExpandableTypeConverter, EvteRio.Windows.iGridLib.iGrid.Design.v3.0, Version=3.0.42.0")]
-        [RefreshProperties(RefreshProperties.All)]
-        public iGPageBandSection RightSection
+        public iGPrintPreviewSettings PreviewSettings
         {
-            get { return m_RightSection; }
+            get { return m_PreviewSettings; }
         }
 
         /// <summary>
-        /// Determines the gaps between the band sides and page margins or other document elements. The indents 
-        /// are specified in display coordinates (1 display pixel = 1/100 inch).
+        /// Allows you to specify standard strings used in the user interface.
         /// </summary>
-        [Description(PrintManagerDescriptions.IndentDescription)]
-        [RefreshProperties(RefreshProperties.All)]
-        public iGIndent Indent
+        [Description(PrintManagerDescriptions.UserInterfaceStringsDescription)]
+        [Localizable(true)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        [TypeConverter("EvteRio.Windows.iGridLib.Design.iGExpandableTypeConverter, EvteRio.Windows.iGridLib.iGrid.Design.v3.0, Version=3.0.42.0")]
+        public iGUIStrings UserInterfaceStrings
         {
-            get { return mIndent; }
-            set
+            get { return m_UserInterfaceStrings; }
+        }
+
+        /// <summary>
+        /// Determines the grid to be printed by the manager. You can either set up this property or
+        /// each time pass the grid to the manager's methods when needed.
+        /// </summary>
+        [Description(PrintManagerDescriptions.PrintedGridDescription)]
+        [DefaultValue(null)]
+        public iGrid PrintedGrid
+        {
+            get { return m_PrintedGrid; }
+            set { m_PrintedGrid = value; }
+        }
+
+        #region Pages
+
+        /// <summary>
+        /// One printing of a grid as it shows: its shown rows and columns, in display order. Columns
+        /// are split into page-wide groups; the rows of each group run down the pages before the
+        /// next group starts. Sizes are taken in display units (1/100 inch), one unit per screen
+        /// pixel of the grid.
+        /// </summary>
+        private sealed class GridPrintDocument : PrintDocument
+        {
+            private static readonly Color GridLineColor = SystemColors.ControlDark;
+            private const int PrinterBitmapDpi = 300;
+
+            private readonly iGPrintManager mManager;
+            private readonly iGrid mGrid;
+            // Mono turns the owner form, and so the grid, disabled while the modal preview window
+            // is open; the cells are printed with the Enabled the grid had when the document was made.
+            private readonly bool mGridEnabled;
+            private PageSettings mLandscapeSettings;
+
+            // per printing, set in OnBeginPrint and on the first page
+            private int[] mRows;
+            private List<int[]> mColumnPages;
+            private int mPageNumber;
+            private int mPageCount;
+            private int mColumnPage;
+            private int mRowPosition;
+
+            internal GridPrintDocument(iGPrintManager manager, iGrid grid)
             {
-                // Every side must be zero or greater; a negative side throws and leaves the
-                // current indent unchanged.
-                if (value.Left < 0 || value.Right < 0 || value.Top < 0 || value.Bottom < 0)
-                    throw new ArgumentOutOfRangeException("Indent", ErrorMessages.IndentRangeError);
-                mIndent = value;
+                mManager = manager;
+                mGrid = grid;
+                mGridEnabled = grid.Enabled;
+            }
+
+            protected override void OnBeginPrint(PrintEventArgs e)
+            {
+                // Mono sizes the preview pages and the printed pages' bitmap from the paper alone,
+                // and has the printer turn every landscape page after the first. A landscape page
+                // is printed as the paper turned on its side; OnEndPrint puts the settings back.
+                if (IsMono && DefaultPageSettings.Landscape)
+                {
+                    mLandscapeSettings = DefaultPageSettings;
+                    PageSettings turned = (PageSettings)mLandscapeSettings.Clone();
+                    PaperSize paper = turned.PaperSize;
+                    turned.PaperSize = new PaperSize(paper.PaperName, paper.Height, paper.Width);
+                    turned.Landscape = false;
+                    DefaultPageSettings = turned;
+                }
+                List<int> rows = new List<int>();
+                for (int i = 0; i < mGrid.Rows.Count; i++)
+                    if (mGrid.IsRowFlagged(i))
+                        rows.Add(i);
+                mRows = rows.ToArray();
+                mColumnPages = null;
+                mPageNumber = 0;
+                mPageCount = 0;
+                mColumnPage = 0;
+                mRowPosition = 0;
+                base.OnBeginPrint(e);
+            }
+
+            protected override void OnEndPrint(PrintEventArgs e)
+            {
+                if (mLandscapeSettings != null)
+                {
+                    DefaultPageSettings = mLandscapeSettings;
+                    mLandscapeSettings = null;
+                }
+                base.OnEndPrint(e);
+            }
+
+            protected override void OnPrintPage(PrintPageEventArgs e)
+            {
+                if (IsMono && !PrintController.IsPreview)
+                {
+                    // Under Mono (libgdiplus) a printer's Graphics puts text in the wrong place and
+                    // drops text clipped to a layout rectangle, so the page is drawn on a bitmap,
+                    // as the preview draws it, and the bitmap is printed.
+                    Rectangle page = e.PageBounds;
+                    using (Bitmap bitmap = new Bitmap(page.Width * PrinterBitmapDpi / 100, page.Height * PrinterBitmapDpi / 100))
+                    {
+                        using (Graphics g = Graphics.FromImage(bitmap))
+                        {
+                            g.Clear(Color.White);
+                            g.ScaleTransform(PrinterBitmapDpi / 100f, PrinterBitmapDpi / 100f);
+                            DrawPage(g, e);
+                        }
+                        e.Graphics.DrawImage(bitmap, page);
+                    }
+                }
+                else
+                    DrawPage(e.Graphics, e);
+                base.OnPrintPage(e);
+            }
+
+            private void DrawPage(Graphics g, PrintPageEventArgs e)
+            {
+                Rectangle margins = e.MarginBounds;
+                int headerHeight = GetBandHeight(g, mManager.Header);
+                int footerHeight = GetBandHeight(g, mManager.Footer);
+                Rectangle area = new Rectangle(margins.Left, margins.Top + headerHeight,
+                    margins.Width, margins.Height - headerHeight - footerHeight);
+                int rowHdrWidth = GetRowHdrWidth();
+                int colHdrHeight = GetColHdrHeight();
+                int rowsHeight = area.Height - colHdrHeight;
+
+                if (mColumnPages == null)
+                {
+                    mColumnPages = GetColumnPages(area.Width - rowHdrWidth);
+                    // The pages are counted up front only when a band prints the page count.
+                    if (mManager.Header.HasPageCountTag || mManager.Footer.HasPageCountTag)
+                    {
+                        int rowPages = 0;
+                        int position = 0;
+                        do
+                        {
+                            position = GetNextRowPosition(position, rowsHeight);
+                            rowPages++;
+                        } while (position < mRows.Length);
+                        mPageCount = rowPages * mColumnPages.Count;
+                    }
+                }
+
+                mPageNumber++;
+                DrawBand(g, mManager.Header, new Rectangle(margins.Left, margins.Top, margins.Width, headerHeight));
+                DrawBand(g, mManager.Footer, new Rectangle(margins.Left, margins.Bottom - footerHeight, margins.Width, footerHeight));
+
+                int next = GetNextRowPosition(mRowPosition, rowsHeight);
+                Region clip = g.Clip;
+                g.SetClip(area);
+                mGrid.PrintEnabled = mGridEnabled;
+                try
+                {
+                    DrawGrid(g, area.Left, area.Top, mColumnPages[mColumnPage], mRowPosition, next, rowHdrWidth, colHdrHeight);
+                }
+                finally
+                {
+                    mGrid.PrintEnabled = null;
+                    g.Clip = clip;
+                    clip.Dispose();
+                }
+
+                if (next >= mRows.Length)
+                {
+                    next = 0;
+                    mColumnPage++;
+                }
+                mRowPosition = next;
+                e.HasMorePages = mColumnPage < mColumnPages.Count;
+            }
+
+            // bands
+
+            /// <summary>
+            /// The space a band takes: its indents around the height of its tallest text, or
+            /// nothing when no section has a text.
+            /// </summary>
+            private int GetBandHeight(Graphics g, iGPageBand band)
+            {
+                int height = Math.Max(GetSectionHeight(g, band.LeftSection),
+                    Math.Max(GetSectionHeight(g, band.MiddleSection), GetSectionHeight(g, band.RightSection)));
+                if (height == 0)
+                    return 0;
+                return band.Indent.Top + height + band.Indent.Bottom;
+            }
+
+            private int GetSectionHeight(Graphics g, iGPageBandSection section)
+            {
+                if (section.Text == null || section.Text.Length == 0)
+                    return 0;
+                return (int)Math.Ceiling(GetSectionFont(section).GetHeight(g));
+            }
+
+            private Font GetSectionFont(iGPageBandSection section)
+            {
+                return section.Font != null ? section.Font : mGrid.Font;
+            }
+
+            private void DrawBand(Graphics g, iGPageBand band, Rectangle bounds)
+            {
+                if (bounds.Height == 0)
+                    return;
+                iGIndent indent = band.Indent;
+                Rectangle textBounds = new Rectangle(bounds.Left + indent.Left, bounds.Top + indent.Top,
+                    bounds.Width - indent.Left - indent.Right, bounds.Height - indent.Top - indent.Bottom);
+                DrawSection(g, band.LeftSection, textBounds, StringAlignment.Near);
+                DrawSection(g, band.MiddleSection, textBounds, StringAlignment.Center);
+                DrawSection(g, band.RightSection, textBounds, StringAlignment.Far);
+            }
+
+            private void DrawSection(Graphics g, iGPageBandSection section, Rectangle bounds, StringAlignment alignment)
+            {
+                string text = section.GetFormattedText(mPageNumber, mPageCount);
+                if (text == null)
+                    return;
+                using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap))
+                {
+                    format.Alignment = alignment;
+                    format.LineAlignment = StringAlignment.Near;
+                    g.DrawString(text, GetSectionFont(section), Brushes.Black, bounds, format);
+                }
+            }
+
+            // grid layout
+
+            /// <summary>
+            /// The shown columns in display order, in groups that fit the width; a column wider than
+            /// the width gets a page of its own and is cut at the page edge. There is always one
+            /// group, so a grid without columns still prints a page.
+            /// </summary>
+            private List<int[]> GetColumnPages(int width)
+            {
+                List<int[]> pages = new List<int[]>();
+                List<int> page = new List<int>();
+                int pageWidth = 0;
+                for (int order = 0; order < mGrid.VisibleRowCount; order++)
+                {
+                    if (!mGrid.IsOrderShown(order))
+                        continue;
+                    // The grid's internal column index is one higher than the public one.
+                    int i = mGrid.RowIndexes[order] - 1;
+                    iGCol col = mGrid.Cols[i];
+                    if (page.Count > 0 && pageWidth + col.Width > width)
+                    {
+                        pages.Add(page.ToArray());
+                        page.Clear();
+                        pageWidth = 0;
+                    }
+                    page.Add(i);
+                    pageWidth += col.Width;
+                }
+                pages.Add(page.ToArray());
+                return pages;
+            }
+
+            /// <summary>
+            /// The position in mRows of the first row that does not fit below the row at the given
+            /// position; at least one row goes on each page.
+            /// </summary>
+            private int GetNextRowPosition(int position, int height)
+            {
+                int used = 0;
+                int next = position;
+                while (next < mRows.Length)
+                {
+                    int rowHeight = mGrid.Rows[mRows[next]].Height;
+                    if (next > position && used + rowHeight > height)
+                        break;
+                    used += rowHeight;
+                    next++;
+                }
+                return next;
+            }
+
+            /// <summary>
+            /// The grid has no public row header width; the header bounds of a row give it.
+            /// </summary>
+            private int GetRowHdrWidth()
+            {
+                if (mRows.Length == 0)
+                    return 0;
+                return mGrid.Rows[mRows[0]].HdrBounds.Width;
+            }
+
+            /// <summary>
+            /// The height the grid shows its column header row (level 0) at.
+            /// </summary>
+            private int GetColHdrHeight()
+            {
+                return mGrid.columnHeaderRows[0].Height;
+            }
+
+            // grid drawing
+
+            private void DrawGrid(Graphics g, int left, int top, int[] columns, int firstRow, int endRow, int rowHdrWidth, int colHdrHeight)
+            {
+                int right = left + rowHdrWidth;
+                foreach (int col in columns)
+                    right += mGrid.Cols[col].Width;
+
+                // The column header row; the corner cell above the row header comes first.
+                int x = left;
+                if (rowHdrWidth > 0)
+                {
+                    mGrid.DrawRowHeaderColHdrContents(g, x, top, rowHdrWidth, colHdrHeight, true, false, x, rowHdrWidth, true);
+                    x += rowHdrWidth;
+                }
+                foreach (int col in columns)
+                {
+                    int width = mGrid.Cols[col].Width;
+                    mGrid.DrawColHdrContents(g, 0, col, x, top, width, colHdrHeight, true, false, x, width, true, true);
+                    x += width;
+                }
+
+                // The rows; even and odd count from the first visible row of the grid.
+                int y = top + colHdrHeight;
+                for (int position = firstRow; position < endRow; position++)
+                {
+                    int row = mRows[position];
+                    int height = mGrid.Rows[row].Height;
+                    bool isEven = position % 2 == 0;
+                    x = left;
+                    if (rowHdrWidth > 0)
+                    {
+                        mGrid.DrawRowHdrContents(g, row, x, y, rowHdrWidth, height, true, false, true);
+                        x += rowHdrWidth;
+                    }
+                    foreach (int col in columns)
+                    {
+                        // The tree column's content starts at the row's level indent, as on screen;
+                        // its background spans the whole column.
+                        int width = mGrid.Cols[col].Width;
+                        int indent = Math.Min(mGrid.GetTreeIndent(row, mGrid.GetColumnOrder(col + 1)), width);
+                        mGrid.DrawCellContents(g, row, col, x + indent, y, width - indent, height, true, x, width, height,
+                            isEven, !isEven, false, false, true, iGTreeBranchState.NotSpecified, false, true, true);
+                        x += width;
+                    }
+                    y += height;
+                }
+
+                // The grid lines: the outer top and left edges, then the bottom and right edge of
+                // every cell.
+                using (Pen pen = new Pen(GridLineColor))
+                {
+                    g.DrawLine(pen, left, top, right - 1, top);
+                    g.DrawLine(pen, left, top, left, y - 1);
+                    g.DrawLine(pen, left, top + colHdrHeight - 1, right - 1, top + colHdrHeight - 1);
+                    int lineY = top + colHdrHeight;
+                    for (int position = firstRow; position < endRow; position++)
+                    {
+                        lineY += mGrid.Rows[mRows[position]].Height;
+                        g.DrawLine(pen, left, lineY - 1, right - 1, lineY - 1);
+                    }
+                    x = left + rowHdrWidth;
+                    if (rowHdrWidth > 0)
+                        g.DrawLine(pen, x - 1, top, x - 1, y - 1);
+                    foreach (int col in columns)
+                    {
+                        x += mGrid.Cols[col].Width;
+                        g.DrawLine(pen, x - 1, top, x - 1, y - 1);
+                    }
+                }
             }
         }
 
-        // internal properties
-        internal bool HasPageCountTag
-        {
-            get
-            {
-                // True if any of the three sections' raw text holds the page-count tag; only the
-                // raw text is searched, so a null Text on any section is skipped and never throws.
-                return (m_LeftSection.Text != null && m_LeftSection.Text.IndexOf(PageCountTag) >= 0 ||
-                        m_MiddleSection.Text != null && m_MiddleSection.Text.IndexOf(PageCountTag) >= 0 ||
-                        m_RightSection.Text != null && m_RightSection.Text.IndexOf(PageCountTag) >= 0);
-            }
-        }
+        #endregion
     }
-
-    #endregion
-
-    #region Print Preview
-
-    /// <summary>
-    /// Represents PrintManager’s print preview options.
-    /// </summary>
-    public class iGPrintPreviewSettings
-    {
-        internal iGPrintPreviewSettings()
-        {
-            // Fields start at the same constants used in the DefaultValue attributes, so a fresh
-            // instance reports no non-default settings.
-            m_WindowState = DefaultWindowState;
-            m_Zoom = DefaultZoom;
-        }
-
-        // fields
-
-        private FormWindowState m_WindowState;
-        private iGPrintPreviewZoom m_Zoom;
-
-        /// <summary>
-        /// These must stay const, because the DefaultValue attributes on WindowState and Zoom use
-        /// them and attribute arguments have to be compile-time constants.
-        /// </summary>
-        internal const FormWindowState DefaultWindowState = FormWindowState.Normal;
-        internal const iGPrintPreviewZoom DefaultZoom = iGPrintPreviewZoom.Auto;
-
-        // serialize/reset/default-value
-
-        private bool ShouldSerializeWindowState()
-        {
-            return m_WindowState != DefaultWindowState;
-        }
-
-        private bool ShouldSerializeZoom()
-        {
-            return m_Zoom != DefaultZoom;
-        }
-
-        private void ResetWindowState()
-        {
-            m_WindowState = DefaultWindowState;
-        }
-
-        private void ResetZoom()
-        {
-            m_Zoom = DefaultZoom;
-        }
-
-        // properties
-        /// <summary>
-        /// Specifies the initial state of the print preview window.
-        /// </summary>
-        [Description(PrintManagerDescriptions.PreviewWindowStateDescription)]
-        [DefaultValue(DefaultWindowState)]
-        public FormWindowState WindowState
-        {
-            get { return m_WindowState; }
-            set { m_WindowState = value; }
-        }
-
-        /// <summary>
-        /// Specifies the initial zoom factor in the print preview window.
-        /// </summary>
-        [Description(PrintManagerDescriptions.PreviewZoomDescription)]
-        [DefaultValue(DefaultZoom)]
-        public iGPrintPreviewZoom Zoom
-        {
-            get { return m_Zoom; }
-            set { m_Zoom = value; }
-        }
-    }
-
-    #endregion
 }
