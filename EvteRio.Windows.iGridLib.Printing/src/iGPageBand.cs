@@ -11,7 +11,7 @@ namespace EvteRio.Windows.iGridLib.Printing
 {
     #region Helper Classes
 
-    #region Extending Properties/Events Access
+    #region Default Values
 
     internal class DefaultValueHelper
     {
@@ -144,7 +144,7 @@ namespace EvteRio.Windows.iGridLib.Printing
 
     #endregion
 
-    #region _CategoryAttribute_
+    #region Property Categories
 
     internal class PropertyCategories
     {
@@ -156,7 +156,7 @@ namespace EvteRio.Windows.iGridLib.Printing
     }
     #endregion
 
-    #region _PropertyDescription_
+    #region Property Descriptions
     internal class PrintManagerDescriptions
     {
         public const string PagePrintOrderDescription = "Determines the order the pages are printed in.";
@@ -194,7 +194,7 @@ namespace EvteRio.Windows.iGridLib.Printing
     }
     #endregion
 
-    #region _DocumentSectionType_
+    #region Drawing and Placement Categories
 
     internal class DrawingAndPlacementCategories
     {
@@ -203,7 +203,7 @@ namespace EvteRio.Windows.iGridLib.Printing
     }
     #endregion
 
-    #region _EventDescription_
+    #region Event Descriptions
 
     internal class PrintManagerEventDescriptions
     {
@@ -222,7 +222,7 @@ namespace EvteRio.Windows.iGridLib.Printing
     }
     #endregion
 
-    #region _ExceptionDescription_
+    #region Error Messages
     internal class ErrorMessages
     {
         public const string IndentRangeError = "All the fields of the indent should be specified and should be greater than or equal to zero";
@@ -303,7 +303,7 @@ namespace EvteRio.Windows.iGridLib.Printing
         /// The indent passed to the constructor is kept as the band's default, for
         /// ShouldSerializeIndent and ResetIndent to compare against and restore.
         /// </summary>
-        private readonly iGIndent mdefaultIndent;
+        private readonly iGIndent mDefaultIndent;
 
         /// <summary>
         /// The sections are created once and exposed through get-only properties, so the designer
@@ -319,7 +319,7 @@ namespace EvteRio.Windows.iGridLib.Printing
         internal iGPageBand(iGIndent indent)
         {
             mIndent = indent;
-            mdefaultIndent = indent;
+            mDefaultIndent = indent;
         }
 
         #region ShouldSerialize/Reset
@@ -347,7 +347,7 @@ namespace EvteRio.Windows.iGridLib.Printing
         {
             // Equals is used, so the indent counts as changed only when its value differs from the
             // default, whatever the instance.
-            return ! mIndent.Equals(mdefaultIndent);
+            return ! mIndent.Equals(mDefaultIndent);
         }
 
         /// <summary>
@@ -371,7 +371,7 @@ namespace EvteRio.Windows.iGridLib.Printing
 
         private void ResetIndent()
         {
-            mIndent = mdefaultIndent;
+            mIndent = mDefaultIndent;
         }
 
         #endregion

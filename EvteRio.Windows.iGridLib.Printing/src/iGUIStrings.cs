@@ -71,7 +71,7 @@ namespace EvteRio.Windows.iGridLib.Printing
         /// </summary>
         private void ResetPrintPreview()
         {
-            DefaultValueHelper.ResetProperties((object)PrintPreview);
+            DefaultValueHelper.ResetProperties(PrintPreview);
         }
 
         private bool ShouldSerializeWarnings()
@@ -81,7 +81,7 @@ namespace EvteRio.Windows.iGridLib.Printing
 
         private void ResetWarnings()
         {
-            DefaultValueHelper.ResetProperties((object)Warnings);
+            DefaultValueHelper.ResetProperties(Warnings);
         }
 
         #endregion // Deserialization    
