@@ -155,23 +155,23 @@ namespace EvteRio.Windows.iGridLib
         }
 
         // Provides the text box with a really suitable bound rectangle:
-        private System.Drawing.Rectangle GetEditBounds(int A_0, int A_1)
+        private System.Drawing.Rectangle GetEditBounds(int rowIndex, int colIndex)
         {
             // Get the cell bounds:
-            Rectangle cellBounds = this.GetCellBounds(A_0, A_1);
+            Rectangle cellBounds = this.GetCellBounds(rowIndex, colIndex);
 
             // Re-Set by the cells area bounds
             // because it shouldn't overlap the other parts of the grid:
-            Rectangle ccr = this.GetCellsArea();
-            if (cellBounds.X < ccr.X)
+            Rectangle cellsArea = this.GetCellsArea();
+            if (cellBounds.X < cellsArea.X)
             {
-                cellBounds.Width -= ccr.X - cellBounds.X;
-                cellBounds.X = ccr.X;
+                cellBounds.Width -= cellsArea.X - cellBounds.X;
+                cellBounds.X = cellsArea.X;
             }
-            if (cellBounds.Right > ccr.Right)
-                cellBounds.Width -= cellBounds.Right - ccr.Right;
-            if (cellBounds.Bottom > ccr.Bottom)
-                cellBounds.Height -= cellBounds.Bottom - ccr.Bottom;
+            if (cellBounds.Right > cellsArea.Right)
+                cellBounds.Width -= cellBounds.Right - cellsArea.Right;
+            if (cellBounds.Bottom > cellsArea.Bottom)
+                cellBounds.Height -= cellBounds.Bottom - cellsArea.Bottom;
 
             // Make sure the bounds are valid:
             if (cellBounds.Width <= 0 || cellBounds.Height <= 0)
@@ -179,12 +179,12 @@ namespace EvteRio.Windows.iGridLib
             return cellBounds;
         }
 
-        private void BeginCellEdit(int A_0, int A_1, string A_2, char A_3)
+        private void BeginCellEdit(int rowIndex, int colIndex, string text, char keyChar)
         {
             // Scroll into view:
-            this.EnsureCellVisible(A_0, A_1);
+            this.EnsureCellVisible(rowIndex, colIndex);
 
-            Rectangle bounds = this.GetEditBounds(A_0, A_1);
+            Rectangle bounds = this.GetEditBounds(rowIndex, colIndex);
             if (bounds.IsEmpty == true)
                 return; // the above statement is true when the grid is resizing with only 2 pixel height left
 
@@ -193,13 +193,13 @@ namespace EvteRio.Windows.iGridLib
             // Init the text box:
             this.CreateEditTextBox();
 
-            iGCellStyle defaultStyle = this.GetCell(A_0, A_1).Style;
-            iGCellStyle rowStyle = this.GetRowData(A_0).Style;
-            iGCellStyle colStyle = this.columns[A_1].CellStyle;
-            bool A_4 = this.IsRowAlternateShaded(A_0);
+            iGCellStyle cellStyle = this.GetCell(rowIndex, colIndex).Style;
+            iGCellStyle rowStyle = this.GetRowData(rowIndex).Style;
+            iGCellStyle colStyle = this.columns[colIndex].CellStyle;
+            bool isAlternate = this.IsRowAlternateShaded(rowIndex);
             Color backColor, foreColor;
             Font cellFont;
-            this.ResolveCellStyle(A_0, A_1, false, defaultStyle, rowStyle, colStyle, iGControlState.Normal, A_4, !A_4, false, false, out backColor, out foreColor, out cellFont);
+            this.ResolveCellStyle(rowIndex, colIndex, false, cellStyle, rowStyle, colStyle, iGControlState.Normal, isAlternate, !isAlternate, false, false, out backColor, out foreColor, out cellFont);
             if (backColor.IsEmpty == true)
                 backColor = this.BackColor;
             if (backColor.A != 255)
@@ -211,40 +211,40 @@ namespace EvteRio.Windows.iGridLib
             this.editTextBox.Visible = true;
             this.editTextBox.CausesValidation = true; // so the lost focus can be detected by the Validating handler
 
-            StringFormat cellStringFormatter = this.CreateStringFormat(A_0, A_1, false, defaultStyle, rowStyle, colStyle);
-            this.editTextBox.WordWrap = (cellStringFormatter.FormatFlags & StringFormatFlags.NoWrap) != StringFormatFlags.NoWrap;
-            CellDrawFlags drawFlags = this.PickDrawTypeFlags(defaultStyle, rowStyle, colStyle);
+            StringFormat stringFormat = this.CreateStringFormat(rowIndex, colIndex, false, cellStyle, rowStyle, colStyle);
+            this.editTextBox.WordWrap = (stringFormat.FormatFlags & StringFormatFlags.NoWrap) != StringFormatFlags.NoWrap;
+            CellDrawFlags drawFlags = this.PickDrawTypeFlags(cellStyle, rowStyle, colStyle);
             this.editTextBox.Multiline = (drawFlags & CellDrawFlags.Multiline) == CellDrawFlags.Multiline;
 
             this.editTextBox.Text = null;
-            this.editTextBox.Text = A_2;
+            this.editTextBox.Text = text;
             this.editTextBox.SelectAll();
             this.editTextBox.Focus();
 
-            switch (A_3)
+            switch (keyChar)
             {
                 case '\x0000':
                     break; // F2 hit
                 case '\r':
                     break; // Return
                 default:
-                    this.editTextBox.SelectionStart = A_2 == null ? 0 : A_2.Length; // To the end of edited text
+                    this.editTextBox.SelectionStart = text == null ? 0 : text.Length; // To the end of edited text
                     break;
             }
 
             this.editState = Direction.Up;
-            this.editCell = new iGCellNavigator(A_0, A_1);
+            this.editCell = new iGCellNavigator(rowIndex, colIndex);
 
-            this.CreateAutoComplete(A_0, A_1, defaultStyle, rowStyle, colStyle);
+            this.CreateAutoComplete(rowIndex, colIndex, cellStyle, rowStyle, colStyle);
 
-            switch (A_3)
+            switch (keyChar)
             {
                 case '\x0000':
                     break; // F2 hit
                 case '\r':
                     break; // Return
                 default:
-                    this.UpdateAutoComplete(A_2);
+                    this.UpdateAutoComplete(text);
                     break;
             }
         }
@@ -255,16 +255,16 @@ namespace EvteRio.Windows.iGridLib
         }
 
         // Stores the committed value and finishes editing:
-        private void CommitAndMoveEdit(object A_0, int A_1, object A_2, bool A_3)
+        private void CommitAndMoveEdit(object value, int imageIndex, object dropDownControlItem, bool hasDropDownControl)
         {
-            iGCellNavigator anotherCellNavigator = this.editCell;
+            iGCellNavigator editedCell = this.editCell;
             this.editCell = iGCellNavigator.Empty;
-            if (anotherCellNavigator.IsEmpty == false)
+            if (editedCell.IsEmpty == false)
             {
-                anotherCellNavigator.rowIndex = this.SetCellItem(anotherCellNavigator.rowIndex, anotherCellNavigator.colIndex, A_0, true, false);
-                anotherCellNavigator.rowIndex = this.SetCellNumber(anotherCellNavigator.rowIndex, anotherCellNavigator.colIndex, A_1, true);
-                if (A_3 == true)
-                    anotherCellNavigator.rowIndex = this.SetCellData(anotherCellNavigator.rowIndex, anotherCellNavigator.colIndex, A_2, true);
+                editedCell.rowIndex = this.SetCellItem(editedCell.rowIndex, editedCell.colIndex, value, true, false);
+                editedCell.rowIndex = this.SetCellNumber(editedCell.rowIndex, editedCell.colIndex, imageIndex, true);
+                if (hasDropDownControl == true)
+                    editedCell.rowIndex = this.SetCellData(editedCell.rowIndex, editedCell.colIndex, dropDownControlItem, true);
             }
 
             // Remember the Focused state - to set it back to the grid later:
@@ -276,14 +276,14 @@ namespace EvteRio.Windows.iGridLib
             if (focused == true)
                 this.Focus();
 
-            if (anotherCellNavigator.IsEmpty == false)
-                this.RaiseAfterCommitEdit(anotherCellNavigator.rowIndex, anotherCellNavigator.colIndex);
+            if (editedCell.IsEmpty == false)
+                this.RaiseAfterCommitEdit(editedCell.rowIndex, editedCell.colIndex);
         }
 
         private void CancelCellEdit()
         {
             // Get the edited cell, since it'll be lost:
-            iGCellNavigator anotherCellNavigator = this.editCell;
+            iGCellNavigator editedCell = this.editCell;
             this.editCell = iGCellNavigator.Empty;
 
             // Remember the Focused state - to set it back to the grid later:
@@ -295,8 +295,8 @@ namespace EvteRio.Windows.iGridLib
             if (focused == true)
                 this.Focus();
 
-            if (anotherCellNavigator.IsEmpty == false)
-                this.RaiseCancelEdit(anotherCellNavigator.rowIndex, anotherCellNavigator.colIndex);
+            if (editedCell.IsEmpty == false)
+                this.RaiseCancelEdit(editedCell.rowIndex, editedCell.colIndex);
         }
 
         // Editing: status
@@ -308,10 +308,10 @@ namespace EvteRio.Windows.iGridLib
         {
             return this.editTextBox != null && this.editTextBox.Visible == true;
         }
-        private bool IsCellBeingEdited(int A_0, int A_1)
+        private bool IsCellBeingEdited(int rowIndex, int colIndex)
         {
             return this.editState == Direction.Up &&
-                this.editCell.rowIndex == A_0 && this.editCell.colIndex == A_1;
+                this.editCell.rowIndex == rowIndex && this.editCell.colIndex == colIndex;
         }
         private bool CanAccessEditTextBox()
         {
@@ -321,64 +321,64 @@ namespace EvteRio.Windows.iGridLib
         {
             return this.CanAccessEditTextBox() == true ? this.editTextBox.SelectionStart : 0;
         }
-        internal void SetEditSelectionStart(int A_0)
+        internal void SetEditSelectionStart(int selectionStart)
         {
             if (this.CanAccessEditTextBox() == true)
-                this.editTextBox.SelectionStart = A_0;
+                this.editTextBox.SelectionStart = selectionStart;
         }
         internal int GetEditSelectionLength()
         {
             return this.CanAccessEditTextBox() == true ? this.editTextBox.SelectionLength : 0;
         }
-        internal void SetEditSelectionLength(int A_0)
+        internal void SetEditSelectionLength(int selectionLength)
         {
             if (this.CanAccessEditTextBox() == true)
-                this.editTextBox.SelectionLength = A_0;
+                this.editTextBox.SelectionLength = selectionLength;
         }
         internal string GetEditSelectedText()
         {
             return this.CanAccessEditTextBox() == true ? this.editTextBox.SelectedText : null;
         }
-        internal void SetEditSelectedText(string A_0)
+        internal void SetEditSelectedText(string selectedText)
         {
             if (this.CanAccessEditTextBox() == true)
-                this.editTextBox.SelectedText = A_0;
+                this.editTextBox.SelectedText = selectedText;
         }
         internal string GetEditText()
         {
             return this.CanAccessEditTextBox() == true ? this.editTextBox.Text : string.Empty;
         }
-        internal void SetEditText(string A_0)
+        internal void SetEditText(string text)
         {
             if (this.CanAccessEditTextBox() == true)
-                this.editTextBox.Text = A_0;
+                this.editTextBox.Text = text;
         }
 
         // Returns true if the editing should proceed:
-        internal bool TryCommitEdit(object A_0, bool A_1)
+        internal bool TryCommitEdit(object value, bool useValue)
         {
             if (this.editCell.IsEmpty == true) // no editing
                 return false;
-            Exception AnException = null;
+            Exception exception = null;
             object newValue = null;
 
-            Cell rowCol = this.EnsureCell(this.editCell.rowIndex, this.editCell.colIndex);
+            Cell cell = this.EnsureCell(this.editCell.rowIndex, this.editCell.colIndex);
             iGCellStyle rowStyle = this.GetRowData(this.editCell.rowIndex).Style;
             iGCellStyle colStyle = this.GetColumnInfo(this.editCell.colIndex).CellStyle;
 
             Type newType;
-            IFormatProvider iFP;
+            IFormatProvider formatProvider;
             Type converterType;
-            Exception minException;
+            Exception parseException;
             int newImageIndex;
             object newDropDownControlItem;
-            if (A_1 == false)
+            if (useValue == false)
                 // Get the value from the TextBox control:
                 try
                 {
                     if (this.editTextBox.Text.Trim().Length == 0) // if an empty string
                     {
-                        switch (this.PickEmptyStringAs(rowCol.Style, rowStyle, colStyle))
+                        switch (this.PickEmptyStringAs(cell.Style, rowStyle, colStyle))
                         {
                             case iGEmptyStringAs.DBNull:
                                 newValue = DBNull.Value;
@@ -387,9 +387,9 @@ namespace EvteRio.Windows.iGridLib
                                 newValue = null;
                                 break;
                             case iGEmptyStringAs.Zero:
-                                newType = this.PickValueType(rowCol.Style, rowStyle, colStyle);
-                                if (newType == null && rowCol.Value != null)
-                                    newType = rowCol.Value.GetType();
+                                newType = this.PickValueType(cell.Style, rowStyle, colStyle);
+                                if (newType == null && cell.Value != null)
+                                    newType = cell.Value.GetType();
                                 newValue = (newType != null && this.IsNumericType(newType) == true ? Convert.ChangeType(0, newType) : 0);
                                 break;
                             default:
@@ -399,19 +399,19 @@ namespace EvteRio.Windows.iGridLib
                     }
                     else // <>""
                     {
-                        newType = this.PickValueType(rowCol.Style, rowStyle, colStyle);
-                        iFP = this.PickFormatProvider(rowCol.Style, rowStyle, colStyle);
+                        newType = this.PickValueType(cell.Style, rowStyle, colStyle);
+                        formatProvider = this.PickFormatProvider(cell.Style, rowStyle, colStyle);
 
                         if (newType != null)
                             converterType = newType;
-                        else if (rowCol.Value != null && rowCol.Value != DBNull.Value)
-                            converterType = rowCol.Value.GetType();
+                        else if (cell.Value != null && cell.Value != DBNull.Value)
+                            converterType = cell.Value.GetType();
                         else
                             converterType = null;
 
                         if (newType == null && (converterType == null || this.IsNumericType(converterType) == true))
                         {
-                            minException = null;
+                            parseException = null;
                             if (converterType != null)
                             {
                                 // If a basic type is the type of the Value, the conversion should be performed:
@@ -420,44 +420,44 @@ namespace EvteRio.Windows.iGridLib
                                 {
                                     try
                                     {
-                                        newValue = parseMethod.Invoke(null, new object[] { this.editTextBox.Text, NumberStyles.Any, iFP });
+                                        newValue = parseMethod.Invoke(null, new object[] { this.editTextBox.Text, NumberStyles.Any, formatProvider });
                                     }
                                     catch (Exception exc)
                                     {
-                                        minException = exc.InnerException ?? exc; // Value.GetType() - failed (no ValueType info available); Mono's OverflowException comes unwrapped
+                                        parseException = exc.InnerException ?? exc; // Value.GetType() - failed (no ValueType info available); Mono's OverflowException comes unwrapped
                                     }
                                 }
                             }
-                            if (converterType == null || minException != null)
+                            if (converterType == null || parseException != null)
                             {
-                                double tempValue;
-                                if (double.TryParse(this.editTextBox.Text, NumberStyles.Any, iFP, out tempValue) == true)
+                                double doubleValue;
+                                if (double.TryParse(this.editTextBox.Text, NumberStyles.Any, formatProvider, out doubleValue) == true)
                                 {
                                     try
                                     {
-                                        newValue = int.Parse(this.editTextBox.Text, NumberStyles.Any, iFP);
+                                        newValue = int.Parse(this.editTextBox.Text, NumberStyles.Any, formatProvider);
                                     }
                                     catch
                                     {
                                         try
                                         {
-                                            newValue = Int64.Parse(this.editTextBox.Text, NumberStyles.Any, iFP);
+                                            newValue = Int64.Parse(this.editTextBox.Text, NumberStyles.Any, formatProvider);
                                         }
                                         catch
                                         {
                                             try
                                             {
-                                                newValue = decimal.Parse(this.editTextBox.Text, NumberStyles.Any, iFP);
+                                                newValue = decimal.Parse(this.editTextBox.Text, NumberStyles.Any, formatProvider);
                                             }
                                             catch
                                             {
-                                                newValue = tempValue;
+                                                newValue = doubleValue;
                                             }
                                         }
                                     }
                                 }
-                                else if (minException != null)
-                                    throw minException;
+                                else if (parseException != null)
+                                    throw parseException;
                                 else // only a string
                                     newValue = this.editTextBox.Text;
                             }
@@ -472,29 +472,29 @@ namespace EvteRio.Windows.iGridLib
                             }
                             else
                                 // if this throws exception the catch will handle it & the cell editing will remain:
-                                newValue = Convert.ChangeType(this.editTextBox.Text, converterType, iFP);
+                                newValue = Convert.ChangeType(this.editTextBox.Text, converterType, formatProvider);
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    AnException = ex;
+                    exception = ex;
                 }
             else
-                newValue = A_0;
+                newValue = value;
 
             // Process the drop-down list substitution:
-            SortMode drawType = this.PickDrawType(rowCol.Style, rowStyle, colStyle);
+            SortMode drawType = this.PickDrawType(cell.Style, rowStyle, colStyle);
             IiGDropDownControl dropDownControl = this.ResolveDropDownControl(this.editCell.rowIndex, this.editCell.colIndex,
-                false, rowCol.Style, rowStyle, colStyle, false);
+                false, cell.Style, rowStyle, colStyle, false);
             bool isCellCustom = this.UsesDropDownControl(drawType, dropDownControl);
 
             if (isCellCustom == true && this.keepEditFocus == false)
             {
-                CellDrawFlags drawFlags = this.PickDrawTypeFlags(rowCol.Style, rowStyle, colStyle);
+                CellDrawFlags drawFlags = this.PickDrawTypeFlags(cell.Style, rowStyle, colStyle);
                 try
                 {
-                    if (dropDownControl.AutoSubstitution == true && A_1 == false && (drawFlags & CellDrawFlags.NoTextSubstitution) != CellDrawFlags.NoTextSubstitution)
+                    if (dropDownControl.AutoSubstitution == true && useValue == false && (drawFlags & CellDrawFlags.NoTextSubstitution) != CellDrawFlags.NoTextSubstitution)
                         newDropDownControlItem = dropDownControl.GetItemByText(this.editTextBox.Text);
                     else
                         newDropDownControlItem = null;
@@ -512,21 +512,21 @@ namespace EvteRio.Windows.iGridLib
                 {
                     newImageIndex = dropDownControl.GetItemImageIndex(newDropDownControlItem);
                     newValue = dropDownControl.GetItemValue(newDropDownControlItem);
-                    AnException = null;
+                    exception = null;
                 }
                 else
                     newImageIndex = -1;
             }
             else
             {
-                newImageIndex = rowCol.ImageIndex;
+                newImageIndex = cell.ImageIndex;
                 newDropDownControlItem = null;
             }
             // if the editing proceeds even after an exception:
-            if (AnException == null || this.silentValidation == true)
+            if (exception == null || this.silentValidation == true)
             {
                 switch (this.RaiseBeforeCommitEdit(this.editCell.rowIndex, this.editCell.colIndex,
-                    this.editTextBox.Text, ref newValue, ref newImageIndex, ref newDropDownControlItem, AnException))
+                    this.editTextBox.Text, ref newValue, ref newImageIndex, ref newDropDownControlItem, exception))
                 {
                     case iGEditResult.Commit:
                         this.CommitAndMoveEdit(newValue, newImageIndex, newDropDownControlItem, isCellCustom);
@@ -541,7 +541,7 @@ namespace EvteRio.Windows.iGridLib
                 return false;
             }
             this.editProceeding = true; // so the Validating event will be run
-            MessageBox.Show(this, AnException.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show(this, exception.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             // a wrong text remains in the text box:
             return true;
         }
@@ -607,14 +607,14 @@ namespace EvteRio.Windows.iGridLib
                         return;
                     if (this.CanShowDropDown(this.editCell.rowIndex, this.editCell.colIndex) == false)
                         return;
-                    iGCellNavigator anotherCellNavigator = this.editCell;
+                    iGCellNavigator editedCell = this.editCell;
                     this.Focus();
                     if (this.Focused == true)
                     {
-                        iGCellStyle defaultStyle = this.GetCell(anotherCellNavigator.rowIndex, anotherCellNavigator.colIndex).Style;
-                        iGCellStyle rowStyle = this.GetRowData(anotherCellNavigator.rowIndex).Style;
-                        iGCellStyle colStyle = this.GetColumnInfo(anotherCellNavigator.colIndex).CellStyle;
-                        this.ShowDropDownForCell('\0', Keys.F4, defaultStyle, rowStyle, colStyle, true);
+                        iGCellStyle cellStyle = this.GetCell(editedCell.rowIndex, editedCell.colIndex).Style;
+                        iGCellStyle rowStyle = this.GetRowData(editedCell.rowIndex).Style;
+                        iGCellStyle colStyle = this.GetColumnInfo(editedCell.colIndex).CellStyle;
+                        this.ShowDropDownForCell('\0', Keys.F4, cellStyle, rowStyle, colStyle, true);
                     }
                     break;
                 case Keys.Escape:
@@ -628,8 +628,8 @@ namespace EvteRio.Windows.iGridLib
                         this.Focus();
                         if (this.Focused == true)
                         {
-                            Keys Modifiers = Control.ModifierKeys;
-                            if (this.MoveCurCellByKey(Keys.Tab, (Modifiers & Keys.Shift) == Keys.Shift, (Modifiers & Keys.Control) == Keys.Control, (Modifiers & Keys.Alt) == Keys.Alt) == false)
+                            Keys modifiers = Control.ModifierKeys;
+                            if (this.MoveCurCellByKey(Keys.Tab, (modifiers & Keys.Shift) == Keys.Shift, (modifiers & Keys.Control) == Keys.Control, (modifiers & Keys.Alt) == Keys.Alt) == false)
                                 return;
                         }
                     }
@@ -649,11 +649,11 @@ namespace EvteRio.Windows.iGridLib
             e.Cancel = this.TryCommitEdit(null, false);
         }
 
-        internal bool IsNumericType(Type A_0)
+        internal bool IsNumericType(Type type)
         {
-            if (A_0.IsEnum == false)
+            if (type.IsEnum == false)
             {
-                switch (Type.GetTypeCode(A_0))
+                switch (Type.GetTypeCode(type))
                 {
                     case TypeCode.SByte:
                     case TypeCode.Byte:
@@ -749,15 +749,15 @@ namespace EvteRio.Windows.iGridLib
             return this.dropDownManager.IsShown();
         }
 
-        private void CreateAutoComplete(int A_0, int A_1, iGCellStyle A_2, iGCellStyle A_3, iGCellStyle A_4)
+        private void CreateAutoComplete(int rowIndex, int colIndex, iGCellStyle cellStyle, iGCellStyle rowStyle, iGCellStyle colStyle)
         {
-            this.autoCompleteControl = this.ResolveDropDownControl(A_0, A_1, false, A_2, A_3, A_4, true) as IiGAutoCompleteControl;
+            this.autoCompleteControl = this.ResolveDropDownControl(rowIndex, colIndex, false, cellStyle, rowStyle, colStyle, true) as IiGAutoCompleteControl;
 
             if (this.autoCompleteControl == null)
                 return;
 
-            bool isAlternate = this.IsRowAlternateShaded(A_0);
-            Font cellFont = this.ResolveCellFont(A_0, A_1, false, A_2, A_3, A_4, iGControlState.Normal, isAlternate, !isAlternate, false, false);
+            bool isAlternate = this.IsRowAlternateShaded(rowIndex);
+            Font cellFont = this.ResolveCellFont(rowIndex, colIndex, false, cellStyle, rowStyle, colStyle, iGControlState.Normal, isAlternate, !isAlternate, false, false);
 
             this.autoCompleteControl.ValueSelected += new iGAutoCompleteControlValueSelectedEventHandler(this.HandleAutoCompleteValueSelected);
             this.autoCompleteDropDown = this.autoCompleteControl.GetDropDownControl(this, cellFont, typeof(IiGAutoCompleteControl));
@@ -776,7 +776,7 @@ namespace EvteRio.Windows.iGridLib
                 if (this.dropDownManager.IsShown() == true)
                     this.dropDownManager.UpdateBounds(this, this.GetCellDropDownBounds(this.editCell.rowIndex, this.editCell.colIndex));
                 else
-                    this.dropDownManager.Show(this, this.GetCellDropDownBounds(this.editCell.rowIndex, this.editCell.colIndex), (IiGDropDownControl)this.autoCompleteControl, this.autoCompleteDropDown, false, false);
+                    this.dropDownManager.Show(this, this.GetCellDropDownBounds(this.editCell.rowIndex, this.editCell.colIndex), this.autoCompleteControl, this.autoCompleteDropDown, false, false);
             }
             else
                 this.dropDownManager.Hide(true);
@@ -801,21 +801,21 @@ namespace EvteRio.Windows.iGridLib
         }
 
         // The key events are passed to the auto-complete control only when its drop down is shown:
-        private void ProcessAutoCompleteKeyDown(KeyEventArgs A_0)
+        private void ProcessAutoCompleteKeyDown(KeyEventArgs e)
         {
             if (this.autoCompleteControl != null && this.dropDownManager != null && this.dropDownManager.IsShown() == true)
-                this.autoCompleteControl.ProcessKeyDown(A_0);
+                this.autoCompleteControl.ProcessKeyDown(e);
         }
-        private void ProcessAutoCompleteKeyPress(KeyPressEventArgs A_0)
+        private void ProcessAutoCompleteKeyPress(KeyPressEventArgs e)
         {
             if (this.autoCompleteControl != null && this.dropDownManager != null && this.dropDownManager.IsShown() == true)
-                this.autoCompleteControl.ProcessKeyPress(A_0);
+                this.autoCompleteControl.ProcessKeyPress(e);
         }
-        private void ProcessAutoCompleteKeyUp(KeyEventArgs A_0)
+        private void ProcessAutoCompleteKeyUp(KeyEventArgs e)
         {
             this.EnsureDropDown();
             if (this.autoCompleteControl != null && this.dropDownManager != null && this.dropDownManager.IsShown() == true)
-                this.autoCompleteControl.ProcessKeyUp(A_0);
+                this.autoCompleteControl.ProcessKeyUp(e);
         }
 
         // Raised by the auto-complete drop down control:
@@ -825,12 +825,12 @@ namespace EvteRio.Windows.iGridLib
         }
 
         // Calls the "RequestEdit" event.
-        private bool RaiseRequestEdit(int A_0, int A_1, char A_2, ref string A_3, bool A_4)
+        private bool RaiseRequestEdit(int rowIndex, int colIndex, char keyChar, ref string text, bool singleClick)
         {
-            iGRequestEditEventArgs hr = new iGRequestEditEventArgs(A_0, A_1 - 1, A_2, A_3, A_4);
-            this.OnRequestEdit(hr);
-            A_3 = hr.Text;
-            return hr.DoDefault;
+            iGRequestEditEventArgs e = new iGRequestEditEventArgs(rowIndex, colIndex - 1, keyChar, text, singleClick);
+            this.OnRequestEdit(e);
+            text = e.Text;
+            return e.DoDefault;
         }
         // Calls the "QuitCustomEdit" event.
         private void RaiseQuitCustomEdit()
@@ -838,129 +838,129 @@ namespace EvteRio.Windows.iGridLib
             this.OnQuitCustomEdit(EventArgs.Empty);
         }
         // Calls the "BeforeCommitEdit" event.
-        private iGEditResult RaiseBeforeCommitEdit(int A_0, int A_1, string A_2, ref object A_3, ref int A_4, ref object A_5, Exception A_6)
+        private iGEditResult RaiseBeforeCommitEdit(int rowIndex, int colIndex, string text, ref object newValue, ref int newImageIndex, ref object newDropDownControlItem, Exception exception)
         {
-            iGBeforeCommitEditEventArgs hr = new iGBeforeCommitEditEventArgs(A_0, A_1 - 1, A_2, A_3, A_4, A_5, A_6);
-            this.OnBeforeCommitEdit(hr);
-            A_3 = hr.NewValue;
-            A_4 = hr.NewImageIndex;
-            A_5 = hr.NewDropDownControlItem;
-            return hr.Result;
+            iGBeforeCommitEditEventArgs e = new iGBeforeCommitEditEventArgs(rowIndex, colIndex - 1, text, newValue, newImageIndex, newDropDownControlItem, exception);
+            this.OnBeforeCommitEdit(e);
+            newValue = e.NewValue;
+            newImageIndex = e.NewImageIndex;
+            newDropDownControlItem = e.NewDropDownControlItem;
+            return e.Result;
         }
         // Calls the "AfterCommitEdit" event.
-        private void RaiseAfterCommitEdit(int A_0, int A_1)
+        private void RaiseAfterCommitEdit(int rowIndex, int colIndex)
         {
-            this.OnAfterCommitEdit(new iGAfterCommitEditEventArgs(A_0, A_1 - 1));
+            this.OnAfterCommitEdit(new iGAfterCommitEditEventArgs(rowIndex, colIndex - 1));
         }
         // Calls the "CancelEdit" event
-        private void RaiseCancelEdit(int A_0, int A_1)
+        private void RaiseCancelEdit(int rowIndex, int colIndex)
         {
-            this.OnCancelEdit(new iGCancelEditEventArgs(A_0, A_1 - 1));
+            this.OnCancelEdit(new iGCancelEditEventArgs(rowIndex, colIndex - 1));
         }
         // #### KeyDown ####
-        private bool RaiseTextBoxKeyDown(Keys A_0)
+        private bool RaiseTextBoxKeyDown(Keys keyData)
         {
             if (this.editCell.IsEmpty == false)
             {
-                iGTextBoxKeyDownEventArgs hr = new iGTextBoxKeyDownEventArgs(this.editCell.rowIndex, this.editCell.colIndex - 1, A_0);
-                this.OnTextBoxKeyDown(hr);
-                return hr.DoDefault;
+                iGTextBoxKeyDownEventArgs e = new iGTextBoxKeyDownEventArgs(this.editCell.rowIndex, this.editCell.colIndex - 1, keyData);
+                this.OnTextBoxKeyDown(e);
+                return e.DoDefault;
             }
             return false;
         }
         // #### KeyPress ####
-        private bool RaiseTextBoxKeyPress(char A_0)
+        private bool RaiseTextBoxKeyPress(char keyChar)
         {
             if (this.editCell.IsEmpty == false)
             {
-                iGTextBoxKeyPressEventArgs hr = new iGTextBoxKeyPressEventArgs(this.editCell.rowIndex, this.editCell.colIndex - 1, A_0);
-                this.OnTextBoxKeyPress(hr);
-                return hr.DoDefault;
+                iGTextBoxKeyPressEventArgs e = new iGTextBoxKeyPressEventArgs(this.editCell.rowIndex, this.editCell.colIndex - 1, keyChar);
+                this.OnTextBoxKeyPress(e);
+                return e.DoDefault;
             }
             return false;
         }
         // #### KeyUp ####
-        private void RaiseTextBoxKeyUp(Keys A_0)
+        private void RaiseTextBoxKeyUp(Keys keyData)
         {
             if (this.editCell.IsEmpty == false)
-                this.OnTextBoxKeyUp(new iGTextBoxKeyUpEventArgs(this.editCell.rowIndex, this.editCell.colIndex - 1, A_0));
+                this.OnTextBoxKeyUp(new iGTextBoxKeyUpEventArgs(this.editCell.rowIndex, this.editCell.colIndex - 1, keyData));
         }
         // #### TextChanged ####
-        private void RaiseTextBoxTextChanged(EventArgs A_0)
+        private void RaiseTextBoxTextChanged(EventArgs e)
         {
             if (this.editCell.IsEmpty == false)
                 this.OnTextBoxTextChanged(new iGTextBoxTextChangedEventArgs(this.editCell.rowIndex, this.editCell.colIndex - 1));
         }
         // #### FilterChar ####
-        private bool RaiseTextBoxFilterChar(int A_0, int A_1, ref char A_2, bool A_3)
+        private bool RaiseTextBoxFilterChar(int rowIndex, int colIndex, ref char keyChar, bool fromTextBox)
         {
-            if (A_3 == false || this.CanAccessEditTextBox() == true)
+            if (fromTextBox == false || this.CanAccessEditTextBox() == true)
             {
-                if (this.ShouldFilterChar(A_2) == true)
+                if (this.ShouldFilterChar(keyChar) == true)
                 {
-                    iGTextBoxFilterCharEventArgs hr = new iGTextBoxFilterCharEventArgs(A_0, A_1 - 1, A_2);
-                    this.OnTextBoxFilterChar(hr);
-                    A_2 = hr.Char;
-                    return hr.Char != '\0';
+                    iGTextBoxFilterCharEventArgs e = new iGTextBoxFilterCharEventArgs(rowIndex, colIndex - 1, keyChar);
+                    this.OnTextBoxFilterChar(e);
+                    keyChar = e.Char;
+                    return e.Char != '\0';
                 }
                 return true;
             }
             return false;
         }
-        // A_2 - the current drop down control; returns either the original or another one meant to substitute it:
-        private IiGDropDownControl RaiseRequestDropDownControl(int A_0, int A_1, IiGDropDownControl A_2)
+        // control - the current drop down control; returns either it or another one meant to substitute it:
+        private IiGDropDownControl RaiseRequestDropDownControl(int rowIndex, int colIndex, IiGDropDownControl control)
         {
-            iGRequestDropDownControlEventArgs hr = new iGRequestDropDownControlEventArgs(A_0, A_1 - 1, A_2);
-            this.OnRequestDropDownControl(hr);
-            return hr.Control;
+            iGRequestDropDownControlEventArgs e = new iGRequestDropDownControlEventArgs(rowIndex, colIndex - 1, control);
+            this.OnRequestDropDownControl(e);
+            return e.Control;
         }
-        // A_2 - the current auto-complete control; returns either the original or another one meant to substitute it:
-        private IiGAutoCompleteControl RaiseRequestAutoCompleteControl(int A_0, int A_1, IiGAutoCompleteControl A_2)
+        // control - the current auto-complete control; returns either it or another one meant to substitute it:
+        private IiGAutoCompleteControl RaiseRequestAutoCompleteControl(int rowIndex, int colIndex, IiGAutoCompleteControl control)
         {
-            iGRequestAutoCompleteControlEventArgs hr = new iGRequestAutoCompleteControlEventArgs(A_0, A_1 - 1, A_2);
-            this.OnRequestAutoCompleteControl(hr);
-            return hr.Control;
+            iGRequestAutoCompleteControlEventArgs e = new iGRequestAutoCompleteControlEventArgs(rowIndex, colIndex - 1, control);
+            this.OnRequestAutoCompleteControl(e);
+            return e.Control;
         }
         // #### embedded text box mouse events ####
-        private void RaiseTextBoxMouseHover(EventArgs A_0)
+        private void RaiseTextBoxMouseHover(EventArgs e)
         {
             if (this.editCell.IsEmpty == false)
-                this.OnTextBoxMouseHover(A_0);
+                this.OnTextBoxMouseHover(e);
         }
-        private void RaiseTextBoxMouseLeave(EventArgs A_0)
+        private void RaiseTextBoxMouseLeave(EventArgs e)
         {
             if (this.editCell.IsEmpty == false)
-                this.OnTextBoxMouseLeave(A_0);
+                this.OnTextBoxMouseLeave(e);
         }
-        private void RaiseTextBoxMouseEnter(EventArgs A_0)
+        private void RaiseTextBoxMouseEnter(EventArgs e)
         {
             if (this.editCell.IsEmpty == false)
-                this.OnTextBoxMouseEnter(A_0);
+                this.OnTextBoxMouseEnter(e);
         }
-        private void RaiseTextBoxMouseDoubleClick(MouseEventArgs A_0)
+        private void RaiseTextBoxMouseDoubleClick(MouseEventArgs e)
         {
             if (this.editCell.IsEmpty == false)
-                this.OnTextBoxMouseDoubleClick(A_0);
+                this.OnTextBoxMouseDoubleClick(e);
         }
-        private void RaiseTextBoxMouseClick(MouseEventArgs A_0)
+        private void RaiseTextBoxMouseClick(MouseEventArgs e)
         {
             if (this.editCell.IsEmpty == false)
-                this.OnTextBoxMouseClick(A_0);
+                this.OnTextBoxMouseClick(e);
         }
-        private void RaiseTextBoxMouseMove(MouseEventArgs A_0)
+        private void RaiseTextBoxMouseMove(MouseEventArgs e)
         {
             if (this.editCell.IsEmpty == false)
-                this.OnTextBoxMouseMove(A_0);
+                this.OnTextBoxMouseMove(e);
         }
-        private void RaiseTextBoxMouseUp(MouseEventArgs A_0)
+        private void RaiseTextBoxMouseUp(MouseEventArgs e)
         {
             if (this.editCell.IsEmpty == false)
-                this.OnTextBoxMouseUp(A_0);
+                this.OnTextBoxMouseUp(e);
         }
-        private void RaiseTextBoxMouseDown(MouseEventArgs A_0)
+        private void RaiseTextBoxMouseDown(MouseEventArgs e)
         {
             if (this.editCell.IsEmpty == false)
-                this.OnTextBoxMouseDown(A_0);
+                this.OnTextBoxMouseDown(e);
         }
 
         /// <summary>
