@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.Drawing.Imaging;
 
 namespace EvteRio.Windows.iGridLib
 {
@@ -12,7 +11,7 @@ namespace EvteRio.Windows.iGridLib
         /// <summary>
         /// Helper function for the internal use
         /// </summary>
-        private void DrawListImage(Graphics G, int X, int Y, ImageList List, int Index, bool isHot)
+        private void DrawListImage(Graphics g, int x, int y, ImageList imageList, int imageIndex, bool isHot)
         {
             if (isHot && (GetHotTrackFlags() & iGHdrHotTrackFlags.Icon) != 0)
             {
@@ -31,50 +30,50 @@ namespace EvteRio.Windows.iGridLib
 
                     disabledImageAttributes.SetColorMatrix(cm);
                 }
-                G.DrawImage(List.Images[Index], new System.Drawing.Rectangle(new System.Drawing.Point(X, Y), List.ImageSize),
-                    0, 0, List.ImageSize.Width, List.ImageSize.Height, GraphicsUnit.Pixel, disabledImageAttributes);
+                g.DrawImage(imageList.Images[imageIndex], new System.Drawing.Rectangle(new System.Drawing.Point(x, y), imageList.ImageSize),
+                    0, 0, imageList.ImageSize.Width, imageList.ImageSize.Height, GraphicsUnit.Pixel, disabledImageAttributes);
             }
             else
                 if (Printing)
-                    G.DrawImage(List.Images[Index], new System.Drawing.Rectangle(X, Y, List.ImageSize.Width, List.ImageSize.Height));
+                    g.DrawImage(imageList.Images[imageIndex], new System.Drawing.Rectangle(x, y, imageList.ImageSize.Width, imageList.ImageSize.Height));
                 else 
-                    List.Draw(G, X, Y, Index);
+                    imageList.Draw(g, x, y, imageIndex);
         }
 
         /// <summary>
         /// Helper function for the internal use
         /// </summary>
-        private void DrawRotatableText(Graphics G, string Text, Font Font, Brush Brush, StringFormat S, int X, int Y, int Width, int Height, iGIndent UserIndent, bool isRightToLeft)
+        private void DrawRotatableText(Graphics g, string text, Font font, Brush brush, StringFormat format, int x, int y, int width, int height, iGIndent userIndent, bool isRightToLeft)
         {
-            // The indent shrinks the box first. If nothing is left, nothing is drawn, and S is
+            // The indent shrinks the box first. If nothing is left, nothing is drawn, and format is
             // never changed on that path.
-            Height -= UserIndent.Top + UserIndent.Bottom;
-            Width -= UserIndent.Left + UserIndent.Right;
+            height -= userIndent.Top + userIndent.Bottom;
+            width -= userIndent.Left + userIndent.Right;
 
-            if (Height <= 0 || Width <= 0)
+            if (height <= 0 || width <= 0)
                 return;
 
-            StringFormatFlags backupFormatFlags = S.FormatFlags;
+            StringFormatFlags backupFormatFlags = format.FormatFlags;
             if (isRightToLeft)
             {
-                S.FormatFlags |= StringFormatFlags.DirectionRightToLeft;
+                format.FormatFlags |= StringFormatFlags.DirectionRightToLeft;
                 // The indent is mirrored before the offsets below, so in right-to-left text the
                 // Left offset comes from the mirrored indent.
-                UserIndent = CellLayout.MirrorIndent(UserIndent);
+                userIndent = CellLayout.MirrorIndent(userIndent);
             }
             
-            X += UserIndent.Left;
-            Y += UserIndent.Top;
+            x += userIndent.Left;
+            y += userIndent.Top;
             
-            StringAlignment tempLineAlignment = S.LineAlignment;
-            StringAlignment tempAlignment = S.Alignment;
+            StringAlignment tempLineAlignment = format.LineAlignment;
+            StringAlignment tempAlignment = format.Alignment;
             
             // Vertical text runs along the other axis, so the two alignments are swapped to keep
             // the caller's meaning.
             if ((backupFormatFlags & StringFormatFlags.DirectionVertical) != 0)
             {
-                S.LineAlignment = tempAlignment;
-                S.Alignment = tempLineAlignment;
+                format.LineAlignment = tempAlignment;
+                format.Alignment = tempLineAlignment;
             }
             
             // When this flag bit is set, the text is turned 180 degrees about the centre of its
@@ -82,48 +81,48 @@ namespace EvteRio.Windows.iGridLib
             // affect it.
             if ((backupFormatFlags & (StringFormatFlags)0x00010000) != 0)
             {
-                int halfWidth = (int)Math.Floor(Width / 2f);
-                int halfHeight = (int)Math.Floor(Height / 2f);
+                int halfWidth = (int)Math.Floor(width / 2f);
+                int halfHeight = (int)Math.Floor(height / 2f);
 
-                G.TranslateTransform(X + Width / 2f, Y + Height / 2f);
-                G.RotateTransform(180);
+                g.TranslateTransform(x + width / 2f, y + height / 2f);
+                g.RotateTransform(180);
 
                 // The turn reverses both axes, so near and far are swapped for the text to land on
                 // the side the caller asked for. Center is left as it is.
-                if (S.LineAlignment == StringAlignment.Near)
-                    S.LineAlignment = StringAlignment.Far;
+                if (format.LineAlignment == StringAlignment.Near)
+                    format.LineAlignment = StringAlignment.Far;
                 else
-                    if (S.LineAlignment == StringAlignment.Far)
-                        S.LineAlignment = StringAlignment.Near;
+                    if (format.LineAlignment == StringAlignment.Far)
+                        format.LineAlignment = StringAlignment.Near;
 
-                if (S.Alignment == StringAlignment.Near)
-                    S.Alignment = StringAlignment.Far;
+                if (format.Alignment == StringAlignment.Near)
+                    format.Alignment = StringAlignment.Far;
                 else
-                    if (S.Alignment == StringAlignment.Far)
-                        S.Alignment = StringAlignment.Near;
+                    if (format.Alignment == StringAlignment.Far)
+                        format.Alignment = StringAlignment.Near;
 
-                // The box is centred on the new origin. Halves are floored, so an odd Width of 15
+                // The box is centred on the new origin. Halves are floored, so an odd width of 15
                 // gives a box from -7 to 8.
-                G.DrawString(Text, Font, Brush, new RectangleF(-halfWidth, -halfHeight, Width, Height), S);   
-                // This leaves G with the identity transform, so the caller cannot rely on any
+                g.DrawString(text, font, brush, new RectangleF(-halfWidth, -halfHeight, width, height), format);   
+                // This leaves g with the identity transform, so the caller cannot rely on any
                 // transform it set before the call.
-                G.ResetTransform();
+                g.ResetTransform();
             }
             else
             {
-                G.DrawString(Text, Font, Brush, new System.Drawing.Rectangle(X, Y, Width, Height), S);
+                g.DrawString(text, font, brush, new System.Drawing.Rectangle(x, y, width, height), format);
             }
 
-            // S belongs to the caller, so its alignments are always put back. The flags need
+            // format belongs to the caller, so its alignments are always put back. The flags need
             // restoring only when they were changed above.
-            S.LineAlignment = tempLineAlignment;
-            S.Alignment = tempAlignment;
+            format.LineAlignment = tempLineAlignment;
+            format.Alignment = tempAlignment;
             if (isRightToLeft)
-                S.FormatFlags = backupFormatFlags;
+                format.FormatFlags = backupFormatFlags;
         }
 
-        internal bool IsCellPartClipped(iGClippedCellParts PartsToDraw, bool Check, int Row, int Col, bool isFixedCell, object cellValueForImage, object cellValueForText, int imageIndex,
-            iGStyleBase MainStyle, iGStyleBase RowMainStyle, iGStyleBase ColMainStyle)
+        internal bool IsCellPartClipped(iGClippedCellParts parts, bool checkVisibility, int rowIndex, int colIndex, bool isFixedCell, object cellValueForImage, object cellValueForText, int imageIndex,
+            iGStyleBase cellStyle, iGStyleBase rowStyle, iGStyleBase colStyle)
         {
             bool isText;
             string text;
@@ -131,34 +130,34 @@ namespace EvteRio.Windows.iGridLib
             int imagingImageIndex;
             ImageList list;
 
-            ResolveCellState(Row, Col, isFixedCell, cellValueForImage, cellValueForText, imageIndex,
-                MainStyle, RowMainStyle, ColMainStyle,
+            ResolveCellState(rowIndex, colIndex, isFixedCell, cellValueForImage, cellValueForText, imageIndex,
+                cellStyle, rowStyle, colStyle,
                 out isText, out text, out isImage, out imagingImageIndex, out list);
 
-            return IsCellContentClipped(PartsToDraw, Check, Row, Col, isFixedCell, isText, text, isImage, imagingImageIndex, list,
-                    MainStyle, RowMainStyle, ColMainStyle);
+            return IsCellContentClipped(parts, checkVisibility, rowIndex, colIndex, isFixedCell, isText, text, isImage, imagingImageIndex, list,
+                    cellStyle, rowStyle, colStyle);
         }
 
         /// <summary>
         /// Helper function for the internal use
         /// </summary>
-        private bool IsCellContentClipped(iGClippedCellParts PartsToDraw, bool Check, int Row, int Col, bool isFixedCell, bool isText, string text, bool isImage, int imageIndex, ImageList list,
-					iGStyleBase MainStyle, iGStyleBase RowMainStyle, iGStyleBase ColMainStyle)
+        private bool IsCellContentClipped(iGClippedCellParts parts, bool checkVisibility, int rowIndex, int colIndex, bool isFixedCell, bool isText, string text, bool isImage, int imageIndex, ImageList list,
+					iGStyleBase cellStyle, iGStyleBase rowStyle, iGStyleBase colStyle)
         {
             // Cells whose foreground is custom drawn are never reported as clipped.
-            if ((PickCustomDrawFlags(MainStyle, RowMainStyle, ColMainStyle) & iGCustomDrawFlags.Foreground) != 0)
+            if ((PickCustomDrawFlags(cellStyle, rowStyle, colStyle) & iGCustomDrawFlags.Foreground) != 0)
                 return false;
 
 			bool isRightToLeft = RightToLeft == RightToLeft.Yes;
 			
-			System.Drawing.Rectangle FR;
+			System.Drawing.Rectangle visibleRect;
 			
             if (isFixedCell)
-                FR = FixedCellRect(isRightToLeft);
+                visibleRect = FixedCellRect(isRightToLeft);
             else
-                FR = GridRect(isRightToLeft);
+                visibleRect = GridRect(isRightToLeft);
 
-            int colOrder = GetColumnOrder(Col);
+            int colOrder = GetColumnOrder(colIndex);
             CellKind cellKind = GetRowHitArea(colOrder);
             bool isFrozen;
 
@@ -166,7 +165,7 @@ namespace EvteRio.Windows.iGridLib
                 isFrozen = colOrder < frozenColumnCount;
             else
             {
-                RowInfo rowForType = GetRowData(Row);
+                RowInfo rowForType = GetRowData(rowIndex);
 
                 // Group rows are handled as Disabled, so they are treated as frozen and get no
                 // column clip.
@@ -193,18 +192,18 @@ namespace EvteRio.Windows.iGridLib
             // Columns that are not frozen are clipped to the horizontal range of the scrollable
             // area. Rows at or past FrozenRowCount are clipped to its vertical range. Fixed cells
             // never get the row clip.
-            if ((cellKind != CellKind.Disabled && !isFrozen) || (!isFixedCell && Row >= FrozenRowCount))
+            if ((cellKind != CellKind.Disabled && !isFrozen) || (!isFixedCell && rowIndex >= FrozenRowCount))
             {
                 System.Drawing.Rectangle scrollable = GetScrollableRect(isRightToLeft);
 
                 if (cellKind != CellKind.Disabled && !isFrozen)
-                    FR.Intersect(new System.Drawing.Rectangle(scrollable.X, 0, scrollable.Width, Height));
+                    visibleRect.Intersect(new System.Drawing.Rectangle(scrollable.X, 0, scrollable.Width, Height));
 
-                if (!isFixedCell && Row >= FrozenRowCount)
-                    FR.Intersect(new System.Drawing.Rectangle(0, scrollable.Y, Width, scrollable.Height));
+                if (!isFixedCell && rowIndex >= FrozenRowCount)
+                    visibleRect.Intersect(new System.Drawing.Rectangle(0, scrollable.Y, Width, scrollable.Height));
             }
 
-            SortMode drawType = PickDrawType(MainStyle, RowMainStyle, ColMainStyle);
+            SortMode drawType = PickDrawType(cellStyle, rowStyle, colStyle);
 
             // For this draw type only the check box is tested, and the image and text checks never
             // run. The size is taken with unbounded limits and no indent, so it is the natural
@@ -213,47 +212,42 @@ namespace EvteRio.Windows.iGridLib
             {
                 int diam = GetCheckBoxSizeFor(PaintProvider.GetControlPaint(), int.MaxValue, int.MaxValue, new iGIndent(0, 0, 0, 0));
 
-                System.Drawing.Rectangle cb = GetCellRect(Row, Col);
+                System.Drawing.Rectangle cellRect = GetCellRect(rowIndex, colIndex);
 
-                // Only when Check is set is the cell cut down to the visible area. Otherwise only
+                // Only when checkVisibility is set is the cell cut down to the visible area. Otherwise only
                 // the cell's own size is compared.
-                if (Check)
-                    cb.Intersect(FR);
+                if (checkVisibility)
+                    cellRect.Intersect(visibleRect);
 
-                if (cb.Width < diam || cb.Height < diam)
+                if (cellRect.Width < diam || cellRect.Height < diam)
                     return true;
 
                 return false;
             }
 
-            if ((PartsToDraw & iGClippedCellParts.Image) == iGClippedCellParts.Image)
+            if ((parts & iGClippedCellParts.Image) == iGClippedCellParts.Image)
             {
                 if (isImage && imageIndex >= 0 && imageIndex < list.Images.Count)
                 {
                     System.Drawing.Rectangle bounds;
 
                     if (isFixedCell)
-                        bounds = GetHeaderImageRect(Row, Col, false);
+                        bounds = GetHeaderImageRect(rowIndex, colIndex, false);
                     else
-                        bounds = GetCellImageRect(Row, Col, false);
+                        bounds = GetCellImageRect(rowIndex, colIndex, false);
 
                     // If the image does not fit its own bounds, it counts as clipped whether or
-                    // not Check is set.
+                    // not checkVisibility is set.
                     if (bounds.Width < list.ImageSize.Width || bounds.Height < list.ImageSize.Height)
                         return true;
 
-                    if (Check)
+                    if (checkVisibility)
                     {
-                        int x = 0;
-                        int y = 0;
-                        System.Drawing.Size tmpSize = list.ImageSize;
-                        int width = tmpSize.Width;
-                        tmpSize = list.ImageSize;
-                        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(x, y, width, tmpSize.Height);
+                        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(0, 0, list.ImageSize.Width, list.ImageSize.Height);
 
-                        ContentAlignment fA = PickImageAlign(MainStyle, RowMainStyle, ColMainStyle);
+                        ContentAlignment imageAlign = PickImageAlign(cellStyle, rowStyle, colStyle);
 
-                        switch (fA)
+                        switch (imageAlign)
                         {
                             case ContentAlignment.TopLeft:
                             case ContentAlignment.MiddleLeft:
@@ -279,7 +273,7 @@ namespace EvteRio.Windows.iGridLib
                         if (isRightToLeft)
                             rect.X = bounds.X + bounds.Width - (rect.X - bounds.X + rect.Width);
 
-                        switch (fA)
+                        switch (imageAlign)
                         {
                             case ContentAlignment.TopLeft:
                             case ContentAlignment.TopCenter:
@@ -298,30 +292,30 @@ namespace EvteRio.Windows.iGridLib
                                 break;
                         }
 
-                        if (!FR.Contains(rect))
+                        if (!visibleRect.Contains(rect))
                             return true;
                     }
                 }
             }
 
-            if ((PartsToDraw & iGClippedCellParts.Text) == iGClippedCellParts.Text)
+            if ((parts & iGClippedCellParts.Text) == iGClippedCellParts.Text)
             {
                 if (isText && text != null && text.Length > 0)
                 {
-                    System.Drawing.Rectangle r;
+                    System.Drawing.Rectangle textRect;
                     
                     if (isFixedCell)
-                        r = GetHeaderTextRect(Row, Col);
+                        textRect = GetHeaderTextRect(rowIndex, colIndex);
                     else
-                        r = GetCellTextRect(Row, Col);
+                        textRect = GetCellTextRect(rowIndex, colIndex);
                         
                     // Measuring needs a Graphics of this control. The finally block disposes it on
                     // every return inside the try.
-                    Graphics G = CreateGraphics();
+                    Graphics g = CreateGraphics();
 
                     try
                     {       
-                        StringFormat S = CreateStringFormat(Row, Col, isFixedCell, MainStyle, RowMainStyle, ColMainStyle);
+                        StringFormat format = CreateStringFormat(rowIndex, colIndex, isFixedCell, cellStyle, rowStyle, colStyle);
                         bool isAlternate;
                         bool isNotAlternate;
                         bool isCurrent;
@@ -338,61 +332,61 @@ namespace EvteRio.Windows.iGridLib
                         }
                         else
                         {
-                            isAlternate = IsRowAlternateShaded(Row);
+                            isAlternate = IsRowAlternateShaded(rowIndex);
                             isNotAlternate = !isAlternate;
-                            isCurrent = IsCellCurrent(Row, Col);
-                            isSelected = IsRowSelected(Row);
+                            isCurrent = IsCellCurrent(rowIndex, colIndex);
+                            isSelected = IsRowSelected(rowIndex);
                         }
 
-                        Font F = ResolveCellFont(Row, Col, isFixedCell, MainStyle, RowMainStyle, ColMainStyle, iGControlState.Normal, isAlternate, isNotAlternate, isCurrent, isSelected);
-                        // The width is measured as wrapped to r.Height, with padding, and the
-                        // height as wrapped to r.Width. If either exceeds r, the text is clipped.
-                        int textWidth = MeasureTextWidthWrapped(text, G, F, S, r.Height, true);
-                        int textHeight = MeasureTextHeight(text, G, F, S, r.Width);
-                        if (r.Width < textWidth || r.Height < textHeight)
+                        Font font = ResolveCellFont(rowIndex, colIndex, isFixedCell, cellStyle, rowStyle, colStyle, iGControlState.Normal, isAlternate, isNotAlternate, isCurrent, isSelected);
+                        // The width is measured as wrapped to textRect.Height, with padding, and the height
+                        // as wrapped to textRect.Width. If either exceeds textRect, the text is clipped.
+                        int textWidth = MeasureTextWidthWrapped(text, g, font, format, textRect.Height, true);
+                        int textHeight = MeasureTextHeight(text, g, font, format, textRect.Width);
+                        if (textRect.Width < textWidth || textRect.Height < textHeight)
                             return true;
 
-                        if (Check)
+                        if (checkVisibility)
                         {
-                            System.Drawing.Rectangle tr = new System.Drawing.Rectangle(0, 0, textWidth, textHeight);
+                            System.Drawing.Rectangle textBounds = new System.Drawing.Rectangle(0, 0, textWidth, textHeight);
 
-                            switch (S.Alignment)
+                            switch (format.Alignment)
                             {
                                 case StringAlignment.Near:
-                                    tr.X = r.X;
+                                    textBounds.X = textRect.X;
                                     break;
                                 case StringAlignment.Center:
-                                    tr.X = r.X + (r.Width - textWidth) / 2;
+                                    textBounds.X = textRect.X + (textRect.Width - textWidth) / 2;
                                     break;
                                 case StringAlignment.Far:
-                                    tr.X = r.X + r.Width - textWidth;
+                                    textBounds.X = textRect.X + textRect.Width - textWidth;
                                     break;
                             }
 
                             if (isRightToLeft)
-                                tr.X = r.X + r.Width - (tr.X - r.X + tr.Width);
+                                textBounds.X = textRect.X + textRect.Width - (textBounds.X - textRect.X + textBounds.Width);
 
-                            switch (S.LineAlignment)
+                            switch (format.LineAlignment)
                             {
                                 case StringAlignment.Near:
-                                    tr.Y = r.Y;
+                                    textBounds.Y = textRect.Y;
                                     break;
                                 case StringAlignment.Center:
-                                    tr.Y = r.Y + (r.Height - textHeight) / 2;
+                                    textBounds.Y = textRect.Y + (textRect.Height - textHeight) / 2;
                                     break;
                                 case StringAlignment.Far:
-                                    tr.Y = r.Y + r.Height - textHeight;
+                                    textBounds.Y = textRect.Y + textRect.Height - textHeight;
                                     break;
                             }
 
-                            if (!FR.Contains(tr))
+                            if (!visibleRect.Contains(textBounds))
                                 return true;
                         }
                     }
                     finally
                     {
-                        if (G != null)
-                            G.Dispose();
+                        if (g != null)
+                            g.Dispose();
                     }
                 }
             }
@@ -400,67 +394,67 @@ namespace EvteRio.Windows.iGridLib
             return false;
         }
 
-        private int GetCheckBoxSizeFor(IiGControlPaint cpa, int MaxWidth, int MaxHeight, iGIndent UserIndent)
+        private int GetCheckBoxSizeFor(IiGControlPaint painter, int maxWidth, int maxHeight, iGIndent userIndent)
         {
-            Size cbSize;
+            Size checkBoxSize;
 
-            // A ControlPaint that supports check boxes takes over from cpa, both for sizing and
+            // A ControlPaint that supports check boxes takes over from painter, both for sizing and
             // for drawing.
             if (ControlPaint != null && (ControlPaint.SupportedFunctions & iGControlPaintFunctions.CheckBox) == iGControlPaintFunctions.CheckBox)
-                cbSize = ControlPaint.GetCheckBoxSize();
+                checkBoxSize = ControlPaint.GetCheckBoxSize();
             else
-                cbSize = cpa.GetCheckBoxSize();
+                checkBoxSize = painter.GetCheckBoxSize();
 
             // The box is square, with its side taken from the larger of the two dimensions.
-            int diam = Math.Max(cbSize.Width, cbSize.Height);
+            int diam = Math.Max(checkBoxSize.Width, checkBoxSize.Height);
 
             // The side is clamped to the room left after the indent, and it may come out zero or
-            // negative. A 13 px box with MaxWidth 10 and an indent of 2 + 2 gives 6. Callers treat
+            // negative. A 13 px box with maxWidth 10 and an indent of 2 + 2 gives 6. Callers treat
             // a value of 0 or less as no check box.
-            if (diam > MaxWidth - UserIndent.Left - UserIndent.Right)
-                diam = MaxWidth - UserIndent.Left - UserIndent.Right;
+            if (diam > maxWidth - userIndent.Left - userIndent.Right)
+                diam = maxWidth - userIndent.Left - userIndent.Right;
 
-            if (diam > MaxHeight - UserIndent.Top - UserIndent.Bottom)
-                diam = MaxHeight - UserIndent.Top - UserIndent.Bottom;
+            if (diam > maxHeight - userIndent.Top - userIndent.Bottom)
+                diam = maxHeight - userIndent.Top - userIndent.Bottom;
 
             return diam;
         }
 
-        internal CheckState ToCheckState(object obj, CellDrawFlags r)
+        internal CheckState ToCheckState(object cellValue, CellDrawFlags drawFlags)
         {
             CheckState value;
 
-            if (obj != null)
+            if (cellValue != null)
             {
-                Type t = obj.GetType();
+                Type type = cellValue.GetType();
 
-                if (t == typeof(bool))
+                if (type == typeof(bool))
                 {
-                    if ((bool)obj)
+                    if ((bool)cellValue)
                         value = CheckState.Checked;
                     else
                         value = CheckState.Unchecked;
                 }
                 else
-                    if (t == typeof(CheckState))
+                    if (type == typeof(CheckState))
                     {
-                        value = (CheckState)obj;
+                        value = (CheckState)cellValue;
                         // Indeterminate is shown as Checked unless three states are allowed.
-                        if (value == CheckState.Indeterminate && (r & CellDrawFlags.AllowThreeStates) == 0)
+                        if (value == CheckState.Indeterminate && (drawFlags & CellDrawFlags.AllowThreeStates) == 0)
                             value = CheckState.Checked;
                     }
                     else
-                        if (IsNumericType(t))
+                        if (IsNumericType(type))
                         {
-                            double dOut = Convert.ToDouble(obj);
+                            double number = Convert.ToDouble(cellValue);
 
                             // Only 0 is unchecked, and only 2 means Indeterminate when three
                             // states are allowed. Every other number, negative or fractional
                             // included, is Checked.
-                            if (dOut == 0)
+                            if (number == 0)
                                 value = CheckState.Unchecked;
                             else 
-                                if (dOut == 2 && (r & CellDrawFlags.AllowThreeStates) != 0)
+                                if (number == 2 && (drawFlags & CellDrawFlags.AllowThreeStates) != 0)
                                     value = CheckState.Indeterminate;
                             else
                                 value = CheckState.Checked;
@@ -481,43 +475,43 @@ namespace EvteRio.Windows.iGridLib
         /// <summary>
         /// Helper function for the internal use
         /// </summary>
-        private void DrawCheckBoxCell(Graphics graphics, IiGControlPaint cpa, object CellDisplayValue, CellDrawFlags checkedValueRules, iGControlState state, bool printing, bool hot, bool selected, int x, int y, int width, int height, ContentAlignment alignment, iGIndent UserIndent, bool drawIt, bool isRightToLeft)
+        private void DrawCheckBoxCell(Graphics graphics, IiGControlPaint painter, object cellValue, CellDrawFlags checkedValueRules, iGControlState state, bool printing, bool hot, bool selected, int x, int y, int width, int height, ContentAlignment alignment, iGIndent userIndent, bool drawIt, bool isRightToLeft)
         {
-            int diam = GetCheckBoxSizeFor(cpa, width, height, UserIndent);
+            int diam = GetCheckBoxSizeFor(painter, width, height, userIndent);
 
             // With no room for the box, nothing is drawn.
             if (diam <= 0)
                 return;
 
-            CheckState value = ToCheckState(CellDisplayValue, checkedValueRules);
+            CheckState value = ToCheckState(cellValue, checkedValueRules);
 
-            iGControlState cbs;
+            iGControlState checkBoxState;
             
             if (state == iGControlState.Disabled)
-                cbs = iGControlState.Disabled;
+                checkBoxState = iGControlState.Disabled;
             else
                 if (printing)
-                    cbs = iGControlState.Normal;
+                    checkBoxState = iGControlState.Normal;
                 else
                     if (state == iGControlState.Pressed && (mouseData.ControlUnderMouse != iGControl.EllipsisButton))
                     {
                         if (hot || mouseData.MouseInside)
-                            cbs = iGControlState.HotPressed;
+                            checkBoxState = iGControlState.HotPressed;
                         else if (hotTrackSuppressed)
-                            cbs = iGControlState.Hot;
+                            checkBoxState = iGControlState.Hot;
                         else
-                            cbs = iGControlState.Normal;
+                            checkBoxState = iGControlState.Normal;
                     }
                     else
                         if (state == iGControlState.Hot && (mouseData.ControlUnderMouse != iGControl.EllipsisButton) && (selected || hot))
-                            cbs = iGControlState.Hot;
+                            checkBoxState = iGControlState.Hot;
                         else
-                            cbs = iGControlState.Normal;
+                            checkBoxState = iGControlState.Normal;
                 
-            CellLayout.CalcContentBounds(ref x, ref y, width, height, diam, diam, alignment, UserIndent, isRightToLeft);
+            CellLayout.CalcContentBounds(ref x, ref y, width, height, diam, diam, alignment, userIndent, isRightToLeft);
             
             // With drawIt, the box is framed in the fore color and a checkmark is drawn only for
-            // Checked, so Indeterminate shows no mark. The state in cbs is used only by the
+            // Checked, so Indeterminate shows no mark. The state in checkBoxState is used only by the
             // painter path.
             if (drawIt)
             {
@@ -526,10 +520,10 @@ namespace EvteRio.Windows.iGridLib
                 if (ControlPaint != null)
                     foreColor = ControlPaint.ControlsForeColor;
                 else
-                    foreColor = cpa.ControlsForeColor;
+                    foreColor = painter.ControlsForeColor;
 
-                using (System.Drawing.Brush br = new SolidBrush(foreColor))
-                    CheckBoxRenderer.FillRectangle(graphics, br, x, y, diam, diam);
+                using (System.Drawing.Brush brush = new SolidBrush(foreColor))
+                    CheckBoxRenderer.FillRectangle(graphics, brush, x, y, diam, diam);
 
                 // Draw a checkmark
                 if (value == CheckState.Checked)
@@ -538,81 +532,81 @@ namespace EvteRio.Windows.iGridLib
             else
             {
                 if (ControlPaint != null && (ControlPaint.SupportedFunctions & iGControlPaintFunctions.CheckBox) == iGControlPaintFunctions.CheckBox)
-                    ControlPaint.DrawCheckBox(graphics, x, y, diam, diam, value, cbs);
+                    ControlPaint.DrawCheckBox(graphics, x, y, diam, diam, value, checkBoxState);
                 else
-                    cpa.DrawCheckBox(graphics, x, y, diam, diam, value, cbs);
+                    painter.DrawCheckBox(graphics, x, y, diam, diam, value, checkBoxState);
             }
         }
 
         /// <summary>
         /// Helper function for the internal use
         /// </summary>
-        private System.Drawing.Size GetButtonSize(int Width, int Height)
+        private System.Drawing.Size GetButtonSize(int width, int height)
         {
-            int dw = SystemInformation.VerticalScrollBarWidth;
+            int buttonWidth = SystemInformation.VerticalScrollBarWidth;
 
-            int hs;
+            int buttonHeight;
 
             // The button height follows the row, less padding, only when a scroll bar is visible
             // and the height is bounded. Otherwise it uses the scroll bar width.
-            if (Height == int.MaxValue || !isScrollBarVisible)
-                hs = SystemInformation.VerticalScrollBarWidth;
+            if (height == int.MaxValue || !isScrollBarVisible)
+                buttonHeight = SystemInformation.VerticalScrollBarWidth;
             else
-                hs = (Height - buttonPadding * 2);
+                buttonHeight = (height - buttonPadding * 2);
 
             // Both sides are clamped to fit inside the padding and may go negative. With width 20,
             // padding 2 and a 17 px scroll bar, the width becomes 16.
-            if (dw + buttonPadding * 2 > Width)
-                dw = Width - buttonPadding * 2;
-            if (hs > Height - buttonPadding * 2)
-                hs = Height - buttonPadding * 2;
+            if (buttonWidth + buttonPadding * 2 > width)
+                buttonWidth = width - buttonPadding * 2;
+            if (buttonHeight > height - buttonPadding * 2)
+                buttonHeight = height - buttonPadding * 2;
 
-            return new System.Drawing.Size(dw, hs);
+            return new System.Drawing.Size(buttonWidth, buttonHeight);
         }
 
-        private iGControl HitTestCell(int Row, int Col, int myX, int myY, int x, int y, int width, int height, bool isRightToLeft, bool isFixedCell)
+        private iGControl HitTestCell(int rowIndex, int colIndex, int hitX, int hitY, int x, int y, int width, int height, bool isRightToLeft, bool isFixedCell)
         {
-            iGCellStyle MainStyle = GetCell(Row, Col).Style;
-            RowInfo row = GetRowData(Row);
-            iGCellStyle RowMainStyle = row.Style;
-            iGCellStyle ColMainStyle = GetColumnInfo(Col).CellStyle;
+            iGCellStyle cellStyle = GetCell(rowIndex, colIndex).Style;
+            RowInfo row = GetRowData(rowIndex);
+            iGCellStyle rowStyle = row.Style;
+            iGCellStyle colStyle = GetColumnInfo(colIndex).CellStyle;
 
-            SortMode drawType = PickDrawType(MainStyle, RowMainStyle, ColMainStyle);
-            CellDrawFlags drawFlags = PickDrawTypeFlags(MainStyle, RowMainStyle, ColMainStyle);
-            ContentAlignment cellContentAlignment = PickImageAlign(MainStyle, RowMainStyle, ColMainStyle);
-            iGIndent cellUserIndent = PickContentIndent(MainStyle, RowMainStyle, ColMainStyle);
+            SortMode drawType = PickDrawType(cellStyle, rowStyle, colStyle);
+            CellDrawFlags drawFlags = PickDrawTypeFlags(cellStyle, rowStyle, colStyle);
+            ContentAlignment cellContentAlignment = PickImageAlign(cellStyle, rowStyle, colStyle);
+            iGIndent cellUserIndent = PickContentIndent(cellStyle, rowStyle, colStyle);
 
-            IiGDropDownControl cellDropDownControl = ResolveDropDownControl(Row, Col, false, MainStyle, RowMainStyle, ColMainStyle, false);
+            IiGDropDownControl cellDropDownControl = ResolveDropDownControl(rowIndex, colIndex, false, cellStyle, rowStyle, colStyle, false);
 
             // The tree button is tested first and wins over any button inside the cell.
             if (row.TreeButton == iGTreeButtonState.Visible && 
-                IsTreeButtonHit(myX, myY, Row, GetColumnOrder(Col), row.Type, row.Level, x, y, width, height))
+                IsTreeButtonHit(hitX, hitY, rowIndex, GetColumnOrder(colIndex), row.Type, row.Level, x, y, width, height))
                     return iGControl.TreeButton;
 
             if ((drawFlags & CellDrawFlags.Clipped) != 0)
             {
-                Size dddSize = GetButtonSize(width, height);
+                Size ellipsisSize = GetButtonSize(width, height);
 
                 // A button with no room returns None at once, so the combo button and check box
                 // are never tested either.
-                if (dddSize.Width <= 0 || dddSize.Height <= 0)
+                if (ellipsisSize.Width <= 0 || ellipsisSize.Height <= 0)
                     return iGControl.None;
                 
-                int dX = x;
-                int dY = y;
-                CellLayout.CalcContentBounds(ref dX, ref dY, width, height, dddSize.Width, dddSize.Height, ContentAlignment.MiddleRight, new iGIndent(buttonPadding, buttonPadding, buttonPadding, buttonPadding), isRightToLeft);
-                System.Drawing.Rectangle ddd = new System.Drawing.Rectangle(dX, dY, dddSize.Width, dddSize.Height);
+                int ellipsisX = x;
+                int ellipsisY = y;
+                CellLayout.CalcContentBounds(ref ellipsisX, ref ellipsisY, width, height, ellipsisSize.Width, ellipsisSize.Height, ContentAlignment.MiddleRight, new iGIndent(buttonPadding, buttonPadding, buttonPadding, buttonPadding), isRightToLeft);
+                System.Drawing.Rectangle ellipsisBounds = new System.Drawing.Rectangle(ellipsisX, ellipsisY, ellipsisSize.Width, ellipsisSize.Height);
 
-                if (ddd.Contains(myX, myY))
+                if (ellipsisBounds.Contains(hitX, hitY))
                     return iGControl.EllipsisButton;
 
                 // The combo button must sit beside the ellipsis button, so the area is narrowed.
                 // In right-to-left it is also shifted, because the ellipsis button then sits on
-                // the left. Width 100, padding 2 and a 17 px button leave 81.
-                width -= buttonPadding + dddSize.Width;
+                // the left. A width of 100, padding 2 and a 17 px button leave 81.
+                width -= buttonPadding + ellipsisSize.Width;
                 
                 if (isRightToLeft)
-                    x += (buttonPadding + dddSize.Width);
+                    x += (buttonPadding + ellipsisSize.Width);
             }
 
             // A cell has either a combo button or, for the check box draw type, a check box, never
@@ -624,94 +618,94 @@ namespace EvteRio.Windows.iGridLib
                 if (comboSize.Width <= 0 || comboSize.Height <= 0)
                     return iGControl.None;
 
-                int cmX = x;
-                int cmY = y;
-                CellLayout.CalcContentBounds(ref cmX, ref cmY, width, height, comboSize.Width, comboSize.Height, ContentAlignment.MiddleRight, new iGIndent(buttonPadding, buttonPadding, buttonPadding, buttonPadding), isRightToLeft);
-                System.Drawing.Rectangle cm = new System.Drawing.Rectangle(cmX, cmY, comboSize.Width, comboSize.Height);
+                int comboX = x;
+                int comboY = y;
+                CellLayout.CalcContentBounds(ref comboX, ref comboY, width, height, comboSize.Width, comboSize.Height, ContentAlignment.MiddleRight, new iGIndent(buttonPadding, buttonPadding, buttonPadding, buttonPadding), isRightToLeft);
+                System.Drawing.Rectangle comboBounds = new System.Drawing.Rectangle(comboX, comboY, comboSize.Width, comboSize.Height);
                 
-                if (cm.Contains(myX, myY))
+                if (comboBounds.Contains(hitX, hitY))
                     return iGControl.ComboButton;
             }
             else if (drawType == SortMode.Centered)
             { 
-                IiGControlPaint cpa;
+                IiGControlPaint painter;
                 
                 // Fixed cells take their painter from the paintProvider field, all others from the
                 // PaintProvider property.
                 if (isFixedCell)
-                    cpa = paintProvider.GetControlPaint();
+                    painter = paintProvider.GetControlPaint();
                 else
-                    cpa = PaintProvider.GetControlPaint();
+                    painter = PaintProvider.GetControlPaint();
 
-                int cbDia = GetCheckBoxSizeFor(cpa, width, height, cellUserIndent);
+                int checkBoxSize = GetCheckBoxSizeFor(painter, width, height, cellUserIndent);
 
-                if (cbDia <= 0)
+                if (checkBoxSize <= 0)
                     return iGControl.None;
 
-                int cbX = x;
-                int cbY = y;
-                CellLayout.CalcContentBounds(ref cbX, ref cbY, width, height, cbDia, cbDia, cellContentAlignment, cellUserIndent, isRightToLeft);
-                System.Drawing.Rectangle cb = new System.Drawing.Rectangle(cbX, cbY, cbDia, cbDia);
+                int checkBoxX = x;
+                int checkBoxY = y;
+                CellLayout.CalcContentBounds(ref checkBoxX, ref checkBoxY, width, height, checkBoxSize, checkBoxSize, cellContentAlignment, cellUserIndent, isRightToLeft);
+                System.Drawing.Rectangle checkBoxBounds = new System.Drawing.Rectangle(checkBoxX, checkBoxY, checkBoxSize, checkBoxSize);
                 
-                if (cb.Contains(myX, myY))
+                if (checkBoxBounds.Contains(hitX, hitY))
                     return iGControl.CheckBox;
             }
                             
             return iGControl.None;
         }
 
-        private System.Drawing.Rectangle GetPaddedButtonRect(int X, int Y, int Width, int Height, bool isRightToLeft)
+        private System.Drawing.Rectangle GetPaddedButtonRect(int x, int y, int width, int height, bool isRightToLeft)
         {
-            System.Drawing.Size s = GetButtonSize(Width, Height);
+            System.Drawing.Size buttonSize = GetButtonSize(width, height);
 
             // A negative size from GetButtonSize is raised to zero, so the rectangle is never
             // inverted.
-            if (s.Width < 0)
-                s.Width = 0;
+            if (buttonSize.Width < 0)
+                buttonSize.Width = 0;
 
-            if (s.Height < 0)
-                s.Height = 0;
+            if (buttonSize.Height < 0)
+                buttonSize.Height = 0;
 
-            CellLayout.CalcContentBounds(ref X, ref Y, Width, Height, s.Width, s.Height, ContentAlignment.MiddleRight, new iGIndent(buttonPadding, buttonPadding, buttonPadding, buttonPadding), isRightToLeft);
+            CellLayout.CalcContentBounds(ref x, ref y, width, height, buttonSize.Width, buttonSize.Height, ContentAlignment.MiddleRight, new iGIndent(buttonPadding, buttonPadding, buttonPadding, buttonPadding), isRightToLeft);
 
-            return new System.Drawing.Rectangle(X, Y, s.Width, s.Height);
+            return new System.Drawing.Rectangle(x, y, buttonSize.Width, buttonSize.Height);
         }
 
-        private void DrawEllipsisButton(Graphics graphics, IiGControlPaint cpa, int X, int Y, iGControlState state, bool printing, bool hot, System.Drawing.Rectangle dddBounds, bool isRightToLeft)
+        private void DrawEllipsisButton(Graphics graphics, IiGControlPaint painter, int rowIndex, int colIndex, iGControlState state, bool printing, bool hot, System.Drawing.Rectangle bounds, bool isRightToLeft)
         {
-            iGControlState cbs;
+            iGControlState buttonState;
     
             if (state == iGControlState.Disabled)
-                cbs = iGControlState.Disabled;
+                buttonState = iGControlState.Disabled;
             else if (printing)
-                cbs = iGControlState.Normal;
+                buttonState = iGControlState.Normal;
             else
                 if (state == iGControlState.Pressed && (mouseData.ControlUnderMouse == iGControl.EllipsisButton))
                 {
                     // With forceTreeButtons set, a press on the ellipsis button shows as
                     // HotPressed even when the mouse has left.
                     if (hot || mouseData.MouseInside || forceTreeButtons)
-                        cbs = iGControlState.HotPressed;
+                        buttonState = iGControlState.HotPressed;
                     else
-                        cbs = iGControlState.Hot;
+                        buttonState = iGControlState.Hot;
                 }
                 else
                     if (state == iGControlState.Hot && (mouseData.ControlUnderMouse == iGControl.EllipsisButton))
-                        cbs = iGControlState.Hot;
+                        buttonState = iGControlState.Hot;
                     else
-                        cbs = iGControlState.Normal;
+                        buttonState = iGControlState.Normal;
 
-            iGCustomDrawEllipsisButtonEventArgs e = new iGCustomDrawEllipsisButtonEventArgs(X, Y - 1, graphics, dddBounds, cbs);
+            iGCustomDrawEllipsisButtonEventArgs e = new iGCustomDrawEllipsisButtonEventArgs(rowIndex, colIndex - 1, graphics, bounds, buttonState);
 
 			OnCustomDrawEllipsisButtonBackground(e);
             if (e.DoDefault)
             {
                 if (ControlPaint != null && (ControlPaint.SupportedFunctions & iGControlPaintFunctions.EllipsisButton) == iGControlPaintFunctions.EllipsisButton)
-					ControlPaint.DrawEllipsisButton(graphics, dddBounds.X, dddBounds.Y,
-						dddBounds.Width, dddBounds.Height, cbs);
+					ControlPaint.DrawEllipsisButton(graphics, bounds.X, bounds.Y,
+						bounds.Width, bounds.Height, buttonState);
                 else
-					cpa.DrawEllipsisButton(graphics, dddBounds.X, dddBounds.Y,
-						dddBounds.Width, dddBounds.Height, cbs);
+					painter.DrawEllipsisButton(graphics, bounds.X, bounds.Y,
+						bounds.Width, bounds.Height, buttonState);
             }
             
             // This resets the flag so that a background handler turning off default drawing does
@@ -724,36 +718,36 @@ namespace EvteRio.Windows.iGridLib
                 {
                     System.Drawing.Color foreColorToUse;
                 
-                    if (cbs == iGControlState.Disabled)
+                    if (buttonState == iGControlState.Disabled)
                     {
                         if (ControlPaint != null)
                             foreColorToUse = ControlPaint.ControlsDisabledForeColor;
                         else
-							foreColorToUse = cpa.ControlsDisabledForeColor;
+							foreColorToUse = painter.ControlsDisabledForeColor;
                     }
                     else
                         if (ControlPaint != null)
                             foreColorToUse = ControlPaint.ControlsForeColor;
 						else
-							foreColorToUse = cpa.ControlsForeColor;
+							foreColorToUse = painter.ControlsForeColor;
                 
-                    CheckBoxRenderer.DrawThreeDots(graphics, foreColorToUse, dddBounds.X, dddBounds.Y, dddBounds.Width, dddBounds.Height);
+                    CheckBoxRenderer.DrawThreeDots(graphics, foreColorToUse, bounds.X, bounds.Y, bounds.Width, bounds.Height);
                 }
                 else
                 {
-                    int imgX = dddBounds.X;
-                    int imgY = dddBounds.Y;
+                    int imgX = bounds.X;
+                    int imgY = bounds.Y;
                     int imgWidth = scrollBarCustomButtonImage.Width;
                     int imgHeight = scrollBarCustomButtonImage.Height;
                 
                     // A custom image larger than the button is shrunk to fit and centred inside
                     // it.
-                    if (imgWidth > dddBounds.Width)
-                        imgWidth = dddBounds.Width;
-                    if (imgHeight > dddBounds.Height)
-                        imgHeight = dddBounds.Height;
+                    if (imgWidth > bounds.Width)
+                        imgWidth = bounds.Width;
+                    if (imgHeight > bounds.Height)
+                        imgHeight = bounds.Height;
                     
-                    CellLayout.CalcContentBounds(ref imgX, ref imgY, dddBounds.Width, dddBounds.Height,
+                    CellLayout.CalcContentBounds(ref imgX, ref imgY, bounds.Width, bounds.Height,
                     imgWidth, imgHeight, System.Drawing.ContentAlignment.MiddleCenter, new iGIndent(0, 0, 0, 0), isRightToLeft);
 
                     bool offsetImageWhenPressed;
@@ -761,11 +755,11 @@ namespace EvteRio.Windows.iGridLib
                     if (ControlPaint != null)
                         offsetImageWhenPressed = ControlPaint.OffsetScrollBarCustomButtonImageWhenPressed;
                     else
-                        offsetImageWhenPressed = cpa.OffsetScrollBarCustomButtonImageWhenPressed;
+                        offsetImageWhenPressed = painter.OffsetScrollBarCustomButtonImageWhenPressed;
 
                     // The image moves by one pixel to look pressed, only in the HotPressed state
                     // and only when the painter asks for it.
-                    if (cbs == iGControlState.HotPressed)
+                    if (buttonState == iGControlState.HotPressed)
                         if (offsetImageWhenPressed)
                         {
                             imgX ++;
@@ -777,65 +771,64 @@ namespace EvteRio.Windows.iGridLib
             }
         }
         
-        private System.Drawing.Rectangle GetAlignedButtonRect(int X, int Y, int Width, int Height, bool isRightToLeft)
+        private System.Drawing.Rectangle GetAlignedButtonRect(int x, int y, int width, int height, bool isRightToLeft)
         {
-            System.Drawing.Size s = GetButtonSize(Width, Height);
+            System.Drawing.Size buttonSize = GetButtonSize(width, height);
 
-            if (s.Width < 0)
-                s.Width = 0;
+            if (buttonSize.Width < 0)
+                buttonSize.Width = 0;
 
-            if (s.Height < 0)
-                s.Height = 0;
+            if (buttonSize.Height < 0)
+                buttonSize.Height = 0;
 
-            CellLayout.CalcContentBounds(ref X, ref Y, Width, Height, s.Width, s.Height, ContentAlignment.MiddleRight, new iGIndent(buttonPadding, buttonPadding, buttonPadding, buttonPadding), isRightToLeft);
+            CellLayout.CalcContentBounds(ref x, ref y, width, height, buttonSize.Width, buttonSize.Height, ContentAlignment.MiddleRight, new iGIndent(buttonPadding, buttonPadding, buttonPadding, buttonPadding), isRightToLeft);
 
-            return new System.Drawing.Rectangle(X, Y, s.Width, s.Height);
+            return new System.Drawing.Rectangle(x, y, buttonSize.Width, buttonSize.Height);
         }
         
-        private void DrawComboButton(Graphics G, IiGControlPaint cpa, int X, int Y, bool hot, bool otherControlActive, bool selected, iGControlState State, bool printing, System.Drawing.Rectangle Bounds)
+        private void DrawComboButton(Graphics g, IiGControlPaint painter, int rowIndex, int colIndex, bool hot, bool otherControlActive, bool selected, iGControlState state, bool printing, System.Drawing.Rectangle bounds)
         {
-            iGControlState cbs;
+            iGControlState buttonState;
     
-            if (State == iGControlState.Disabled)
-                cbs = iGControlState.Disabled;
+            if (state == iGControlState.Disabled)
+                buttonState = iGControlState.Disabled;
             else
                 if (printing)
-                    cbs = iGControlState.Normal;
+                    buttonState = iGControlState.Normal;
                 else
                     if (hot && (IsDropDownOpening() || IsDropDownShown() || comboButtonPressed))
-                        cbs = iGControlState.HotPressed;
+                        buttonState = iGControlState.HotPressed;
                     else
-                        if ((State == iGControlState.Hot || State == iGControlState.Pressed) &&
+                        if ((state == iGControlState.Hot || state == iGControlState.Pressed) &&
                             (mouseData.ControlUnderMouse == iGControl.ComboButton || (!otherControlActive && mouseData.ControlUnderMouse == iGControl.None && (hot || selected))))
-                            cbs = iGControlState.Hot;
+                            buttonState = iGControlState.Hot;
                         else
-                            cbs = iGControlState.Normal;
+                            buttonState = iGControlState.Normal;
 
-            iGCustomDrawComboButtonEventArgs e = new iGCustomDrawComboButtonEventArgs(X, Y - 1, G, Bounds, cbs);
+            iGCustomDrawComboButtonEventArgs e = new iGCustomDrawComboButtonEventArgs(rowIndex, colIndex - 1, g, bounds, buttonState);
             OnCustomDrawComboButton(e);
             if (e.DoDefault)
                 if (ControlPaint != null && (ControlPaint.SupportedFunctions & iGControlPaintFunctions.ComboButton) == iGControlPaintFunctions.ComboButton)
-                    ControlPaint.DrawComboButton(G, Bounds.X, Bounds.Y, Bounds.Width, Bounds.Height, cbs);
+                    ControlPaint.DrawComboButton(g, bounds.X, bounds.Y, bounds.Width, bounds.Height, buttonState);
                 else
-					cpa.DrawComboButton(G, Bounds.X, Bounds.Y, Bounds.Width, Bounds.Height, cbs);
+					painter.DrawComboButton(g, bounds.X, bounds.Y, bounds.Width, bounds.Height, buttonState);
         }
 
         /// <summary>
         /// Helper function for the internal use
         /// </summary>
-        private int MeasureTextHeight(string Value, System.Drawing.Graphics G, System.Drawing.Font F, System.Drawing.StringFormat S, int Width)
+        private int MeasureTextHeight(string text, System.Drawing.Graphics g, System.Drawing.Font font, System.Drawing.StringFormat format, int width)
         {
             // Rounds a fractional height up, but an exact integer stays as it is: 15.2 gives 16
             // and 15.0 gives 15.
-            int fontHeight = (int)(F.GetHeight(G) + 0.99);
-            StringFormatFlags backupFormatFlags = S.FormatFlags;
+            int fontHeight = (int)(font.GetHeight(g) + 0.99);
+            StringFormatFlags backupFormatFlags = format.FormatFlags;
             if((backupFormatFlags & StringFormatFlags.NoWrap) != 0 && // Draw in one line
                     (backupFormatFlags & StringFormatFlags.DirectionVertical) == 0 && // Not in vertical direction
-                    Value.IndexOf('\n') < 0) // And not in multiple lines
+                    text.IndexOf('\n') < 0) // And not in multiple lines
                 return fontHeight;
 
-            System.Drawing.SizeF si = G.MeasureString(Value, F, Width, S);
-            int result = (int)Math.Ceiling(si.Height);
+            int result = (int)Math.Ceiling(g.MeasureString(text, font, width, format).Height);
 
             // Anything under one and a half lines counts as exactly one line.
             if (result < 1.5*fontHeight)
@@ -852,104 +845,104 @@ namespace EvteRio.Windows.iGridLib
         /// <summary>
         /// Helper function for the internal use
         /// </summary>
-        private int MeasureTextWidth(string Value, System.Drawing.Graphics G, System.Drawing.Font F, System.Drawing.StringFormat S, int Height)
+        private int MeasureTextWidth(string text, System.Drawing.Graphics g, System.Drawing.Font font, System.Drawing.StringFormat format, int height)
         {
-            return MeasureTextWidthWrapped(Value, G, F, S, Height, false);
+            return MeasureTextWidthWrapped(text, g, font, format, height, false);
         }
 
         /// <summary>
         /// Helper function for the internal use
         /// </summary>
-        private int MeasureTextWidthWrapped(string Value, System.Drawing.Graphics G, System.Drawing.Font F, System.Drawing.StringFormat S, int Height, bool needsPadding)
+        private int MeasureTextWidthWrapped(string text, System.Drawing.Graphics g, System.Drawing.Font font, System.Drawing.StringFormat format, int height, bool needsPadding)
         {
             // Without padding and with no spaces, the width is measured on one line, with no
             // wrapping.
-            if (!needsPadding && Value.IndexOf(' ') < 0)
-                return (int)Math.Ceiling(G.MeasureString(Value, F, int.MaxValue, S).Width);
+            if (!needsPadding && text.IndexOf(' ') < 0)
+                return (int)Math.Ceiling(g.MeasureString(text, font, int.MaxValue, format).Width);
             
-            float singleHeight = F.GetHeight(G);
-            int lines = CountChar(Value, '\n') + 1;
+            float singleHeight = font.GetHeight(g);
+            int lines = CountChar(text, '\n') + 1;
 
-            float f = G.MeasureString(Value, F, int.MaxValue, S).Width;
+            float unwrappedWidth = g.MeasureString(text, font, int.MaxValue, format).Width;
 
-            int accHeight = (int)(Height / singleHeight);
+            int fittingLines = (int)(height / singleHeight);
 
             // If no more lines fit than the text already has, or wrapping is off, extra height
-            // cannot make the text narrower, so the unwrapped width is returned. A Height below
-            // one line makes accHeight 0 and always takes this path.
-            if (accHeight <= lines || (S.FormatFlags & StringFormatFlags.NoWrap) != 0)
-                return (int)Math.Ceiling(f);
+            // cannot make the text narrower, so the unwrapped width is returned. A height below
+            // one line makes fittingLines 0 and always takes this path.
+            if (fittingLines <= lines || (format.FormatFlags & StringFormatFlags.NoWrap) != 0)
+                return (int)Math.Ceiling(unwrappedWidth);
 
             // First guess: spread the total width over the lines that fit, plus one line height of
-            // slack. For example, f 300, one line and accHeight 3 give 100 + singleHeight.
-            float fWidth = (f * lines) / accHeight;
-            float maxShown = fWidth + singleHeight;
+            // slack. For example, unwrappedWidth 300, one line and fittingLines 3 give 100 + singleHeight.
+            float lineWidth = (unwrappedWidth * lines) / fittingLines;
+            float maxShown = lineWidth + singleHeight;
 
-            System.Drawing.SizeF sa = G.MeasureString(Value, F, (int)Math.Floor(maxShown), S);
+            System.Drawing.SizeF size = g.MeasureString(text, font, (int)Math.Floor(maxShown), format);
             int count = 0;
 
             // Snap down to whole lines only when the remainder is under half a line, so a slight
             // overshoot is not read as an extra wrapped line.
-            if (sa.Height % singleHeight < singleHeight / 2)
-                sa.Height = singleHeight * ((int)(sa.Height / singleHeight));
+            if (size.Height % singleHeight < singleHeight / 2)
+                size.Height = singleHeight * ((int)(size.Height / singleHeight));
             
-            float lastHeight = sa.Height;
+            float lastHeight = size.Height;
             
-            // Keep widening until the wrapped text fits Height, with 0.999 px of slack. Once the
+            // Keep widening until the wrapped text fits height, with 0.999 px of slack. Once the
             // measured height has stayed the same for six passes, the loop stops and returns the
             // width it has, even if the text still overflows.
-            while (sa.Height - Height > 0.999)
+            while (size.Height - height > 0.999)
             {
                 if (count > 5)
                     break;
 
-                if (lastHeight == sa.Height)
+                if (lastHeight == size.Height)
                     ++count;
                 else
                 {
                     count = 0;
-                    lastHeight = sa.Height;
+                    lastHeight = size.Height;
                 }
 
                 // Widen by the overflow measured in lines plus one extra line. With singleHeight
                 // 16 and an overflow of 20 px, maxShown grows by 16 * (1.25 + 1) = 36 px.
-                maxShown += singleHeight * ((sa.Height - Height) / singleHeight + 1f);
-                sa = G.MeasureString(Value, F, (int)Math.Floor(maxShown), S);
+                maxShown += singleHeight * ((size.Height - height) / singleHeight + 1f);
+                size = g.MeasureString(text, font, (int)Math.Floor(maxShown), format);
             }
                     
-            return (int)Math.Ceiling(sa.Width);
+            return (int)Math.Ceiling(size.Width);
         }
         
         /// <summary>
         /// Helper method for the MeasureTextWidthWrapped used for the internal purposes
         /// </summary>
-        private int CountChar(string Value, char Char)
+        private int CountChar(string text, char c)
         {
             int i = 0;
-            int res = 0;
+            int count = 0;
             
             // The loop's ++i steps past each match, so every occurrence is counted once. An empty
             // string gives 0.
-            for (int length = Value.Length; i < length; ++i)
+            for (int length = text.Length; i < length; ++i)
             {
-                i = Value.IndexOf(Char, i);
+                i = text.IndexOf(c, i);
                 if (i < 0)
                     break;
                 else
-                    ++res;
+                    ++count;
             }
             
-            return res;
+            return count;
         }
 
-        internal System.Drawing.Color GetCellBackColor(int Row, int Col, bool isFixedCell, iGStyleBase MainStyle, iGStyleBase RowMainStyle, iGStyleBase ColMainStyle, iGControlState state, bool isAlternate, bool isNotAlternate, bool isCurrent, bool isSelected)
+        internal System.Drawing.Color GetCellBackColor(int rowIndex, int colIndex, bool isFixedCell, iGStyleBase cellStyle, iGStyleBase rowStyle, iGStyleBase colStyle, iGControlState state, bool isAlternate, bool isNotAlternate, bool isCurrent, bool isSelected)
         {
             System.Drawing.Color foreColor;
             System.Drawing.Color backColor;
             System.Drawing.Font font;
 
             // All three values are resolved, but only the back color is returned.
-            ResolveCellStyle(Row, Col, isFixedCell, MainStyle, RowMainStyle, ColMainStyle, state, isAlternate, isNotAlternate, isCurrent, isSelected, out backColor, out foreColor, out font);
+            ResolveCellStyle(rowIndex, colIndex, isFixedCell, cellStyle, rowStyle, colStyle, state, isAlternate, isNotAlternate, isCurrent, isSelected, out backColor, out foreColor, out font);
 
             return backColor;
         }
