@@ -9,33 +9,33 @@ namespace EvteRio.Windows.iGridLib {
         /// Returns the first and last visible index whose area is neither Hidden nor Disabled and
         /// that is Active or flagged. Both stay -1 when none qualify.
         /// </summary>
-        private void GetVisibleRowRange(out int colIndexFirst, out int colIndexLast) {
-            colIndexFirst = -1;
-            colIndexLast = -1;
-            bool l = HasTreeColumnActive();
+        private void GetVisibleRowRange(out int firstDisplayIndex, out int lastDisplayIndex) {
+            firstDisplayIndex = -1;
+            lastDisplayIndex = -1;
+            bool treeActive = HasTreeColumnActive();
             for (int i = 0; i < VisibleRowCount; i++) {
-                CellKind c = GetHitArea(i, l);
-                if (c == CellKind.Hidden || c == CellKind.Disabled) {
+                CellKind kind = GetHitArea(i, treeActive);
+                if (kind == CellKind.Hidden || kind == CellKind.Disabled) {
                     continue;
                 }
-                if (columns[RowIndexes[i]].AllowSelection || c == CellKind.Active) {
-                    if (colIndexFirst < 0) {
-                        colIndexFirst = i;
+                if (columns[RowIndexes[i]].AllowSelection || kind == CellKind.Active) {
+                    if (firstDisplayIndex < 0) {
+                        firstDisplayIndex = i;
                     }
-                    colIndexLast = i;
+                    lastDisplayIndex = i;
                 }
             }
         }
         /// <summary>
         /// Puts the pair in ascending order: (7, 3) gives 3 and 7. Equal values pass through.
         /// </summary>
-        private void OrderBounds(int row1, int row2, out int resRow1, out int resRow2) {
-            if (row1 > row2) {
-                resRow2 = row1;
-                resRow1 = row2;
+        private void OrderBounds(int value1, int value2, out int lower, out int upper) {
+            if (value1 > value2) {
+                upper = value1;
+                lower = value2;
             } else {
-                resRow2 = row2;
-                resRow1 = row1;
+                upper = value2;
+                lower = value1;
             }
         }
         private bool CanLayout() {
@@ -48,9 +48,9 @@ namespace EvteRio.Windows.iGridLib {
         /// Paints one band per level, each columnWidth wide, from x rightward or from the right
         /// edge when flipped. The graphics clip is restored before returning.
         /// </summary>
-        private void DrawTreeColumnBands(System.Drawing.Graphics graphics, int rowIndex, int levelCount, int firstBottomLevel, bool printing, bool skipBackColor, bool skipSelectionColor, bool clipToVisible, bool drawBorders, int x, int width, int y, int height, int visibleHeight, iGCellStyle style, bool fillSelection, bool rowSelected, System.Drawing.SolidBrush[] levelBrushes, int colIndex, bool bottomFlag1, bool bottomFlag2, bool bottomFlag3, bool bottomFlag4, bool bottomFlag5, bool drawLines, System.Drawing.Pen linePen, int lineOffset, int lineExtension, bool isFlipped, System.Collections.Generic.List<iGTreeBranchState> branchStates, bool backColorFlag1, bool backColorFlag2) {
-            System.Drawing.Region region2Restore = null;
-            System.Drawing.Region region = null;
+        private void DrawTreeColumnBands(System.Drawing.Graphics graphics, int rowIndex, int levelCount, int firstBottomLevel, bool isGroup, bool skipBackColor, bool skipSelectionColor, bool clipToVisible, bool startsFrozen, int x, int width, int y, int height, int visibleHeight, iGCellStyle style, bool fillSelection, bool focused, System.Drawing.SolidBrush[] levelBrushes, int lastFrozenRow, bool hasFrozenRowLine, bool hasHorzLines, bool hasFocusLine, bool hasVertLines, bool pendingRedraw, bool drawLines, System.Drawing.Pen linePen, int lineOffset, int lineExtension, bool isFlipped, System.Collections.Generic.List<iGTreeBranchState> branchStates, bool backColorFlag1, bool backColorFlag2) {
+            System.Drawing.Region savedClip = null;
+            System.Drawing.Region bandClip = null;
             // Clipping is needed only when the bands overflow: 3 levels of 16 need 48, so width 40
             // is clipped to x..x+40 over the full control height. A zero or negative width draws
             // nothing.
@@ -59,168 +59,168 @@ namespace EvteRio.Windows.iGridLib {
                     return;
                 }
                 // The clip read here is kept to be restored and disposed at the end.
-                region2Restore = graphics.Clip;
-                region = region2Restore.Clone();
-                region.Intersect(new System.Drawing.Rectangle(x, 0, width, Height));
-                graphics.Clip = region;
+                savedClip = graphics.Clip;
+                bandClip = savedClip.Clone();
+                bandClip.Intersect(new System.Drawing.Rectangle(x, 0, width, Height));
+                graphics.Clip = bandClip;
             }
-            int w;
+            int lineSpace;
             // The branch pen width is kept free inside each band for the separator line. The fill
-            // is columnWidth - w wide and shifted by w when flipped.
+            // is columnWidth - lineSpace wide and shifted by lineSpace when flipped.
             if (drawLines) {
-                w = TreeBranchPen.Width;
+                lineSpace = TreeBranchPen.Width;
             } else {
-                w = 0;
+                lineSpace = 0;
             }
-            bool mm;
-            // Clipping to the visible height is disabled when printing or drawing borders. ee is
-            // subtracted from band height only for levels at or past firstBottomLevel, and only
-            // when mm is set.
-            int ee = GetHorzLineWidth(rowIndex, colIndex, printing, bottomFlag1, bottomFlag2, bottomFlag3, bottomFlag4, printing || drawBorders ? false : clipToVisible, out mm);
-            System.Drawing.Size sgs = GetTreeButtonFullSize();
-            int yy = 0;
-            System.Drawing.Color c = GetSelectionBackColor(rowSelected);
+            bool horzLineInside;
+            // Clipping to the visible height is disabled when isGroup or startsFrozen is set.
+            // horzLineWidth is subtracted from band height only for levels at or past
+            // firstBottomLevel, and only when horzLineInside is set.
+            int horzLineWidth = GetHorzLineWidth(rowIndex, lastFrozenRow, isGroup, hasFrozenRowLine, hasHorzLines, hasFocusLine, hasVertLines, isGroup || startsFrozen ? false : clipToVisible, out horzLineInside);
+            System.Drawing.Size treeButtonSize = GetTreeButtonFullSize();
+            int levelOffset = 0;
+            System.Drawing.Color selectionColor = GetSelectionBackColor(focused);
             for (int i = 0; i < levelCount; i++) {
-                int xt;
+                int bandX;
                 if (isFlipped) {
-                    // yy is the horizontal offset of the level: with columnWidth 16, level 2
-                    // starts at x + 32, or flipped at x + width - 48.
-                    xt = x + width - yy - columnWidth;
+                    // levelOffset is the horizontal offset of the level: with columnWidth 16,
+                    // level 2 starts at x + 32, or flipped at x + width - 48.
+                    bandX = x + width - levelOffset - columnWidth;
                 } else {
-                    xt = x + yy;
+                    bandX = x + levelOffset;
                 }
-                int bxt = xt;
+                int fillX = bandX;
                 if (isFlipped) {
-                    bxt = bxt + w;
+                    fillX = fillX + lineSpace;
                 }
-                int wtt = columnWidth - w;
-                bool draw;
-                int ht;
-                if (!printing && !drawBorders && clipToVisible != false) {
-                    ht = System.Math.Min(visibleHeight, height);
+                int fillWidth = columnWidth - lineSpace;
+                bool drawSeparator;
+                int bandHeight;
+                if (!isGroup && !startsFrozen && clipToVisible != false) {
+                    bandHeight = System.Math.Min(visibleHeight, height);
                 } else {
-                    ht = height;
+                    bandHeight = height;
                 }
                 if (firstBottomLevel <= i) {
-                    if (mm) {
-                        ht = ht - ee;
+                    if (horzLineInside) {
+                        bandHeight = bandHeight - horzLineWidth;
                     }
                 }
-                System.Drawing.SolidBrush br;
-                System.Drawing.Brush b;
-                if (DrawLevelIndentPart(rowIndex, i, graphics, new System.Drawing.Rectangle(xt, y, columnWidth, ht))) {
+                System.Drawing.SolidBrush backBrush;
+                System.Drawing.Brush selectionBrush;
+                if (DrawLevelIndentPart(rowIndex, i, graphics, new System.Drawing.Rectangle(bandX, y, columnWidth, bandHeight))) {
                     // A cached brush for this level takes precedence. An empty color skips the
                     // fill but still draws the separator line. Without a cached brush, the cell
                     // back color and selection fill the full band and no separator is drawn.
                     if (i < levelBrushes.Length && levelBrushes[i] != null) {
                         if (!levelBrushes[i].Color.IsEmpty) {
-                            graphics.FillRectangle(levelBrushes[i], bxt, y, wtt, ht);
+                            graphics.FillRectangle(levelBrushes[i], fillX, y, fillWidth, bandHeight);
                         }
-                        draw = true;
+                        drawSeparator = true;
                     } else {
                         if (colorizeRowLevelIndentEnabled || !skipBackColor) {
-                            System.Drawing.Color cl = ResolveCellBackColor(rowIndex, false, null, style, null, iGControlState.Normal, backColorFlag1, backColorFlag2);
-                            if (!cl.IsEmpty) {
-                                br = new System.Drawing.SolidBrush(cl);
+                            System.Drawing.Color backColor = ResolveCellBackColor(rowIndex, false, null, style, null, iGControlState.Normal, backColorFlag1, backColorFlag2);
+                            if (!backColor.IsEmpty) {
+                                backBrush = new System.Drawing.SolidBrush(backColor);
                                 try {
-                                    graphics.FillRectangle(br, xt, y, columnWidth, ht);
+                                    graphics.FillRectangle(backBrush, bandX, y, columnWidth, bandHeight);
                                 } finally {
-                                    if (br != null) {
-                                        ((System.IDisposable)br).Dispose();
+                                    if (backBrush != null) {
+                                        backBrush.Dispose();
                                     }
                                 }
                             }
                         }
                         if (colorizeRowLevelIndentEnabled || !skipSelectionColor) {
                             if (fillSelection) {
-                                b = new System.Drawing.SolidBrush(c);
+                                selectionBrush = new System.Drawing.SolidBrush(selectionColor);
                                 try {
-                                    graphics.FillRectangle(b, xt, y, columnWidth, ht);
+                                    graphics.FillRectangle(selectionBrush, bandX, y, columnWidth, bandHeight);
                                 } finally {
-                                    if (b != null) {
-                                        ((System.IDisposable)b).Dispose();
+                                    if (selectionBrush != null) {
+                                        selectionBrush.Dispose();
                                     }
                                 }
                             }
                         }
-                        draw = false;
+                        drawSeparator = false;
                     }
                 } else {
-                    draw = false;
+                    drawSeparator = false;
                 }
                 if (drawLines) {
-                    if (draw) {
+                    if (drawSeparator) {
                         if (isFlipped) {
-                            graphics.DrawLine(linePen, bxt - lineOffset, y, bxt - lineOffset, y + height + lineExtension);
+                            graphics.DrawLine(linePen, fillX - lineOffset, y, fillX - lineOffset, y + height + lineExtension);
                         } else {
-                            graphics.DrawLine(linePen, bxt + columnWidth - lineOffset, y, bxt + columnWidth - lineOffset, y + height + lineExtension);
+                            graphics.DrawLine(linePen, fillX + columnWidth - lineOffset, y, fillX + columnWidth - lineOffset, y + height + lineExtension);
                         }
                     }
                 }
-                int ax, axx, awidth;
+                int buttonX, buttonWidth, lineX;
                 // branchStates is indexed by level, so when not null it must hold at least
                 // levelCount entries. Full draws a line through the tree button's center position
                 // for the full or visible height.
                 if (branchStates != null && branchStates[i] == iGTreeBranchState.Full) {
-                    GetTreeStateX(sgs.Width, xt, columnWidth, isFlipped, out ax, out axx);
-                    awidth = ax + axx / 2;
-                    int ay;
-                    if (!printing && !drawBorders && clipToVisible != false) {
-                        ay = y + System.Math.Min(visibleHeight, height);
+                    GetTreeStateX(treeButtonSize.Width, bandX, columnWidth, isFlipped, out buttonX, out buttonWidth);
+                    lineX = buttonX + buttonWidth / 2;
+                    int lineBottom;
+                    if (!isGroup && !startsFrozen && clipToVisible != false) {
+                        lineBottom = y + System.Math.Min(visibleHeight, height);
                     } else {
-                        ay = y + height;
+                        lineBottom = y + height;
                     }
-                    DrawTreeLine(graphics, awidth, y, awidth, ay);
+                    DrawTreeLine(graphics, lineX, y, lineX, lineBottom);
                 }
-                yy += columnWidth;
+                levelOffset += columnWidth;
             }
-            if (region2Restore != null) {
-                graphics.Clip = region2Restore;
-                region.Dispose();
-                region2Restore.Dispose();
+            if (savedClip != null) {
+                graphics.Clip = savedClip;
+                bandClip.Dispose();
+                savedClip.Dispose();
             }
         }
         /// <summary>
         /// The array is grown so index level exists: length 2 and level 4 request 3 more slots. The
         /// previous brush in that slot is disposed before being replaced.
         /// </summary>
-        private void UpdateBrushCache(int rowIndex, int colIndex, int level, ref System.Drawing.SolidBrush[] b) {
-            System.Drawing.Color c = GetCellBackColor(rowIndex, colIndex, false, GetCell(rowIndex, colIndex).Style, GetRowData(rowIndex).Style, GetColumnInfo(colIndex).CellStyle, iGControlState.Normal, false, false, false, false);
-            if (b.Length < level + 1) {
-                b = (System.Drawing.SolidBrush[])ArrayResizer.InsertRange(b, typeof(System.Drawing.SolidBrush), b.Length, level - b.Length + 1, b.Length, true);
+        private void UpdateBrushCache(int rowIndex, int colIndex, int level, ref System.Drawing.SolidBrush[] brushes) {
+            System.Drawing.Color backColor = GetCellBackColor(rowIndex, colIndex, false, GetCell(rowIndex, colIndex).Style, GetRowData(rowIndex).Style, GetColumnInfo(colIndex).CellStyle, iGControlState.Normal, false, false, false, false);
+            if (brushes.Length < level + 1) {
+                brushes = (System.Drawing.SolidBrush[])ArrayResizer.InsertRange(brushes, typeof(System.Drawing.SolidBrush), brushes.Length, level - brushes.Length + 1, brushes.Length, true);
             }
-            if (b[level] != null) {
-                b[level].Dispose();
+            if (brushes[level] != null) {
+                brushes[level].Dispose();
             }
-            b[level] = new System.Drawing.SolidBrush(c);
+            brushes[level] = new System.Drawing.SolidBrush(backColor);
         }
         /// <summary>
         /// Walks upward from the row above rowIndex while the level keeps falling. Each auto group
         /// row with a lower level refreshes the brush for that level, and the walk stops at level
-        /// 0. A zero indent does nothing.
+        /// 0. Level 0 does nothing.
         /// </summary>
-        private void UpdateGroupIndent(int rowIndex, bool transparentBack, int treeBranchIndent, ref System.Drawing.SolidBrush[] brushes, ref int color_col_sort_grp) {
-            if (treeBranchIndent == 0) return;
+        private void UpdateGroupIndent(int rowIndex, bool isAutoGroup, int level, ref System.Drawing.SolidBrush[] brushes, ref int lastBrushLevel) {
+            if (level == 0) return;
             int colIndex = GetLastFrozenColumn();
             bool firstSortRow = false;
             for (int i = rowIndex - 1; i >= 0; i--) {
-                RowInfo rr = GetRowData(i);
-                if (rr.Type == iGRowType.AutoGroupRow) {
-                    if (rr.Level < treeBranchIndent) {
+                RowInfo rowInfo = GetRowData(i);
+                if (rowInfo.Type == iGRowType.AutoGroupRow) {
+                    if (rowInfo.Level < level) {
                         if (!firstSortRow) {
-                            // Only the nearest qualifying group row sets color_col_sort_grp, and
-                            // only when the back color is not transparent.
-                            if (!transparentBack) color_col_sort_grp = rr.Level;
+                            // Only the nearest qualifying group row sets lastBrushLevel, and
+                            // only when the row at rowIndex is not itself an auto group row.
+                            if (!isAutoGroup) lastBrushLevel = rowInfo.Level;
                             firstSortRow = true;
                         }
-                        treeBranchIndent = rr.Level;
-                        UpdateBrushCache(i, colIndex, treeBranchIndent, ref brushes);
-                        if (treeBranchIndent == 0) return;
+                        level = rowInfo.Level;
+                        UpdateBrushCache(i, colIndex, level, ref brushes);
+                        if (level == 0) return;
                     }
                 } else {
-                    if (rr.Level < treeBranchIndent) {
-                        treeBranchIndent = rr.Level;
-                        if (treeBranchIndent == 0) return;
+                    if (rowInfo.Level < level) {
+                        level = rowInfo.Level;
+                        if (level == 0) return;
                     }
                 }
             }
@@ -234,17 +234,17 @@ namespace EvteRio.Windows.iGridLib {
             return baseX - (x - ApplyScrollOffset(x, isFlipped));
         }
         private int GetLastVisibleRow() {
-            int c = FindLastVisibleRowIndex();
-            if (c >= 0) return RowIndexes[c];
+            int displayIndex = FindLastVisibleRowIndex();
+            if (displayIndex >= 0) return RowIndexes[displayIndex];
             else return -1;
         }
         /// <summary>
         /// Returns the visible index, not the RowIndexes entry. -1 means none.
         /// </summary>
         private int FindLastVisibleRowIndex() {
-            for (int c = VisibleRowCount - 1; c >= 0; c--) {
-                int tabFirst = GetNextColumn(c);
-                if (UpdateColumnAutoHeight(RowIndexes[tabFirst])) return tabFirst;
+            for (int i = VisibleRowCount - 1; i >= 0; i--) {
+                int colOrder = GetNextColumn(i);
+                if (UpdateColumnAutoHeight(RowIndexes[colOrder])) return colOrder;
             }
             return -1;
         }
@@ -256,8 +256,8 @@ namespace EvteRio.Windows.iGridLib {
             // returns -1 when no row passes.
             if (startIndex == -1) startIndex = rowCount - 1;
             for (int i = startIndex; i >= endIndex; i--) {
-                RowInfo rr = GetRowData(i);
-                if (AndFlags(rr.Visible, rr.TreeVisible)) return i;
+                RowInfo rowInfo = GetRowData(i);
+                if (AndFlags(rowInfo.Visible, rowInfo.TreeVisible)) return i;
             }
             return -1;
         }
@@ -266,13 +266,13 @@ namespace EvteRio.Windows.iGridLib {
         /// frozen row and x + 32 otherwise.
         /// </summary>
         private int OffsetForBranch(bool fallback, int colIndex, int x, int rowIndex, int frozenLevels, int levelCount) {
-            bool mm;
+            bool isTreeCol;
             if (GetActualUseShowCols()) {
-                mm = IsKeyCol(colIndex);
+                isTreeCol = IsKeyCol(colIndex);
             } else {
-                mm = fallback;
+                isTreeCol = fallback;
             }
-            if (mm) {
+            if (isTreeCol) {
                 if (rowIndex < FrozenRowCount) {
                     return x + (levelCount * columnWidth);
                 }
@@ -300,16 +300,16 @@ namespace EvteRio.Windows.iGridLib {
         }
         private int FindLastVisibleFrozenColumn() {
             // Only visible indexes below both frozenColumnCount and VisibleRowCount are checked.
-            for (int c = System.Math.Min(frozenColumnCount, VisibleRowCount) - 1; c >= 0; c--) {
-                int cl = RowIndexes[c];
-                if (UpdateColumnAutoHeight(cl)) return c;
+            for (int order = System.Math.Min(frozenColumnCount, VisibleRowCount) - 1; order >= 0; order--) {
+                int colIndex = RowIndexes[order];
+                if (UpdateColumnAutoHeight(colIndex)) return order;
             }
             return -1;
         }
         private int FindLastVisibleFrozenRow() {
-            for (int r = System.Math.Min(FrozenRowCount, rowCount) - 1; r >= 0; r--) {
-                RowInfo rr = GetRowData(r);
-                if (AndFlags(rr.Visible, rr.TreeVisible)) { return r; }
+            for (int rowIndex = System.Math.Min(FrozenRowCount, rowCount) - 1; rowIndex >= 0; rowIndex--) {
+                RowInfo rowInfo = GetRowData(rowIndex);
+                if (AndFlags(rowInfo.Visible, rowInfo.TreeVisible)) { return rowIndex; }
             }
             return -1;
         }
@@ -321,9 +321,9 @@ namespace EvteRio.Windows.iGridLib {
             if (isFlipped) return Width - GetBorderWidth() - rowHeader.GetWidth();
             return GetBorderWidth() + rowHeader.GetWidth();
         }
-        private int AddIfRightToLeft(bool isFlipped, int xRightmostPixOfMostLeftCCI, int txtMargin) {
-            if (isFlipped) return xRightmostPixOfMostLeftCCI + txtMargin;
-            return xRightmostPixOfMostLeftCCI;
+        private int AddIfRightToLeft(bool isFlipped, int x, int width) {
+            if (isFlipped) return x + width;
+            return x;
         }
         /// <summary>
         /// Not flipped, the area right of limit is kept: x 10, width 100, limit 30 gives x 30,
@@ -348,10 +348,10 @@ namespace EvteRio.Windows.iGridLib {
         /// Without horizontal layout the value is returned unchanged. Flipped adds the offset;
         /// otherwise it is subtracted.
         /// </summary>
-        private int ApplyScrollOffset(int c, bool isFlipped) {
-            if (!IsHorizontalLayout()) return c;
-            if (isFlipped) return c + ScrollOffset.GetScrollPosition();
-            return c - ScrollOffset.GetScrollPosition();
+        private int ApplyScrollOffset(int x, bool isFlipped) {
+            if (!IsHorizontalLayout()) return x;
+            if (isFlipped) return x + ScrollOffset.GetScrollPosition();
+            return x - ScrollOffset.GetScrollPosition();
         }
         /// <summary>
         /// A non-positive size or an empty color draws nothing.
@@ -388,7 +388,7 @@ namespace EvteRio.Windows.iGridLib {
         /// </summary>
         public void DrawCellContents(System.Drawing.Graphics g, int rowIndex, int colIndex, int x, int y, int width, int height, bool drawBackground, int backgroundX, int backgroundWidth, int backgroundHeight, bool isEven, bool isOdd, bool drawComboButton, bool drawEllipsisButton, bool drawTreeButton, iGTreeBranchState treeBranchState, bool forceTreeButtonExpanded, bool plainCheckBox, bool adjustForPrinter) {
             // Callers pass a column index one lower than the internal one. It is shifted before
-            // validation, and the custom-draw event args convert it back with c - 1.
+            // validation, and the custom-draw event args convert it back with colIndex - 1.
             colIndex += 1;
             if (g == null) {
                 throw new System.ArgumentNullException("g");
@@ -399,62 +399,62 @@ namespace EvteRio.Windows.iGridLib {
                 if (backgroundWidth < 0) throw new System.ArgumentOutOfRangeException("The background width cannot be less than zero.");
                 if (backgroundHeight < 0) throw new System.ArgumentOutOfRangeException("The background height cannot be less than zero.");
             }
-            Cell c = GetCell(rowIndex, colIndex);
-            iGCellStyle s = GetColumn(colIndex).CellStyle;
-            RowInfo rr = GetRowData(rowIndex);
+            Cell cell = GetCell(rowIndex, colIndex);
+            iGCellStyle colStyle = GetColumn(colIndex).CellStyle;
+            RowInfo rowInfo = GetRowData(rowIndex);
             // The visual-style setting is saved, turned off for printer output, and restored in
             // finally.
-            bool forceCanUseVisualStyle = PaintProvider.GetSystemStyles();
+            bool savedSystemStyles = PaintProvider.GetSystemStyles();
             if (adjustForPrinter) PaintProvider.SetSystemStyles(false);
-            IiGControlPaint cp = PaintProvider.GetControlPaint();
+            IiGControlPaint defaultPaint = PaintProvider.GetControlPaint();
             System.Drawing.Size treeButtonSize;
             if (ControlPaint != null && (ControlPaint.SupportedFunctions & iGControlPaintFunctions.TreeButton) == iGControlPaintFunctions.TreeButton) {
                 treeButtonSize = ControlPaint.GetTreeButtonSize();
             } else {
-                treeButtonSize = cp.GetTreeButtonSize();
+                treeButtonSize = defaultPaint.GetTreeButtonSize();
             }
             int treeButtonWidth = GetTreeButtonSpace(treeButtonSize);
-            iGTreeButtonState tState;
-            bool killTree = GetActualUseShowCols() ? IsKeyCol(colIndex) : IsScrollableCol(GetColumnOrder(colIndex));
-            // Tree buttons appear on group rows, or, for column 1 and above, where killTree is
+            iGTreeButtonState treeButtonState;
+            bool isTreeCol = GetActualUseShowCols() ? IsKeyCol(colIndex) : IsScrollableCol(GetColumnOrder(colIndex));
+            // Tree buttons appear on group rows, or, for column 1 and above, where isTreeCol is
             // true.
-            if (drawTreeButton && (rr.Type == iGRowType.AutoGroupRow || rr.Type == iGRowType.ManualGroupRow || (colIndex >= 1 && killTree != false))) {
-                tState = rr.TreeButton;
+            if (drawTreeButton && (rowInfo.Type == iGRowType.AutoGroupRow || rowInfo.Type == iGRowType.ManualGroupRow || (colIndex >= 1 && isTreeCol != false))) {
+                treeButtonState = rowInfo.TreeButton;
             } else {
-                tState = iGTreeButtonState.Absent;
+                treeButtonState = iGTreeButtonState.Absent;
             }
             Printing = adjustForPrinter;
             using (System.Drawing.Graphics controlGraphics = this.CreateGraphics())
                 dpiY = controlGraphics.DpiY;
-            bool enabled = (PrintEnabled ?? Enabled) && PickEnabled(c.Style, rr.Style, s);
+            bool enabled = (PrintEnabled ?? Enabled) && PickEnabled(cell.Style, rowInfo.Style, colStyle);
             iGControlState state = enabled ? iGControlState.Normal : iGControlState.Disabled;
-            System.Drawing.Color back_col, fore_col;
+            System.Drawing.Color backColor, foreColor;
             System.Drawing.Font font;
-            ResolveCellStyle(rowIndex, colIndex, false, c.Style, rr.Style, s, state, isEven, isOdd, false, false, out back_col, out fore_col, out font);
+            ResolveCellStyle(rowIndex, colIndex, false, cell.Style, rowInfo.Style, colStyle, state, isEven, isOdd, false, false, out backColor, out foreColor, out font);
             try {
-                // rr.g forces the expanded glyph regardless of forceTreeButtonExpanded.
-                DrawCellContent(g, rowIndex, colIndex, false, cp, x, y, width, height, backgroundX, backgroundWidth, backgroundHeight, RightToLeft == System.Windows.Forms.RightToLeft.Yes, drawBackground, c.Value, c.AuxValue, c.ImageIndex, c.Style, rr.Style, s, false, false, false, false, state, PickReadOnly(c.Style, rr.Style, s), PickSingleClickEdit(c.Style, rr.Style, s), true, rr.Type, tState, rr.Expanded ? true : forceTreeButtonExpanded, treeButtonSize, treeButtonWidth, treeBranchState, drawComboButton, drawEllipsisButton, plainCheckBox, back_col, fore_col, font);
+                // rowInfo.Expanded forces the expanded glyph regardless of forceTreeButtonExpanded.
+                DrawCellContent(g, rowIndex, colIndex, false, defaultPaint, x, y, width, height, backgroundX, backgroundWidth, backgroundHeight, RightToLeft == System.Windows.Forms.RightToLeft.Yes, drawBackground, cell.Value, cell.AuxValue, cell.ImageIndex, cell.Style, rowInfo.Style, colStyle, false, false, false, false, state, PickReadOnly(cell.Style, rowInfo.Style, colStyle), PickSingleClickEdit(cell.Style, rowInfo.Style, colStyle), true, rowInfo.Type, treeButtonState, rowInfo.Expanded ? true : forceTreeButtonExpanded, treeButtonSize, treeButtonWidth, treeBranchState, drawComboButton, drawEllipsisButton, plainCheckBox, backColor, foreColor, font);
             } finally {
                 Printing = false;
-                if (adjustForPrinter) PaintProvider.SetSystemStyles(forceCanUseVisualStyle);
+                if (adjustForPrinter) PaintProvider.SetSystemStyles(savedSystemStyles);
             }
         }
-        private void DrawCellContent(System.Drawing.Graphics g, int r, int c, bool isColHdr, IiGControlPaint controlPaint, int x, int y, int width, int height, int bgX, int bgWidth, int bgHeight, bool isFlipped, bool drawBackground, object cellValue, object cellAuxValue, int cellFlags, iGStyleBase cellQuery, iGStyleBase rowQuery, iGStyleBase colQuery, bool isCurrent, bool isShadowed, bool isSelected, bool isRowSelected, iGControlState state, bool readOnly, bool singleClickEdit, bool hasFocus, iGRowType rowType, iGTreeButtonState treeButtonState, bool forceTreeButtonExpanded, System.Drawing.Size treeSignSize, int treeButtonWidth, iGTreeBranchState treeBranchState, bool drawComboButton, bool drawEllipsisButton, bool plainCheckBox, System.Drawing.Color backColor, System.Drawing.Color foreColor, System.Drawing.Font font) {
+        private void DrawCellContent(System.Drawing.Graphics g, int rowIndex, int colIndex, bool isColHdr, IiGControlPaint controlPaint, int x, int y, int width, int height, int bgX, int bgWidth, int bgHeight, bool isFlipped, bool drawBackground, object cellValue, object cellAuxValue, int cellFlags, iGStyleBase cellQuery, iGStyleBase rowQuery, iGStyleBase colQuery, bool isCurrent, bool isShadowed, bool isSelected, bool isRowSelected, iGControlState state, bool readOnly, bool singleClickEdit, bool hasFocus, iGRowType rowType, iGTreeButtonState treeButtonState, bool forceTreeButtonExpanded, System.Drawing.Size treeSignSize, int treeButtonWidth, iGTreeBranchState treeBranchState, bool drawComboButton, bool drawEllipsisButton, bool plainCheckBox, System.Drawing.Color backColor, System.Drawing.Color foreColor, System.Drawing.Font font) {
             // A zero or negative background size returns before anything is drawn, including
             // content and hatching, even when width and height are positive.
             if (bgWidth <= 0 || bgHeight <= 0) return;
-            int xx;
+            int bgLeft;
             // int.MinValue means no explicit background X. The background then starts at the
             // cell's left edge, or is right-aligned when flipped: x 100, width 80, bgWidth 60
             // flipped gives 120.
             if (bgX == int.MinValue) {
                 if (isFlipped) {
-                    xx = x + (width - bgWidth);
+                    bgLeft = x + (width - bgWidth);
                 } else {
-                    xx = x;
+                    bgLeft = x;
                 }
             } else {
-                xx = bgX;
+                bgLeft = bgX;
             }
             System.Drawing.Color selColor;
             if (hasFocus) {
@@ -466,18 +466,18 @@ namespace EvteRio.Windows.iGridLib {
             SortMode drawType = PickDrawType(cellQuery, rowQuery, colQuery);
             CellDrawFlags drawFlags = PickDrawTypeFlags(cellQuery, rowQuery, colQuery);
             CellStyleResult styleResult = PickDrawFlags(cellQuery, rowQuery, colQuery);
-            iGCustomDrawFlags cust = PickCustomDrawFlags(cellQuery, rowQuery, colQuery);
+            iGCustomDrawFlags customDrawFlags = PickCustomDrawFlags(cellQuery, rowQuery, colQuery);
             if (drawBackground) {
-                if ((cust & iGCustomDrawFlags.Background) != 0) {
+                if ((customDrawFlags & iGCustomDrawFlags.Background) != 0) {
                     if (isColHdr) {
-                        iGCustomDrawColHdrEventArgs chc = new iGCustomDrawColHdrEventArgs(r, c - 1, g, new System.Drawing.Rectangle(xx, y, bgWidth, bgHeight), state);
-                        OnCustomDrawColHdrBackground(chc);
+                        iGCustomDrawColHdrEventArgs e = new iGCustomDrawColHdrEventArgs(rowIndex, colIndex - 1, g, new System.Drawing.Rectangle(bgLeft, y, bgWidth, bgHeight), state);
+                        OnCustomDrawColHdrBackground(e);
                     } else {
-                        iGCustomDrawCellEventArgs ce = new iGCustomDrawCellEventArgs(r, c - 1, g, new System.Drawing.Rectangle(xx, y, bgWidth, bgHeight), state, isSelected, isRowSelected);
-                        OnCustomDrawCellBackground(ce);
+                        iGCustomDrawCellEventArgs e = new iGCustomDrawCellEventArgs(rowIndex, colIndex - 1, g, new System.Drawing.Rectangle(bgLeft, y, bgWidth, bgHeight), state, isSelected, isRowSelected);
+                        OnCustomDrawCellBackground(e);
                     }
                 } else {
-                    FillRectIfVisible(g, xx, y, bgWidth, bgHeight, backColor);
+                    FillRectIfVisible(g, bgLeft, y, bgWidth, bgHeight, backColor);
                 }
             }
             if (width > 0 && height > 0) {
@@ -490,23 +490,23 @@ namespace EvteRio.Windows.iGridLib {
                 int limitFirst = x;
                 int limitLength = width;
                 bool showButtons = isCurrent || forceTreeButtons;
-                IiGDropDownControl lt = ResolveDropDownControl(r, c, isColHdr, cellQuery, rowQuery, colQuery, false);
-                System.Drawing.Rectangle tsign = System.Drawing.Rectangle.Empty;
+                IiGDropDownControl dropDownControl = ResolveDropDownControl(rowIndex, colIndex, isColHdr, cellQuery, rowQuery, colQuery, false);
+                System.Drawing.Rectangle treeButtonRect = System.Drawing.Rectangle.Empty;
                 if (treeButtonState == iGTreeButtonState.Visible || treeButtonState == iGTreeButtonState.Hidden) {
-                    tsign = TreeButtonRectangle(x, y, width, height, isFlipped);
+                    treeButtonRect = TreeButtonRectangle(x, y, width, height, isFlipped);
                     if (isFlipped) {
                         // When the button is wider than the cell, content starts 3 pixels past the
                         // button and gets zero length. Otherwise, with width 100 and
                         // treeButtonWidth 15, the span becomes x + 15 with length 85.
                         if (treeButtonWidth > limitLength) {
-                            limitFirst = tsign.X + 3;
+                            limitFirst = treeButtonRect.X + 3;
                             limitLength = 0;
                         } else {
                             limitLength -= treeButtonWidth;
                         }
                     } else {
                         if (treeButtonWidth > limitLength) {
-                            limitFirst = tsign.Right + 3;
+                            limitFirst = treeButtonRect.Right + 3;
                             limitLength = 0;
                         } else {
                             limitFirst += treeButtonWidth;
@@ -533,7 +533,7 @@ namespace EvteRio.Windows.iGridLib {
                     ellipsis = System.Drawing.Rectangle.Empty;
                 }
                 System.Drawing.Rectangle combo;
-                bool showCombo = showButtons && drawComboButton != false && HasComboButton(drawType, drawFlags, lt);
+                bool showCombo = showButtons && drawComboButton != false && HasComboButton(drawType, drawFlags, dropDownControl);
                 if (showCombo) {
                     combo = GetAlignedButtonRect(limitFirst, y, limitLength, height, isFlipped);
                     if (isFlipped) {
@@ -562,63 +562,63 @@ namespace EvteRio.Windows.iGridLib {
                 // underneath. The order is row selection, cell selection, then shadow.
                 if (drawBackground) {
                     if (isRowSelected) {
-                        FillHighlightRect(g, rowSelColor, xx, y, bgWidth, bgHeight, limitFirst, limitLength, (rowSelColor.A == 255 || !((SelectedCellHighlight & iGHighlightSelCellItems.Controls) == iGHighlightSelCellItems.Controls)), (rowSelColor.A == 255 || !((SelectedCellHighlight & iGHighlightSelCellItems.Images) == iGHighlightSelCellItems.Images)), false);
+                        FillHighlightRect(g, rowSelColor, bgLeft, y, bgWidth, bgHeight, limitFirst, limitLength, (rowSelColor.A == 255 || !((SelectedCellHighlight & iGHighlightSelCellItems.Controls) == iGHighlightSelCellItems.Controls)), (rowSelColor.A == 255 || !((SelectedCellHighlight & iGHighlightSelCellItems.Images) == iGHighlightSelCellItems.Images)), false);
                     }
                     if (isSelected) {
-                        FillHighlightRect(g, selColor, xx, y, bgWidth, bgHeight, limitFirst, limitLength, (selColor.A == 255 || !((SelectedCellHighlight & iGHighlightSelCellItems.Controls) == iGHighlightSelCellItems.Controls)), (selColor.A == 255 || !((SelectedCellHighlight & iGHighlightSelCellItems.Images) == iGHighlightSelCellItems.Images)), false);
+                        FillHighlightRect(g, selColor, bgLeft, y, bgWidth, bgHeight, limitFirst, limitLength, (selColor.A == 255 || !((SelectedCellHighlight & iGHighlightSelCellItems.Controls) == iGHighlightSelCellItems.Controls)), (selColor.A == 255 || !((SelectedCellHighlight & iGHighlightSelCellItems.Images) == iGHighlightSelCellItems.Images)), false);
                     }
                     if (isShadowed) {
-                        FillHighlightRect(g, ShadowColor, xx, y, bgWidth, bgHeight, limitFirst, limitLength, (ShadowColor.A == 255 || !((SelectedCellHighlight & iGHighlightSelCellItems.Controls) == iGHighlightSelCellItems.Controls)), (ShadowColor.A == 255 || !((SelectedCellHighlight & iGHighlightSelCellItems.Images) == iGHighlightSelCellItems.Images)), false);
+                        FillHighlightRect(g, ShadowColor, bgLeft, y, bgWidth, bgHeight, limitFirst, limitLength, (ShadowColor.A == 255 || !((SelectedCellHighlight & iGHighlightSelCellItems.Controls) == iGHighlightSelCellItems.Controls)), (ShadowColor.A == 255 || !((SelectedCellHighlight & iGHighlightSelCellItems.Images) == iGHighlightSelCellItems.Images)), false);
                     }
                 }
-                int vTop, ww;
-                bool dd;
+                int lineX, stubEnd;
+                bool centerInside;
                 // Branch lines are drawn for Hidden buttons too. Only the button glyph itself
                 // depends on Visible.
                 if (treeButtonState == iGTreeButtonState.Visible || treeButtonState == iGTreeButtonState.Hidden) {
                     if (treeBranchState != iGTreeBranchState.Absent && treeBranchState != iGTreeBranchState.NotSpecified) {
                         if (isFlipped) {
-                            vTop = tsign.X + tsign.Width - treeSignSize.Width / 2 - 1;
-                            ww = tsign.X - 3;
-                            if (ww < x) ww = x;
-                            dd = vTop >= x;
+                            lineX = treeButtonRect.X + treeButtonRect.Width - treeSignSize.Width / 2 - 1;
+                            stubEnd = treeButtonRect.X - 3;
+                            if (stubEnd < x) stubEnd = x;
+                            centerInside = lineX >= x;
                         } else {
-                            // Not flipped, tsign.X 40 and a 9-pixel sign give a vertical line at
-                            // 44 and a horizontal stub ending at 52, clamped to the cell's last
-                            // pixel.
-                            vTop = tsign.X + treeSignSize.Width / 2;
-                            ww = tsign.X + treeSignSize.Width + 3;
-                            if (ww >= x + width) ww = x + width - 1;
-                            dd = vTop < (x + width);
+                            // Not flipped, treeButtonRect.X 40 and a 9-pixel sign give a vertical
+                            // line at 44 and a horizontal stub ending at 52, clamped to the cell's
+                            // last pixel.
+                            lineX = treeButtonRect.X + treeSignSize.Width / 2;
+                            stubEnd = treeButtonRect.X + treeSignSize.Width + 3;
+                            if (stubEnd >= x + width) stubEnd = x + width - 1;
+                            centerInside = lineX < (x + width);
                         }
                         // When the button's center lies outside the cell, no branch lines are
                         // drawn.
-                        if (dd) {
+                        if (centerInside) {
                             if (treeBranchState == iGTreeBranchState.Up || treeBranchState == iGTreeBranchState.Full) {
-                                DrawTreeLine(g, vTop, y, vTop, tsign.Y + tsign.Height / 2);
+                                DrawTreeLine(g, lineX, y, lineX, treeButtonRect.Y + treeButtonRect.Height / 2);
                             }
                             if (treeBranchState == iGTreeBranchState.Down || treeBranchState == iGTreeBranchState.Full) {
-                                DrawTreeLine(g, vTop, tsign.Y + tsign.Height / 2, vTop, y + height);
+                                DrawTreeLine(g, lineX, treeButtonRect.Y + treeButtonRect.Height / 2, lineX, y + height);
                             }
-                            DrawTreeLine(g, vTop, tsign.Y + tsign.Height / 2, ww, tsign.Y + tsign.Height / 2);
+                            DrawTreeLine(g, lineX, treeButtonRect.Y + treeButtonRect.Height / 2, stubEnd, treeButtonRect.Y + treeButtonRect.Height / 2);
                         }
                     }
                 }
                 if (treeButtonState == iGTreeButtonState.Visible) {
                     if (ControlPaint != null && (ControlPaint.SupportedFunctions & iGControlPaintFunctions.TreeButton) == iGControlPaintFunctions.TreeButton) {
-                        ControlPaint.DrawTreeButton(g, tsign.X, tsign.Y, tsign.Width, tsign.Height, forceTreeButtonExpanded);
+                        ControlPaint.DrawTreeButton(g, treeButtonRect.X, treeButtonRect.Y, treeButtonRect.Width, treeButtonRect.Height, forceTreeButtonExpanded);
                     } else {
-                        controlPaint.DrawTreeButton(g, tsign.X, tsign.Y, tsign.Width, tsign.Height, forceTreeButtonExpanded);
+                        controlPaint.DrawTreeButton(g, treeButtonRect.X, treeButtonRect.Y, treeButtonRect.Width, treeButtonRect.Height, forceTreeButtonExpanded);
                     }
                 }
                 if (showEllipsis) {
-                    DrawEllipsisButton(g, controlPaint, r, c, state, readOnly, singleClickEdit, ellipsis, isFlipped);
+                    DrawEllipsisButton(g, controlPaint, rowIndex, colIndex, state, readOnly, singleClickEdit, ellipsis, isFlipped);
                 }
                 if (showCombo) {
-                    DrawComboButton(g, controlPaint, r, c, isCurrent, !((drawFlags & CellDrawFlags.Underlined) == CellDrawFlags.Underlined), singleClickEdit, state, readOnly, combo);
+                    DrawComboButton(g, controlPaint, rowIndex, colIndex, isCurrent, !((drawFlags & CellDrawFlags.Underlined) == CellDrawFlags.Underlined), singleClickEdit, state, readOnly, combo);
                 }
-                bool customfore = (cust & iGCustomDrawFlags.Foreground) == iGCustomDrawFlags.Foreground;
-                if (!customfore) {
+                bool customForeground = (customDrawFlags & iGCustomDrawFlags.Foreground) == iGCustomDrawFlags.Foreground;
+                if (!customForeground) {
                     align = PickImageAlign(cellQuery, rowQuery, colQuery);
                     indent = PickContentIndent(cellQuery, rowQuery, colQuery);
                     System.Drawing.Size imgSize = System.Drawing.Size.Empty;
@@ -626,7 +626,7 @@ namespace EvteRio.Windows.iGridLib {
                     string text;
                     int imageIndex;
                     System.Windows.Forms.ImageList imageList;
-                    ResolveCellDetails(r, c, isColHdr, cellValue, cellAuxValue, cellFlags, cellQuery, rowQuery, colQuery, drawType, drawFlags, styleResult, lt, out textVisible, out text, out imageVisible, out imageIndex, out imageList);
+                    ResolveCellDetails(rowIndex, colIndex, isColHdr, cellValue, cellAuxValue, cellFlags, cellQuery, rowQuery, colQuery, drawType, drawFlags, styleResult, dropDownControl, out textVisible, out text, out imageVisible, out imageIndex, out imageList);
                     if (onlyCheck) {
                         DrawCheckBoxCell(g, controlPaint, cellValue, PickDrawTypeFlags(cellQuery, rowQuery, colQuery), state, readOnly, singleClickEdit, isCurrent, bounds.X, bounds.Y, bounds.Width, bounds.Height, align, indent, plainCheckBox, isFlipped);
                     } else {
@@ -650,35 +650,35 @@ namespace EvteRio.Windows.iGridLib {
                         bool controlsPart = (SelectedCellHighlight & iGHighlightSelCellItems.Controls) == iGHighlightSelCellItems.Controls;
                         bool imagesPart = (SelectedCellHighlight & iGHighlightSelCellItems.Images) == iGHighlightSelCellItems.Images;
                         if (isRowSelected) {
-                            FillHighlightRect(g, rowSelColor, xx, y, bgWidth, bgHeight, limitFirst, limitLength, controlsPart, imagesPart, true);
+                            FillHighlightRect(g, rowSelColor, bgLeft, y, bgWidth, bgHeight, limitFirst, limitLength, controlsPart, imagesPart, true);
                         }
                         if (isSelected) {
-                            FillHighlightRect(g, selColor, xx, y, bgWidth, bgHeight, limitFirst, limitLength, controlsPart, imagesPart, true);
+                            FillHighlightRect(g, selColor, bgLeft, y, bgWidth, bgHeight, limitFirst, limitLength, controlsPart, imagesPart, true);
                         }
                         if (isShadowed) {
-                            FillHighlightRect(g, ShadowColor, xx, y, bgWidth, bgHeight, limitFirst, limitLength, controlsPart, imagesPart, true);
+                            FillHighlightRect(g, ShadowColor, bgLeft, y, bgWidth, bgHeight, limitFirst, limitLength, controlsPart, imagesPart, true);
                         }
                     }
                     if (drawType != SortMode.Centered) {
                         if (textVisible && text != null && text.Length > 0) {
-                            iGIndent textindent = ApplyImageIndent(cellQuery, rowQuery, colQuery, imgSize, indent, align);
-                            using (System.Drawing.StringFormat sf = CreateStringFormat(r, c, isColHdr, cellQuery, rowQuery, colQuery))
-                            using (System.Drawing.SolidBrush ee = new System.Drawing.SolidBrush(foreColor)) {
-                                DrawRotatableText(g, text, font, ee, sf, limitFirst, y, limitLength, height, textindent, isFlipped);
+                            iGIndent textIndent = ApplyImageIndent(cellQuery, rowQuery, colQuery, imgSize, indent, align);
+                            using (System.Drawing.StringFormat sf = CreateStringFormat(rowIndex, colIndex, isColHdr, cellQuery, rowQuery, colQuery))
+                            using (System.Drawing.SolidBrush textBrush = new System.Drawing.SolidBrush(foreColor)) {
+                                DrawRotatableText(g, text, font, textBrush, sf, limitFirst, y, limitLength, height, textIndent, isFlipped);
                             }
                         }
                     }
                 }
                 // The custom foreground handler gets only the span left after buttons, not the
                 // full cell.
-                if (customfore) {
-                    System.Drawing.Rectangle ee = new System.Drawing.Rectangle(limitFirst, y, limitLength, height);
+                if (customForeground) {
+                    System.Drawing.Rectangle foreBounds = new System.Drawing.Rectangle(limitFirst, y, limitLength, height);
                     if (isColHdr) {
-                        iGCustomDrawColHdrEventArgs chf = new iGCustomDrawColHdrEventArgs(r, c - 1, g, ee, state);
-                        OnCustomDrawColHdrForeground(chf);
+                        iGCustomDrawColHdrEventArgs e = new iGCustomDrawColHdrEventArgs(rowIndex, colIndex - 1, g, foreBounds, state);
+                        OnCustomDrawColHdrForeground(e);
                     } else {
-                        iGCustomDrawCellEventArgs eg = new iGCustomDrawCellEventArgs(r, c - 1, g, ee, state, isSelected, isRowSelected);
-                        OnCustomDrawCellForeground(eg);
+                        iGCustomDrawCellEventArgs e = new iGCustomDrawCellEventArgs(rowIndex, colIndex - 1, g, foreBounds, state, isSelected, isRowSelected);
+                        OnCustomDrawCellForeground(e);
                     }
                 }
             }
@@ -686,7 +686,7 @@ namespace EvteRio.Windows.iGridLib {
                 if (hasFocus && ShowHatchedBackground) {
                     // With HatchAllRows set, only group rows are hatched here.
                     if (!HatchAllRows || rowType == iGRowType.AutoGroupRow || rowType == iGRowType.ManualGroupRow) {
-                        DrawHatchedRow(g, xx, y, bgWidth, bgHeight);
+                        DrawHatchedRow(g, bgLeft, y, bgWidth, bgHeight);
                     }
                 }
             }
@@ -694,8 +694,8 @@ namespace EvteRio.Windows.iGridLib {
         /// <summary>
         /// A non-empty override color wins over the base color.
         /// </summary>
-        private System.Drawing.Color GetSelectionBackColor(bool inFocusedRrow) {
-            if (inFocusedRrow) {
+        private System.Drawing.Color GetSelectionBackColor(bool hasFocus) {
+            if (hasFocus) {
                 if (SelectedBackColorOverride.IsEmpty) return SelectedBackColor;
                 return SelectedBackColorOverride;
             } else {
@@ -725,11 +725,11 @@ namespace EvteRio.Windows.iGridLib {
         }
         private void DrawHatchedRow(System.Drawing.Graphics graphics, int x, int y, int width, int height) {
             System.Drawing.Drawing2D.HatchBrush brush;
-            int yy;
+            int parity;
             // The hatch fore and back colors swap when the chosen value is odd.
-            if (useAltStripe) yy = StripeSource.GetScrollPosition() % 2;
-            else yy = ScrollOffset.GetScrollPosition() % 2;
-            if (yy == 0) {
+            if (useAltStripe) parity = StripeSource.GetScrollPosition() % 2;
+            else parity = ScrollOffset.GetScrollPosition() % 2;
+            if (parity == 0) {
                 brush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Percent50, hatchForeColor, hatchBackColor);
             } else {
                 brush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Percent50, hatchBackColor, hatchForeColor);
@@ -753,20 +753,20 @@ namespace EvteRio.Windows.iGridLib {
             limitHeight -= indent.Top + indent.Bottom;
             if (limitFirst < imagesLimitFirst || limitTop < imagesLimitTop || limitFirst + imgSize.Width > imagesLimitFirst + limitLength || limitTop + imgSize.Height > imagesLimitTop + limitHeight) {
                 System.IntPtr clipping = NativeGdi.CreateRectRgn(0, 0, 0, 0);
-                System.IntPtr st = graphics.GetHdc();
+                System.IntPtr hdc = graphics.GetHdc();
                 // GetClipRgn returns 1 when the device context already had a clip region. It is
                 // then restored afterwards; otherwise clipping is removed.
-                bool hasClipping = NativeGdi.GetClipRgn(st, clipping) == 1;
-                NativeGdi.IntersectClipRect(st, imagesLimitFirst, imagesLimitTop, imagesLimitFirst + limitLength, imagesLimitTop + limitHeight);
-                graphics.ReleaseHdc(st);
+                bool hasClipping = NativeGdi.GetClipRgn(hdc, clipping) == 1;
+                NativeGdi.IntersectClipRect(hdc, imagesLimitFirst, imagesLimitTop, imagesLimitFirst + limitLength, imagesLimitTop + limitHeight);
+                graphics.ReleaseHdc(hdc);
                 DrawListImage(graphics, limitFirst, limitTop, imgList, imageIndex, ignoreTransparentColor);
-                st = graphics.GetHdc();
+                hdc = graphics.GetHdc();
                 if (hasClipping) {
-                    NativeGdi.SelectClipRgn(st, clipping);
+                    NativeGdi.SelectClipRgn(hdc, clipping);
                 } else {
-                    NativeGdi.SelectClipRgn(st, System.IntPtr.Zero);
+                    NativeGdi.SelectClipRgn(hdc, System.IntPtr.Zero);
                 }
-                graphics.ReleaseHdc(st);
+                graphics.ReleaseHdc(hdc);
                 // The region handle created above is deleted here.
                 NativeGdi.DeleteObject(clipping);
             } else {
