@@ -12,7 +12,7 @@ namespace EvteRio.Windows.iGridLib {
             if (width <= 0 || height <= 0 || !clipRect.IntersectsWith(new System.Drawing.Rectangle(x, y, width, height)))
                 return;
             // With no rows, painting is needed only when some empty-area line flag is set.
-            if (rowCount == 0 && (int) emptyAreaLines == 0)
+            if (rowCount == 0 && emptyAreaLines == 0)
                 return;
             // Fallback painter, used when ControlPaint is null or does not support drawing tree
             // buttons.
@@ -324,11 +324,11 @@ namespace EvteRio.Windows.iGridLib {
                             else
                                 colOrder = this.GetNextColumn(visIndex);
                             // RowIndexes maps a display order to an index into columns.
-                            int col = RowIndexes[colOrder];
-                            EvteRio.Windows.iGridLib.ColumnInfo colInfo = columns[col];
+                            int colIndex = RowIndexes[colOrder];
+                            EvteRio.Windows.iGridLib.ColumnInfo colInfo = columns[colIndex];
                             bool isTreeCol;
                             if (this.IsTreeMode())
-                                isTreeCol = this.IsTreeColumn(col);
+                                isTreeCol = this.IsTreeColumn(colIndex);
                             else
                                 isTreeCol = !treeColumnPassed;
                             if (isTreeCol == true || isGroup == true)
@@ -338,7 +338,7 @@ namespace EvteRio.Windows.iGridLib {
                             if (HatchAllRows == false) {
                                 if (rowMoveListener != null) {
                                     if (rowMoveIndex >= 0)
-                                        inRowMove = (rowMoveListener.IndexOf(new EvteRio.Windows.iGridLib.iGCellNavigator(row, col), rowMoveIndex) >= 0);
+                                        inRowMove = (rowMoveListener.IndexOf(new EvteRio.Windows.iGridLib.iGCellNavigator(row, colIndex), rowMoveIndex) >= 0);
                                     else
                                         inRowMove = false;
                                 }
@@ -356,7 +356,7 @@ namespace EvteRio.Windows.iGridLib {
                             int horzLineWidth = this.GetHorzLineWidth(row, lastFrozenRow, isGroup, hasFrozenRowLine, hasHorzLines, hasFocusLine, hasVertLines, (kind == EvteRio.Windows.iGridLib.CellKind.Active), out horzLineInside);
                             bool vertLineInside;
                             int vertLineWidth = this.GetVertLineWidth(colOrder, lastFrozenCol, hasFirstColLine, hasVertLines, hasSepLine, hasHorzLines, kind, isGroup, maxHeaderCol, out vertLineInside);
-                            bool isSepCol = (col == maxHeaderRow || isGroup == true || kind == EvteRio.Windows.iGridLib.CellKind.Hidden && RowIndexes[maxHeaderCol] == maxHeaderRow);
+                            bool isSepCol = (colIndex == maxHeaderRow || isGroup == true || kind == EvteRio.Windows.iGridLib.CellKind.Hidden && RowIndexes[maxHeaderCol] == maxHeaderRow);
                             int cellLeft;
                             int cellTop;
                             int cellHeight;
@@ -387,7 +387,7 @@ namespace EvteRio.Windows.iGridLib {
                                         this.SetClipRect(graphics, cellX, cellsLeft, cellsTop, cellsWidth, cellsHeight, rightToLeft);
                                         cellX = this.ApplyScrollOffset(cellX, rightToLeft);
                                     }
-                                    if (kind == EvteRio.Windows.iGridLib.CellKind.Disabled || !this.ShouldUpdateColumn(colInfo.Visible, colInfo.IgnoreGrouping, col))
+                                    if (kind == EvteRio.Windows.iGridLib.CellKind.Disabled || !this.ShouldUpdateColumn(colInfo.Visible, colInfo.IgnoreGrouping, colIndex))
                                         continue;
                                     // Tree-level bands are drawn once per row, before the tree
                                     // column's own cell, covering the column plus the full indent
@@ -582,7 +582,7 @@ namespace EvteRio.Windows.iGridLib {
                                 int innerLeft = cellLeft;
                                 if (rightToLeft)
                                     innerLeft += vertLineWidth;
-                                EvteRio.Windows.iGridLib.Cell cell = table.GetCell(slot.Offset, col);
+                                EvteRio.Windows.iGridLib.Cell cell = table.GetCell(slot.Offset, colIndex);
                                 bool cellEnabled = enabled && this.PickEnabled(cell.Style, rowInfo.Style, colInfo.CellStyle);
                                 bool readOnly = defaultReadOnly || this.PickReadOnly(cell.Style, rowInfo.Style, colInfo.CellStyle);
                                 iGControlState state;
@@ -600,8 +600,8 @@ namespace EvteRio.Windows.iGridLib {
                                         state = iGControlState.Normal;
                                 } else
                                     state = iGControlState.Normal;
-                                bool isCurrent = (row == currentCell.rowIndex && col == currentCell.colIndex);
-                                bool isEditing = this.IsCellBeingEdited(row, col);
+                                bool isCurrent = (row == currentCell.rowIndex && colIndex == currentCell.colIndex);
+                                bool isEditing = this.IsCellBeingEdited(row, colIndex);
                                 // In whole-row hatch mode, the focus rectangle is drawn only on
                                 // group rows or when showFocusInRowMode is set.
                                 bool drawFocus = (isCurrent == true && focused == true && isEditing == false && (HatchAllRows == false || rowInfo.Type == EvteRio.Windows.iGridLib.iGRowType.AutoGroupRow || rowInfo.Type == EvteRio.Windows.iGridLib.iGRowType.ManualGroupRow || showFocusInRowMode == true));
@@ -680,7 +680,7 @@ namespace EvteRio.Windows.iGridLib {
                                 System.Drawing.Color foreColor;
                                 System.Drawing.Color backColor;
                                 System.Drawing.Font font;
-                                this.ResolveCellStyle(row, col, false, cell.Style, rowInfo.Style, colInfo.CellStyle, state, (oddRow == true && isGroup == false), (oddRow == false && isGroup == false), rowMoveMark, colMoveMark, out backColor, out foreColor, out font);
+                                this.ResolveCellStyle(row, colIndex, false, cell.Style, rowInfo.Style, colInfo.CellStyle, state, (oddRow == true && isGroup == false), (oddRow == false && isGroup == false), rowMoveMark, colMoveMark, out backColor, out foreColor, out font);
                                 this.ApplyStateBackColor(ref backColor, drawFocus, rowMoveMark, colMoveMark, cellEnabled, focused);
                                 iGTreeBranchState branchState;
                                 // branchStates is indexed by level and exists only after a pending
@@ -690,7 +690,7 @@ namespace EvteRio.Windows.iGridLib {
                                 else
                                     branchState = iGTreeBranchState.None;
                                 iGCustomDrawFlags drawFlags;
-                                this.DrawCellContent(graphics, row, col, false, defaultPaint, contentX, cellTop, contentWidth, innerHeight, fillX, fillWidth, fillHeight, rightToLeft, true, cell.Value, cell.AuxValue, cell.ImageIndex, cell.Style, rowInfo.Style, colInfo.CellStyle, isCurrent, drawFocus, rowMoveMark, colMoveMark, state, readOnly, this.PickSingleClickEdit(cell.Style, rowInfo.Style, colInfo.CellStyle), focused, rowInfo.Type, treeButton, rowInfo.Expanded, treeButtonSize, treeButtonSpace, branchState, true, true, false, backColor, foreColor, font);
+                                this.DrawCellContent(graphics, row, colIndex, false, defaultPaint, contentX, cellTop, contentWidth, innerHeight, fillX, fillWidth, fillHeight, rightToLeft, true, cell.Value, cell.AuxValue, cell.ImageIndex, cell.Style, rowInfo.Style, colInfo.CellStyle, isCurrent, drawFocus, rowMoveMark, colMoveMark, state, readOnly, this.PickSingleClickEdit(cell.Style, rowInfo.Style, colInfo.CellStyle), focused, rowInfo.Type, treeButton, rowInfo.Expanded, treeButtonSize, treeButtonSpace, branchState, true, true, false, backColor, foreColor, font);
                                 // An auto-group row with child rows gets a colored band under its
                                 // content in this level's brush. The band is at most the inner
                                 // width, and is skipped when the cell paints its own background.
@@ -857,10 +857,10 @@ namespace EvteRio.Windows.iGridLib {
                                         graphics.DrawLine(horzPen, lineStart, rowBottom - horzOffset, lineEnd + horzExtra, rowBottom - horzOffset);
                                 } else
                                     lineDrawn = false;
-                                // Bit 1 of emptyAreaLines carries the row line on past the last
-                                // column to the edge of the cell area.
+                                // The Horizontal flag of emptyAreaLines carries the row line on
+                                // past the last column to the edge of the cell area.
                                 if (hasBottomLine == true) {
-                                    if (lineDrawn == true && extraStart < extraEnd && ((int) emptyAreaLines & 1) > 0)
+                                    if (lineDrawn == true && extraStart < extraEnd && (emptyAreaLines & EmptyAreaLineFlags.Horizontal) > 0)
                                         graphics.DrawLine(bottomPen, extraStart, rowBottom - bottomOffset, extraEnd + bottomExtra, rowBottom - bottomOffset);
                                 }
                             }
@@ -974,7 +974,7 @@ namespace EvteRio.Windows.iGridLib {
                                     frozenLineDrawn = false;
                                 if (frozenLineDrawn) {
                                     if (isGroup == true) {
-                                        if (hasBottomLine == true && frozenExtraEnd > frozenExtraStart && ((int) emptyAreaLines & 1) > 0)
+                                        if (hasBottomLine == true && frozenExtraEnd > frozenExtraStart && (emptyAreaLines & EmptyAreaLineFlags.Horizontal) > 0)
                                             graphics.DrawLine(bottomPen, frozenExtraStart, rowBottom - bottomOffset, frozenExtraEnd + bottomExtra, rowBottom - bottomOffset);
                                     }
                                 }
@@ -1019,9 +1019,9 @@ namespace EvteRio.Windows.iGridLib {
                 EvteRio.Windows.iGridLib.NativeGdi.SelectClipRgn(hdc, System.IntPtr.Zero);
             graphics.ReleaseHdc(hdc);
             graphics.Clip = oldClip;
-            // Bit 2 of emptyAreaLines draws vertical column lines below the last row, but only
-            // when space remains.
-            if (hasEmptyVertLines == true && ((int) emptyAreaLines & 2) > 0 && rowTop < cellsBottom) {
+            // The Vertical flag of emptyAreaLines draws vertical column lines below the last row,
+            // but only when space remains.
+            if (hasEmptyVertLines == true && (emptyAreaLines & EmptyAreaLineFlags.Vertical) > 0 && rowTop < cellsBottom) {
                 int bottomStart;
                 if (rightToLeft) {
                     cellX = cellsRight + 1 - maxLevel * columnWidth;
@@ -1080,10 +1080,10 @@ namespace EvteRio.Windows.iGridLib {
                         graphics.DrawLine(emptyVertPen, emptyLineX - emptyVertOffset, rowTop, emptyLineX - emptyVertOffset, cellsBottom);
                     }
                 }
-                // With bit 1 set, the imaginary row lines in the scrolled part reach the edge of
-                // the cell area instead of ending at the last column.
+                // With the Horizontal flag set, the imaginary row lines in the scrolled part reach
+                // the edge of the cell area instead of ending at the last column.
                 if (hasBottomLine == true) {
-                    if (((int) emptyAreaLines & 1) > 0) {
+                    if ((emptyAreaLines & EmptyAreaLineFlags.Horizontal) > 0) {
                         if (rightToLeft) {
                             if (cellsLeft < cellX)
                                 cellX = cellsLeft;
