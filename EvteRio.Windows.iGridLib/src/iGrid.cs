@@ -513,22 +513,23 @@ namespace EvteRio.Windows.iGridLib
 			int excludedStart, int excludedCount, int growCount, int shrinkCount,
 			int delta)
 		{
-			int wStep;
+			int adjustCount;
 			if (delta < 0) {
-				wStep = shrinkCount;
+				adjustCount = shrinkCount;
 			} else {
-				wStep = growCount;
+				adjustCount = growCount;
 			}
 
-			if (wStep == 0) {
+			if (adjustCount == 0) {
 				return 0;
 			}
 
-			// Splits delta evenly over the wStep adjustable columns, and the remainder goes to the
-			// first one. For delta 7 over 3 columns, w is 2 and errorDelta is 1, giving +3, +2,
-			// +2. The C# remainder keeps the sign of delta, so -7 gives w -2 and errorDelta -1.
-			int w = delta / wStep;
-			int errorDelta = delta % wStep;
+			// Splits delta evenly over the adjustCount adjustable columns, and the remainder goes to
+			// the first one. For delta 7 over 3 columns, share is 2 and errorDelta is 1, giving +3,
+			// +2, +2. The C# remainder keeps the sign of delta, so -7 gives share -2 and
+			// errorDelta -1.
+			int share = delta / adjustCount;
+			int errorDelta = delta % adjustCount;
 			int changedWidth = 0;
 			bool firstPass = true;
 			// A column that hits its MinWidth or MaxWidth leaves the excess in errorDelta, and the
@@ -536,23 +537,23 @@ namespace EvteRio.Windows.iGridLib
 			// add only that leftover. The loop stops when nothing is left over, or when no column
 			// in a pass took its share unclamped.
 			while (errorDelta != 0 || firstPass) {
-				int unclamped = wStep;
-				for (int c = displayIndex, j = 0; j < wStep && c < VisibleRowCount; c++) {
-					int colIndex = RowIndexes[c];
+				int unclamped = adjustCount;
+				for (int order = displayIndex, j = 0; j < adjustCount && order < VisibleRowCount; order++) {
+					int colIndex = RowIndexes[order];
 					ColumnInfo col = columns[colIndex];
 					bool adjustable = col.Resizable;
 					if (delta < 0) {
 						// When shrinking, columns in the excluded range are left alone; growing
 						// may still use them. DistributeColumnWidth passes an empty range, so none
 						// are excluded there.
-						adjustable &= c < excludedStart || !(c < excludedStart + excludedCount);
+						adjustable &= order < excludedStart || !(order < excludedStart + excludedCount);
 					}
 					if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
 						if (adjustable) {
 							int colWidth = col.Width;
 							int width;
 							if (firstPass) {
-								width = widths[c - displayIndex] + w + errorDelta;
+								width = widths[order - displayIndex] + share + errorDelta;
 							} else {
 								width = colWidth + errorDelta;
 							}
@@ -580,7 +581,7 @@ namespace EvteRio.Windows.iGridLib
 					}
 				}
 				firstPass = false;
-				if (unclamped == wStep) {
+				if (unclamped == adjustCount) {
 					break;
 				}
 			}
@@ -1050,10 +1051,10 @@ namespace EvteRio.Windows.iGridLib
 				// offered again while it is the pressed header.
 				mouseData.lastDragColHdr = mouseData.colHdr;
 				
-				int start, count;
+				int targetStart, targetEnd;
 				bool[] flags;
 				if (!GetColumnMoveRange(mouseData.colHdr, mouseData.colHdrRowSpan,
-					out start, out count, out flags)) {
+					out targetStart, out targetEnd, out flags)) {
 					return false;
 				}
 				if (!RaiseColumnHeaderStartDrag()) {
@@ -1069,19 +1070,19 @@ namespace EvteRio.Windows.iGridLib
 				// parent span is dragged instead.
 				if (parentCount > 1) {
 					bool[] parentFlags;
-					int spanStart, spanCount;
+					int parentTargetStart, parentTargetEnd;
 					int spanKind = getSpanKind(parentStart, parentCount);
 					if (mouseData.isDraggingFromGroupHdr && spanKind == 0 ||
 						!mouseData.isDraggingFromGroupHdr && spanKind == 1) {
-						if (GetColumnMoveRange(parentStart, parentCount, out spanStart,
-							out spanCount, out parentFlags)) {
-							mouseData.altArg = CreateDragImageState(spanStart, spanCount,
+						if (GetColumnMoveRange(parentStart, parentCount, out parentTargetStart,
+							out parentTargetEnd, out parentFlags)) {
+							mouseData.altArg = CreateDragImageState(parentTargetStart, parentTargetEnd,
 								parentFlags, parentStart, parentCount);
 							return true;
 						}
 					}
 				}
-				mouseData.altArg = CreateDragImageState(start, count, flags,
+				mouseData.altArg = CreateDragImageState(targetStart, targetEnd, flags,
 					mouseData.colHdr, mouseData.colHdrRowSpan);
 			}
 			return true;
@@ -1168,8 +1169,8 @@ namespace EvteRio.Windows.iGridLib
 			Invalidate();
 		}
 
-		private RenderInfo CreateDragImageState(int start, int count, bool[] flags,
-			int level, int offset)
+		private RenderInfo CreateDragImageState(int targetStart, int targetEnd, bool[] flags,
+			int spanStart, int spanCount)
 		{
 			bool isRightToLeft = RightToLeft == RightToLeft.Yes;
 			RenderInfo result;
@@ -1178,15 +1179,15 @@ namespace EvteRio.Windows.iGridLib
 			using (Graphics g = CreateGraphics()) {
 				int colHdrHeight = GetColHdrHeight();
 				// the header area shown behind the dragged header
-				Bitmap objCellHdrBmp = new Bitmap(Width, colHdrHeight + border, g);
-				using (Graphics gg = Graphics.FromImage(objCellHdrBmp)) {
+				Bitmap headerAreaBmp = new Bitmap(Width, colHdrHeight + border, g);
+				using (Graphics gg = Graphics.FromImage(headerAreaBmp)) {
 					gg.Clear(BackColor);
-					Rectangle rectHeader = new Rectangle(0, 0, objCellHdrBmp.Width,
-						objCellHdrBmp.Height);
+					Rectangle rectHeader = new Rectangle(0, 0, headerAreaBmp.Width,
+						headerAreaBmp.Height);
 					OnPaintBackground(new PaintEventArgs(gg, rectHeader));
-					DrawHeaderRegion(gg, border, border, objCellHdrBmp.Width - 2 * border,
-						objCellHdrBmp.Height, new Rectangle(0, 0,
-						objCellHdrBmp.Width, objCellHdrBmp.Height), isRightToLeft);
+					DrawHeaderRegion(gg, border, border, headerAreaBmp.Width - 2 * border,
+						headerAreaBmp.Height, new Rectangle(0, 0,
+						headerAreaBmp.Width, headerAreaBmp.Height), isRightToLeft);
 					drawAtTheEndAllPhases(gg);
 				}
 
@@ -1209,14 +1210,14 @@ namespace EvteRio.Windows.iGridLib
 				if (drawingSystemBackground) {
 					if (!mouseData.isDraggingFromGroupHdr ||
 						!IsCustomHeaderPaint(paintProvider.GetControlPaint())) {
-						iGIndent res = paintProvider.GetControlPaint().GetHeaderIndent(isRightToLeft);
-						width -= res.Right + res.Left;
-						height -= res.Top + res.Bottom;
+						iGIndent headerIndent = paintProvider.GetControlPaint().GetHeaderIndent(isRightToLeft);
+						width -= headerIndent.Right + headerIndent.Left;
+						height -= headerIndent.Top + headerIndent.Bottom;
 						
-						headerTextIndent.Left = headerTextIndent.Left + res.Left;
-						headerTextIndent.Right = headerTextIndent.Right + res.Right;
-						headerTextIndent.Top = headerTextIndent.Top + res.Top;
-						headerTextIndent.Bottom = headerTextIndent.Bottom + res.Bottom;
+						headerTextIndent.Left = headerTextIndent.Left + headerIndent.Left;
+						headerTextIndent.Right = headerTextIndent.Right + headerIndent.Right;
+						headerTextIndent.Top = headerTextIndent.Top + headerIndent.Top;
+						headerTextIndent.Bottom = headerTextIndent.Bottom + headerIndent.Bottom;
 					}
 				}
 				
@@ -1243,12 +1244,12 @@ namespace EvteRio.Windows.iGridLib
 					} else {
 						controlState = iGControlState.Normal;
 					}
-					Color fc;
-					Color bc;
+					Color styleBackColor;
+					Color styleForeColor;
 					Font font;
 					ResolveCellStyle(mouseData.displayColIndex, colIndex, true, item.Style,
 						null, columns[colIndex].HeaderStyle, controlState, false, false, false,
-						false, out fc, out bc, out font);
+						false, out styleBackColor, out styleForeColor, out font);
 					
 					DrawCellContent(gg, mouseData.displayColIndex, colIndex, true,
 						paintProvider.GetControlPaint(), 1, 1, width, height, int.MinValue,
@@ -1259,13 +1260,13 @@ namespace EvteRio.Windows.iGridLib
 						IsDropDownShown(), iGRowType.Normal,
 						iGTreeButtonState.Absent, false, Size.Empty, 0,
 						iGTreeBranchState.None, true, true, false,
-						fc, bc, font);
+						styleBackColor, styleForeColor, font);
 				}
 				
 				// A drop is allowed only when the span is not locked and isReadOnlyCell is false.
-				result = new RenderInfo(cellHdrBmp, objCellHdrBmp, start, count, flags,
+				result = new RenderInfo(cellHdrBmp, headerAreaBmp, targetStart, targetEnd, flags,
 					!isColSpanLocked(mouseData.colHdr, mouseData.colHdrRowSpan) &&
-					!isReadOnlyCell, level, offset, headerTextIndent);
+					!isReadOnlyCell, spanStart, spanCount, headerTextIndent);
 			}
 			return result;
 		}
