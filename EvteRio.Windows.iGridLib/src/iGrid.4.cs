@@ -115,8 +115,7 @@ namespace EvteRio.Windows.iGridLib
         {
             if (cellStyle != null)
             {
-                Color color = cellStyle.BackColor;
-                if (!color.IsEmpty)
+                if (!cellStyle.BackColor.IsEmpty)
                 {
                     return cellStyle.BackColor;
                 }
@@ -250,8 +249,7 @@ namespace EvteRio.Windows.iGridLib
         {
             if (cellStyle != null)
             {
-                Color color = cellStyle.ForeColor;
-                if (!color.IsEmpty)
+                if (!cellStyle.ForeColor.IsEmpty)
                 {
                     return cellStyle.ForeColor;
                 }
@@ -1063,7 +1061,7 @@ namespace EvteRio.Windows.iGridLib
             // Header row height minus its offset, less the painter's top and bottom indent when
             // the painter is not start-aligned. For example, height 24, offset 0 and indent 3/3
             // give 18.
-            int width = this.columnHeaderRows[0].Height - this.GetHeaderRowOffset(0);
+            int height = this.columnHeaderRows[0].Height - this.GetHeaderRowOffset(0);
             IiGControlPaint controlPaint;
             bool customPaint;
             if (!this.drawingSystemBackground)
@@ -1090,16 +1088,16 @@ namespace EvteRio.Windows.iGridLib
             if (customPaint)
             {
                 iGIndent indent = controlPaint.GetHeaderIndent(false);
-                width -= indent.Top + indent.Bottom;
+                height -= indent.Top + indent.Bottom;
             }
-            return width;
+            return height;
         }
 
         /// <summary>
-        /// forPressed selects the pressed-state indent. Without the system background the indent is
+        /// rightToLeft is handed to GetHeaderIndent. Without the system background the indent is
         /// always zero and customPaint is always false.
         /// </summary>
-        private void GetHeaderLayout(bool forPressed, out int height, out ColumnSpanInfo[] sortKeys, out IiGControlPaint controlPaint, out iGIndent indent, out bool customPaint)
+        private void GetHeaderLayout(bool rightToLeft, out int height, out ColumnSpanInfo[] sortKeys, out IiGControlPaint controlPaint, out iGIndent indent, out bool customPaint)
         {
             height = this.columnHeaderRows[0].Height - this.GetHeaderRowOffset(0);
             sortKeys = iGSortObject.GetSortKeys(this.sortObject);
@@ -1116,7 +1114,7 @@ namespace EvteRio.Windows.iGridLib
                     controlPaint = painter;
                     customPaint = this.IsCustomHeaderPaint(painter);
                 }
-                indent = controlPaint.GetHeaderIndent(forPressed);
+                indent = controlPaint.GetHeaderIndent(rightToLeft);
             }
             else
             {
