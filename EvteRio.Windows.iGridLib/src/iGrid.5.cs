@@ -1238,8 +1238,7 @@ namespace EvteRio.Windows.iGridLib {
 		private void SetCellPatterns(int rowIndex, Cell[] cells)
 		{
 			RowSlot slot = patternSlots[rowIndex];
-			GridRow table = patternTables[slot.Block];
-			table.SetCells(slot.Offset, cells);
+			patternTables[slot.Block].SetCells(slot.Offset, cells);
 		}
 
 		internal iGCellPattern[] ArrayShifter(int rowIndex)
