@@ -85,24 +85,24 @@ namespace EvteRio.Windows.iGridLib
 			if (!hasTreeLayout)
 				return;
 
-			int pad;
+			int headerRowHeight;
 			ColumnSpanInfo[] bands;
-			IiGControlPaint cPainter;
+			IiGControlPaint controlPaint;
 			iGIndent padding;
 			bool applyPadding;
-			GetHeaderLayout(rightToLeftLayout, out pad, out bands,
-				out cPainter, out padding, out applyPadding);
+			GetHeaderLayout(rightToLeftLayout, out headerRowHeight, out bands,
+				out controlPaint, out padding, out applyPadding);
 
 			if (drawBackground)
 			{
 				// The painter draws the group box background only without padding and when it
 				// supports that function. Otherwise the area is filled with the row header back
 				// color.
-				if (!applyPadding && (cPainter.SupportedFunctions &
+				if (!applyPadding && (controlPaint.SupportedFunctions &
 					iGControlPaintFunctions.GroupBoxBackground) ==
 					iGControlPaintFunctions.GroupBoxBackground)
 				{
-					cPainter.DrawGroupBoxBackground(g, x, y, width, height, rightToLeftLayout);
+					controlPaint.DrawGroupBoxBackground(g, x, y, width, height, rightToLeftLayout);
 				}
 				else
 				{
@@ -123,10 +123,10 @@ namespace EvteRio.Windows.iGridLib
 				int actualHeight;
 				// With padding, the band height excludes the top and bottom padding.
 				if (applyPadding)
-					actualHeight = pad -
+					actualHeight = headerRowHeight -
 						(padding.Top + padding.Bottom);
 				else
-					actualHeight = pad;
+					actualHeight = headerRowHeight;
 				int hotColIndex;
 				// A band is hot only while the mouse is over the group box on row 0.
 				if (mouseData.IsEmpty || mouseData.areaType != ElementState.Stage2 ||
@@ -175,7 +175,7 @@ namespace EvteRio.Windows.iGridLib
 						}
 						else
 							groupLabelState = iGControlState.Normal;
-						DrawColHdrCell(g, cPainter, groupLabelState, cellIndexes[colIndex], 0,
+						DrawColHdrCell(g, controlPaint, groupLabelState, cellIndexes[colIndex], 0,
 							colIndex, actualBandX, bandY, headerTotalWidth, actualHeight,
 							actualBandX, headerTotalWidth, bands[i].SortOrder, 0,
 							rightToLeftLayout, true, true, plainSortInfo, drawColHdrBackground);
@@ -191,18 +191,18 @@ namespace EvteRio.Windows.iGridLib
 							// its right side. A 10-pixel line then runs right to the next band's
 							// left edge. bandY has already moved to the next band, so -10 is the
 							// previous band's bottom.
-							int delX = bandX - 10;
-							int delW = 10;
-							int delX1 = bandX - 10;
+							int lineX = bandX - 10;
+							int lineWidth = 10;
+							int tickX = bandX - 10;
 							// Both pieces are mirrored. The horizontal piece uses its 10-pixel
 							// width and the tick uses its 1-pixel width.
 							if (rightToLeftLayout)
 							{
-								delX = 2 * x + width - delX - delW;
-								delX1 = 2 * x + width - delX1 - 1;
+								lineX = 2 * x + width - lineX - lineWidth;
+								tickX = 2 * x + width - tickX - 1;
 							}
-							g.FillRectangle(borderBrush, delX, bandY + actualHeight - 6 - 1, delW, 1);
-							g.FillRectangle(borderBrush, delX1, bandY + actualHeight - 6 - 4, 1, 4);
+							g.FillRectangle(borderBrush, lineX, bandY + actualHeight - 6 - 1, lineWidth, 1);
+							g.FillRectangle(borderBrush, tickX, bandY + actualHeight - 6 - 4, 1, 4);
 						}
 					}
 				}
@@ -220,9 +220,9 @@ namespace EvteRio.Windows.iGridLib
 		{
 			Font groupFont = GetGroupBoxFont();
 			SizeF size = g.MeasureString(strings.NoGroupsText, groupFont);
-			StringFormat sformat = new StringFormat(StringFormatFlags.NoWrap);
-			sformat.Alignment = StringAlignment.Center;
-			sformat.LineAlignment = StringAlignment.Center;
+			StringFormat format = new StringFormat(StringFormatFlags.NoWrap);
+			format.Alignment = StringAlignment.Center;
+			format.LineAlignment = StringAlignment.Center;
 			int messageX, messageY;
 			int messageWidth = (int)Math.Ceiling(size.Width) + iGStyleBase.DefaultPadding.Left + iGStyleBase.DefaultPadding.Right;
 			int messageHeight = (int)Math.Ceiling(size.Height) + iGStyleBase.DefaultPadding.Top + iGStyleBase.DefaultPadding.Bottom;
@@ -232,7 +232,7 @@ namespace EvteRio.Windows.iGridLib
 			messageY = y + 6 + (columnHeaderRows[0].Height - messageHeight) / 2;
 			if (rightToLeftLayout)
 			{
-				sformat.FormatFlags |= StringFormatFlags.DirectionRightToLeft;
+				format.FormatFlags |= StringFormatFlags.DirectionRightToLeft;
 				messageX = 2 * x + width - messageX - messageWidth;
 			}
 			using (Brush brush = new SolidBrush(GetHeaderBackColor()))
@@ -240,8 +240,8 @@ namespace EvteRio.Windows.iGridLib
 			using (Brush brush = new SolidBrush(GetHeaderTextColor()))
 				g.DrawString(strings.NoGroupsText, groupFont, brush,
 					new Rectangle(messageX, messageY, messageWidth, messageHeight),
-					sformat);
-			sformat.Dispose();
+					format);
+			format.Dispose();
 		}
 
 		/// <summary>
@@ -333,11 +333,11 @@ namespace EvteRio.Windows.iGridLib
 			else
 				hotCellIndex = -1;
 
-			IiGControlPaint cPainter;
+			IiGControlPaint controlPaint;
 			if (ControlPaint != null && (ControlPaint.SupportedFunctions & iGControlPaintFunctions.Header) == iGControlPaintFunctions.Header)
-				cPainter = ControlPaint;
+				controlPaint = ControlPaint;
 			else
-				cPainter = paintProvider.GetControlPaint();
+				controlPaint = paintProvider.GetControlPaint();
 
 			bool drawVertLines;
 			Pen vertPen;
@@ -542,7 +542,7 @@ namespace EvteRio.Windows.iGridLib
 							int contentX = cellX;
 							if (rightToLeftLayout)
 								contentX += vertLineWidth;
-							DrawColHdrCell(g, cPainter, cellState, cellIndex, firstLevel, cellColIndex,
+							DrawColHdrCell(g, controlPaint, cellState, cellIndex, firstLevel, cellColIndex,
 								contentX, cellTop, cellWidth - vertLineWidth, cellBottom - cellTop - horzLineWidth,
 								cellX, cellWidth, sortOrder, sortLevel, rightToLeftLayout, false, false, false, true);
 						}
@@ -588,7 +588,7 @@ namespace EvteRio.Windows.iGridLib
 					fillHeight -= horizontalLinePen.Width;
 				if (drawingSystemBackground)
 				{
-					cPainter.DrawHeader(g, colX, y, cellWidth, fillHeight, iGHeaderPart.ItemRight, iGControlState.Normal, rightToLeftLayout);
+					controlPaint.DrawHeader(g, colX, y, cellWidth, fillHeight, iGHeaderPart.ItemRight, iGControlState.Normal, rightToLeftLayout);
 				}
 				else
 				{
@@ -685,12 +685,12 @@ namespace EvteRio.Windows.iGridLib
 			{
 				if (systemBackgroundWidth <= 0 || height <= 0)
 					return;
-				IiGControlPaint cPainter;
+				IiGControlPaint controlPaint;
 				if (ControlPaint != null && (ControlPaint.SupportedFunctions & iGControlPaintFunctions.Header) == iGControlPaintFunctions.Header)
-					cPainter = ControlPaint;
+					controlPaint = ControlPaint;
 				else
-					cPainter = paintProvider.GetControlPaint();
-				cPainter.DrawHeader(g, systemBackgroundX, y, systemBackgroundWidth, height, iGHeaderPart.Item, state, rightToLeftLayout);
+					controlPaint = paintProvider.GetControlPaint();
+				controlPaint.DrawHeader(g, systemBackgroundX, y, systemBackgroundWidth, height, iGHeaderPart.Item, state, rightToLeftLayout);
 				return;
 			}
 			if (!drawBackground || width <= 0 || height <= 0)
@@ -711,17 +711,17 @@ namespace EvteRio.Windows.iGridLib
 		}
 
 		private int MeasureSortInfo(Graphics g, int rowIndex, int colIndex, int sortLevel,
-			IiGControlPaint cPainter, iGColHdrStyle sAppearance, iGColHdrStyle sColHdrStyle,
+			IiGControlPaint controlPaint, iGColHdrStyle cellStyle, iGColHdrStyle colStyle,
 			bool forceSortInfo, bool plainSortInfo)
 		{
-			Font cellFont = ResolveCellFont(rowIndex, colIndex, true, sAppearance, null, sColHdrStyle,
+			Font cellFont = ResolveCellFont(rowIndex, colIndex, true, cellStyle, null, colStyle,
 				iGControlState.Normal, false, false, false, false);
-			return MeasureSortInfoWithFont(g, rowIndex, colIndex, sortLevel, cPainter, cellFont,
-				sAppearance, sColHdrStyle, forceSortInfo, plainSortInfo);
+			return MeasureSortInfoWithFont(g, rowIndex, colIndex, sortLevel, controlPaint, cellFont,
+				cellStyle, colStyle, forceSortInfo, plainSortInfo);
 		}
 
 		private int MeasureSortInfoWithFont(Graphics g, int rowIndex, int colIndex, int sortLevel,
-			IiGControlPaint cPainter, Font cellFont, iGColHdrStyle sAppearance, iGColHdrStyle sColHdrStyle,
+			IiGControlPaint controlPaint, Font cellFont, iGColHdrStyle cellStyle, iGColHdrStyle colStyle,
 			bool forceSortInfo, bool plainSortInfo)
 		{
 			if (sortLevel >= 0)
@@ -729,8 +729,8 @@ namespace EvteRio.Windows.iGridLib
 				int iconWidth, iconHeight;
 				Size levelSize;
 				string levelText;
-				return MeasureSortIndicator(g, rowIndex, colIndex, sortLevel, cPainter, cellFont,
-					sAppearance, sColHdrStyle, forceSortInfo, plainSortInfo,
+				return MeasureSortIndicator(g, rowIndex, colIndex, sortLevel, controlPaint, cellFont,
+					cellStyle, colStyle, forceSortInfo, plainSortInfo,
 					out iconWidth, out iconHeight, out levelSize, out levelText);
 			}
 			return 0;
@@ -742,12 +742,12 @@ namespace EvteRio.Windows.iGridLib
 		/// out values are set on every path.
 		/// </summary>
 		private int MeasureSortIndicator(Graphics g, int rowIndex, int colIndex, int sortLevel,
-			IiGControlPaint cPainter, Font cellFont, iGColHdrStyle sAppearance, iGColHdrStyle sColHdrStyle,
+			IiGControlPaint controlPaint, Font cellFont, iGColHdrStyle cellStyle, iGColHdrStyle colStyle,
 			bool forceSortInfo, bool plainSortInfo,
 			out int iconWidth, out int iconHeight, out Size levelSize, out string levelText)
 		{
 			int totalWidth = 0;
-			if (sortLevel >= 0 && (forceSortInfo || HasSortInfoVisible(sAppearance, sColHdrStyle)))
+			if (sortLevel >= 0 && (forceSortInfo || HasSortInfoVisible(cellStyle, colStyle)))
 			{
 				totalWidth = 6;
 				if (sortLevel > 0)
@@ -768,7 +768,7 @@ namespace EvteRio.Windows.iGridLib
 				}
 				else
 				{
-					Size iconSize = cPainter.GetHeaderSortIconSize();
+					Size iconSize = controlPaint.GetHeaderSortIconSize();
 					iconWidth = iconSize.Width;
 					iconHeight = iconSize.Height;
 				}
@@ -916,25 +916,25 @@ namespace EvteRio.Windows.iGridLib
 			}
 		}
 
-		private void DrawColHdrCell(Graphics g, IiGControlPaint cPainter,
-			iGControlState cs, int colHdrIndex,
+		private void DrawColHdrCell(Graphics g, IiGControlPaint controlPaint,
+			iGControlState state, int colHdrIndex,
 			int rowIndex, int colIndex, int x, int y, int width, int height,
 			int systemBackgroundX, int systemBackgroundWidth, iGSortOrder sortOrder,
 			int sortLevel, bool rightToLeftLayout, bool inGroupBox, bool forceSortInfo,
 			bool plainSortInfo, bool drawBackground)
 		{
 			HeaderItem headerItem = colHdrInfos[colHdrIndex];
-			iGColHdrStyle sColHdrStyle = columns[colIndex].HeaderStyle;
+			iGColHdrStyle colStyle = columns[colIndex].HeaderStyle;
 			// Draw the header background
 			if (drawingSystemBackground)
 			{
-				iGControlState headerState = cs;
+				iGControlState headerState = state;
 				if (headerState == iGControlState.Hot && (GetHotTrackFlags() & iGHdrHotTrackFlags.Background) == 0)
 					headerState = iGControlState.Normal;
-				cPainter.DrawHeader(g, systemBackgroundX, y, systemBackgroundWidth,
+				controlPaint.DrawHeader(g, systemBackgroundX, y, systemBackgroundWidth,
 					height, iGHeaderPart.Item, headerState, rightToLeftLayout);
 				// Apply the header indent
-				iGIndent headerIndent = cPainter.GetHeaderIndent(rightToLeftLayout);
+				iGIndent headerIndent = controlPaint.GetHeaderIndent(rightToLeftLayout);
 				x += headerIndent.Left;
 				width -= headerIndent.Right + headerIndent.Left;
 				y += headerIndent.Top;
@@ -944,16 +944,16 @@ namespace EvteRio.Windows.iGridLib
 			Color backColor, foreColor;
 			Font cellFont;
 			ResolveCellStyle(rowIndex, colIndex, true,
-				headerItem.Style, null, sColHdrStyle, cs, false, false, false, false,
+				headerItem.Style, null, colStyle, state, false, false, false, false,
 				out backColor, out foreColor, out cellFont);
 			// Measure the sort info
 			Size levelSize = Size.Empty;
-			string sortLevelStr;
+			string levelText;
 			int iconWidth, iconHeight;
 			int sortInfoWidth = MeasureSortIndicator(g, rowIndex, colIndex, sortLevel,
-				cPainter, cellFont, headerItem.Style, sColHdrStyle,
+				controlPaint, cellFont, headerItem.Style, colStyle,
 				forceSortInfo, plainSortInfo, out iconWidth, out iconHeight,
-				out levelSize, out sortLevelStr);
+				out levelSize, out levelText);
 			int arrowX, arrowY, levelX, levelY;
 			// int.MinValue marks "not placed". The drawing steps below use a value of at least x
 			// to mean placed.
@@ -961,20 +961,20 @@ namespace EvteRio.Windows.iGridLib
 			int actualX = x;
 			if (sortInfoWidth > 0)
 			{
-				ContentAlignment cellAlign = PickImageAlign(headerItem.Style, null, sColHdrStyle);
-				StringAlignment cellAlignString = PickAlignment(headerItem.Style, null, sColHdrStyle);
-				StringFormat columnHeaderStringFormat = CreateStringFormat(rowIndex, colIndex, true, headerItem.Style, null, sColHdrStyle);
+				ContentAlignment imageAlign = PickImageAlign(headerItem.Style, null, colStyle);
+				StringAlignment textAlign = PickAlignment(headerItem.Style, null, colStyle);
+				StringFormat columnHeaderStringFormat = CreateStringFormat(rowIndex, colIndex, true, headerItem.Style, null, colStyle);
 				int contentWidth;
 				// The real content width is measured only for near-aligned, left-to-right cells
 				// outside the group box. All other cells count as full width and push the sort
 				// info to the right edge.
 				if (
-					((cellAlign == ContentAlignment.TopLeft) || (cellAlign == ContentAlignment.MiddleLeft) || (cellAlign == ContentAlignment.BottomLeft)) &&
-					(cellAlignString == StringAlignment.Near) && !inGroupBox &&
+					((imageAlign == ContentAlignment.TopLeft) || (imageAlign == ContentAlignment.MiddleLeft) || (imageAlign == ContentAlignment.BottomLeft)) &&
+					(textAlign == StringAlignment.Near) && !inGroupBox &&
 					((columnHeaderStringFormat.FormatFlags & StringFormatFlags.DirectionRightToLeft) != StringFormatFlags.DirectionRightToLeft))
 				{
 					contentWidth = GetContentWidth(g, cellFont, height, width - sortInfoWidth, headerItem.Value, null,
-						headerItem.ImageIndex, rowIndex, colIndex, true, headerItem.Style, null, sColHdrStyle);
+						headerItem.ImageIndex, rowIndex, colIndex, true, headerItem.Style, null, colStyle);
 				}
 				else
 					contentWidth = width;
@@ -1002,15 +1002,15 @@ namespace EvteRio.Windows.iGridLib
 					actualX += sortInfoWidth;
 				}
 			}
-			DrawCellContent(g, rowIndex, colIndex, true, cPainter, actualX, y, width - sortInfoWidth, height,
+			DrawCellContent(g, rowIndex, colIndex, true, controlPaint, actualX, y, width - sortInfoWidth, height,
 				int.MinValue, width, height, rightToLeftLayout, drawBackground,
-				headerItem.Value, null, headerItem.ImageIndex, headerItem.Style, null, sColHdrStyle,
-				false, false, false, false, cs, true, false,
+				headerItem.Value, null, headerItem.ImageIndex, headerItem.Style, null, colStyle,
+				false, false, false, false, state, true, false,
 				Focused || IsEditTextBoxVisible() || drawAsFocused || IsDropDownShown(),
 				iGRowType.Normal, iGTreeButtonState.Absent, false, Size.Empty, 0, iGTreeBranchState.None,
 				true, true, false, backColor, foreColor, cellFont);
 			// Shift the sort info when the header is pressed
-			if (cs == iGControlState.Pressed)
+			if (state == iGControlState.Pressed)
 			{
 				if (levelX >= x)
 				{
@@ -1027,7 +1027,7 @@ namespace EvteRio.Windows.iGridLib
 			if (levelX >= x && cellFont != null)
 			{
 				using (Brush brush = new SolidBrush(foreColor))
-					g.DrawString(sortLevelStr, cellFont, brush, levelX, levelY);
+					g.DrawString(levelText, cellFont, brush, levelX, levelY);
 			}
 			// Draw the sort icon
 			if (arrowX >= x)
@@ -1041,7 +1041,7 @@ namespace EvteRio.Windows.iGridLib
 						arrow = SortArrow.Up;
 					else
 						arrow = SortArrow.Down;
-					CheckBoxRenderer.DrawArrow(g, cPainter.ControlsForeColor, arrowX, arrowY, 5, arrow);
+					CheckBoxRenderer.DrawArrow(g, controlPaint.ControlsForeColor, arrowX, arrowY, 5, arrow);
 					return;
 				}
 				iGHeaderPart part;
@@ -1049,7 +1049,7 @@ namespace EvteRio.Windows.iGridLib
 					part = iGHeaderPart.SortArrowUp;
 				else
 					part = iGHeaderPart.SortArrowDown;
-				cPainter.DrawHeader(g, arrowX, arrowY, iconWidth, iconHeight, part,
+				controlPaint.DrawHeader(g, arrowX, arrowY, iconWidth, iconHeight, part,
 					iGControlState.Normal, rightToLeftLayout);
 			}
 		}
@@ -1076,18 +1076,18 @@ namespace EvteRio.Windows.iGridLib
 
 		/// <summary>
 		/// A cell-level style setting overrides the column header style. When neither is set, the
-		/// sort info is visible. sColHdrStyle must be non-null whenever sAppearance leaves the
+		/// sort info is visible. colStyle must be non-null whenever cellStyle leaves the
 		/// setting unset.
 		/// </summary>
-		private bool HasSortInfoVisible(iGColHdrStyle sAppearance, iGColHdrStyle sColHdrStyle)
+		private bool HasSortInfoVisible(iGColHdrStyle cellStyle, iGColHdrStyle colStyle)
 		{
-			if (sAppearance == null || sAppearance.SortInfoVisible == iGBool.NotSet)
+			if (cellStyle == null || cellStyle.SortInfoVisible == iGBool.NotSet)
 			{
-				if (sColHdrStyle.SortInfoVisible == iGBool.NotSet)
+				if (colStyle.SortInfoVisible == iGBool.NotSet)
 					return true;
-				return sColHdrStyle.SortInfoVisible == iGBool.True;
+				return colStyle.SortInfoVisible == iGBool.True;
 			}
-			return sAppearance.SortInfoVisible == iGBool.True;
+			return cellStyle.SortInfoVisible == iGBool.True;
 		}
 		#endregion Misc
 		
@@ -1106,7 +1106,7 @@ namespace EvteRio.Windows.iGridLib
 						width--;
 						height--;
 					}
-					using (System.Drawing.Pen pen = new System.Drawing.Pen(baseColor, (float)borderWidth))
+					using (System.Drawing.Pen pen = new System.Drawing.Pen(baseColor, borderWidth))
 					{
 						pen.Alignment = System.Drawing.Drawing2D.PenAlignment.Inset;
 						g.DrawRectangle(pen, x, y, width, height);
