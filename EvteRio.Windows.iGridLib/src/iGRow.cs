@@ -26,12 +26,12 @@ namespace EvteRio.Windows.iGridLib
         /// </summary>
         private iGRowCellCollection cells;
         
-        internal iGRow(iGrid grid, int rowIdx)
+        internal iGRow(iGrid grid, int rowIndex)
         {
             // The grid checks the index before either field is assigned.
-            grid.ValidateRowIndex(rowIdx);
+            grid.ValidateRowIndex(rowIndex);
             OwnerGrid = grid;
-            RowIndex = rowIdx;
+            RowIndex = rowIndex;
         }
         /// <summary>Automatically adjusts the height of the row in pixels depending on its contents.</summary>
         public void AutoHeight()
@@ -121,7 +121,7 @@ namespace EvteRio.Windows.iGridLib
         /// </summary>
         [Category("Layout"), Description("The height of the cells above the row text cell."), Localizable(true)]
         [DefaultValue(17)]
-        public int NormalCellHeight { get { return OwnerGrid.GetRow(RowIndex).CellsHeight; } set { var rowInt = OwnerGrid.GetRow(RowIndex); rowInt.CellsHeight = value; OwnerGrid.SetRowData(RowIndex, rowInt); } }
+        public int NormalCellHeight { get { return OwnerGrid.GetRow(RowIndex).CellsHeight; } set { var info = OwnerGrid.GetRow(RowIndex); info.CellsHeight = value; OwnerGrid.SetRowData(RowIndex, info); } }
 
         /// <summary>
         /// The type of the row.
@@ -135,7 +135,7 @@ namespace EvteRio.Windows.iGridLib
         /// The user-defined data connected to the row.
         /// </summary>
         [Browsable(false)]
-        public object Tag { get { return OwnerGrid.GetRow(RowIndex).Tag; } set { RowInfo rowInt = OwnerGrid.GetRow(RowIndex); rowInt.Tag = value; OwnerGrid.SetRowData(RowIndex, rowInt); } }
+        public object Tag { get { return OwnerGrid.GetRow(RowIndex).Tag; } set { RowInfo info = OwnerGrid.GetRow(RowIndex); info.Tag = value; OwnerGrid.SetRowData(RowIndex, info); } }
         /// <summary>
         /// The index of the row in the grid's collection of rows.
         /// </summary>
@@ -167,7 +167,7 @@ namespace EvteRio.Windows.iGridLib
         [Description("Determines whether the row is expanded or collapsed.")]
         [DefaultValue(true)]
         [Category("Behavior")]
-        public bool Expanded { get { return OwnerGrid.GetRow(RowIndex).Expanded; } set { RowInfo rowInt = OwnerGrid.GetRow(RowIndex); if ((value == rowInt.Expanded)) return; OwnerGrid.InsertOrRemove(RowIndex, rowInt, value); } }
+        public bool Expanded { get { return OwnerGrid.GetRow(RowIndex).Expanded; } set { RowInfo info = OwnerGrid.GetRow(RowIndex); if ((value == info.Expanded)) return; OwnerGrid.InsertOrRemove(RowIndex, info, value); } }
 
         /// <summary>
         /// The horizontal indent of the first cell in the row. Helps to create a treelike grid.
@@ -253,16 +253,16 @@ namespace EvteRio.Windows.iGridLib
         /// </summary>
         iGCellStyle DefaultCellStyle()
         {
-            iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
+            iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
             // No style yet: a new, empty style is attached with ApplyRowStyle. The caller then
             // sets its one property on that same object.
-            if (cs == null)
+            if (style == null)
             {
-                cs = new iGCellStyle();
-                OwnerGrid.ApplyRowStyle(RowIndex, cs);
+                style = new iGCellStyle();
+                OwnerGrid.ApplyRowStyle(RowIndex, style);
             }
             else if (OwnerGrid.isVisualReady) OwnerGrid.Invalidate();
-            return cs;
+            return style;
         }
 
         /// <summary>
@@ -298,9 +298,9 @@ namespace EvteRio.Windows.iGridLib
 
                 // NotSet is read as Color.Empty when the row has no style. Other style properties
                 // use NotSet or null for the same purpose.
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
-                if (cs == null) return Color.Empty;
-                return cs.BackColor;
+                iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
+                if (style == null) return Color.Empty;
+                return style.BackColor;
             }
             set
             {
@@ -308,33 +308,33 @@ namespace EvteRio.Windows.iGridLib
                 // The index is checked again because this setter can run long after the handle was
                 // created.
                 OwnerGrid.ValidateRowIndex(RowIndex);
-                // Two paths. When SetCellFlagsCanClone returns true, the row gets a replacement
+                // Two paths. When IsSortedBy returns true, the row gets a replacement
                 // style object through ReplaceCell. Otherwise the existing style is changed in
                 // place through DefaultCellStyle.
                 if (OwnerGrid.IsSortedBy(RowIndex, -1, iGSortType.CellStyle))
                 {
                     // The old style is read with GetRowData here, while the getter uses GetRow.
-                    iGCellStyle oldCs = OwnerGrid.GetRowData(RowIndex).Style;
+                    iGCellStyle oldStyle = OwnerGrid.GetRowData(RowIndex).Style;
                     // With no old style, a fresh style is created. Otherwise a copy is taken, so
                     // the object handed to ReplaceCell is not the old one.
-                    iGCellStyle newCs = oldCs != null ? (iGCellStyle)oldCs.Clone() : new iGCellStyle();
-                    newCs.BackColor = value;
+                    iGCellStyle newStyle = oldStyle != null ? oldStyle.Clone() : new iGCellStyle();
+                    newStyle.BackColor = value;
                     // Column -1 addresses the row as a whole. RowIndex is passed by ref, so this
                     // call can change which row this handle points to. Every later step uses the
                     // value as it stands after the call.
-                    OwnerGrid.ReplaceCell(ref RowIndex, -1, default(Cell), newCs);
+                    OwnerGrid.ReplaceCell(ref RowIndex, -1, default(Cell), newStyle);
                     // With no old style there is nothing else to update: the new object is also
                     // attached with ApplyRowStyle, and the method ends.
-                    if (oldCs == null)
+                    if (oldStyle == null)
                     {
-                        OwnerGrid.ApplyRowStyle(RowIndex, newCs);
+                        OwnerGrid.ApplyRowStyle(RowIndex, newStyle);
                         return;
                     }
                     else
                     {
                         // The old object gets the same color as the copy. Code still holding
                         // either object then sees the new value.
-                        oldCs.BackColor = value;
+                        oldStyle.BackColor = value;
                         // Repaint only when isVisualReady is set. Otherwise the change is only
                         // stored.
                         if (OwnerGrid.isVisualReady)
@@ -348,8 +348,7 @@ namespace EvteRio.Windows.iGridLib
                 {
                     // The in-place path. DefaultCellStyle creates a style if needed and handles
                     // the repaint before the color is set.
-                    var b = DefaultCellStyle();
-                    b.BackColor = value;
+                    this.DefaultCellStyle().BackColor = value;
 
                 }
             }
@@ -367,9 +366,9 @@ namespace EvteRio.Windows.iGridLib
             get
             {
 
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
-                if (cs == null) return Color.Empty;
-                return cs.ForeColor;
+                iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
+                if (style == null) return Color.Empty;
+                return style.ForeColor;
             }
             set
             {
@@ -377,18 +376,18 @@ namespace EvteRio.Windows.iGridLib
                 // The same sequence as the BackColor setter, applied to ForeColor.
                 if (OwnerGrid.IsSortedBy(RowIndex, -1, iGSortType.CellStyle))
                 {
-                    iGCellStyle oldCs = OwnerGrid.GetRowData(RowIndex).Style;
-                    iGCellStyle newCs = oldCs != null ? (iGCellStyle)oldCs.Clone() : new iGCellStyle();
-                    newCs.ForeColor = value;
-                    OwnerGrid.ReplaceCell(ref RowIndex, -1, default(Cell), newCs);
-                    if (oldCs == null)
+                    iGCellStyle oldStyle = OwnerGrid.GetRowData(RowIndex).Style;
+                    iGCellStyle newStyle = oldStyle != null ? oldStyle.Clone() : new iGCellStyle();
+                    newStyle.ForeColor = value;
+                    OwnerGrid.ReplaceCell(ref RowIndex, -1, default(Cell), newStyle);
+                    if (oldStyle == null)
                     {
-                        OwnerGrid.ApplyRowStyle(RowIndex, newCs);
+                        OwnerGrid.ApplyRowStyle(RowIndex, newStyle);
                         return;
                     }
                     else
                     {
-                        oldCs.ForeColor = value;
+                        oldStyle.ForeColor = value;
                         if (OwnerGrid.isVisualReady)
                         {
                             OwnerGrid.Invalidate();
@@ -415,9 +414,9 @@ namespace EvteRio.Windows.iGridLib
             get
             {
 
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
-                if (cs == null) return null;
-                return cs.Font;
+                iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
+                if (style == null) return null;
+                return style.Font;
             }
             set
             {
@@ -426,18 +425,18 @@ namespace EvteRio.Windows.iGridLib
                 // copied style end up referring to the same Font object.
                 if (OwnerGrid.IsSortedBy(RowIndex, -1, iGSortType.CellStyle))
                 {
-                    iGCellStyle oldCs = OwnerGrid.GetRowData(RowIndex).Style;
-                    iGCellStyle newCs = oldCs != null ? (iGCellStyle)oldCs.Clone() : new iGCellStyle();
-                    newCs.Font = value;
-                    OwnerGrid.ReplaceCell(ref RowIndex, -1, default(Cell), newCs);
-                    if (oldCs == null)
+                    iGCellStyle oldStyle = OwnerGrid.GetRowData(RowIndex).Style;
+                    iGCellStyle newStyle = oldStyle != null ? oldStyle.Clone() : new iGCellStyle();
+                    newStyle.Font = value;
+                    OwnerGrid.ReplaceCell(ref RowIndex, -1, default(Cell), newStyle);
+                    if (oldStyle == null)
                     {
-                        OwnerGrid.ApplyRowStyle(RowIndex, newCs);
+                        OwnerGrid.ApplyRowStyle(RowIndex, newStyle);
                         return;
                     }
                     else
                     {
-                        oldCs.Font = value;
+                        oldStyle.Font = value;
                         if (OwnerGrid.isVisualReady)
                         {
                             OwnerGrid.Invalidate();
@@ -463,10 +462,10 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
+                iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
                 // NotSet means the row has no style.
-                if (cs == null) return iGContentAlignment.NotSet;
-                return cs.ImageAlign;
+                if (style == null) return iGContentAlignment.NotSet;
+                return style.ImageAlign;
             }
             set
             {
@@ -484,10 +483,10 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
+                iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
                 // NotSet means the row has no style.
-                if (cs == null) return iGIndent.NotSet;
-                return cs.ContentIndent;
+                if (style == null) return iGIndent.NotSet;
+                return style.ContentIndent;
             }
             set
             {
@@ -511,9 +510,9 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
-                if (cs == null) return iGTextPosToImage.NotSet;
-                return cs.TextPosToImage;
+                iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
+                if (style == null) return iGTextPosToImage.NotSet;
+                return style.TextPosToImage;
             }
             set
             {
@@ -530,10 +529,10 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
-                if (cs == null) return iGCellType.NotSet;
+                iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
+                if (style == null) return iGCellType.NotSet;
                 // The row's CellType maps to the style member named Type.
-                return cs.Type;
+                return style.Type;
             }
             set
             {
@@ -551,9 +550,9 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
-                if (cs == null) return iGContentAlignment.NotSet;
-                return cs.TextAlign;
+                iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
+                if (style == null) return iGContentAlignment.NotSet;
+                return style.TextAlign;
             }
             set
             {
@@ -571,9 +570,9 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
-                if (cs == null) return iGStringFormatFlags.NotSet;
-                return cs.TextFormatFlags;
+                iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
+                if (style == null) return iGStringFormatFlags.NotSet;
+                return style.TextFormatFlags;
             }
             set
             {
@@ -591,9 +590,9 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
-                if (cs == null) return iGStringTrimming.NotSet;
-                return cs.TextTrimming;
+                iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
+                if (style == null) return iGStringTrimming.NotSet;
+                return style.TextTrimming;
             }
             set
             {
@@ -610,9 +609,9 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
-                if (cs == null) return iGBool.NotSet;
-                return cs.Enabled;
+                iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
+                if (style == null) return iGBool.NotSet;
+                return style.Enabled;
             }
             set
             {
@@ -629,9 +628,9 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
-                if (cs == null) return iGBool.NotSet;
-                return cs.ReadOnly;
+                iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
+                if (style == null) return iGBool.NotSet;
+                return style.ReadOnly;
             }
             set
             {
@@ -652,9 +651,9 @@ namespace EvteRio.Windows.iGridLib
             get
             {
 
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
-                if (cs == null) return null;
-                return cs.FormatString;
+                iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
+                if (style == null) return null;
+                return style.FormatString;
             }
             set
             {
@@ -672,9 +671,9 @@ namespace EvteRio.Windows.iGridLib
             get
             {
 
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
-                if (cs == null) return null;
-                return cs.FormatProvider;
+                iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
+                if (style == null) return null;
+                return style.FormatProvider;
             }
             set
             {
@@ -689,9 +688,9 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
-                if (cs == null) return iGCustomDrawFlags.NotSet;
-                return cs.CustomDrawFlags;
+                iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
+                if (style == null) return iGCustomDrawFlags.NotSet;
+                return style.CustomDrawFlags;
             }
             set
             {
@@ -707,10 +706,10 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
-                if (cs == null) return iGCellTypeFlags.NotSet;
+                iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
+                if (style == null) return iGCellTypeFlags.NotSet;
                 // The row's CellTypeFlags maps to the style member named TypeFlags.
-                return cs.TypeFlags;
+                return style.TypeFlags;
             }
             set
             {
@@ -725,9 +724,9 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
-                if (cs == null) return iGCellFlags.NotSet;
-                return cs.Flags;
+                iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
+                if (style == null) return iGCellFlags.NotSet;
+                return style.Flags;
             }
             set
             {
@@ -742,9 +741,9 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
-                if (cs == null) return iGBool.NotSet;
-                return cs.SingleClickEdit;
+                iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
+                if (style == null) return iGBool.NotSet;
+                return style.SingleClickEdit;
             }
             set
             {
@@ -759,9 +758,9 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
-                if (cs == null) return null;
-                return cs.ValueType;
+                iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
+                if (style == null) return null;
+                return style.ValueType;
             }
             set
             {
@@ -776,9 +775,9 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
-                if (cs == null) return null;
-                return cs.DropDownControl;
+                iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
+                if (style == null) return null;
+                return style.DropDownControl;
             }
             set
             {
@@ -794,9 +793,9 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
-                if (cs == null) return null;
-                return cs.ImageList;
+                iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
+                if (style == null) return null;
+                return style.ImageList;
             }
             set
             {
@@ -812,9 +811,9 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
-                if (cs == null) return iGEmptyStringAs.NotSet;
-                return cs.EmptyStringAs;
+                iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
+                if (style == null) return iGEmptyStringAs.NotSet;
+                return style.EmptyStringAs;
             }
             set
             {
@@ -830,11 +829,11 @@ namespace EvteRio.Windows.iGridLib
         {
             get
             {
-                iGCellStyle cs = OwnerGrid.GetRow(RowIndex).Style;
-                if (cs == null) return iGBool.NotSet;
+                iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
+                if (style == null) return iGBool.NotSet;
                 // This is the cell-level Selectable of the row style. It is separate from the
                 // row's own Selectable property, which is stored through SetRowMarked.
-                return cs.Selectable;
+                return style.Selectable;
             }
             set
             {
