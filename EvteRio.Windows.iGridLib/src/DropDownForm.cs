@@ -102,9 +102,9 @@ namespace
         /// <returns>Drop shadow enabled/disabled</returns>
         private static bool IsDropShadowEnabled()
         {
-            bool bResult = false;
-            NativeGdi.SystemParametersInfo(SPI_GETDROPSHADOW, 0, ref bResult, 0);
-            return bResult;
+            bool enabled = false;
+            NativeGdi.SystemParametersInfo(SPI_GETDROPSHADOW, 0, ref enabled, 0);
+            return enabled;
         }
 
         /// <summary>
@@ -113,11 +113,11 @@ namespace
         /// <returns></returns>
         private int GetAnimationFlags()
         {
-            bool bResult = false;
-            NativeGdi.SystemParametersInfo(SPI_GETMENUFADE, 0, ref bResult, 0);
+            bool menuFade = false;
+            NativeGdi.SystemParametersInfo(SPI_GETMENUFADE, 0, ref menuFade, 0);
 
             // fading menus --> blend
-            if (bResult)
+            if (menuFade)
             {
                 return AW_BLEND;
             }
@@ -297,10 +297,10 @@ namespace
                     // The handle is created first so that Size and ClientSize reflect the real
                     // frame.
                     if (!IsHandleCreated) CreateHandle();
-                    var r = Size;
+                    var windowSize = Size;
                     // Half the difference on each axis. A window of 206 by 156 with a client area
                     // of 200 by 150 gives 3 by 3.
-                    return new Size((r.Width - ClientSize.Width) / 2, (r.Height - ClientSize.Height) / 2);
+                    return new Size((windowSize.Width - ClientSize.Width) / 2, (windowSize.Height - ClientSize.Height) / 2);
                 }
                 else
                     return new Size(1, 1);
