@@ -13,11 +13,11 @@ namespace EvteRio.Windows.iGridLib
         #region Methods(protected)
 
 		/// <summary>
-		/// Inserts A_1 copies of the row A_2 at index A_0 and returns the index actually used, or
-		/// -1 when A_1 is 0. A_0 may equal rowCount to append. The index differs from A_0 only when
-		/// A_3 is set and the grid is in isReadOnlyCell mode.
+		/// Inserts count copies of row at rowIndex and returns the index actually used, or -1 when
+		/// count is 0. rowIndex may equal rowCount to append. The index used differs from rowIndex
+		/// only when autoPlace is set and the grid is in isReadOnlyCell mode.
 		/// </summary>
-		internal int InsertRows(int A_0, int A_1, RowInfo A_2, bool A_3)
+		internal int InsertRows(int rowIndex, int count, RowInfo row, bool autoPlace)
 		{
             EndEditing();
             ResetMouseState();
@@ -27,38 +27,38 @@ namespace EvteRio.Windows.iGridLib
             {
                 throw new Exception("Cannot add rows to grid without columns");
             }
-			if(A_0<0 || A_0>rowCount || A_1<0)
+			if(rowIndex<0 || rowIndex>rowCount || count<0)
 			{
 				throw new ArgumentOutOfRangeException();
 			}
-			if(A_1==0)
+			if(count==0)
 			{
 				return -1;
 			}
-            ValidateRowHeightAndLevel(A_2.Height, A_2.Level);
+            ValidateRowHeightAndLevel(row.Height, row.Level);
             // Keys are checked only while pageLayout is active. A keyed insert must then be a
             // single row whose key is not already present.
-            if(A_2.Key!=null && pageLayout.IsActive())
+            if(row.Key!=null && pageLayout.IsActive())
             {
-                if(A_1>1 || pageLayout.IndexOf(A_2.Key, rowCount)>=0)
+                if(count>1 || pageLayout.IndexOf(row.Key, rowCount)>=0)
                 {
                     throw new ArgumentException("Key already exists");
                 }
             }
-            // With A_3 the tree state is computed here from the neighbouring rows, after any
+            // With autoPlace the tree state is computed here from the neighbouring rows, after any
             // sorted repositioning, so it matches the final index.
-            if(A_3)
+            if(autoPlace)
             {
                 if(isReadOnlyCell)
                 {
-                    A_0 = GetSortedInsertIndex(A_2.Type, A_2.Style, A_0);
+                    rowIndex = GetSortedInsertIndex(row.Type, row.Style, rowIndex);
                 }
-                A_2.TreeVisible=IsTreeBranchVisible(A_0, A_2.Level);
-                A_2.TreeStateSet=true;
+                row.TreeVisible=IsTreeBranchVisible(rowIndex, row.Level);
+                row.TreeStateSet=true;
             }
             // Both group row types count together in groupRowCount. They are rejected in
             // isReadOnlyCell mode and when the tree column is not first.
-            if(A_2.Type==iGRowType.AutoGroupRow || A_2.Type==iGRowType.ManualGroupRow)
+            if(row.Type==iGRowType.AutoGroupRow || row.Type==iGRowType.ManualGroupRow)
             {
                 if(isReadOnlyCell)
                 {
@@ -68,334 +68,335 @@ namespace EvteRio.Windows.iGridLib
                 {
                     throw new InvalidOperationException("Cannot create group rows when the tree column is different from the first");
                 }
-                groupRowCount+=A_1;
+                groupRowCount+=count;
             }
-			PrepareRowsInsert(A_0, A_1);
-			if(!A_2.Locked)
-				visibleRowCount+=A_1;
+			PrepareRowsInsert(rowIndex, count);
+			if(!row.Locked)
+				visibleRowCount+=count;
 			
             // The scroll bar need is captured before the change. Columns are auto-fitted after the
             // insert only if that need flips.
-            int vI3=0;
-            int vI13=0;
-            bool vZ0=false;
+            int border=0;
+            int rowsAreaHeight=0;
+            bool scrollBarNeeded=false;
             if(autoFitColumns)
             {
-                vI3=GetBorderWidth();
-                vI13=GetRowsAreaHeight();
-                vZ0 = IsScrollBarNeeded(vI13, vI3);
+                border=GetBorderWidth();
+                rowsAreaHeight=GetRowsAreaHeight();
+                scrollBarNeeded = IsScrollBarNeeded(rowsAreaHeight, border);
             }
             
-            ResetPageRange(A_0, A_1);
+            ResetPageRange(rowIndex, count);
 
-            // Opens a gap of A_1 slots at A_0. Each slot maps a row index to a block and an offset
-            // inside that block.
-            patternSlots = (RowSlot[])(object)ArrayResizer.InsertRange(patternSlots, typeof(RowSlot), A_0, A_1, rowCount, false);
-            int vI0 = A_1;
-            RowSlot vD0;
-            int vI1 = A_0;
+            // Opens a gap of count slots at rowIndex. Each slot maps a row index to a block and an
+            // offset inside that block.
+            patternSlots = (RowSlot[])ArrayResizer.InsertRange(patternSlots, typeof(RowSlot), rowIndex, count, rowCount, false);
+            int remaining = count;
+            RowSlot slot;
+            int slotIndex = rowIndex;
             // Slots freed by RemoveRows are reused first. Their block rows are still allocated, so
             // only their cells and row data are reset.
-            while(pendingRows.Count>0 && vI0>0)
+            while(pendingRows.Count>0 && remaining>0)
             {
-                vD0=(RowSlot)pendingRows.Pop();
-                patternSlots[vI1] = vD0;
-                GridRow vD1 = patternTables[vD0.Block];
-                vD1.ResetCells(vD0.Offset, defaultCells);
-                vD1.SetRow(vD0.Offset, A_2);
-                vI1++;
-                vI0--;
+                slot=(RowSlot)pendingRows.Pop();
+                patternSlots[slotIndex] = slot;
+                GridRow block = patternTables[slot.Block];
+                block.ResetCells(slot.Offset, defaultCells);
+                block.SetRow(slot.Offset, row);
+                slotIndex++;
+                remaining--;
             }
 
             // Number of new blocks needed: the rows still left, minus the free room in the last
             // block, rounded up to whole blocks. With blockSize 100, 70 rows in the last block and
             // 50 left, 50-30=20 gives 1 block. With 25 left, 25-30<0 gives 0 blocks.
-            int vI2 = vI0;
+            int newBlocks = remaining;
 			if(blockCount>0)
-				vI2-=blockSize-patternTables[blockCount-1].Count;
-			if(vI2<0)
-				vI2=0;
+				newBlocks-=blockSize-patternTables[blockCount-1].Count;
+			if(newBlocks<0)
+				newBlocks=0;
 			else
-				vI2=(vI2-1)/blockSize+1;
+				newBlocks=(newBlocks-1)/blockSize+1;
 
             // The block table at least doubles, and grows further if one doubling is not enough.
-            if(vI2+blockCount>patternTables.Length)
+            if(newBlocks+blockCount>patternTables.Length)
             {
-                int vI5=2 * patternTables.Length;
-                if(vI5<vI2+blockCount)
-                    vI5=vI2+blockCount;
-                GridRow[] vD2 = new GridRow[vI5];
+                int newLength=2 * patternTables.Length;
+                if(newLength<newBlocks+blockCount)
+                    newLength=newBlocks+blockCount;
+                GridRow[] newTables = new GridRow[newLength];
                 if(blockCount>0)
-                    Array.Copy(patternTables, 0, vD2, 0, blockCount);
-                patternTables=vD2;
+                    Array.Copy(patternTables, 0, newTables, 0, blockCount);
+                patternTables=newTables;
             }
                         
-            // New blocks are created from the top down. This leaves vI4 at the old last block,
-            // whose spare room is filled first.
-            int vI4=blockCount+vI2-1;
-            while(vI4>=blockCount)
+            // New blocks are created from the top down. This leaves blockIndex at the old last
+            // block, whose spare room is filled first.
+            int blockIndex=blockCount+newBlocks-1;
+            while(blockIndex>=blockCount)
 			{
-				patternTables[vI4] = new GridRow(blockSize, VisibleRowCount);
-                vI4--;
+				patternTables[blockIndex] = new GridRow(blockSize, VisibleRowCount);
+                blockIndex--;
 			}				
-			blockCount+=vI2;
+			blockCount+=newBlocks;
             // No blocks existed before, so filling starts at block 0.
-            if(vI4<0)
-                vI4=0;
+            if(blockIndex<0)
+                blockIndex=0;
 
 			// Each block takes at most its free room. Full blocks are skipped, and new slots get
 			// consecutive offsets within a block.
-			while (vI0>0)
+			while (remaining>0)
 			{
-				GridRow vD1=patternTables[vI4];
-				int vI5=blockSize-vD1.Count;
-				if (vI5>vI0)
-					vI5=vI0;
-                if (vI5> 0)
+				GridRow block=patternTables[blockIndex];
+				int room=blockSize-block.Count;
+				if (room>remaining)
+					room=remaining;
+                if (room> 0)
                 {
-                    int vI6 = vD1.AddRows(vI5, defaultCells, A_2);
-                    int vI7 = 0;
-                    while (vI7 < vI5)
+                    int offset = block.AddRows(room, defaultCells, row);
+                    int i = 0;
+                    while (i < room)
                     {
-                        patternSlots[vI1] = new RowSlot(vI4, vI6);
-                        vI6++;
-                        vI1++;
-                        vI7++;
+                        patternSlots[slotIndex] = new RowSlot(blockIndex, offset);
+                        offset++;
+                        slotIndex++;
+                        i++;
                     }
-                    vI0 -= vI5;
+                    remaining -= room;
                 }
-                vI4++;
+                blockIndex++;
 			}
 
 			// rowCount must already include the new rows before pageLayout.AddKey runs, since that
 			// call is given the new total.
-			rowCount+=A_1;
+			rowCount+=count;
 									
-			if(!string.IsNullOrEmpty(A_2.Key))
+			if(!string.IsNullOrEmpty(row.Key))
 			{
-				string vS0 = A_2.Key;
-				vI4=A_0 + A_1 - 1;				
-				while(vI4>=A_0)
+				string key = row.Key;
+				// blockIndex is reused here to walk the inserted rows from last to first.
+				blockIndex=rowIndex + count - 1;				
+				while(blockIndex>=rowIndex)
 				{
-					pageLayout.AddKey(vI4, vS0, null, rowCount, cDefaultPageCapacity, false);
-					vI4--;
+					pageLayout.AddKey(blockIndex, key, null, rowCount, cDefaultPageCapacity, false);
+					blockIndex--;
 				}
 			}
 
 			// Only rows that are both visible and tree-visible count toward totalRowHeight. For
 			// example, 3 rows of height 20 add 60.
-			bool vZ1 = AndFlags(A_2.Visible, A_2.TreeVisible);
-			if(vZ1)
+			bool shown = AndFlags(row.Visible, row.TreeVisible);
+			if(shown)
 			{
-				totalRowHeight+=A_1*A_2.Height;
-				visibleRowTotal+=A_1;
+				totalRowHeight+=count*row.Height;
+				visibleRowTotal+=count;
 			}
 			// Inserting after the focused row, or when nothing is focused (-1), moves focus to the
 			// last inserted row, but only if it is visible. Inserting at or before the focused row
-			// shifts focus down by A_1 so it stays on the same row.
-			if(A_0>focusedRow)
+			// shifts focus down by count so it stays on the same row.
+			if(rowIndex>focusedRow)
 			{
-				if(vZ1)
-					focusedRow=A_0 + A_1 - 1;
+				if(shown)
+					focusedRow=rowIndex + count - 1;
 			}
 			else
-				focusedRow+=A_1;
+				focusedRow+=count;
 
             if(rowMoveListener!=null)
             {
-                rowMoveListener.OnRowsInserted(A_0, A_1);
+                rowMoveListener.OnRowsInserted(rowIndex, count);
             }
             if(colMoveListener!=null)
             {
-                colMoveListener.OnRowsInserted(A_0, A_1);
+                colMoveListener.OnRowsInserted(rowIndex, count);
             }
             // Cleared because row positions have shifted.
             cachedIndex=-1;
 
-            NotifyRowsInserted(A_0, A_1);
+            NotifyRowsInserted(rowIndex, count);
             if(autoFitColumns)
             {
-                if(vZ0!=IsScrollBarNeeded(vI13, vI3))
+                if(scrollBarNeeded!=IsScrollBarNeeded(rowsAreaHeight, border))
                     AutoResizeColumns(0, 0, false, true);
             }
             // The event is raised only after counts, slots and keys are consistent.
-            iGRowsAddedEventArgs vE0=new iGRowsAddedEventArgs(A_0, A_1);
-            OnRowsAdded(vE0);
+            OnRowsAdded(new iGRowsAddedEventArgs(rowIndex, count));
             if (isVisualReady)
             {
                 // Inserting at or before the pivot row pushes content down. The scroll range grows
                 // by the height that entered the scrollable area, so the view stays on the same
                 // rows.
-                if (pivotRowIndex>=A_0 && HasScrollableRows())
+                if (pivotRowIndex>=rowIndex && HasScrollableRows())
                 {
-                    int vI8, vI9;
-                    // vI9 counts inserted rows landing past the frozen area. vI8 counts formerly
-                    // frozen rows pushed out of it. With FrozenRowCount 2 and 3 rows inserted at
-                    // 1, vI9=2 and vI8=1, namely the old row 1, now at index 4.
-                    if(A_0 < FrozenRowCount)
+                    int pushedOut, scrollableAdded;
+                    // scrollableAdded counts inserted rows landing past the frozen area. pushedOut
+                    // counts formerly frozen rows pushed out of it. With FrozenRowCount 2 and 3 rows
+                    // inserted at 1, scrollableAdded=2 and pushedOut=1, namely the old row 1, now at
+                    // index 4.
+                    if(rowIndex < FrozenRowCount)
                     {
-                        vI9=A_0 + A_1 - FrozenRowCount;
-                        if(vI9<0)
-                            vI9=0;
-                        vI8=FrozenRowCount - A_0;
-                        if(A_1<vI8)
-                            vI8=A_1;
+                        scrollableAdded=rowIndex + count - FrozenRowCount;
+                        if(scrollableAdded<0)
+                            scrollableAdded=0;
+                        pushedOut=FrozenRowCount - rowIndex;
+                        if(count<pushedOut)
+                            pushedOut=count;
                     }
                     else
                     {
-                        vI9=A_1;
-                        vI8=0;
+                        scrollableAdded=count;
+                        pushedOut=0;
                     }
-                    pivotRowIndex+=A_1;
+                    pivotRowIndex+=count;
 
-                    int vI10=0;
-                    if(AndFlags(A_2.Visible, A_2.TreeVisible))
+                    int addedHeight=0;
+                    if(AndFlags(row.Visible, row.TreeVisible))
                     {
-                        parityCount+=A_1;
-                        vI10+=vI9*A_2.Height;
+                        parityCount+=count;
+                        addedHeight+=scrollableAdded*row.Height;
                     }
-                    if(vI8>0)
+                    if(pushedOut>0)
                     {
-                        int vI11=A_0 + A_1;
-                        if(vI11<FrozenRowCount)
-                            vI11=FrozenRowCount;
-                        for(int vI12=vI11 + vI8 - 1; vI12>=vI11; vI12--)
+                        int firstPushed=rowIndex + count;
+                        if(firstPushed<FrozenRowCount)
+                            firstPushed=FrozenRowCount;
+                        for(int i=firstPushed + pushedOut - 1; i>=firstPushed; i--)
                         {
-                            vD0=patternSlots[vI12];
-                            RowInfo vD3 = patternTables[vD0.Block].GetRow(vD0.Offset);
-                            if(AndFlags(vD3.Visible, vD3.TreeVisible))
-                                vI10+=vD3.Height;
+                            slot=patternSlots[i];
+                            RowInfo info = patternTables[slot.Block].GetRow(slot.Offset);
+                            if(AndFlags(info.Visible, info.TreeVisible))
+                                addedHeight+=info.Height;
                         }
                     }
-                    if(vI10>0)
-                        GrowScrollRange(StripeSource.GetScrollPosition()-scrollOffset+vI10);
+                    if(addedHeight>0)
+                        GrowScrollRange(StripeSource.GetScrollPosition()-scrollOffset+addedHeight);
                 }
 			    UpdateScrollBars();
                 Invalidate();
             }
-			return A_0;
+			return rowIndex;
 		}
         
 		/// <summary>
-		/// Removes A_1 rows starting at A_0. A zero count returns before any validation, so an
-		/// invalid index does not throw in that case.
+		/// Removes count rows starting at rowIndex. A zero count returns before any validation, so
+		/// an invalid index does not throw in that case.
 		/// </summary>
-		internal void RemoveRows(int A_0, int A_1)
+		internal void RemoveRows(int rowIndex, int count)
 		{
-            if (A_1 == 0)
+            if (count == 0)
             {
                 return;
             }
             EndEditing();
             ResetMouseState();
-            bool vZ2=false;
-            int vI1=0;
-            int vI5=0;
+            bool scrollBarNeeded=false;
+            int border=0;
+            int rowsAreaHeight=0;
             // The scroll bar need is captured before removal, for the same comparison as in
             // InsertRows.
             if(autoFitColumns)
             {
-                vI1=GetBorderWidth();
-                vI5=GetRowsAreaHeight();
-                vZ2 = IsScrollBarNeeded(vI5, vI1);
+                border=GetBorderWidth();
+                rowsAreaHeight=GetRowsAreaHeight();
+                scrollBarNeeded = IsScrollBarNeeded(rowsAreaHeight, border);
             }
 
-			ValidateRowRange(A_0, A_1);
-            PrepareRowsRemoval(A_0, A_1);
+			ValidateRowRange(rowIndex, count);
+            PrepareRowsRemoval(rowIndex, count);
 			
-			ShiftPageLayout(A_0, A_1);
+			ShiftPageLayout(rowIndex, count);
 			
-			RowSlot vD0;
-            RowInfo vD1;
-			// vI0 starts at the current scroll position and is reduced by every height leaving the
-			// scrollable area above the pivot. It becomes the new scroll range.
-			int vI0=StripeSource.GetScrollPosition()-scrollOffset, vI2=0, vI3=0, vI4=0, vI6=0;
-			int vI7=A_0 + A_1;
-			if(vI7<FrozenRowCount)
-				vI7=FrozenRowCount;
+			RowSlot slot;
+            RowInfo info;
+			// scrollRange starts at the current scroll position and is reduced by every height
+			// leaving the scrollable area above the pivot. It becomes the new scroll range.
+			int scrollRange=StripeSource.GetScrollPosition()-scrollOffset, removedHeight=0, removedShown=0, parityShift=0, pivotShift=0;
+			int nextRow=rowIndex + count;
+			if(nextRow<FrozenRowCount)
+				nextRow=FrozenRowCount;
 			// Walks from last to first, so InsertRows pops the lowest removed index's slot first.
 			// The block rows stay allocated for that reuse.
-			for(int vI9=A_0 + A_1 - 1; vI9>=A_0; vI9--)
+			for(int i=rowIndex + count - 1; i>=rowIndex; i--)
 			{
-			    vD0=patternSlots[vI9];
-			    pendingRows.Push(vD0);
-				vD1=patternTables[vD0.Block].GetRow(vD0.Offset);
-				if(vD1.Type==iGRowType.AutoGroupRow || vD1.Type==iGRowType.ManualGroupRow)
+			    slot=patternSlots[i];
+			    pendingRows.Push(slot);
+				info=patternTables[slot.Block].GetRow(slot.Offset);
+				if(info.Type==iGRowType.AutoGroupRow || info.Type==iGRowType.ManualGroupRow)
 				{
 					groupRowCount--;
 				}
-				if(!vD1.Locked)
+				if(!info.Locked)
 					visibleRowCount--;
-			    if(AndFlags(vD1.Visible, vD1.TreeVisible))
+			    if(AndFlags(info.Visible, info.TreeVisible))
 				{
-					vI2+=vD1.Height;
-					vI3++;
+					removedHeight+=info.Height;
+					removedShown++;
 					// Rows before the pivot shift it up. Only visible ones change parityCount, and
 					// only scrollable ones change the scroll position.
-					if(vI9<pivotRowIndex)
+					if(i<pivotRowIndex)
 					{
-						vI4++;
-						vI6++;
-						if(vI9>=FrozenRowCount)
-							vI0-=vD1.Height;
+						parityShift++;
+						pivotShift++;
+						if(i>=FrozenRowCount)
+							scrollRange-=info.Height;
 					}
 				}
-				else if(vI9<=pivotRowIndex)
+				else if(i<=pivotRowIndex)
 				{
-					vI6++;
+					pivotShift++;
 				}
 				// Each removed frozen row pulls the next row after the removed range into the
 				// frozen area, so its height leaves the scrollable part. With FrozenRowCount 2,
 				// removing row 0 makes row 2 frozen.
-				if(HasScrollableRows() && vI9<FrozenRowCount && vI7<rowCount)
+				if(HasScrollableRows() && i<FrozenRowCount && nextRow<rowCount)
 				{
-					vD0=patternSlots[vI7++];
-					vD1=patternTables[vD0.Block].GetRow(vD0.Offset);
-					if(AndFlags(vD1.Visible, vD1.TreeVisible))
+					slot=patternSlots[nextRow++];
+					info=patternTables[slot.Block].GetRow(slot.Offset);
+					if(AndFlags(info.Visible, info.TreeVisible))
 					{
-						vI0-=vD1.Height;
+						scrollRange-=info.Height;
 					}
 				}
 			}
-			totalRowHeight-=vI2;
-			visibleRowTotal-=vI3;
+			totalRowHeight-=removedHeight;
+			visibleRowTotal-=removedShown;
 
 			// Closes the gap by moving the slots after the removed range down.
-			int vI8 = rowCount - A_1 - A_0;
-			if(vI8>0)
-				Array.Copy(patternSlots, A_0 + A_1, patternSlots, A_0, vI8);			
-		    rowCount-=A_1;
+			int tailCount = rowCount - count - rowIndex;
+			if(tailCount>0)
+				Array.Copy(patternSlots, rowIndex + count, patternSlots, rowIndex, tailCount);			
+		    rowCount-=count;
             
-			// A focused row inside the removed range moves to the nearest visible row before A_0.
-			if(focusedRow>=A_0 && focusedRow<A_0+A_1)
-                focusedRow=FindVisibleRowAtOrBefore(A_0 - 1);
-			else if(focusedRow>A_0)
-				focusedRow-=A_1;
+			// A focused row inside the removed range moves to the nearest visible row before
+			// rowIndex.
+			if(focusedRow>=rowIndex && focusedRow<rowIndex+count)
+                focusedRow=FindVisibleRowAtOrBefore(rowIndex - 1);
+			else if(focusedRow>rowIndex)
+				focusedRow-=count;
 
             if(rowMoveListener!=null)
             {
-                rowMoveListener.OnRowsRemoved(A_0, A_1);
+                rowMoveListener.OnRowsRemoved(rowIndex, count);
             }
             if(colMoveListener!=null)
             {
-                colMoveListener.OnRowsRemoved(A_0, A_1);
+                colMoveListener.OnRowsRemoved(rowIndex, count);
             }
             cachedIndex=-1;
 
-            NotifyRowsRemoved(A_0, A_1);
+            NotifyRowsRemoved(rowIndex, count);
             if(autoFitColumns)
             {
-                if(vZ2!=IsScrollBarNeeded(vI5, vI1))
+                if(scrollBarNeeded!=IsScrollBarNeeded(rowsAreaHeight, border))
                     AutoResizeColumns(0, 0, false, true);
             }
-            iGRowsRemovedEventArgs vE0=new iGRowsRemovedEventArgs(A_0, A_1);
-            OnRowsRemoved(vE0);
+            OnRowsRemoved(new iGRowsRemovedEventArgs(rowIndex, count));
             if(isVisualReady)
             {
-                if(A_0<=pivotRowIndex && HasScrollableRows())
+                if(rowIndex<=pivotRowIndex && HasScrollableRows())
                 {
-			        pivotRowIndex-=vI6;
-			        parityCount-=vI4;
+			        pivotRowIndex-=pivotShift;
+			        parityCount-=parityShift;
 				
 				    // The scroll range is adjusted only while scrollable rows remain. A pivot that
 				    // has fallen into the frozen area is reset first.
@@ -403,7 +404,7 @@ namespace EvteRio.Windows.iGridLib
 				    {
 				        if(pivotRowIndex<FrozenRowCount)
 						    ResetPivotRow();
-					    ShrinkScrollRange(vI0);
+					    ShrinkScrollRange(scrollRange);
     				}
                 }
                 UpdateScrollBars();
@@ -423,17 +424,17 @@ namespace EvteRio.Windows.iGridLib
             ResetMouseState();
             groupRowCount=0;
 			visibleRowCount=0;
-			bool vZ1=false;
+			bool scrollBarNeeded=false;
             // This must be read before rowCount is zeroed. With no rows left, widths are
             // recomputed only if a scroll bar was needed before.
             if(autoFitColumns)
             {
-                vZ1=IsScrollBarNeeded(GetRowsAreaHeight(), GetBorderWidth());
+                scrollBarNeeded=IsScrollBarNeeded(GetRowsAreaHeight(), GetBorderWidth());
             }
 			rowCount=0;
-			int vI1=0;
-			for(; vI1<blockCount; vI1++)
-				patternTables[vI1]=null;
+			int i=0;
+			for(; i<blockCount; i++)
+				patternTables[i]=null;
 			blockCount=0;
 			pendingRows.Clear();
 			totalRowHeight=0;
@@ -449,7 +450,7 @@ namespace EvteRio.Windows.iGridLib
                 colMoveListener.ClearAllRows();
             }
             NotifyRowsCleared();
-            if (vZ1)
+            if (scrollBarNeeded)
 						UpdateColumnAutoWidths(false, true);
             if (isVisualReady)
             {
@@ -458,75 +459,75 @@ namespace EvteRio.Windows.iGridLib
             }
         }
 
-        internal RowInfo GetRow(int A_0)
+        internal RowInfo GetRow(int rowIndex)
         {
-            ValidateRowIndex(A_0);
-            return GetRowData(A_0);
+            ValidateRowIndex(rowIndex);
+            return GetRowData(rowIndex);
         }
 
         /// <summary>
-        /// No bounds check. Callers must validate A_0 first, as GetRow does.
+        /// No bounds check. Callers must validate rowIndex first, as GetRow does.
         /// </summary>
-        internal RowInfo GetRowData(int A_0)
+        internal RowInfo GetRowData(int rowIndex)
         {
-            RowSlot vD0=patternSlots[A_0];
-            return patternTables[vD0.Block].GetRow(vD0.Offset);
+            RowSlot slot=patternSlots[rowIndex];
+            return patternTables[slot.Block].GetRow(slot.Offset);
         }
 
 		/// <summary>
-		/// Height 0 is allowed. An unchanged height returns with no notification. A_2 controls
+		/// Height 0 is allowed. An unchanged height returns with no notification. redraw controls
 		/// whether the grid is repainted.
 		/// </summary>
-		internal void SetRowHeight(int A_0, int A_1, bool A_2)
+		internal void SetRowHeight(int rowIndex, int height, bool redraw)
 		{
-			ValidateRowIndex(A_0);
-			ValidateHeight(A_1);
-            RowSlot vD0=patternSlots[A_0];
-			GridRow vD1=patternTables[vD0.Block];
-            RowInfo vD2 = vD1.GetRow(vD0.Offset);
-			if(vD2.Height==A_1)
+			ValidateRowIndex(rowIndex);
+			ValidateHeight(height);
+            RowSlot slot=patternSlots[rowIndex];
+			GridRow block=patternTables[slot.Block];
+            RowInfo info = block.GetRow(slot.Offset);
+			if(info.Height==height)
 				return;
             
-			int vI0=0, vI1=0;
-            bool vZ2=false;
+			int border=0, rowsAreaHeight=0;
+            bool scrollBarNeeded=false;
             if(autoFitColumns)
             {
-                vI0=GetBorderWidth();
-                vI1=GetRowsAreaHeight();
-                vZ2 = IsScrollBarNeeded(vI1, vI0);
+                border=GetBorderWidth();
+                rowsAreaHeight=GetRowsAreaHeight();
+                scrollBarNeeded = IsScrollBarNeeded(rowsAreaHeight, border);
             }
-			int vI2=vD2.Height;
-			vD2.Height=A_1;
-			vD1.SetRow(vD0.Offset, vD2);
+			int oldHeight=info.Height;
+			info.Height=height;
+			block.SetRow(slot.Offset, info);
 			// A hidden row's height is stored but changes no totals or scroll state.
-			if(AndFlags(vD2.Visible, vD2.TreeVisible))
+			if(AndFlags(info.Visible, info.TreeVisible))
 			{
-				bool vZ1 = AdjustRowHeight(A_1 - vI2, A_0, true);
+				bool scrollChanged = AdjustRowHeight(height - oldHeight, rowIndex, true);
                 if(autoFitColumns)
                 {
-                    if(vZ2!=IsScrollBarNeeded(vI1, vI0))
+                    if(scrollBarNeeded!=IsScrollBarNeeded(rowsAreaHeight, border))
                         AutoResizeColumns(0, 0, false, true);
                 }
-                if(vZ1)
+                if(scrollChanged)
                     UpdateScrollBars();
-				if(A_2 && isVisualReady)
+				if(redraw && isVisualReady)
 					Invalidate();
 			}
 		}
 		
-		internal void SetRowType(int A_0, iGRowType A_1)
+		internal void SetRowType(int rowIndex, iGRowType type)
 		{
-			ValidateRowIndex(A_0);
-            RowSlot vD0=patternSlots[A_0];
-			iGRowType vE0=patternTables[vD0.Block].GetRow(vD0.Offset).Type;
-			if(vE0==A_1)
+			ValidateRowIndex(rowIndex);
+            RowSlot slot=patternSlots[rowIndex];
+			iGRowType oldType=patternTables[slot.Block].GetRow(slot.Offset).Type;
+			if(oldType==type)
 				return;
 		    
             // Switching between the two group types leaves groupRowCount unchanged. The group
             // restrictions apply only when a non-group row becomes a group row.
-            if (vE0!=iGRowType.AutoGroupRow && vE0!=iGRowType.ManualGroupRow)
+            if (oldType!=iGRowType.AutoGroupRow && oldType!=iGRowType.ManualGroupRow)
 			{
-				if(A_1==iGRowType.AutoGroupRow || A_1==iGRowType.ManualGroupRow)
+				if(type==iGRowType.AutoGroupRow || type==iGRowType.ManualGroupRow)
 				{
 					if(isReadOnlyCell)
 					{
@@ -539,84 +540,85 @@ namespace EvteRio.Windows.iGridLib
 					groupRowCount++;
 				}
 			}
-			else if (A_1!=iGRowType.AutoGroupRow && A_1!=iGRowType.ManualGroupRow)
+			else if (type!=iGRowType.AutoGroupRow && type!=iGRowType.ManualGroupRow)
 			{
 				groupRowCount--;
 			}
-			patternTables[vD0.Block].SetRowType(vD0.Offset, A_1);
+			patternTables[slot.Block].SetRowType(slot.Offset, type);
 			if(isVisualReady)
 				Invalidate();
 		}
 		
-		internal void SetRowData(int A_0, RowInfo A_1)
+		internal void SetRowData(int rowIndex, RowInfo info)
         {
-			ValidateRowIndex(A_0);
-            RowSlot vD0=patternSlots[A_0];
-			patternTables[vD0.Block].SetRow(vD0.Offset, A_1);
+			ValidateRowIndex(rowIndex);
+            RowSlot slot=patternSlots[rowIndex];
+			patternTables[slot.Block].SetRow(slot.Offset, info);
 			if(isVisualReady)
 				Invalidate();
 		}
 
 		/// <summary>
-		/// A_1 and A_2 are the old and new effective visibility, A_3 and A_4 the old and new
-		/// heights. A_5 decides whether totalRowHeight and visibleRowTotal are updated. Returns
-		/// true when the scroll bars need updating, which only happens once isVisualReady is set.
+		/// wasShown and isShown are the old and new effective visibility, oldHeight and newHeight
+		/// the old and new heights. updateTotals decides whether totalRowHeight and visibleRowTotal
+		/// are updated. Returns true when the scroll bars need updating, which only happens once
+		/// isVisualReady is set.
 		/// </summary>
-		internal bool UpdateRowVisibility(int A_0, bool A_1, bool A_2, int A_3, int A_4, bool A_5)
+		internal bool UpdateRowVisibility(int rowIndex, bool wasShown, bool isShown, int oldHeight, int newHeight, bool updateTotals)
 		{
-			if(A_2)
+			if(isShown)
 			{
-				if(A_1)
+				if(wasShown)
 				{
-					int vI0 = A_4 - A_3;
-					if(vI0!=0 && AdjustRowHeight(vI0, A_0, A_5))
+					int delta = newHeight - oldHeight;
+					if(delta!=0 && AdjustRowHeight(delta, rowIndex, updateTotals))
 						return true;
 				}
 				else
 				{
-					if(A_5)
+					if(updateTotals)
 					{
-						totalRowHeight+=A_4;
+						totalRowHeight+=newHeight;
 						visibleRowTotal++;
 					}
 					// Showing a row after the focused one, or with nothing focused, moves focus to
 					// it.
-					if(A_0>focusedRow)
-						focusedRow=A_0;
+					if(rowIndex>focusedRow)
+						focusedRow=rowIndex;
 					  
 					if(isVisualReady)
 					{
 						// Only rows above the pivot shift the view. The scroll range changes only
 						// for scrollable rows, but parityCount changes for frozen ones as well.
-						if(A_0<pivotRowIndex)
+						if(rowIndex<pivotRowIndex)
 						{
-							if(A_0>=FrozenRowCount)
-								GrowScrollRange(StripeSource.GetScrollPosition() - scrollOffset + A_4);
-							if(A_5)
+							if(rowIndex>=FrozenRowCount)
+								GrowScrollRange(StripeSource.GetScrollPosition() - scrollOffset + newHeight);
+							if(updateTotals)
 								parityCount++;
 						}
 						return true;
 					}
 				}
 			}
-			else if(A_1)
+			else if(wasShown)
 			{
-				if(A_5)
+				if(updateTotals)
 				{
-					totalRowHeight-=A_3;
+					totalRowHeight-=oldHeight;
 					visibleRowTotal--;
 				}
 				// Hiding the focused row moves focus to the nearest visible row before it.
-				if(A_0==focusedRow)
-					focusedRow=FindVisibleRowAtOrBefore(A_0 - 1);
+				if(rowIndex==focusedRow)
+					focusedRow=FindVisibleRowAtOrBefore(rowIndex - 1);
 
 				if(isVisualReady)
 				{
-					if(A_0<pivotRowIndex)
+					if(rowIndex<pivotRowIndex)
 					{
-						if(A_0>=FrozenRowCount)
-							ShrinkScrollRange(StripeSource.GetScrollPosition() - scrollOffset - A_3);
-						if(A_5)
+						if(rowIndex>=FrozenRowCount)
+							ShrinkScrollRange(StripeSource.GetScrollPosition() - scrollOffset - oldHeight);
+						if(updateTotals)
 							parityCount--;
 					}
 					return true;
@@ -625,18 +627,18 @@ namespace EvteRio.Windows.iGridLib
 			return false;
 		}
 
-		internal void ReplaceRow(int A_0, RowInfo A_1, bool A_2)
+		internal void ReplaceRow(int rowIndex, RowInfo info, bool keepTreeState)
         {
-			ValidateRowIndex(A_0);
-			ValidateRowHeightAndLevel(A_1.Height, A_1.Level);
+			ValidateRowIndex(rowIndex);
+			ValidateRowHeightAndLevel(info.Height, info.Level);
 
-            RowSlot vD0=patternSlots[A_0];
-			GridRow vD1=patternTables[vD0.Block];
+            RowSlot slot=patternSlots[rowIndex];
+			GridRow block=patternTables[slot.Block];
 
-            RowInfo vD2 = vD1.GetRow(vD0.Offset);
+            RowInfo oldInfo = block.GetRow(slot.Offset);
 
 			// A row turns into a group row only where group rows can be made.
-			if (vD2.Type != iGRowType.AutoGroupRow && vD2.Type!=iGRowType.ManualGroupRow && (A_1.Type==iGRowType.AutoGroupRow || A_1.Type==iGRowType.ManualGroupRow))
+			if (oldInfo.Type != iGRowType.AutoGroupRow && oldInfo.Type!=iGRowType.ManualGroupRow && (info.Type==iGRowType.AutoGroupRow || info.Type==iGRowType.ManualGroupRow))
 			{
 				if(isReadOnlyCell)
 				{
@@ -649,120 +651,120 @@ namespace EvteRio.Windows.iGridLib
 			}
 			// The key index is updated after the group-row checks and before the counts change, so
 			// a refused row or a key that another row has leaves the grid as it was.
-			pageLayout.ChangeKey(A_0, A_1.Key, vD2.Key, rowCount, cDefaultPageCapacity, true);
+			pageLayout.ChangeKey(rowIndex, info.Key, oldInfo.Key, rowCount, cDefaultPageCapacity, true);
 				
-			if (vD2.Type != iGRowType.AutoGroupRow && vD2.Type!=iGRowType.ManualGroupRow)
+			if (oldInfo.Type != iGRowType.AutoGroupRow && oldInfo.Type!=iGRowType.ManualGroupRow)
 			{
-				if(A_1.Type==iGRowType.AutoGroupRow || A_1.Type==iGRowType.ManualGroupRow)
+				if(info.Type==iGRowType.AutoGroupRow || info.Type==iGRowType.ManualGroupRow)
 				{
 					groupRowCount++;
 				}
 			}
-			else if (A_1.Type!=iGRowType.AutoGroupRow && A_1.Type!=iGRowType.ManualGroupRow)
+			else if (info.Type!=iGRowType.AutoGroupRow && info.Type!=iGRowType.ManualGroupRow)
 			{
 				groupRowCount--;
 			}
-			if(vD2.Locked!=A_1.Locked)
+			if(oldInfo.Locked!=info.Locked)
 			{
-				if(A_1.Locked)
+				if(info.Locked)
 					visibleRowCount--;
 				else
 					visibleRowCount++;
 			}
-			if(A_2)
+			if(keepTreeState)
 			{
-				A_1.TreeVisible=vD2.TreeVisible;
-				A_1.TreeStateSet=vD2.TreeStateSet;
+				info.TreeVisible=oldInfo.TreeVisible;
+				info.TreeStateSet=oldInfo.TreeStateSet;
 			}
 			// The replacement always keeps the old tree visibility. Only TreeStateSet depends on
-			// A_2.
-			A_1.TreeVisible=vD2.TreeVisible;
-			vD1.SetRow(vD0.Offset, A_1);
-            int vI2=0, vI3=0;
-            bool vZ2=false;
+			// keepTreeState.
+			info.TreeVisible=oldInfo.TreeVisible;
+			block.SetRow(slot.Offset, info);
+            int rowsAreaHeight=0, border=0;
+            bool scrollBarNeeded=false;
             if(autoFitColumns)
             {
-                vI3=GetBorderWidth();
-                vI2=GetRowsAreaHeight();
-                vZ2 = IsScrollBarNeeded(vI2, vI3);
+                border=GetBorderWidth();
+                rowsAreaHeight=GetRowsAreaHeight();
+                scrollBarNeeded = IsScrollBarNeeded(rowsAreaHeight, border);
             }
-			bool vZ1 = UpdateRowVisibility(A_0, AndFlags(vD2.Visible, vD2.TreeVisible), AndFlags(A_1.Visible, A_1.TreeVisible), vD2.Height, A_1.Height, true);
+			bool scrollChanged = UpdateRowVisibility(rowIndex, AndFlags(oldInfo.Visible, oldInfo.TreeVisible), AndFlags(info.Visible, info.TreeVisible), oldInfo.Height, info.Height, true);
             if(autoFitColumns)
             {
-                if(vZ2!=IsScrollBarNeeded(vI2, vI3))
+                if(scrollBarNeeded!=IsScrollBarNeeded(rowsAreaHeight, border))
                     AutoResizeColumns(0, 0, false, true);
             }
-			if(vZ1)
+			if(scrollChanged)
 				UpdateScrollBars();
 			if(isVisualReady)
 				Invalidate();
 		}
 
-		internal void SetRowVisibility(int A_0, bool A_1)
+		internal void SetRowVisibility(int rowIndex, bool visible)
 		{
-			ValidateRowIndex(A_0);
-			ApplyRowVisibility(A_0, A_1);
+			ValidateRowIndex(rowIndex);
+			ApplyRowVisibility(rowIndex, visible);
 		}
 
-		private void ApplyRowVisibility(int A_0, bool A_1)
+		private void ApplyRowVisibility(int rowIndex, bool visible)
 		{
-			RowSlot vD0=patternSlots[A_0];
-			GridRow vD1=patternTables[vD0.Block];
-            RowInfo vD2 = vD1.GetRow(vD0.Offset);
-			if(vD2.Visible==A_1)
+			RowSlot slot=patternSlots[rowIndex];
+			GridRow block=patternTables[slot.Block];
+            RowInfo info = block.GetRow(slot.Offset);
+			if(info.Visible==visible)
 				return;
-			vD2.Visible=A_1;
-			vD1.SetRow(vD0.Offset, vD2);
-            int vI0=0;
-            int vI1=0;
-            bool vZ2=false;
+			info.Visible=visible;
+			block.SetRow(slot.Offset, info);
+            int border=0;
+            int rowsAreaHeight=0;
+            bool scrollBarNeeded=false;
 
             if(autoFitColumns)
             {
-                vI0=GetBorderWidth();
-                vI1=GetRowsAreaHeight();
-                vZ2=IsScrollBarNeeded(vI1, vI0);
+                border=GetBorderWidth();
+                rowsAreaHeight=GetRowsAreaHeight();
+                scrollBarNeeded=IsScrollBarNeeded(rowsAreaHeight, border);
             }
 
             // Old and new heights are the same here, so only the show or hide branch of
             // UpdateRowVisibility can apply.
-            bool vZ1=UpdateRowVisibility(A_0, AndFlags(!A_1, vD2.TreeVisible), AndFlags(A_1, vD2.TreeVisible), vD2.Height, vD2.Height, true);
-            if(autoFitColumns && vZ2!=IsScrollBarNeeded(vI1, vI0))
+            bool scrollChanged=UpdateRowVisibility(rowIndex, AndFlags(!visible, info.TreeVisible), AndFlags(visible, info.TreeVisible), info.Height, info.Height, true);
+            if(autoFitColumns && scrollBarNeeded!=IsScrollBarNeeded(rowsAreaHeight, border))
                 AutoResizeColumns(0, 0, false, true);
 			if(isVisualReady)
 			{
-				if(vZ1)
+				if(scrollChanged)
 					UpdateScrollBars();
 				Invalidate();
 			}			
 		}
 
-		internal void ValidateRowIndex(int A_0)
+		internal void ValidateRowIndex(int rowIndex)
 		{
-			if(A_0<0 || A_0>=rowCount)
+			if(rowIndex<0 || rowIndex>=rowCount)
 			{
 				throw new ArgumentOutOfRangeException();
 			}
 		}
 
 		/// <summary>
-		/// A_0 is a height delta for row A_1, and A_2 decides whether it is added to
-		/// totalRowHeight. For a scrollable row above the pivot, scrollOffset absorbs the delta so
-		/// the rows in view do not jump. Returns isVisualReady.
+		/// delta is the height change of the row at rowIndex, and updateTotal decides whether it is
+		/// added to totalRowHeight. For a scrollable row above the pivot, scrollOffset absorbs the
+		/// delta so the rows in view do not jump. Returns isVisualReady.
 		/// </summary>
-		private bool AdjustRowHeight(int A_0, int A_1, bool A_2)
+		private bool AdjustRowHeight(int delta, int rowIndex, bool updateTotal)
 		{
-			if(A_2)
+			if(updateTotal)
 			{
-				totalRowHeight+=A_0;
+				totalRowHeight+=delta;
 			}
 			if(isVisualReady)
 			{
-				if(A_1<=pivotRowIndex && A_1>=FrozenRowCount)
+				if(rowIndex<=pivotRowIndex && rowIndex>=FrozenRowCount)
 				{
-					if(A_1<pivotRowIndex)
-						scrollOffset-=A_0;
-					if(A_0>0)
+					if(rowIndex<pivotRowIndex)
+						scrollOffset-=delta;
+					if(delta>0)
 						GrowScrollRange(StripeSource.GetScrollPosition() - scrollOffset);
 					else
 						ShrinkScrollRange(StripeSource.GetScrollPosition() - scrollOffset);
@@ -776,46 +778,46 @@ namespace EvteRio.Windows.iGridLib
 		/// Negative values throw ArgumentOutOfRangeException, and a range past the end throws
 		/// ArgumentException. With rowCount 10, (8, 2) passes and (8, 3) fails.
 		/// </summary>
-		private void ValidateRowRange(int A_0, int A_1)
+		private void ValidateRowRange(int rowIndex, int count)
 		{
-			if(A_1<0 || A_0<0)
+			if(count<0 || rowIndex<0)
 			{
 				throw new ArgumentOutOfRangeException();
 			}
-			if(A_0+A_1>rowCount)
+			if(rowIndex+count>rowCount)
 			{
 				throw new ArgumentException("Invalid row index or count");
 			}
 		}
 		
-        internal static void ValidateHeight(int A_0)
+        internal static void ValidateHeight(int height)
 		{
-			if(A_0<0)
+			if(height<0)
 			{
 				throw new ArgumentException("Height cannot be less than zero");
 			}
 		}
 
-		internal static void ValidateRowHeightAndLevel(int A_0, int A_1)
+		internal static void ValidateRowHeightAndLevel(int height, int level)
 		{
-		    ValidateHeight(A_0);
-			ValidateLevel(A_1);
+		    ValidateHeight(height);
+			ValidateLevel(level);
 		}
 
-		internal static void ValidateLevel(int A_0)
+		internal static void ValidateLevel(int level)
 		{
-			if(A_0<0)
+			if(level<0)
 			{
 				throw new ArgumentOutOfRangeException("Level cannot be less than zero");
 			}
 		}
 
-		internal void SetRowLevel(int A_0, int A_1)
+		internal void SetRowLevel(int rowIndex, int level)
 		{
-			ValidateRowIndex(A_0);
-			ValidateLevel(A_1);
-			RowSlot vD0=patternSlots[A_0];
-			patternTables[vD0.Block].SetLevel(vD0.Offset, A_1);
+			ValidateRowIndex(rowIndex);
+			ValidateLevel(level);
+			RowSlot slot=patternSlots[rowIndex];
+			patternTables[slot.Block].SetLevel(slot.Offset, level);
 			if(isVisualReady)
 				Invalidate();
 		}
@@ -824,33 +826,33 @@ namespace EvteRio.Windows.iGridLib
 		/// Locked rows are left out of visibleRowCount. The early return keeps the counter from
 		/// drifting on repeated calls.
 		/// </summary>
-		internal void SetRowLocked(int A_0, bool A_1)
+		internal void SetRowLocked(int rowIndex, bool locked)
 		{
-			ValidateRowIndex(A_0);
-			RowSlot vD0=patternSlots[A_0];
-			if(patternTables[vD0.Block].GetRow(vD0.Offset).Locked==A_1)
+			ValidateRowIndex(rowIndex);
+			RowSlot slot=patternSlots[rowIndex];
+			if(patternTables[slot.Block].GetRow(slot.Offset).Locked==locked)
 				return;
-			if(A_1)
+			if(locked)
 				visibleRowCount--;
 			else
 				visibleRowCount++;
-			patternTables[vD0.Block].SetLocked(vD0.Offset, A_1);
+			patternTables[slot.Block].SetLocked(slot.Offset, locked);
 		}
 
-		internal void SetRowMarked(int A_0, bool A_1)
+		internal void SetRowMarked(int rowIndex, bool marked)
 		{
-			ValidateRowIndex(A_0);
-			RowSlot vD0=patternSlots[A_0];
-			if(patternTables[vD0.Block].GetRow(vD0.Offset).Marked==A_1)
+			ValidateRowIndex(rowIndex);
+			RowSlot slot=patternSlots[rowIndex];
+			if(patternTables[slot.Block].GetRow(slot.Offset).Marked==marked)
 				return;
-			patternTables[vD0.Block].SetMarked(vD0.Offset, A_1);
+			patternTables[slot.Block].SetMarked(slot.Offset, marked);
 		}
 
-		internal void SetRowTreeButton(int A_0, iGTreeButtonState A_1)
+		internal void SetRowTreeButton(int rowIndex, iGTreeButtonState state)
 		{
-			ValidateRowIndex(A_0);
-			RowSlot vD0=patternSlots[A_0];
-			patternTables[vD0.Block].SetTreeButton(vD0.Offset, A_1);
+			ValidateRowIndex(rowIndex);
+			RowSlot slot=patternSlots[rowIndex];
+			patternTables[slot.Block].SetTreeButton(slot.Offset, state);
 			if(isVisualReady)
 				Invalidate();
 		}
@@ -858,28 +860,28 @@ namespace EvteRio.Windows.iGridLib
 		/// <summary>
 		/// No index validation here or in SetRowExpandedFlag.
 		/// </summary>
-		internal void SetRowSlotState(int A_0, int A_1, bool A_2)
+		internal void SetRowSlotState(int rowIndex, int state, bool value)
 		{
-			RowSlot vD0=patternSlots[A_0];
-			patternTables[vD0.Block].SetSlotState(vD0.Offset, A_1, A_2);
+			RowSlot slot=patternSlots[rowIndex];
+			patternTables[slot.Block].SetSlotState(slot.Offset, state, value);
 		}
 
-		internal void SetRowExpandedFlag(int A_0, bool A_1)
+		internal void SetRowExpandedFlag(int rowIndex, bool expanded)
 		{
-			RowSlot vD0=patternSlots[A_0];
-			patternTables[vD0.Block].SetExpandedFlag(vD0.Offset, A_1);
+			RowSlot slot=patternSlots[rowIndex];
+			patternTables[slot.Block].SetExpandedFlag(slot.Offset, expanded);
 		}
 
-		internal void SetRowStyle(int A_0, iGCellStyle A_1)
+		internal void SetRowStyle(int rowIndex, iGCellStyle style)
 		{
-            ValidateRowIndex(A_0);
-            ApplyRowStyle(A_0, A_1);
+            ValidateRowIndex(rowIndex);
+            ApplyRowStyle(rowIndex, style);
 		}
 		
-        internal void ApplyRowStyle(int A_0, iGCellStyle A_1)
+        internal void ApplyRowStyle(int rowIndex, iGCellStyle style)
 		{			
-			RowSlot vD0=patternSlots[A_0];
-			patternTables[vD0.Block].SetStyle(vD0.Offset, A_1);
+			RowSlot slot=patternSlots[rowIndex];
+			patternTables[slot.Block].SetStyle(slot.Offset, style);
 			if(isVisualReady)
 				Invalidate();
 		}
