@@ -890,223 +890,223 @@ namespace EvteRio.Windows.iGridLib
         /// No validation. EnsureCell is the checked variant. SetCell, SetCellValue, SetCellIndex
         /// and SetCellStyle likewise do not validate.
         /// </summary>
-        internal Cell GetCell(int A_0, int A_1)
+        internal Cell GetCell(int rowIndex, int colIndex)
 		{
-			RowSlot vD0=patternSlots[A_0];
-			return patternTables[vD0.Block].GetCell(vD0.Offset, A_1);
+			RowSlot slot=patternSlots[rowIndex];
+			return patternTables[slot.Block].GetCell(slot.Offset, colIndex);
 		}
 
-		internal Cell EnsureCell(int A_0, int A_1)
+		internal Cell EnsureCell(int rowIndex, int colIndex)
 		{
-			ValidateCell(A_0, A_1);
-			return GetCell(A_0, A_1);
+			ValidateCell(rowIndex, colIndex);
+			return GetCell(rowIndex, colIndex);
 		}
 
-		internal void SetCell(int A_0, int A_1, Cell A_2)
+		internal void SetCell(int rowIndex, int colIndex, Cell cell)
 		{
-			RowSlot vD0=patternSlots[A_0];
-			patternTables[vD0.Block].SetCell(vD0.Offset, A_1, A_2);
+			RowSlot slot=patternSlots[rowIndex];
+			patternTables[slot.Block].SetCell(slot.Offset, colIndex, cell);
 			if(isVisualReady)
 				Invalidate();
 		}
 
 		/// <summary>
-		/// Builds the row's cells with cell A_1 replaced (no replacement when A_1 &lt; 0), finds
-		/// where that row now sorts, moves it there, and returns the new index through A_0.
+		/// Builds the row's cells with the one at colIndex replaced by cell (no replacement when
+		/// colIndex &lt; 0), finds where that row now sorts, moves it there, and returns the new
+		/// index through rowIndex.
 		/// </summary>
-		internal void ReplaceCell(ref int A_0, int A_1, Cell A_2, iGCellStyle A_3)
+		internal void ReplaceCell(ref int rowIndex, int colIndex, Cell cell, iGCellStyle rowStyle)
 		{
-			Cell[] vD0 = new Cell[VisibleRowCount];
-			SetCellPatterns(A_0, vD0);
-			if(A_1>=0)
-				vD0[A_1]=A_2;
-            int vI0 = GetMoveTargetIndex(A_0, 1, FindSortedRowPosition(GetRowData(A_0).Type, A_3, vD0, A_0, FrozenRowCount, autoFitCells));
-			ShiftRows(A_0, 1, vI0, true);
-			A_0 = vI0;
+			Cell[] cells = new Cell[VisibleRowCount];
+			SetCellPatterns(rowIndex, cells);
+			if(colIndex>=0)
+				cells[colIndex]=cell;
+            int targetIndex = GetMoveTargetIndex(rowIndex, 1, FindSortedRowPosition(GetRowData(rowIndex).Type, rowStyle, cells, rowIndex, FrozenRowCount, autoFitCells));
+			ShiftRows(rowIndex, 1, targetIndex, true);
+			rowIndex = targetIndex;
 		}
 
-		internal void SetCellValue(int A_0, int A_1, object A_2)
+		internal void SetCellValue(int rowIndex, int colIndex, object value)
 		{
-			RowSlot vD0=patternSlots[A_0];
-			patternTables[vD0.Block].SetCellValue(vD0.Offset, A_1, A_2);
+			RowSlot slot=patternSlots[rowIndex];
+			patternTables[slot.Block].SetCellValue(slot.Offset, colIndex, value);
 			if(isVisualReady)
 				Invalidate();
 		}
 
-		internal void SetCellValueChecked(int A_0, int A_1, object A_2)
+		internal void SetCellValueChecked(int rowIndex, int colIndex, object auxValue)
 		{
-			ValidateCell(A_0, A_1);
-			RowSlot vD0=patternSlots[A_0];
-			patternTables[vD0.Block].SetCellAuxValue(vD0.Offset, A_1, A_2);
+			ValidateCell(rowIndex, colIndex);
+			RowSlot slot=patternSlots[rowIndex];
+			patternTables[slot.Block].SetCellAuxValue(slot.Offset, colIndex, auxValue);
 			if(isVisualReady)
 				Invalidate();
 		}
 
-		internal void SetCellIndex(int A_0, int A_1, int A_2)
+		internal void SetCellIndex(int rowIndex, int colIndex, int imageIndex)
 		{
-			RowSlot vD0=patternSlots[A_0];
-			patternTables[vD0.Block].SetCellImageIndex(vD0.Offset, A_1, A_2);
+			RowSlot slot=patternSlots[rowIndex];
+			patternTables[slot.Block].SetCellImageIndex(slot.Offset, colIndex, imageIndex);
 			if(isVisualReady)
 				Invalidate();
 		}
 
-		internal void SetCellStyle(int A_0, int A_1, iGCellStyle A_2)
+		internal void SetCellStyle(int rowIndex, int colIndex, iGCellStyle style)
 		{
-			RowSlot vD0=patternSlots[A_0];
-			patternTables[vD0.Block].SetCellStyle(vD0.Offset, A_1, A_2);
+			RowSlot slot=patternSlots[rowIndex];
+			patternTables[slot.Block].SetCellStyle(slot.Offset, colIndex, style);
 			if(isVisualReady)
 				Invalidate();
 		}
 
-		internal void ValidateCell(int A_0, int A_1)
+		internal void ValidateCell(int rowIndex, int colIndex)
 		{
-			ValidateRowIndex(A_0);
-			ValidateColIndex(A_1);
+			ValidateRowIndex(rowIndex);
+			ValidateColIndex(colIndex);
 		}
 
-		private void UpdateAutoHeightOnChange(bool A_0, bool A_1)
+		private void UpdateAutoHeightOnChange(bool newAutoHeight, bool oldAutoHeight)
 		{
-			if(autoFitColumns && A_0!=A_1)
+			if(autoFitColumns && newAutoHeight!=oldAutoHeight)
 				ResetAutoFitCache();
 		}
 
 		/// <summary>
 		/// If the row is sorted on this value, it is repositioned before the value is stored.
-		/// Callers must use the returned index, not A_0.
+		/// Callers must use the returned index, not the rowIndex they passed.
 		/// </summary>
-		internal int SetCellData(int A_0, int A_1, object A_2, bool A_3)
+		internal int SetCellData(int rowIndex, int colIndex, object auxValue, bool refresh)
 		{
-			bool vZ0 = IsSortedBy(A_0, A_1, iGSortType.Progress);
-			if(!vZ0)
+			bool resort = IsSortedBy(rowIndex, colIndex, iGSortType.Progress);
+			if(!resort)
 			{
-				if(IsSortedBy(A_0, A_1, iGSortType.DataBoundDropDown) && IsDropDownTextSorted(A_0, A_1))
-					vZ0=true;
+				if(IsSortedBy(rowIndex, colIndex, iGSortType.DataBoundDropDown) && IsDropDownTextSorted(rowIndex, colIndex))
+					resort=true;
 			}
-			if(vZ0)
+			if(resort)
 			{
-				Cell vD0 = GetCell(A_0, A_1);
-				vD0.AuxValue=A_2;
-                iGCellStyle vE0 = GetRowData(A_0).Style;
-				ReplaceCell(ref A_0, A_1, vD0, vE0);
+				Cell cell = GetCell(rowIndex, colIndex);
+				cell.AuxValue=auxValue;
+                iGCellStyle rowStyle = GetRowData(rowIndex).Style;
+				ReplaceCell(ref rowIndex, colIndex, cell, rowStyle);
 			}
-			SetCellValueChecked(A_0, A_1, A_2);
-			if(A_3)
-				RefreshRow(A_0);
-			return A_0;
+			SetCellValueChecked(rowIndex, colIndex, auxValue);
+			if(refresh)
+				RefreshRow(rowIndex);
+			return rowIndex;
 		}
         
 		/// <summary>
 		/// Returns the row's index after the change, as SetCellData and SetCellNumber do.
 		/// </summary>
-		internal int SetCellDropDownValue(int A_0, int A_1, object A_2, bool A_3)
+		internal int SetCellDropDownValue(int rowIndex, int colIndex, object value, bool refresh)
 		{
-            iGCellStyle vE0 = GetCell(A_0, A_1).Style;
-            iGCellStyle vE1 = GetRow(A_0).Style;
-            iGCellStyle vE2 = GetColumn(A_1).CellStyle;
+            iGCellStyle cellStyle = GetCell(rowIndex, colIndex).Style;
+            iGCellStyle rowStyle = GetRow(rowIndex).Style;
+            iGCellStyle colStyle = GetColumn(colIndex).CellStyle;
 
-            IiGDropDownControl vG0 = ResolveDropDownControl(A_0, A_1, false, vE0, vE1, vE2, false);
+            IiGDropDownControl dropDownControl = ResolveDropDownControl(rowIndex, colIndex, false, cellStyle, rowStyle, colStyle, false);
             // Acts only when a drop-down list applies. The image index is set only when an item
             // was found, while a null item is still stored as the value.
-            if(UsesDropDownControl(PickDrawType(vE0, vE1, vE2), vG0))
+            if(UsesDropDownControl(PickDrawType(cellStyle, rowStyle, colStyle), dropDownControl))
             {
-                object vO0 = vG0.GetItemByValue(A_2, false);
-                A_0 = SetCellData(A_0, A_1, vO0, A_3);
-                if(vO0!=null)
+                object item = dropDownControl.GetItemByValue(value, false);
+                rowIndex = SetCellData(rowIndex, colIndex, item, refresh);
+                if(item!=null)
                 {
-                    A_0 = SetCellNumber(A_0, A_1, vG0.GetItemImageIndex(vO0), A_3);
+                    rowIndex = SetCellNumber(rowIndex, colIndex, dropDownControl.GetItemImageIndex(item), refresh);
                 }
             }
-            return A_0;
+            return rowIndex;
 		}
         
-		internal int SetCellItem(int A_0, int A_1, object A_2, bool A_3, bool A_4)
+		internal int SetCellItem(int rowIndex, int colIndex, object value, bool refresh, bool updateDropDown)
 		{
-			ValidateCell(A_0, A_1);
-			if(IsSortedBy(A_0, A_1, iGSortType.MinMax))
+			ValidateCell(rowIndex, colIndex);
+			if(IsSortedBy(rowIndex, colIndex, iGSortType.MinMax))
 			{
-				Cell vD0 = GetCell(A_0, A_1);
-				vD0.Value=A_2;
-                iGCellStyle vE0 = GetRowData(A_0).Style;
-				ReplaceCell(ref A_0, A_1, vD0, vE0);
+				Cell cell = GetCell(rowIndex, colIndex);
+				cell.Value=value;
+                iGCellStyle rowStyle = GetRowData(rowIndex).Style;
+				ReplaceCell(ref rowIndex, colIndex, cell, rowStyle);
 			}
-			SetCellValue(A_0, A_1, A_2);
-			if(A_4)
-				A_0 = SetCellDropDownValue(A_0, A_1, A_2, A_3);
-			if(A_3)
-				RefreshRow(A_0);
-			return A_0;
+			SetCellValue(rowIndex, colIndex, value);
+			if(updateDropDown)
+				rowIndex = SetCellDropDownValue(rowIndex, colIndex, value, refresh);
+			if(refresh)
+				RefreshRow(rowIndex);
+			return rowIndex;
 		}
 
-		internal int SetCellNumber(int A_0, int A_1, int A_2, bool A_3)
+		internal int SetCellNumber(int rowIndex, int colIndex, int imageIndex, bool refresh)
 		{
-			ValidateCell(A_0, A_1);
-			if(IsSortedBy(A_0, A_1, iGSortType.Image))
+			ValidateCell(rowIndex, colIndex);
+			if(IsSortedBy(rowIndex, colIndex, iGSortType.Image))
 			{
-				Cell vD0 = GetCell(A_0, A_1);
-				vD0.ImageIndex=A_2;
-                iGCellStyle vE0 = GetRowData(A_0).Style;
-				ReplaceCell(ref A_0, A_1, vD0, vE0);
+				Cell cell = GetCell(rowIndex, colIndex);
+				cell.ImageIndex=imageIndex;
+                iGCellStyle rowStyle = GetRowData(rowIndex).Style;
+				ReplaceCell(ref rowIndex, colIndex, cell, rowStyle);
 			}
-			SetCellIndex(A_0, A_1, A_2);
-			if(A_3)
-				RefreshRow(A_0);
-			return A_0;
+			SetCellIndex(rowIndex, colIndex, imageIndex);
+			if(refresh)
+				RefreshRow(rowIndex);
+			return rowIndex;
 		}
 
-		internal int SetCellStyleChecked(int A_0, int A_1, iGCellStyle A_2, bool A_3)
+		internal int SetCellStyleChecked(int rowIndex, int colIndex, iGCellStyle style, bool refresh)
 		{
-			ValidateCell(A_0, A_1);
-			if(IsSortedBy(A_0, A_1, iGSortType.Custom))
+			ValidateCell(rowIndex, colIndex);
+			if(IsSortedBy(rowIndex, colIndex, iGSortType.Custom))
 			{
-				Cell vD0 = GetCell(A_0, A_1);
-				vD0.Style=A_2;
-                iGCellStyle vE0 = GetRowData(A_0).Style;
-				ReplaceCell(ref A_0, A_1, vD0, vE0);
+				Cell cell = GetCell(rowIndex, colIndex);
+				cell.Style=style;
+                iGCellStyle rowStyle = GetRowData(rowIndex).Style;
+				ReplaceCell(ref rowIndex, colIndex, cell, rowStyle);
 			}
-			SetCellStyle(A_0, A_1, A_2);
-			if(A_3)
-				RefreshRow(A_0);
-			return A_0;
+			SetCellStyle(rowIndex, colIndex, style);
+			if(refresh)
+				RefreshRow(rowIndex);
+			return rowIndex;
 		}
 
-		internal int SetCellObject(int A_0, int A_1, Cell A_2, bool A_3)
+		internal int SetCellObject(int rowIndex, int colIndex, Cell cell, bool refresh)
 		{
-			ValidateCell(A_0, A_1);
-			if(IsSortedBy(A_0, A_1, iGSortType.Unlimited))
+			ValidateCell(rowIndex, colIndex);
+			if(IsSortedBy(rowIndex, colIndex, iGSortType.Unlimited))
 			{
-				Cell vD0 = A_2;
-                iGCellStyle vE0 = GetRowData(A_0).Style;
-				ReplaceCell(ref A_0, A_1, vD0, vE0);
+                iGCellStyle rowStyle = GetRowData(rowIndex).Style;
+				ReplaceCell(ref rowIndex, colIndex, cell, rowStyle);
 			}
-			SetCell(A_0, A_1, A_2);
-			if(A_3)
-				RefreshRow(A_0);
-			return A_0;
+			SetCell(rowIndex, colIndex, cell);
+			if(refresh)
+				RefreshRow(rowIndex);
+			return rowIndex;
 		}
 
-		private void ValidateColumn(int A_0, ColumnInfo A_1)
+		private void ValidateColumn(int colIndex, ColumnInfo col)
 		{
-			ValidateColumnWidth(A_1.Width, A_1.MinWidth, A_1.MaxWidth);
-			if(A_1.CellStyle==null || A_1.HeaderStyle==null)
+			ValidateColumnWidth(col.Width, col.MinWidth, col.MaxWidth);
+			if(col.CellStyle==null || col.HeaderStyle==null)
 			{
 				throw new ArgumentException("Style cannot be null");
 			}
 		}
 
 		/// <summary>
-		/// Moves A_2 order entries from A_0 to A_1. For [a,b,c,d,e], moving 1 entry from 3 to 1
-		/// gives [a,d,b,c,e], and from 1 to 3 gives [a,c,d,b,e].
+		/// Moves count order entries from fromOrder to toOrder. For [a,b,c,d,e], moving 1 entry
+		/// from 3 to 1 gives [a,d,b,c,e], and from 1 to 3 gives [a,c,d,b,e].
 		/// </summary>
-		private void MoveColumns(int A_0, int A_1, int A_2)
+		private void MoveColumns(int fromOrder, int toOrder, int count)
 		{
 			EndEditing();
-			int[] vI0 = new int[A_2];
-			Array.Copy(RowIndexes, A_0, vI0, 0, A_2);
-			if(A_0>A_1)
-				Array.Copy(RowIndexes, A_1, RowIndexes, A_1 + A_2, A_0 - A_1);
+			int[] moved = new int[count];
+			Array.Copy(RowIndexes, fromOrder, moved, 0, count);
+			if(fromOrder>toOrder)
+				Array.Copy(RowIndexes, toOrder, RowIndexes, toOrder + count, fromOrder - toOrder);
 			else
-				Array.Copy(RowIndexes, A_0 + A_2, RowIndexes, A_0, A_1 - A_0);
-			Array.Copy(vI0, 0, RowIndexes, A_1, A_2);
+				Array.Copy(RowIndexes, fromOrder + count, RowIndexes, fromOrder, toOrder - fromOrder);
+			Array.Copy(moved, 0, RowIndexes, toOrder, count);
 			ResetAutoFitCache();
 			maxHeaderRow=GetLastVisibleRow();
 			if(isVisualReady)
@@ -1114,75 +1114,75 @@ namespace EvteRio.Windows.iGridLib
 				UpdateScrollBars();
 			    Invalidate();
 			}
-			RaiseColOrderChanged(A_0, A_1, A_2);
+			RaiseColOrderChanged(fromOrder, toOrder, count);
 		}
         
 		/// <summary>
-		/// A_2 allows a zero count. Otherwise the count must be positive, and the range must end
-		/// within VisibleRowCount.
+		/// With allowZero a zero count is accepted. Otherwise the count must be positive. The range
+		/// must end within VisibleRowCount.
 		/// </summary>
-		private void ValidateColRange(int A_0, int A_1, bool A_2)
+		private void ValidateColRange(int start, int count, bool allowZero)
 		{
-			if(A_2)
+			if(allowZero)
 			{
-				if(A_0<0 || A_0>=VisibleRowCount || A_1<0)
+				if(start<0 || start>=VisibleRowCount || count<0)
 				{
 					throw new ArgumentOutOfRangeException();
 				}
 			}
-			else if(A_0<0 || A_0>=VisibleRowCount || A_1<=0)
+			else if(start<0 || start>=VisibleRowCount || count<=0)
 			{
 				throw new ArgumentOutOfRangeException();
 			}
-			if(A_0+A_1>VisibleRowCount)
+			if(start+count>VisibleRowCount)
 			{
 				throw new ArgumentException("Invalid col index or count");
 			}
 		}
 
-		internal void MoveColumn(int A_0, int A_1, int A_2)
+		internal void MoveColumn(int fromOrder, int toOrder, int count)
 		{
-			ValidateColRange(A_0, A_2, false);
-			ValidateColRange(A_1, A_2, false);
-			if(A_2 <=0)
+			ValidateColRange(fromOrder, count, false);
+			ValidateColRange(toOrder, count, false);
+			if(count <=0)
 			{
 				throw new ArgumentOutOfRangeException();
 			}
-			if(A_0==A_1)
+			if(fromOrder==toOrder)
 				return;
-            int vI0, vI1;
-            bool[] vG0;
-            if(!GetColumnMoveRange(A_0, A_2, out vI0, out vI1, out vG0))
+            int firstTarget, lastTarget;
+            bool[] flags;
+            if(!GetColumnMoveRange(fromOrder, count, out firstTarget, out lastTarget, out flags))
             {
                 throw new ArgumentException("Invalid source or destination order");
             }
-            // When a move range is reported, the destination must lie within vI0..vI1.
-            if(vI0!=-1)
+            // When a move range is reported, the destination must lie within
+            // firstTarget..lastTarget.
+            if(firstTarget!=-1)
             {
-                if(vI0>A_1 || vI1<A_1)
+                if(firstTarget>toOrder || lastTarget<toOrder)
                 {
                     throw new ArgumentException("Invalid source or destination order");
                 }
             }
-            if(!CanMoveColumns(A_0, A_1, A_2, vG0))
+            if(!CanMoveColumns(fromOrder, toOrder, count, flags))
             {
                 throw new ArgumentException("Invalid source or destination order");
             }
-			MoveColumns(A_0, A_1, A_2);
+			MoveColumns(fromOrder, toOrder, count);
 		}
 
-		internal void ValidateColIndex(int A_0)
+		internal void ValidateColIndex(int colIndex)
 		{
-			if(A_0<0 || A_0>=VisibleRowCount)
+			if(colIndex<0 || colIndex>=VisibleRowCount)
 			{
 				throw new ArgumentOutOfRangeException();
 			}
 		}
 
-		private void RaiseColOrderChanged(int A_0, int A_1, int A_2)
+		private void RaiseColOrderChanged(int fromOrder, int toOrder, int count)
 		{
-			iGColOrderChangedEventArgs vE0 = new iGColOrderChangedEventArgs(A_0 - 1, A_1 - 1, A_2);
-			OnColOrderChanged(vE0);
+			OnColOrderChanged(new iGColOrderChangedEventArgs(fromOrder - 1, toOrder - 1, count));
 		}
         
 		// Occurs when user changes order of the column
@@ -1197,48 +1197,48 @@ namespace EvteRio.Windows.iGridLib
 		/// Wraps to the last column from the first. GetNextColumn wraps the other way. Negative
 		/// indexes pass through unchanged.
 		/// </summary>
-		private int GetPreviousColumn(int A_0)
+		private int GetPreviousColumn(int order)
 		{
-			if(A_0<0)
-				return A_0;
-			else if(A_0==GetFirstColumn())
+			if(order<0)
+				return order;
+			else if(order==GetFirstColumn())
 				return VisibleRowCount - 1;
 			else
-				return A_0 - 1;
+				return order - 1;
 		}
 		
         ///<exclude/>
-        internal int GetNextColumn(int A_0)
+        internal int GetNextColumn(int order)
 		{
-			if(A_0<0)
-				return A_0;
-			else if(A_0==VisibleRowCount - 1)
+			if(order<0)
+				return order;
+			else if(order==VisibleRowCount - 1)
 				return GetFirstColumn();
 			else
-				return A_0 + 1;
+				return order + 1;
 		}
 
 		/// <summary>
-		/// Raises A_0 to at least 1, then reports whether it is still below A_1.
+		/// Raises order to at least 1, then reports whether it is still below end.
 		/// </summary>
-		private bool ClampColumnSpan(ref int A_0, ref int A_1)
+		private bool ClampColumnSpan(ref int order, ref int end)
 		{
-			if(A_0<1)
-				A_0=1;
-			return A_0<A_1;
+			if(order<1)
+				order=1;
+			return order<end;
 		}
 
-		private bool IsFirstLevelIndex(int A_0, int A_1)
+		private bool IsFirstLevelIndex(int order, int ignored)
 		{
-			if(A_0<1)
+			if(order<1)
 				return true;
 			else
 				return false;
 		}
 
-		private bool IsBelowFirstLevel(int A_0)
+		private bool IsBelowFirstLevel(int index)
 		{
-			return A_0<1;
+			return index<1;
 		}
 
 		/// <summary>
@@ -1246,16 +1246,16 @@ namespace EvteRio.Windows.iGridLib
 		/// Indexes from dragStartIndex through the last scrollable column are Active. Everything
 		/// else is Frozen.
 		/// </summary>
-		private CellKind GetHitArea(int A_0, bool A_1)
+		private CellKind GetHitArea(int order, bool treeActive)
 		{
-			if(A_0<1)
+			if(order<1)
 			{
-				if(A_1)
+				if(treeActive)
 					return CellKind.Hidden;
 				else
 					return CellKind.Disabled;
 			}
-			else if(A_1 && A_0>=dragStartIndex && A_0<=GetLastScrollableColumn())
+			else if(treeActive && order>=dragStartIndex && order<=GetLastScrollableColumn())
 			{
 				return CellKind.Active;
 			}
@@ -1263,9 +1263,9 @@ namespace EvteRio.Windows.iGridLib
 				return CellKind.Frozen;
 		}
 
-		private CellKind GetRowHitArea(int A_0)
+		private CellKind GetRowHitArea(int order)
 		{
-			return GetHitArea(A_0, HasTreeColumnActive());
+			return GetHitArea(order, HasTreeColumnActive());
 		}
 
         ///<exclude/>
@@ -1307,12 +1307,12 @@ namespace EvteRio.Windows.iGridLib
 		{
 			if(maxHeaderRow<=0)
 				return 0;
-			int vI0=GetLastScrollableColumn();
-			int vI1=GetColumnOrder(maxHeaderRow);
-			if(vI0>vI1)
-				return vI1;
+			int lastScrollable=GetLastScrollableColumn();
+			int headerOrder=GetColumnOrder(maxHeaderRow);
+			if(lastScrollable>headerOrder)
+				return headerOrder;
 			else
-				return vI0;
+				return lastScrollable;
 		}
 
 		/// <summary>
@@ -1320,62 +1320,61 @@ namespace EvteRio.Windows.iGridLib
 		/// </summary>
 		private int FindFirstAutoHeightRow()
 		{
-		    int vI1=GetLastScrollableColumn();
-			int vI0;
+		    int lastScrollable=GetLastScrollableColumn();
+			int order;
 			
-			for(vI0=dragStartIndex; vI0<=vI1; vI0++)
+			for(order=dragStartIndex; order<=lastScrollable; order++)
 			{
-				int vI2 = RowIndexes[vI0];
-				if(UpdateColumnAutoHeight(vI2))
-					return vI0;
+				if(UpdateColumnAutoHeight(RowIndexes[order]))
+					return order;
 			}
 			return int.MinValue;
 		}
 
-		internal bool UpdateColumnAutoHeight(int A_0)
+		internal bool UpdateColumnAutoHeight(int colIndex)
 		{
-			return IsColumnAutoHeightActive(columns[A_0].Visible, columns[A_0].IgnoreGrouping, A_0, true);
+			return IsColumnAutoHeightActive(columns[colIndex].Visible, columns[colIndex].IgnoreGrouping, colIndex, true);
 		}
 
-		internal bool ShouldUpdateColumn(bool A_0, bool A_1, int A_2)
+		internal bool ShouldUpdateColumn(bool visible, bool ignoreGrouping, int colIndex)
 		{
-			return IsColumnAutoHeightActive(A_0, A_1, A_2, true);
+			return IsColumnAutoHeightActive(visible, ignoreGrouping, colIndex, true);
 		}
         
 		/// <summary>
-		/// Requires a visible column at index 1 or above. Grouping excludes it only when A_3 is set
-		/// and A_1 does not ignore grouping.
+		/// Requires a visible column at index 1 or above. Grouping excludes it only when
+		/// checkGrouping is set and ignoreGrouping is false.
 		/// </summary>
-		internal bool IsColumnAutoHeightActive(bool A_0, bool A_1, int A_2, bool A_3)
+		internal bool IsColumnAutoHeightActive(bool visible, bool ignoreGrouping, int colIndex, bool checkGrouping)
 		{
-			if(A_0)
+			if(visible)
 			{
-				if(A_1 || !A_3 || !IsColumnGrouped(A_2))
+				if(ignoreGrouping || !checkGrouping || !IsColumnGrouped(colIndex))
 				{
-					return !IsBelowFirstLevel(A_2);
+					return !IsBelowFirstLevel(colIndex);
 				}
 			}
 			return false;
 		}
         
-		internal void SetColumnHeaderText(int A_0, string A_1, bool A_2)
+		internal void SetColumnHeaderText(int colIndex, string key, bool checkUnique)
 		{
-			ValidateColIndex(A_0);
-			// The value returned by Replace is what gets stored as the key.
-			A_1 = columnTextWrap.ChangeKey(A_0, A_1, columns[A_0].Key, VisibleRowCount, 5, A_2);
-			columns[A_0].Key = A_1;
+			ValidateColIndex(colIndex);
+			// The value returned by ChangeKey is what gets stored as the key.
+			key = columnTextWrap.ChangeKey(colIndex, key, columns[colIndex].Key, VisibleRowCount, 5, checkUnique);
+			columns[colIndex].Key = key;
 		}
 
-		internal void ResizeColumn(int A_0, int A_1)
+		internal void ResizeColumn(int colIndex, int width)
 		{
-			ValidateColIndex(A_0);
+			ValidateColIndex(colIndex);
 			// Nothing is refreshed unless TrySetColumnWidth returns true.
-			if(TrySetColumnWidth(A_0, A_1, false))
+			if(TrySetColumnWidth(colIndex, width, false))
 			{
 				if(autoFitColumns)
 				{
 					ResetAutoFitCache();
-					AutoResizeColumns(0, GetColumnOrder(A_0), false, false);
+					AutoResizeColumns(0, GetColumnOrder(colIndex), false, false);
 				}
 				UpdateHeaderAutoHeight(iGHdrAutoHeightFlags.OnResizeCol, false);
 				if(isVisualReady)
@@ -1386,30 +1385,30 @@ namespace EvteRio.Windows.iGridLib
 			}
 		}
         
-		internal void SetColumnAutoHeight(int A_0, bool A_1)
+		internal void SetColumnAutoHeight(int colIndex, bool autoHeight)
 		{
-			ValidateColIndex(A_0);
-			bool vZ0 = columns[A_0].AutoHeight;
-			columns[A_0].AutoHeight = A_1;
+			ValidateColIndex(colIndex);
+			bool oldAutoHeight = columns[colIndex].AutoHeight;
+			columns[colIndex].AutoHeight = autoHeight;
 			// The auto-fit cache is reset only when the flag actually flips.
-			UpdateAutoHeightOnChange(A_1, vZ0);
+			UpdateAutoHeightOnChange(autoHeight, oldAutoHeight);
 		}
 
 		/// <summary>
 		/// Only the column contents are validated here, not the index.
 		/// </summary>
-		internal void SetColumn(int A_0, ColumnInfo A_1)
+		internal void SetColumn(int colIndex, ColumnInfo col)
 		{
-			ValidateColumn(A_0, A_1);
-			columns[A_0] = A_1;
+			ValidateColumn(colIndex, col);
+			columns[colIndex] = col;
 			if(isVisualReady)
 				Invalidate();
 		}
 
-		internal void SetColumnStyle(int A_0, iGCellStyle A_1)
+		internal void SetColumnStyle(int colIndex, iGCellStyle style)
 		{
-			ValidateColIndex(A_0);
-			if(A_1==null)
+			ValidateColIndex(colIndex);
+			if(style==null)
 			{
 				throw new ArgumentNullException();
 			}
@@ -1417,94 +1416,94 @@ namespace EvteRio.Windows.iGridLib
 			// the new style.
 			if(isVisualReady)
 				Invalidate();
-			columns[A_0].CellStyle = A_1;
+			columns[colIndex].CellStyle = style;
 		}
         
-        internal void SetColumnHeaderStyle(int A_0, iGColHdrStyle A_1)
+        internal void SetColumnHeaderStyle(int colIndex, iGColHdrStyle style)
 		{
-            ValidateColIndex(A_0);
-            if(A_1==null)
+            ValidateColIndex(colIndex);
+            if(style==null)
             {
                 throw new ArgumentNullException();
             }
-            columns[A_0].HeaderStyle = A_1;
+            columns[colIndex].HeaderStyle = style;
             if(isVisualReady)
                 Invalidate();
             UpdateHeaderAutoHeight(iGHdrAutoHeightFlags.OnContentsChange, true);
 		}
 
-		internal void ReplaceColumn(int A_0, ColumnInfo A_1)
+		internal void ReplaceColumn(int colIndex, ColumnInfo col)
 		{
-			ValidateColIndex(A_0);
-			ValidateColumn(A_0, A_1);
-			ColumnInfo vD0 = columns[A_0];
-			columns[A_0]=A_1;
-			columnTextWrap.ChangeKey(A_0, A_1.Key, vD0.Key, VisibleRowCount, 5, true);
-			UpdateAutoHeightOnChange(A_1.AutoHeight, vD0.AutoHeight);
-			bool vZ1 = false, vZ2 = false;
+			ValidateColIndex(colIndex);
+			ValidateColumn(colIndex, col);
+			ColumnInfo oldCol = columns[colIndex];
+			columns[colIndex]=col;
+			columnTextWrap.ChangeKey(colIndex, col.Key, oldCol.Key, VisibleRowCount, 5, true);
+			UpdateAutoHeightOnChange(col.AutoHeight, oldCol.AutoHeight);
+			bool countChanged = false, widthChanged = false;
 			// A column counts toward columnWidthSum and treeLevel only while ShouldUpdateColumn
 			// holds. Staying counted applies the width difference, and entering or leaving adds or
 			// removes the full width and one level.
-			if(ShouldUpdateColumn(vD0.Visible, vD0.IgnoreGrouping, A_0))
+			if(ShouldUpdateColumn(oldCol.Visible, oldCol.IgnoreGrouping, colIndex))
 			{
-				if(ShouldUpdateColumn(A_1.Visible, A_1.IgnoreGrouping, A_0))
+				if(ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex))
 				{
-					int vI0 = A_1.Width - vD0.Width;
-					if(vI0!=0)
+					int widthDelta = col.Width - oldCol.Width;
+					if(widthDelta!=0)
 					{
-						columnWidthSum+=vI0;
-						vZ2 = true;
+						columnWidthSum+=widthDelta;
+						widthChanged = true;
 					}
 				}
 				else
 				{
 					// If the column leaving was maxHeaderRow, the last visible one is found again.
-					if(A_0==maxHeaderRow)
+					if(colIndex==maxHeaderRow)
 						maxHeaderRow=GetLastVisibleRow();
-					columnWidthSum-=vD0.Width;
+					columnWidthSum-=oldCol.Width;
 					treeLevel--;
-					vZ1 = true;
+					countChanged = true;
 				}
 			}
 			else
 			{
-				if(ShouldUpdateColumn(A_1.Visible, A_1.IgnoreGrouping, A_0))
+				if(ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex))
 				{
 					// A column entering becomes maxHeaderRow when none is set or it lies later in
 					// display order.
-					if(maxHeaderRow<0 || GetColumnOrder(A_0)>GetColumnOrder(maxHeaderRow))
-						maxHeaderRow=A_0;
-					columnWidthSum+=A_1.Width;
+					if(maxHeaderRow<0 || GetColumnOrder(colIndex)>GetColumnOrder(maxHeaderRow))
+						maxHeaderRow=colIndex;
+					columnWidthSum+=col.Width;
 					treeLevel++;
-					vZ1 = true;
+					countChanged = true;
 				}
 			}
             // Scroll bars need updating when the column entered or left the count, or its counted
             // width changed.
-            bool vZ3 = vZ1 ? true : vZ2;
+            bool layoutChanged = countChanged ? true : widthChanged;
 			
-			iGHdrAutoHeightFlags vH0 = iGHdrAutoHeightFlags.None;
-			if(vZ1)
+			iGHdrAutoHeightFlags flags = iGHdrAutoHeightFlags.None;
+			if(countChanged)
 			{
-				if(A_1.Visible)
-					vH0|=iGHdrAutoHeightFlags.OnShowCol;
+				if(col.Visible)
+					flags|=iGHdrAutoHeightFlags.OnShowCol;
 				else
-					vH0|=iGHdrAutoHeightFlags.OnHideCol;
+					flags|=iGHdrAutoHeightFlags.OnHideCol;
 			}
-			if(vZ2)
-				vH0|=iGHdrAutoHeightFlags.OnResizeCol;
+			if(widthChanged)
+				flags|=iGHdrAutoHeightFlags.OnResizeCol;
             if(autoFitColumns)
             {
-                if(vZ1 || vZ2)
+                if(countChanged || widthChanged)
                 {
                     ResetAutoFitCache();
-                    AutoResizeColumns(GetColumnOrder(A_0), 1, !vZ3, !IsHeaderAutoHeightOn(vH0));
+                    AutoResizeColumns(GetColumnOrder(colIndex), 1, !layoutChanged, !IsHeaderAutoHeightOn(flags));
                 }
             }
-            UpdateHeaderAutoHeight(vH0, !vZ3);
+            UpdateHeaderAutoHeight(flags, !layoutChanged);
 			if(isVisualReady)
 			{
-				if(vZ3)
+				if(layoutChanged)
 				{
 					UpdateScrollBars();
 				}
@@ -1512,10 +1511,10 @@ namespace EvteRio.Windows.iGridLib
 			}
 		}
 
-		internal ColumnInfo GetColumn(int A_0)
+		internal ColumnInfo GetColumn(int colIndex)
 		{
-			ValidateColIndex(A_0);
-			return GetColumnInfo(A_0);
+			ValidateColIndex(colIndex);
+			return GetColumnInfo(colIndex);
 		}
 
         #endregion
