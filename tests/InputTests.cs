@@ -126,23 +126,23 @@ namespace EvteRio.Windows.iGridLib.Tests
 			Point cell = CellCenter(grid, 1, 1);
 			grid.Down(cell.X, cell.Y);
 			Assert.True(grid.IsCellCurrent(1, 2));
-			Assert.Equal(1, grid.rowMoveListener.Count());
+			Assert.Equal(1, grid.selectedCells.Count());
 
 			grid.Key(Keys.Down);
 			grid.Key(Keys.Right);
 			Assert.True(grid.IsCellCurrent(2, 3));
-			Assert.Equal(new iGCellNavigator(2, 3), grid.rowMoveListener.GetItem(0));
+			Assert.Equal(new iGCellNavigator(2, 3), grid.selectedCells.GetItem(0));
 
 			grid.Key(Keys.Up | Keys.Shift);
 			Assert.True(grid.IsCellCurrent(1, 3));
-			Assert.Equal(2, grid.rowMoveListener.Count());
-			Assert.Equal(new iGCellNavigator(1, 3), grid.rowMoveListener.GetItem(0));
+			Assert.Equal(2, grid.selectedCells.Count());
+			Assert.Equal(new iGCellNavigator(1, 3), grid.selectedCells.GetItem(0));
 
 			grid.Key(Keys.Right);
 			Assert.True(grid.IsCellCurrent(1, 3));
 			grid.Key(Keys.End | Keys.Control);
 			Assert.True(grid.IsCellCurrent(4, 3));
-			Assert.Equal(1, grid.rowMoveListener.Count());
+			Assert.Equal(1, grid.selectedCells.Count());
 		}
 
 		[Fact]
@@ -159,14 +159,14 @@ namespace EvteRio.Windows.iGridLib.Tests
 
 			grid.Click(center.X, center.Y);
 			Assert.False(grid.Rows[0].Expanded);
-			Assert.False(grid.IsRowFlagged(1));
-			Assert.False(grid.IsRowFlagged(2));
-			Assert.True(grid.IsRowFlagged(3));
+			Assert.False(grid.IsRowShown(1));
+			Assert.False(grid.IsRowShown(2));
+			Assert.True(grid.IsRowShown(3));
 			Assert.Equal(height - 2 * grid.Rows[1].Height, grid.totalRowHeight);
 
 			grid.Click(center.X, center.Y);
-			Assert.True(grid.IsRowFlagged(1));
-			Assert.True(grid.IsRowFlagged(2));
+			Assert.True(grid.IsRowShown(1));
+			Assert.True(grid.IsRowShown(2));
 			Assert.Equal(height, grid.totalRowHeight);
 		}
 

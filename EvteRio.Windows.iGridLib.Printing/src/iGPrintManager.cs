@@ -236,7 +236,7 @@ namespace EvteRio.Windows.iGridLib.Printing
                 }
                 List<int> rows = new List<int>();
                 for (int i = 0; i < mGrid.Rows.Count; i++)
-                    if (mGrid.IsRowFlagged(i))
+                    if (mGrid.IsRowShown(i))
                         rows.Add(i);
                 mRows = rows.ToArray();
                 mColumnPages = null;
@@ -401,12 +401,12 @@ namespace EvteRio.Windows.iGridLib.Printing
                 List<int[]> pages = new List<int[]>();
                 List<int> page = new List<int>();
                 int pageWidth = 0;
-                for (int order = 0; order < mGrid.VisibleRowCount; order++)
+                for (int order = 0; order < mGrid.ColCount; order++)
                 {
                     if (!mGrid.IsOrderShown(order))
                         continue;
                     // The grid's internal column index is one higher than the public one.
-                    int i = mGrid.RowIndexes[order] - 1;
+                    int i = mGrid.ColIndexesByOrder[order] - 1;
                     iGCol col = mGrid.Cols[i];
                     if (page.Count > 0 && pageWidth + col.Width > width)
                     {

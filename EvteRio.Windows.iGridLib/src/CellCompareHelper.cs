@@ -10,7 +10,7 @@ namespace EvteRio.Windows.iGridLib
 		/// compares by that text, other cells by value. The row indexes (passed twice) and the two
 		/// flags are not read: the order depends only on the cells, their row styles and the key.
 		/// </summary>
-		internal static int a(iGrid grid, ColumnSpanInfo[] sortKeys, int keyIndex, Cell cellX, Cell cellY, iGCellStyle rowStyleX, iGCellStyle rowStyleY, int rowX, int rowY, int rowX2, int rowY2, bool flag, bool compareFlag)
+		internal static int CompareCells(iGrid grid, ColumnSpanInfo[] sortKeys, int keyIndex, Cell cellX, Cell cellY, iGCellStyle rowStyleX, iGCellStyle rowStyleY, int rowX, int rowY, int rowX2, int rowY2, bool flag, bool compareFlag)
 		{
 			ColumnSpanInfo key = sortKeys[keyIndex];
 			iGCellStyle colStyle = grid.GetColumnInfo(key.ColIndex).CellStyle;

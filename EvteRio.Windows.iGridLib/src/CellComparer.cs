@@ -20,28 +20,28 @@ public CellComparer(iGrid grid, ColumnSpanInfo[] sortKeys, bool compareFlag)
 
 public int Compare(CellEntry x, CellEntry y)
 {
-GridRow rowsX = grid.patternTables[x.wb.Block];
-GridRow rowsY = grid.patternTables[y.wb.Block];
+GridRow rowsX = grid.patternTables[x.Slot.Block];
+GridRow rowsY = grid.patternTables[y.Slot.Block];
 
 int result = 0;
 // Keys apply in order; the first key with a nonzero result decides, and later keys only break
 // ties.
 for (int i = 0; i < this.sortKeys.Length; i++)
 {
-	Cell cellX = rowsX.GetCell(x.wb.Offset, this.sortKeys[i].ColIndex);
-	Cell cellY = rowsY.GetCell(y.wb.Offset, this.sortKeys[i].ColIndex);
-	iGCellStyle styleX = rowsX.GetRow(x.wb.Offset).Style;
-	iGCellStyle styleY = rowsY.GetRow(y.wb.Offset).Style;
+	Cell cellX = rowsX.GetCell(x.Slot.Offset, this.sortKeys[i].ColIndex);
+	Cell cellY = rowsY.GetCell(y.Slot.Offset, this.sortKeys[i].ColIndex);
+	iGCellStyle styleX = rowsX.GetRow(x.Slot.Offset).Style;
+	iGCellStyle styleY = rowsY.GetRow(y.Slot.Offset).Style;
 
-	result = CellCompareHelper.a(grid, this.sortKeys, i, cellX, cellY, styleX, styleY,
-		x.b, y.b, x.b, y.b, false, this.compareFlag);
+	result = CellCompareHelper.CompareCells(grid, this.sortKeys, i, cellX, cellY, styleX, styleY,
+		x.RowIndex, y.RowIndex, x.RowIndex, y.RowIndex, false, this.compareFlag);
 	if (result != 0)
 	{
 		return result;
 	}
 }
 // When every key ties, the row index decides, so tied entries keep their current order.
-return x.b.CompareTo(y.b);
+return x.RowIndex.CompareTo(y.RowIndex);
 } 
 } 
 }

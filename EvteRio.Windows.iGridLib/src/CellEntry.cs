@@ -2,7 +2,7 @@ namespace EvteRio.Windows.iGridLib
 {
 	internal struct CellEntry
 	{
-		public RowSlot wb;
-		public int b;
+		public RowSlot Slot;
+		public int RowIndex;
 	}
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib
 {
 	/// <summary>
-	/// A sorted set of cells (the selected cells, iGrid.rowMoveListener), ordered by row and then
+	/// A sorted set of cells (the selected cells, iGrid.selectedCells), ordered by row and then
 	/// column, that follows rows as they are inserted, removed and moved. Searches return the
 	/// position of the cell, or the complement of the position where it would be.
 	/// </summary>

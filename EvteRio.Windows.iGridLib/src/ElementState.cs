@@ -2,9 +2,9 @@ namespace EvteRio.Windows.iGridLib
 {
 	internal enum ElementState
 	{
-		Stage1 = 0,
-		Stage2 = 1,
-		Stage3 = 2,
-		Stage4 = 3
+		Cell = 0,
+		ColHdr = 1,
+		RowHdr = 2,
+		RowHdrGlyph = 3
 	}
 }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib
 {
 	/// <summary>
-	/// The keys of rows (iGrid.pageLayout) or columns (iGrid.columnTextWrap) by index, with a
+	/// The keys of rows (iGrid.rowKeyIndex) or columns (iGrid.colKeyIndex) by index, with a
 	/// lookup from key to index. The count arguments are the number of rows or columns the caller
 	/// has at the time of the call.
 	/// </summary>

@@ -10,11 +10,11 @@ namespace EvteRio.Windows.iGridLib
 	internal class MouseState
 	{
 		/// <summary>Header level for header hits, row index for cells.</summary>
-		internal int displayColIndex;
+		internal int rowOrLevel;
 		/// <summary>Column display order of the header cell or cell.</summary>
-		internal int colHdr;
+		internal int colOrder;
 		/// <summary>Number of column orders the header cell spans.</summary>
-		internal int colHdrRowSpan;
+		internal int colSpan;
 		internal int lastDragColHdr;
 		internal bool IsHeaderExtraCell;
 		internal bool IsRowHdrHdr;
@@ -40,14 +40,14 @@ namespace EvteRio.Windows.iGridLib
 		/// <summary>True when no mouse operation or hover is recorded.</summary>
 		internal bool IsEmpty
 		{
-			get { return displayColIndex < 0 && colHdr < 0; }
+			get { return rowOrLevel < 0 && colOrder < 0; }
 		}
 
 		internal void Clear()
 		{
-			displayColIndex = -1;
-			colHdr = -1;
-			colHdrRowSpan = 0;
+			rowOrLevel = -1;
+			colOrder = -1;
+			colSpan = 0;
 			lastDragColHdr = -1;
 			IsHeaderExtraCell = false;
 			IsRowHdrHdr = false;
@@ -55,7 +55,7 @@ namespace EvteRio.Windows.iGridLib
 			clientLocation = Rectangle.Empty;
 			iGLocation = Point.Empty;
 			altArg = null;
-			areaType = ElementState.Stage1;
+			areaType = ElementState.Cell;
 			controlState = iGControlState.Normal;
 			buttonKeys = MouseButtons.None;
 			ControlUnderMouse = iGControl.None;

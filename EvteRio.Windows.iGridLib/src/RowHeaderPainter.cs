@@ -102,7 +102,7 @@ namespace EvteRio.Windows.iGridLib
 			{
 				// The same shades as a column header's (iGrid.ResolveCellBackColor).
 				if (state == iGControlState.Hot)
-					backColor = ColorShades.AdjustColor(backColor, iGrid.cDefaultHScrollSmallChange);
+					backColor = ColorShades.AdjustColor(backColor, iGrid.cHotShadeAmount);
 				else if (state == iGControlState.Pressed || state == iGControlState.HotPressed)
 					backColor = ColorShades.GetDarkColor(backColor);
 				using (Brush brush = new SolidBrush(backColor))

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace EvteRio.Windows.iGridLib
 {
 	/// <summary>
-	/// A sorted set of row indexes (the selected rows, iGrid.colMoveListener) that follows rows
+	/// A sorted set of row indexes (the selected rows, iGrid.selectedRows) that follows rows
 	/// as they are inserted, removed and moved. Searches return the position of the row, or the
 	/// complement of the position where it would be.
 	/// </summary>

@@ -16,7 +16,7 @@ namespace EvteRio.Windows.iGridLib
 			this.grid = grid;
 		}
 
-		public int Count { get { return grid.rowCount * (grid.VisibleRowCount - 1); } }
+		public int Count { get { return grid.rowCount * (grid.ColCount - 1); } }
 
 		public iGCell this[int rowIndex, int colIndex] { get { return new iGCell(grid, rowIndex, colIndex + 1); } }
 
@@ -26,7 +26,7 @@ namespace EvteRio.Windows.iGridLib
 		{
 			get
 			{
-				int colCount = grid.VisibleRowCount - 1;
+				int colCount = grid.ColCount - 1;
 				return this[index / colCount, index % colCount];
 			}
 		}

@@ -16,7 +16,7 @@ namespace EvteRio.Windows.iGridLib
 			this.grid = grid;
 		}
 
-		public int Count { get { return grid.VisibleRowCount - 1; } }
+		public int Count { get { return grid.ColCount - 1; } }
 
 		public iGCol this[int index] { get { return new iGCol(grid, index + 1); } }
 

@@ -182,7 +182,7 @@ namespace EvteRio.Windows.iGridLib
         /// </summary>                        
         [Browsable(false)]
         [Category("Behavior")]
-        public bool VisibleUnderGrouping { get { return OwnerGrid.GetRow(RowIndex).Visible; } set { OwnerGrid.SetRowFlag(RowIndex, value); } }
+        public bool VisibleUnderGrouping { get { return OwnerGrid.GetRow(RowIndex).Visible; } set { OwnerGrid.SetRowVisibleUnderGrouping(RowIndex, value); } }
 
         /// <summary>
         /// Determines whether the row can change its position while sorting.

@@ -15,7 +15,7 @@ namespace EvteRio.Windows.iGridLib
 			this.row = row;
 		}
 
-		public int Count { get { return row.OwnerGrid.VisibleRowCount - 1; } }
+		public int Count { get { return row.OwnerGrid.ColCount - 1; } }
 
 		public iGCell this[int colIndex] { get { return new iGCell(row.OwnerGrid, row.RowIndex, colIndex + 1); } }
 

@@ -45,12 +45,12 @@ namespace EvteRio.Windows.iGridLib
 
 		public iGRow Insert(int index)
 		{
-			return new iGRow(grid, grid.FindRowPatternIndex(index, 1));
+			return new iGRow(grid, grid.InsertDefaultRows(index, 1));
 		}
 
 		public iGRow Insert(int index, iGRowPattern pattern)
 		{
-			return new iGRow(grid, grid.FindRowIndexByPattern(index, 1, pattern));
+			return new iGRow(grid, grid.InsertRowsByPattern(index, 1, pattern));
 		}
 
 		public iGRow[] AddRange(int count)
@@ -61,7 +61,7 @@ namespace EvteRio.Windows.iGridLib
 		/// <summary>Inserts count rows made from the grid's DefaultRow as one block.</summary>
 		public iGRow[] InsertRange(int index, int count)
 		{
-			index = grid.FindRowPatternIndex(index, count);
+			index = grid.InsertDefaultRows(index, count);
 			iGRow[] rows = new iGRow[count];
 			for (int i = 0; i < count; i++)
 				rows[i] = new iGRow(grid, index + i);

@@ -88,7 +88,7 @@ namespace EvteRio.Windows.iGridLib
 		{
 			for (int order = displayStart; order < displayStart + count; order++)
 			{
-				int colIndex = grid.RowIndexes[order];
+				int colIndex = grid.ColIndexesByOrder[order];
 				if (IsGroupKey(colIndex) || !grid.UpdateColumnAutoHeight(colIndex))
 					continue;
 				iGSortOrder sortOrder = TakeKey(colIndex);

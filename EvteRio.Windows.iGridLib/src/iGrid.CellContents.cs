@@ -9,16 +9,16 @@ namespace EvteRio.Windows.iGridLib {
         /// Returns the first and last visible index whose area is neither Hidden nor Disabled and
         /// that is Active or flagged. Both stay -1 when none qualify.
         /// </summary>
-        private void GetVisibleRowRange(out int firstDisplayIndex, out int lastDisplayIndex) {
+        private void GetSelectableOrderRange(out int firstDisplayIndex, out int lastDisplayIndex) {
             firstDisplayIndex = -1;
             lastDisplayIndex = -1;
             bool treeActive = HasTreeColumnActive();
-            for (int i = 0; i < VisibleRowCount; i++) {
+            for (int i = 0; i < ColCount; i++) {
                 CellKind kind = GetHitArea(i, treeActive);
                 if (kind == CellKind.Hidden || kind == CellKind.Disabled) {
                     continue;
                 }
-                if (columns[RowIndexes[i]].AllowSelection || kind == CellKind.Active) {
+                if (columns[ColIndexesByOrder[i]].AllowSelection || kind == CellKind.Active) {
                     if (firstDisplayIndex < 0) {
                         firstDisplayIndex = i;
                     }
@@ -42,10 +42,10 @@ namespace EvteRio.Windows.iGridLib {
             return suspendCount == 0 && IsHorizontalLayout();
         }
         private bool HasPendingRedraw() {
-            return (isScrolling || hasPendingRedraw) && CanLayout();
+            return (isScrolling || treeLinesVisible) && CanLayout();
         }
         /// <summary>
-        /// Paints one band per level, each columnWidth wide, from x rightward or from the right
+        /// Paints one band per level, each levelIndentWidth wide, from x rightward or from the right
         /// edge when flipped. The graphics clip is restored before returning.
         /// </summary>
         private void DrawTreeColumnBands(System.Drawing.Graphics graphics, int rowIndex, int levelCount, int firstBottomLevel, bool isGroup, bool skipBackColor, bool skipSelectionColor, bool clipToVisible, bool startsFrozen, int x, int width, int y, int height, int visibleHeight, iGCellStyle style, bool fillSelection, bool focused, System.Drawing.SolidBrush[] levelBrushes, int lastFrozenRow, bool hasFrozenRowLine, bool hasHorzLines, bool hasFocusLine, bool hasVertLines, bool pendingRedraw, bool drawLines, System.Drawing.Pen linePen, int lineOffset, int lineExtension, bool isFlipped, System.Collections.Generic.List<iGTreeBranchState> branchStates, bool backColorFlag1, bool backColorFlag2) {
@@ -54,7 +54,7 @@ namespace EvteRio.Windows.iGridLib {
             // Clipping is needed only when the bands overflow: 3 levels of 16 need 48, so width 40
             // is clipped to x..x+40 over the full control height. A zero or negative width draws
             // nothing.
-            if (width < levelCount * columnWidth) {
+            if (width < levelCount * levelIndentWidth) {
                 if (width <= 0) {
                     return;
                 }
@@ -66,7 +66,7 @@ namespace EvteRio.Windows.iGridLib {
             }
             int lineSpace;
             // The branch pen width is kept free inside each band for the separator line. The fill
-            // is columnWidth - lineSpace wide and shifted by lineSpace when flipped.
+            // is levelIndentWidth - lineSpace wide and shifted by lineSpace when flipped.
             if (drawLines) {
                 lineSpace = TreeBranchPen.Width;
             } else {
@@ -83,9 +83,9 @@ namespace EvteRio.Windows.iGridLib {
             for (int i = 0; i < levelCount; i++) {
                 int bandX;
                 if (isFlipped) {
-                    // levelOffset is the horizontal offset of the level: with columnWidth 16,
+                    // levelOffset is the horizontal offset of the level: with levelIndentWidth 16,
                     // level 2 starts at x + 32, or flipped at x + width - 48.
-                    bandX = x + width - levelOffset - columnWidth;
+                    bandX = x + width - levelOffset - levelIndentWidth;
                 } else {
                     bandX = x + levelOffset;
                 }
@@ -93,7 +93,7 @@ namespace EvteRio.Windows.iGridLib {
                 if (isFlipped) {
                     fillX = fillX + lineSpace;
                 }
-                int fillWidth = columnWidth - lineSpace;
+                int fillWidth = levelIndentWidth - lineSpace;
                 bool drawSeparator;
                 int bandHeight;
                 if (!isGroup && !startsFrozen && clipToVisible != false) {
@@ -108,7 +108,7 @@ namespace EvteRio.Windows.iGridLib {
                 }
                 System.Drawing.SolidBrush backBrush;
                 System.Drawing.Brush selectionBrush;
-                if (DrawLevelIndentPart(rowIndex, i, graphics, new System.Drawing.Rectangle(bandX, y, columnWidth, bandHeight))) {
+                if (DrawLevelIndentPart(rowIndex, i, graphics, new System.Drawing.Rectangle(bandX, y, levelIndentWidth, bandHeight))) {
                     // A cached brush for this level takes precedence. An empty color skips the
                     // fill but still draws the separator line. Without a cached brush, the cell
                     // back color and selection fill the full band and no separator is drawn.
@@ -123,7 +123,7 @@ namespace EvteRio.Windows.iGridLib {
                             if (!backColor.IsEmpty) {
                                 backBrush = new System.Drawing.SolidBrush(backColor);
                                 try {
-                                    graphics.FillRectangle(backBrush, bandX, y, columnWidth, bandHeight);
+                                    graphics.FillRectangle(backBrush, bandX, y, levelIndentWidth, bandHeight);
                                 } finally {
                                     if (backBrush != null) {
                                         backBrush.Dispose();
@@ -135,7 +135,7 @@ namespace EvteRio.Windows.iGridLib {
                             if (fillSelection) {
                                 selectionBrush = new System.Drawing.SolidBrush(selectionColor);
                                 try {
-                                    graphics.FillRectangle(selectionBrush, bandX, y, columnWidth, bandHeight);
+                                    graphics.FillRectangle(selectionBrush, bandX, y, levelIndentWidth, bandHeight);
                                 } finally {
                                     if (selectionBrush != null) {
                                         selectionBrush.Dispose();
@@ -153,7 +153,7 @@ namespace EvteRio.Windows.iGridLib {
                         if (isFlipped) {
                             graphics.DrawLine(linePen, fillX - lineOffset, y, fillX - lineOffset, y + height + lineExtension);
                         } else {
-                            graphics.DrawLine(linePen, fillX + columnWidth - lineOffset, y, fillX + columnWidth - lineOffset, y + height + lineExtension);
+                            graphics.DrawLine(linePen, fillX + levelIndentWidth - lineOffset, y, fillX + levelIndentWidth - lineOffset, y + height + lineExtension);
                         }
                     }
                 }
@@ -162,7 +162,7 @@ namespace EvteRio.Windows.iGridLib {
                 // levelCount entries. Full draws a line through the tree button's center position
                 // for the full or visible height.
                 if (branchStates != null && branchStates[i] == iGTreeBranchState.Full) {
-                    GetTreeStateX(treeButtonSize.Width, bandX, columnWidth, isFlipped, out buttonX, out buttonWidth);
+                    GetTreeStateX(treeButtonSize.Width, bandX, levelIndentWidth, isFlipped, out buttonX, out buttonWidth);
                     lineX = buttonX + buttonWidth / 2;
                     int lineBottom;
                     if (!isGroup && !startsFrozen && clipToVisible != false) {
@@ -172,7 +172,7 @@ namespace EvteRio.Windows.iGridLib {
                     }
                     DrawTreeLine(graphics, lineX, y, lineX, lineBottom);
                 }
-                levelOffset += columnWidth;
+                levelOffset += levelIndentWidth;
             }
             if (savedClip != null) {
                 graphics.Clip = savedClip;
@@ -233,18 +233,18 @@ namespace EvteRio.Windows.iGridLib {
             if (isFlipped) return baseX - (ApplyScrollOffset(x, isFlipped) - x);
             return baseX - (x - ApplyScrollOffset(x, isFlipped));
         }
-        private int GetLastVisibleRow() {
-            int displayIndex = FindLastVisibleRowIndex();
-            if (displayIndex >= 0) return RowIndexes[displayIndex];
+        private int GetLastShownColIndex() {
+            int displayIndex = FindLastShownColOrder();
+            if (displayIndex >= 0) return ColIndexesByOrder[displayIndex];
             else return -1;
         }
         /// <summary>
-        /// Returns the visible index, not the RowIndexes entry. -1 means none.
+        /// Returns the visible index, not the ColIndexesByOrder entry. -1 means none.
         /// </summary>
-        private int FindLastVisibleRowIndex() {
-            for (int i = VisibleRowCount - 1; i >= 0; i--) {
+        private int FindLastShownColOrder() {
+            for (int i = ColCount - 1; i >= 0; i--) {
                 int colOrder = GetNextColumn(i);
-                if (UpdateColumnAutoHeight(RowIndexes[colOrder])) return colOrder;
+                if (UpdateColumnAutoHeight(ColIndexesByOrder[colOrder])) return colOrder;
             }
             return -1;
         }
@@ -262,7 +262,7 @@ namespace EvteRio.Windows.iGridLib {
             return -1;
         }
         /// <summary>
-        /// Moves x past the level bands: columnWidth 16, 3 levels, 1 frozen gives x + 48 for a
+        /// Moves x past the level bands: levelIndentWidth 16, 3 levels, 1 frozen gives x + 48 for a
         /// frozen row and x + 32 otherwise.
         /// </summary>
         private int OffsetForBranch(bool fallback, int colIndex, int x, int rowIndex, int frozenLevels, int levelCount) {
@@ -274,9 +274,9 @@ namespace EvteRio.Windows.iGridLib {
             }
             if (isTreeCol) {
                 if (rowIndex < FrozenRowCount) {
-                    return x + (levelCount * columnWidth);
+                    return x + (levelCount * levelIndentWidth);
                 }
-                return x + ((levelCount - frozenLevels) * columnWidth);
+                return x + ((levelCount - frozenLevels) * levelIndentWidth);
             }
             return x;
         }
@@ -299,9 +299,9 @@ namespace EvteRio.Windows.iGridLib {
             return size.Width + 6;
         }
         private int FindLastVisibleFrozenColumn() {
-            // Only visible indexes below both frozenColumnCount and VisibleRowCount are checked.
-            for (int order = System.Math.Min(frozenColumnCount, VisibleRowCount) - 1; order >= 0; order--) {
-                int colIndex = RowIndexes[order];
+            // Only visible indexes below both frozenColumnCount and ColCount are checked.
+            for (int order = System.Math.Min(frozenColumnCount, ColCount) - 1; order >= 0; order--) {
+                int colIndex = ColIndexesByOrder[order];
                 if (UpdateColumnAutoHeight(colIndex)) return order;
             }
             return -1;
@@ -350,8 +350,8 @@ namespace EvteRio.Windows.iGridLib {
         /// </summary>
         private int ApplyScrollOffset(int x, bool isFlipped) {
             if (!IsHorizontalLayout()) return x;
-            if (isFlipped) return x + ScrollOffset.GetScrollPosition();
-            return x - ScrollOffset.GetScrollPosition();
+            if (isFlipped) return x + HorizontalScrollBar.GetScrollPosition();
+            return x - HorizontalScrollBar.GetScrollPosition();
         }
         /// <summary>
         /// A non-positive size or an empty color draws nothing.
@@ -684,8 +684,8 @@ namespace EvteRio.Windows.iGridLib {
             }
             if (isCurrent) {
                 if (hasFocus && ShowHatchedBackground) {
-                    // With HatchAllRows set, only group rows are hatched here.
-                    if (!HatchAllRows || rowType == iGRowType.AutoGroupRow || rowType == iGRowType.ManualGroupRow) {
+                    // With RowMode set, only group rows are hatched here.
+                    if (!RowMode || rowType == iGRowType.AutoGroupRow || rowType == iGRowType.ManualGroupRow) {
                         DrawHatchedRow(g, bgLeft, y, bgWidth, bgHeight);
                     }
                 }
@@ -727,8 +727,8 @@ namespace EvteRio.Windows.iGridLib {
             System.Drawing.Drawing2D.HatchBrush brush;
             int parity;
             // The hatch fore and back colors swap when the chosen value is odd.
-            if (useAltStripe) parity = StripeSource.GetScrollPosition() % 2;
-            else parity = ScrollOffset.GetScrollPosition() % 2;
+            if (useAltStripe) parity = VerticalScrollBar.GetScrollPosition() % 2;
+            else parity = HorizontalScrollBar.GetScrollPosition() % 2;
             if (parity == 0) {
                 brush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Percent50, hatchForeColor, hatchBackColor);
             } else {

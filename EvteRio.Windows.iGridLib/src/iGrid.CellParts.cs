@@ -549,7 +549,7 @@ namespace EvteRio.Windows.iGridLib
 
             // The button height follows the row, less padding, only when a scroll bar is visible
             // and the height is bounded. Otherwise it uses the scroll bar width.
-            if (height == int.MaxValue || !isScrollBarVisible)
+            if (height == int.MaxValue || !stretchComboButton)
                 buttonHeight = SystemInformation.VerticalScrollBarWidth;
             else
                 buttonHeight = (height - buttonPadding * 2);

@@ -83,7 +83,7 @@ namespace EvteRio.Windows.iGridLib
                         // pressed darkening below has no such flag check.
                         if ((this.GetHotTrackFlags() & iGHdrHotTrackFlags.Background) != iGHdrHotTrackFlags.None)
                         {
-                            color = ColorShades.AdjustColor(color, cDefaultHScrollSmallChange);
+                            color = ColorShades.AdjustColor(color, cHotShadeAmount);
                         }
                     }
                     else if (state == iGControlState.Pressed)
@@ -1056,7 +1056,7 @@ namespace EvteRio.Windows.iGridLib
             return showText;
         }
 
-        private int GetHeaderTextWidth()
+        private int GetHeaderTextHeight()
         {
             // Header row height minus its offset, less the painter's top and bottom indent when
             // the painter is not start-aligned. For example, height 24, offset 0 and indent 3/3
@@ -1149,11 +1149,11 @@ namespace EvteRio.Windows.iGridLib
         }
 
         /// <summary>
-        /// One column width per sort key; for example, 3 keys with a columnWidth of 16 give 48.
+        /// One column width per sort key; for example, 3 keys with a levelIndentWidth of 16 give 48.
         /// </summary>
-        private int GetSortedHeight()
+        private int GetSortIndentWidth()
         {
-            return this.GetSortCount() * this.columnWidth;
+            return this.GetSortCount() * this.levelIndentWidth;
         }
     }
 }

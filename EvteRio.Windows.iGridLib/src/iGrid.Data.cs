@@ -20,16 +20,16 @@ namespace EvteRio.Windows.iGridLib
 		internal int cachedIndex;
 		internal int FrozenRowCount { get; set; }
 		internal ColumnInfo[] columns;
-		internal int[] RowIndexes;
-		internal int VisibleRowCount { get; set; }
+		internal int[] ColIndexesByOrder;
+		internal int ColCount { get; set; }
 		internal int frozenColumnCount;
 		internal int trailingColumns;
-		internal int maxHeaderRow;
+		internal int lastShownColIndex;
 		internal int columnWidthSum;
 		internal int[] columnWidths;
-		internal int treeLevel;
-		internal KeyIndex pageLayout;
-		internal KeyIndex columnTextWrap;
+		internal int shownColCount;
+		internal KeyIndex rowKeyIndex;
+		internal KeyIndex colKeyIndex;
 		internal iGRowPattern rowPattern;
 		internal iGColPattern colPattern;
 		internal iGCol defaultCol;
@@ -52,10 +52,10 @@ namespace EvteRio.Windows.iGridLib
 			pendingRows = new Stack();
 			defaultCells = new Cell[0];
 			columns = new ColumnInfo[0];
-			RowIndexes = new int[0];
-			VisibleRowCount = 0;
-			pageLayout = new KeyIndex();
-			columnTextWrap = new KeyIndex();
+			ColIndexesByOrder = new int[0];
+			ColCount = 0;
+			rowKeyIndex = new KeyIndex();
+			colKeyIndex = new KeyIndex();
 			cellIndexes = new int[0];
 			colHdrInfos = new HeaderItem[0];
 		}
@@ -66,13 +66,13 @@ namespace EvteRio.Windows.iGridLib
 		/// </summary>
 		internal void InsertColumns(int index, object pattern, int count, bool updateLayout)
 		{
-			if (index < 0 || index > VisibleRowCount || count < 0)
+			if (index < 0 || index > ColCount || count < 0)
 				throw new ArgumentOutOfRangeException();
 			if (count == 0)
 				return;
 			EndEditing();
 			ResetMouseState();
-			int oldCount = VisibleRowCount;
+			int oldCount = ColCount;
 			ColumnInfo[] newColumns = new ColumnInfo[oldCount + count];
 			Array.Copy(columns, 0, newColumns, 0, index);
 			Array.Copy(columns, index, newColumns, index + count, oldCount - index);
@@ -84,10 +84,10 @@ namespace EvteRio.Windows.iGridLib
 			int at = index < oldCount ? GetColumnOrder(index) : oldCount;
 			int[] newOrder = new int[oldCount + count];
 			for (int order = 0; order < oldCount; order++)
-				newOrder[order < at ? order : order + count] = RowIndexes[order] >= index ? RowIndexes[order] + count : RowIndexes[order];
+				newOrder[order < at ? order : order + count] = ColIndexesByOrder[order] >= index ? ColIndexesByOrder[order] + count : ColIndexesByOrder[order];
 			for (int i = 0; i < count; i++)
 				newOrder[at + i] = index + i;
-			RowIndexes = newOrder;
+			ColIndexesByOrder = newOrder;
 
 			Cell cell = new Cell();
 			cell.ImageIndex = HeaderItem.cDefaultImageIndex;
@@ -96,7 +96,7 @@ namespace EvteRio.Windows.iGridLib
 				defaultCells[index + i] = cell;
 			for (int block = 0; block < blockCount; block++)
 				patternTables[block].InsertColumns(index, count, cell);
-			columnTextWrap.ResetRange(index, count, oldCount);
+			colKeyIndex.ResetRange(index, count, oldCount);
 
 			int levels = Math.Max(groupCount, 1);
 			int[] newCellIndexes = new int[levels * (oldCount + count)];
@@ -119,19 +119,19 @@ namespace EvteRio.Windows.iGridLib
 			}
 			cellIndexes = newCellIndexes;
 			colHdrInfos = items.ToArray();
-			VisibleRowCount = oldCount + count;
+			ColCount = oldCount + count;
 
-			if (maxHeaderRow >= index)
-				maxHeaderRow += count;
+			if (lastShownColIndex >= index)
+				lastShownColIndex += count;
 			for (int i = 0; i < count; i++)
 			{
 				ColumnInfo col = columns[index + i];
 				if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, index + i))
 				{
 					columnWidthSum += col.Width;
-					treeLevel++;
-					if (maxHeaderRow < 0 || GetColumnOrder(index + i) > GetColumnOrder(maxHeaderRow))
-						maxHeaderRow = index + i;
+					shownColCount++;
+					if (lastShownColIndex < 0 || GetColumnOrder(index + i) > GetColumnOrder(lastShownColIndex))
+						lastShownColIndex = index + i;
 				}
 			}
 			if (updateLayout)
@@ -210,7 +210,7 @@ namespace EvteRio.Windows.iGridLib
 		/// <summary>The row keys and the scroll state go with the rows.</summary>
 		internal void NotifyRowsCleared()
 		{
-			pageLayout.Clear();
+			rowKeyIndex.Clear();
 			cachedIndex = -1;
 			pivotRowIndex = FrozenRowCount;
 			parityCount = 0;
@@ -236,9 +236,9 @@ namespace EvteRio.Windows.iGridLib
 			int height = 0;
 			using (System.Drawing.Graphics g = CreateGraphics())
 			{
-				for (int order = 0; order < VisibleRowCount; order++)
+				for (int order = 0; order < ColCount; order++)
 				{
-					int colIndex = RowIndexes[order];
+					int colIndex = ColIndexesByOrder[order];
 					ColumnInfo col = columns[colIndex];
 					if (!ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex))
 						continue;
@@ -309,7 +309,7 @@ namespace EvteRio.Windows.iGridLib
 		/// <summary>The tree column is not the first column in display order.</summary>
 		internal bool IsTreeColNotFirst()
 		{
-			return IsTreeMode() && VisibleRowCount > 1 && !IsTreeColumn(RowIndexes[GetNextColumn(GetFirstColumn())]);
+			return IsTreeMode() && ColCount > 1 && !IsTreeColumn(ColIndexesByOrder[GetNextColumn(GetFirstColumn())]);
 		}
 
 		internal ColumnInfo GetColumnInfo(int colIndex)
@@ -320,7 +320,7 @@ namespace EvteRio.Windows.iGridLib
 		/// <summary>The display order of a column.</summary>
 		internal int GetColumnOrder(int colIndex)
 		{
-			return Array.IndexOf(RowIndexes, colIndex, 0, VisibleRowCount);
+			return Array.IndexOf(ColIndexesByOrder, colIndex, 0, ColCount);
 		}
 
 		internal void ValidateColumnWidth(int width, int minWidth, int maxWidth)

@@ -26,8 +26,8 @@ namespace EvteRio.Windows.iGridLib
             set
             {
                 this.mouseDownLocked = value;
-                this.ScrollOffset.SetLocked(value);
-                this.StripeSource.SetLocked(value);
+                this.HorizontalScrollBar.SetLocked(value);
+                this.VerticalScrollBar.SetLocked(value);
             }
         }
         [Browsable(false)]

@@ -129,14 +129,14 @@ namespace EvteRio.Windows.iGridLib
 					actualHeight = headerRowHeight;
 				int hotColIndex;
 				// A band is hot only while the mouse is over the group box on row 0.
-				if (mouseData.IsEmpty || mouseData.areaType != ElementState.Stage2 ||
-					mouseData.displayColIndex != 0 || mouseData.IsHeaderExtraCell ||
+				if (mouseData.IsEmpty || mouseData.areaType != ElementState.ColHdr ||
+					mouseData.rowOrLevel != 0 || mouseData.IsHeaderExtraCell ||
 					mouseData.IsRowHdrHdr || !mouseData.isDraggingFromGroupHdr)
 				{
 					hotColIndex = -1;
 				}
 				else
-					hotColIndex = RowIndexes[mouseData.colHdr];
+					hotColIndex = ColIndexesByOrder[mouseData.colOrder];
 				Color borderColor = lineColor;
 				if (borderColor.IsEmpty)
 					borderColor = GetCellSelectionColor();
@@ -323,12 +323,12 @@ namespace EvteRio.Windows.iGridLib
 				return;
 
 			int hotCellIndex;
-			if (!mouseData.IsEmpty && mouseData.areaType == ElementState.Stage2 &&
+			if (!mouseData.IsEmpty && mouseData.areaType == ElementState.ColHdr &&
 				!mouseData.IsHeaderExtraCell && !mouseData.IsRowHdrHdr && !mouseData.isDraggingFromGroupHdr)
 			{
 				// cellIndexes is level-major: the entry for level L and column index c is at L *
-				// VisibleRowCount + c.
-				hotCellIndex = cellIndexes[mouseData.displayColIndex * VisibleRowCount + RowIndexes[mouseData.colHdr]];
+				// ColCount + c.
+				hotCellIndex = cellIndexes[mouseData.rowOrLevel * ColCount + ColIndexesByOrder[mouseData.colOrder]];
 			}
 			else
 				hotCellIndex = -1;
@@ -380,7 +380,7 @@ namespace EvteRio.Windows.iGridLib
 			bool isFirstColumn = true;
 			int lastFrozenCol = FindLastVisibleFrozenColumn();
 			int cellWidth;
-			for (int colOrder = 0; colOrder < VisibleRowCount; colOrder++)
+			for (int colOrder = 0; colOrder < ColCount; colOrder++)
 			{
 				// At the first scrollable column, the clip is set with the unscrolled colX and
 				// only then is the scroll offset applied. Frozen columns drawn before this point
@@ -391,7 +391,7 @@ namespace EvteRio.Windows.iGridLib
 					colX = ApplyScrollOffset(colX, rightToLeftLayout);
 				}
 				int cellBottom = headerBottom;
-				int colIndex = RowIndexes[colOrder];
+				int colIndex = ColIndexesByOrder[colOrder];
 				ColumnInfo column = columns[colIndex];
 				if (!ShouldUpdateColumn(column.Visible, column.IgnoreGrouping, colIndex))
 					continue;
@@ -413,10 +413,10 @@ namespace EvteRio.Windows.iGridLib
 					}
 					else
 					{
-						int levelOffset = level * VisibleRowCount;
+						int levelOffset = level * ColCount;
 						int cellPos = levelOffset + colIndex;
 						int cellIndex = cellIndexes[cellPos];
-						int cellColIndex = cellIndex % VisibleRowCount;
+						int cellColIndex = cellIndex % ColCount;
 						cellWidth = 0;
 						iGSortOrder sortOrder;
 						int sortLevel;
@@ -430,15 +430,15 @@ namespace EvteRio.Windows.iGridLib
 						// a cell over an ascending and a descending column shows no arrow.
 						while (cellIndexes[cellPos] == cellIndex)
 						{
-							int spanColIndex = RowIndexes[endOrder];
+							int spanColIndex = ColIndexesByOrder[endOrder];
 							ColumnInfo spanColumn = columns[spanColIndex];
 							if (ShouldUpdateColumn(spanColumn.Visible, spanColumn.IgnoreGrouping, spanColIndex))
 							{
-								// The first drawn column is widened by GetSortedHeight(). colX
+								// The first drawn column is widened by GetSortIndentWidth(). colX
 								// advances by the same amount below, and the two must stay in
 								// step.
 								if (isFirstColumn && endOrder == colOrder)
-									cellWidth += GetSortedHeight();
+									cellWidth += GetSortIndentWidth();
 								cellWidth += spanColumn.Width;
 								if (sortLevel >= 0 && GetColumnSortOrder(spanColIndex) != sortOrder)
 								{
@@ -446,9 +446,9 @@ namespace EvteRio.Windows.iGridLib
 									sortOrder = iGSortOrder.None;
 								}
 							}
-							if (++endOrder == VisibleRowCount)
+							if (++endOrder == ColCount)
 								break;
-							cellPos = levelOffset + RowIndexes[endOrder];
+							cellPos = levelOffset + ColIndexesByOrder[endOrder];
 						}
 						int cellX;
 						if (rightToLeftLayout)
@@ -464,13 +464,13 @@ namespace EvteRio.Windows.iGridLib
 						cellPos = levelOffset + colIndex;
 						int cellTop = cellBottom;
 						int firstLevel = level;
-						// Walks upward through the levels (cellPos steps by VisibleRowCount) while
+						// Walks upward through the levels (cellPos steps by ColCount) while
 						// the same cell continues. Every spanned level is marked up to endOrder.
 						// Only visible rows add height, so cellTop can stay at cellBottom for a
 						// cell on hidden rows only.
 						while (cellIndexes[cellPos] == cellIndex)
 						{
-							cellPos += VisibleRowCount;
+							cellPos += ColCount;
 							headerRow = columnHeaderRows[level];
 							nextColOrders[level] = endOrder;
 							if (headerRow.Visible)
@@ -556,7 +556,7 @@ namespace EvteRio.Windows.iGridLib
 				{
 					colX -= column.Width;
 					if (isFirstColumn)
-						colX -= GetSortedHeight();
+						colX -= GetSortIndentWidth();
 					if (colX <= x)
 						break;
 				}
@@ -564,7 +564,7 @@ namespace EvteRio.Windows.iGridLib
 				{
 					colX += column.Width;
 					if (isFirstColumn)
-						colX += GetSortedHeight();
+						colX += GetSortIndentWidth();
 					if (colX >= x + width)
 						break;
 				}
@@ -644,7 +644,7 @@ namespace EvteRio.Windows.iGridLib
 			if (rightToLeftLayout)
 				rowHdrContentX += rowHdrVertLineWidth;
 			iGControlState rowHdrState;
-			if (!mouseData.IsEmpty && mouseData.areaType == ElementState.Stage2 && mouseData.IsRowHdrHdr)
+			if (!mouseData.IsEmpty && mouseData.areaType == ElementState.ColHdr && mouseData.IsRowHdrHdr)
 				rowHdrState = mouseData.controlState;
 			else
 				rowHdrState = iGControlState.Normal;
@@ -902,7 +902,7 @@ namespace EvteRio.Windows.iGridLib
 				this.dpiY = controlGraphics.DpiY;
 			try
 			{
-				DrawColHdrCell(g, paintProvider.GetControlPaint(), iGControlState.Normal, cellIndexes[rowIndex * VisibleRowCount + colIndex],
+				DrawColHdrCell(g, paintProvider.GetControlPaint(), iGControlState.Normal, cellIndexes[rowIndex * ColCount + colIndex],
 					rowIndex, colIndex, x, y, width, height, systemBackgroundX, systemBackgroundWidth, sortOrder,
 					sortLevel, RightToLeft == RightToLeft.Yes, false, false,
 					plainSortInfo, drawBackground);

@@ -41,7 +41,7 @@ namespace EvteRio.Windows.iGridLib
 			Keys modifiers = ModifierKeys;
 			bool shift = (modifiers & Keys.Shift) == Keys.Shift;
 			bool control = (modifiers & Keys.Control) == Keys.Control;
-			if (hit.areaType == ElementState.Stage2)
+			if (hit.areaType == ElementState.ColHdr)
 			{
 				if (!RaiseColumnHeaderMouseDown(e.Button))
 				{
@@ -55,10 +55,10 @@ namespace EvteRio.Windows.iGridLib
 				else if (!mouseData.IsEmpty && left && Cursor == hotTrackCursor)
 					BeginColumnResizeState();
 			}
-			else if (hit.areaType == ElementState.Stage1 && left)
+			else if (hit.areaType == ElementState.Cell && left)
 			{
-				int row = hit.displayColIndex;
-				int col = RowIndexes[hit.colHdr];
+				int row = hit.rowOrLevel;
+				int col = ColIndexesByOrder[hit.colOrder];
 				bool wasCurrent = IsCellCurrent(row, col);
 				// The ellipsis and combo buttons show only in the current cell.
 				if (!wasCurrent && !forceTreeButtons && (hit.ControlUnderMouse == iGControl.ComboButton || hit.ControlUnderMouse == iGControl.EllipsisButton))
@@ -72,12 +72,12 @@ namespace EvteRio.Windows.iGridLib
 					if (hit.ControlUnderMouse == iGControl.ComboButton)
 						ShowCurrentCellDropDown(Keys.None);
 					else if (hit.ControlUnderMouse == iGControl.None && !shift && !control)
-						hit.altArg = new LayoutInfo { RowIndex = row, ColIndex = hit.colHdr };
+						hit.altArg = new LayoutInfo { RowIndex = row, ColIndex = hit.colOrder };
 				}
 			}
-			else if (hit.areaType == ElementState.Stage3 && left)
+			else if (hit.areaType == ElementState.RowHdr && left)
 			{
-				int row = hit.displayColIndex;
+				int row = hit.rowOrLevel;
 				int col = currentCell.IsEmpty ? 0 : currentCell.colIndex;
 				MoveCurrentCellAndSelect(row, GetColumnForRow(row, col), shift, control, true);
 			}
@@ -102,12 +102,12 @@ namespace EvteRio.Windows.iGridLib
 					if (mouseData.altArg is ViewportState)
 						ResizeColumnByDrag(e.X, ((ViewportState)mouseData.altArg).EndRow);
 				}
-				else if (mouseData.areaType == ElementState.Stage2)
+				else if (mouseData.areaType == ElementState.ColHdr)
 				{
 					if (mouseData.buttonKeys == MouseButtons.Left && !mouseData.IsRowHdrHdr)
 						PaintDragIndicator(e.X, e.Y);
 				}
-				else if (mouseData.areaType == ElementState.Stage1)
+				else if (mouseData.areaType == ElementState.Cell)
 					TrackCellPress(e.X, e.Y);
 				return;
 			}
@@ -134,7 +134,7 @@ namespace EvteRio.Windows.iGridLib
 				return;
 			}
 			Keys modifiers = ModifierKeys;
-			if (mouseData.areaType == ElementState.Stage2)
+			if (mouseData.areaType == ElementState.ColHdr)
 			{
 				bool click = false;
 				if (IsDividerDragActive())
@@ -156,34 +156,34 @@ namespace EvteRio.Windows.iGridLib
 				mouseData.buttonKeys = MouseButtons.None;
 				int sortColumn = -1;
 				if (click && RaiseColumnHeaderClick(modifiers) && !mouseData.IsEmpty && !mouseData.IsRowHdrHdr)
-					sortColumn = getColIndex(mouseData.displayColIndex, mouseData.colHdr);
+					sortColumn = getColIndex(mouseData.rowOrLevel, mouseData.colOrder);
 				if (!mouseData.IsEmpty)
 					RaiseColumnHeaderMouseUp(modifiers, e.Button);
 				if (sortColumn >= 0)
 					SortByHeaderClick(sortColumn, modifiers);
 			}
-			else if (mouseData.areaType == ElementState.Stage1)
+			else if (mouseData.areaType == ElementState.Cell)
 			{
 				bool clickOnCell = mouseData.buttonKeys == MouseButtons.Left && mouseData.ControlUnderMouse == iGControl.None && !wasDoubleClick &&
 					(modifiers & (Keys.Shift | Keys.Control)) == Keys.None;
-				int row = mouseData.displayColIndex;
-				int order = mouseData.colHdr;
+				int row = mouseData.rowOrLevel;
+				int order = mouseData.colOrder;
 				if (IsMouseSelecting())
 				{
 					LayoutInfo anchor = (LayoutInfo)mouseData.altArg;
 					mouseData.altArg = null;
 					if (anchor.RowIndex != row || anchor.ColIndex != order)
 					{
-						SelectRange(new iGCellNavigator(anchor.RowIndex, RowIndexes[anchor.ColIndex]), row, RowIndexes[order], HatchAllRows);
+						SelectRange(new iGCellNavigator(anchor.RowIndex, ColIndexesByOrder[anchor.ColIndex]), row, ColIndexesByOrder[order], RowMode);
 						clickOnCell = false;
 					}
 				}
 				else if (mouseData.buttonKeys == MouseButtons.Left && mouseData.ControlUnderMouse == iGControl.CheckBox && mouseData.MouseInside)
-					ToggleCheckBox(row, RowIndexes[order]);
+					ToggleCheckBox(row, ColIndexesByOrder[order]);
 				mouseData.controlState = iGControlState.Hot;
 				mouseData.buttonKeys = MouseButtons.None;
 				if (clickOnCell)
-					StartCellEditOnClick(row, RowIndexes[order], pressedCellWasCurrent);
+					StartCellEditOnClick(row, ColIndexesByOrder[order], pressedCellWasCurrent);
 			}
 			else
 			{
@@ -206,7 +206,7 @@ namespace EvteRio.Windows.iGridLib
 			if (e.Button != MouseButtons.Left || mouseData.IsEmpty)
 				return;
 			suppressClick = true;
-			if (mouseData.areaType == ElementState.Stage2)
+			if (mouseData.areaType == ElementState.ColHdr)
 			{
 				if (Cursor == hotTrackCursor && !mouseData.IsRowHdrHdr && !mouseData.isDraggingFromGroupHdr)
 				{
@@ -215,17 +215,17 @@ namespace EvteRio.Windows.iGridLib
 						FinishColumnResize(false);
 					if (mouseData.IsEmpty)
 						return;
-					int order = mouseData.colHdr + mouseData.colHdrRowSpan - 1;
-					while (order > mouseData.colHdr && !IsOrderShown(order))
+					int order = mouseData.colOrder + mouseData.colSpan - 1;
+					while (order > mouseData.colOrder && !IsOrderShown(order))
 						order--;
-					if (RaiseColumnDividerDoubleClick(mouseData.displayColIndex, order))
-						AutoFitColumnToContents(RowIndexes[order]);
+					if (RaiseColumnDividerDoubleClick(mouseData.rowOrLevel, order))
+						AutoFitColumnToContents(ColIndexesByOrder[order]);
 				}
 				else
 					RaiseColumnHeaderDoubleClick();
 			}
-			else if (mouseData.areaType == ElementState.Stage1 && mouseData.ControlUnderMouse == iGControl.None)
-				StartCellEdit(mouseData.displayColIndex, RowIndexes[mouseData.colHdr], '\0');
+			else if (mouseData.areaType == ElementState.Cell && mouseData.ControlUnderMouse == iGControl.None)
+				StartCellEdit(mouseData.rowOrLevel, ColIndexesByOrder[mouseData.colOrder], '\0');
 		}
 
 		/// <summary>The pointer left the grid: the hover ends (a press goes on).</summary>
@@ -364,7 +364,7 @@ namespace EvteRio.Windows.iGridLib
 			if ((entered || hit.ControlUnderMouse != mouseData.ControlUnderMouse) && isVisualReady)
 				Invalidate();
 			mouseData = hit;
-			if (hit.areaType != ElementState.Stage2)
+			if (hit.areaType != ElementState.ColHdr)
 				return;
 			if (entered)
 			{
@@ -379,7 +379,7 @@ namespace EvteRio.Windows.iGridLib
 		/// <summary>Over a divider whose columns can be resized the cursor is the resize cursor.</summary>
 		private void UpdateDividerCursor(MouseState hit, bool onDivider)
 		{
-			if (hit != null && onDivider && IsColumnSpanClipped(true, hit.colHdr, hit.colHdrRowSpan))
+			if (hit != null && onDivider && IsColumnSpanClipped(true, hit.colOrder, hit.colSpan))
 				Cursor = hotTrackCursor;
 			else if (Cursor == hotTrackCursor)
 				ResetCursor();
@@ -395,10 +395,10 @@ namespace EvteRio.Windows.iGridLib
 			{
 				int row = GetRowAt(y);
 				int order = GetColumnOrderAt(x);
-				if (row < 0 || order < 0 || IsGroupRow(row) || row == mouseData.displayColIndex && order == mouseData.colHdr)
+				if (row < 0 || order < 0 || IsGroupRow(row) || row == mouseData.rowOrLevel && order == mouseData.colOrder)
 					return;
-				mouseData.displayColIndex = row;
-				mouseData.colHdr = order;
+				mouseData.rowOrLevel = row;
+				mouseData.colOrder = order;
 				if (isVisualReady)
 					Invalidate();
 				return;

@@ -7,7 +7,7 @@ namespace EvteRio.Windows.iGridLib
 	public partial class iGrid
 	{
 		internal bool isVisualReady;
-		internal int columnWidth;
+		internal int levelIndentWidth;
 		internal int buttonPadding;
 		internal int pivotRowIndex;
 		internal int parityCount;
@@ -20,7 +20,7 @@ namespace EvteRio.Windows.iGridLib
 		internal bool autoFitColumns;
 		internal bool autoFitCells;
 		internal bool isScrolling;
-		internal bool isScrollBarVisible;
+		internal bool stretchComboButton;
 		internal bool horzScrollFrozen;
 		internal bool hasTreeLayout;
 		internal bool colHdrVisible;
@@ -28,8 +28,8 @@ namespace EvteRio.Windows.iGridLib
 		internal int[] cellIndexes;
 		internal HeaderItem[] colHdrInfos;
 		internal RowHeaderPainter rowHeader;
-		internal GridScrollBar ScrollOffset { get; set; }
-		internal GridScrollBar StripeSource { get; set; }
+		internal GridScrollBar HorizontalScrollBar { get; set; }
+		internal GridScrollBar VerticalScrollBar { get; set; }
 		/// <summary>
 		/// Whether UpdateScrollBars shows the scroll bars. Kept apart from ScrollBar.Visible, which
 		/// stays false while the grid itself is not shown.
@@ -47,7 +47,7 @@ namespace EvteRio.Windows.iGridLib
 			int frozenWidth = 0;
 			int widthSum = 0;
 			bool first = true;
-			for (int order = 0; order < VisibleRowCount; order++)
+			for (int order = 0; order < ColCount; order++)
 			{
 				int width = GetColumnWidthAt(order, ref first);
 				widthSum += width;
@@ -61,17 +61,17 @@ namespace EvteRio.Windows.iGridLib
 
 		/// <summary>
 		/// The width a column takes on screen: 0 when it is not displayed; the first displayed
-		/// column also holds the group levels (GetSortedHeight), as DrawHeaderRegion draws it.
+		/// column also holds the group levels (GetSortIndentWidth), as DrawHeaderRegion draws it.
 		/// </summary>
 		private int GetColumnWidthAt(int order, ref bool first)
 		{
-			int colIndex = RowIndexes[order];
+			int colIndex = ColIndexesByOrder[order];
 			ColumnInfo col = columns[colIndex];
 			if (!ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex))
 				return 0;
 			int width = col.Width;
 			if (first)
-				width += GetSortedHeight();
+				width += GetSortIndentWidth();
 			first = false;
 			return width;
 		}
@@ -96,13 +96,13 @@ namespace EvteRio.Windows.iGridLib
 			hScrollBarShown = needH;
 			bool rightToLeft = RightToLeft == RightToLeft.Yes;
 			int barsHeight = Math.Max(Height - 2 * border - (needH ? hBarHeight : 0), 0);
-			StripeSource.Bounds = new Rectangle(rightToLeft ? border : Width - border - vBarWidth, border, vBarWidth, barsHeight);
-			StripeSource.Visible = needV;
+			VerticalScrollBar.Bounds = new Rectangle(rightToLeft ? border : Width - border - vBarWidth, border, vBarWidth, barsHeight);
+			VerticalScrollBar.Visible = needV;
 			Rectangle inner = GetInnerRect(rightToLeft);
-			ScrollOffset.Bounds = new Rectangle(inner.X, Height - border - hBarHeight, Math.Max(inner.Width, 0), hBarHeight);
-			ScrollOffset.Visible = needH;
-			SetVerticalPosition(StripeSource.GetScrollPosition());
-			SetHorizontalPosition(ScrollOffset.GetScrollPosition());
+			HorizontalScrollBar.Bounds = new Rectangle(inner.X, Height - border - hBarHeight, Math.Max(inner.Width, 0), hBarHeight);
+			HorizontalScrollBar.Visible = needH;
+			SetVerticalPosition(VerticalScrollBar.GetScrollPosition());
+			SetHorizontalPosition(HorizontalScrollBar.GetScrollPosition());
 		}
 
 		/// <summary>
@@ -151,16 +151,16 @@ namespace EvteRio.Windows.iGridLib
 				position = scrollHeight - viewHeight;
 			if (position < 0)
 				position = 0;
-			StripeSource.Minimum = 0;
-			StripeSource.Maximum = Math.Max(scrollHeight - 1, 0);
-			StripeSource.LargeChange = viewHeight;
-			StripeSource.SmallChange = Math.Max(rowPattern.Height, 1);
-			StripeSource.Value = position;
+			VerticalScrollBar.Minimum = 0;
+			VerticalScrollBar.Maximum = Math.Max(scrollHeight - 1, 0);
+			VerticalScrollBar.LargeChange = viewHeight;
+			VerticalScrollBar.SmallChange = Math.Max(rowPattern.Height, 1);
+			VerticalScrollBar.Value = position;
 
 			int visibleRows = 0;
 			for (int row = 0; row < FrozenRowCount && row < rowCount; row++)
 			{
-				if (IsRowFlagged(row))
+				if (IsRowShown(row))
 					visibleRows++;
 			}
 			pivotRowIndex = FrozenRowCount;
@@ -196,11 +196,11 @@ namespace EvteRio.Windows.iGridLib
 				position = scrollWidth - viewWidth;
 			if (position < 0)
 				position = 0;
-			ScrollOffset.Minimum = 0;
-			ScrollOffset.Maximum = Math.Max(scrollWidth - 1, 0);
-			ScrollOffset.LargeChange = viewWidth;
-			ScrollOffset.SmallChange = Math.Max(rowPattern.Height, 1);
-			ScrollOffset.Value = position;
+			HorizontalScrollBar.Minimum = 0;
+			HorizontalScrollBar.Maximum = Math.Max(scrollWidth - 1, 0);
+			HorizontalScrollBar.LargeChange = viewWidth;
+			HorizontalScrollBar.SmallChange = Math.Max(rowPattern.Height, 1);
+			HorizontalScrollBar.Value = position;
 		}
 
 		/// <summary>The height of the visible frozen rows.</summary>
@@ -241,12 +241,12 @@ namespace EvteRio.Windows.iGridLib
 		/// </summary>
 		internal void AutoResizeColumns(int start, int count, bool noLayout, bool noRedraw)
 		{
-			int available = Width - 2 * GetBorderWidth() - rowHeader.GetWidth() - getVScrollBarWidth() - GetSortedHeight();
+			int available = Width - 2 * GetBorderWidth() - rowHeader.GetWidth() - getVScrollBarWidth() - GetSortIndentWidth();
 			int fixedWidth = 0;
 			int resizableWidth = 0;
-			for (int order = 0; order < VisibleRowCount; order++)
+			for (int order = 0; order < ColCount; order++)
 			{
-				int colIndex = RowIndexes[order];
+				int colIndex = ColIndexesByOrder[order];
 				ColumnInfo col = columns[colIndex];
 				if (!ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex))
 					continue;
@@ -258,9 +258,9 @@ namespace EvteRio.Windows.iGridLib
 			int room = available - fixedWidth;
 			if (resizableWidth <= 0 || room <= 0)
 				return;
-			for (int order = 0; order < VisibleRowCount; order++)
+			for (int order = 0; order < ColCount; order++)
 			{
-				int colIndex = RowIndexes[order];
+				int colIndex = ColIndexesByOrder[order];
 				ColumnInfo col = columns[colIndex];
 				if (!ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex) || !col.Resizable)
 					continue;
@@ -277,7 +277,7 @@ namespace EvteRio.Windows.iGridLib
 
 		internal void UpdateColumnAutoWidths(bool noLayout, bool noRedraw)
 		{
-			AutoResizeColumns(0, VisibleRowCount, noLayout, noRedraw);
+			AutoResizeColumns(0, ColCount, noLayout, noRedraw);
 		}
 
 		/// <summary>
@@ -287,7 +287,7 @@ namespace EvteRio.Windows.iGridLib
 		internal void MakeColumnsAutoWidth()
 		{
 			if (autoFitColumns)
-				AutoResizeColumns(0, VisibleRowCount, true, true);
+				AutoResizeColumns(0, ColCount, true, true);
 			RecalculateLayout();
 		}
 
@@ -304,7 +304,7 @@ namespace EvteRio.Windows.iGridLib
 		internal void UpdateHeaderAutoHeight(iGHdrAutoHeightFlags flags, bool noRedraw)
 		{
 			if (IsHeaderAutoHeightOn(flags))
-				updateColHdrHeights(0, VisibleRowCount - 1, true, noRedraw);
+				updateColHdrHeights(0, ColCount - 1, true, noRedraw);
 		}
 		internal bool IsHeaderAutoHeightOn(iGHdrAutoHeightFlags flags)
 		{
@@ -324,9 +324,9 @@ namespace EvteRio.Windows.iGridLib
 				for (int level = 0; level < groupCount; level++)
 				{
 					int needed = 0;
-					for (int order = Math.Max(start, 0); order <= end && order < VisibleRowCount; order++)
+					for (int order = Math.Max(start, 0); order <= end && order < ColCount; order++)
 					{
-						int colIndex = RowIndexes[order];
+						int colIndex = ColIndexesByOrder[order];
 						ColumnInfo col = columns[colIndex];
 						if (!ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex))
 							continue;
@@ -390,7 +390,7 @@ namespace EvteRio.Windows.iGridLib
 					top += info.Height;
 			}
 			int viewHeight = GetRowsAreaHeight() - 2 * GetBorderWidth() - GetFrozenRowsHeight();
-			int position = StripeSource.GetScrollPosition();
+			int position = VerticalScrollBar.GetScrollPosition();
 			if (!ScrollToShow(top, GetRowData(rowIndex).Height, viewHeight, ref position))
 				return;
 			SetVerticalPosition(position);
@@ -415,7 +415,7 @@ namespace EvteRio.Windows.iGridLib
 					left += width;
 			}
 			int viewWidth = GetCellsArea().Width - suspendCount;
-			int position = ScrollOffset.GetScrollPosition();
+			int position = HorizontalScrollBar.GetScrollPosition();
 			if (!ScrollToShow(left, width, viewWidth, ref position))
 				return;
 			SetHorizontalPosition(position);
@@ -452,13 +452,13 @@ namespace EvteRio.Windows.iGridLib
 				start = pivotRowIndex;
 				for (int row = rowIndex; row < pivotRowIndex; row++)
 				{
-					if (IsRowFlagged(row))
+					if (IsRowShown(row))
 						top -= GetRowData(row).Height;
 				}
 			}
 			for (int row = start; row < rowIndex; row++)
 			{
-				if (IsRowFlagged(row))
+				if (IsRowShown(row))
 					top += GetRowData(row).Height;
 			}
 			return top;
@@ -505,7 +505,7 @@ namespace EvteRio.Windows.iGridLib
 		internal int GetTreeIndent(int rowIndex, int order)
 		{
 			RowInfo info = GetRowData(rowIndex);
-			return rowIndex >= FrozenRowCount && info.Level > 0 && IsTreeColumnAt(order) ? info.Level * columnWidth : 0;
+			return rowIndex >= FrozenRowCount && info.Level > 0 && IsTreeColumnAt(order) ? info.Level * levelIndentWidth : 0;
 		}
 
 		/// <summary>
@@ -514,7 +514,7 @@ namespace EvteRio.Windows.iGridLib
 		/// </summary>
 		private bool IsTreeColumnAt(int order)
 		{
-			return GetActualUseShowCols() ? IsKeyCol(RowIndexes[order]) : IsScrollableCol(order);
+			return GetActualUseShowCols() ? IsKeyCol(ColIndexesByOrder[order]) : IsScrollableCol(order);
 		}
 
 		/// <summary>
@@ -531,7 +531,7 @@ namespace EvteRio.Windows.iGridLib
 				offset += GetColumnWidthAt(o, ref first);
 			width = GetColumnWidthAt(order, ref first);
 			if (order >= frozenColumnCount && !unscrolled)
-				offset -= ScrollOffset.GetScrollPosition();
+				offset -= HorizontalScrollBar.GetScrollPosition();
 			return rightToLeft ? cells.Right - offset - width : cells.X + offset;
 		}
 
@@ -798,7 +798,7 @@ namespace EvteRio.Windows.iGridLib
 		/// </summary>
 		internal Rectangle getColHdrBounds(int rowIndex, int order)
 		{
-			int id = cellIndexes[rowIndex * VisibleRowCount + RowIndexes[order]];
+			int id = cellIndexes[rowIndex * ColCount + ColIndexesByOrder[order]];
 			int first, last;
 			GetHeaderSpan(rowIndex, order, out first, out last);
 			int width;
@@ -818,7 +818,7 @@ namespace EvteRio.Windows.iGridLib
 					bottom -= columnHeaderRows[level].Height;
 			}
 			int top = bottom;
-			for (int level = rowIndex; level < groupCount && cellIndexes[level * VisibleRowCount + RowIndexes[order]] == id; level++)
+			for (int level = rowIndex; level < groupCount && cellIndexes[level * ColCount + ColIndexesByOrder[order]] == id; level++)
 			{
 				if (columnHeaderRows[level].Visible)
 					top -= columnHeaderRows[level].Height;
@@ -858,7 +858,7 @@ namespace EvteRio.Windows.iGridLib
 			Rectangle cells = GetCellsArea();
 			Rectangle scrollable = GetScrollableRect(rightToLeft);
 			int nearest = int.MaxValue;
-			for (int o = 0; o < VisibleRowCount; o++)
+			for (int o = 0; o < ColCount; o++)
 			{
 				int w;
 				int l = GetColumnLeft(o, false, out w);
@@ -901,7 +901,7 @@ namespace EvteRio.Windows.iGridLib
 		/// </summary>
 		internal int getIndentWidth(int order)
 		{
-			return order == NextShownOrder(-1, 1) ? GetSortedHeight() : 0;
+			return order == NextShownOrder(-1, 1) ? GetSortIndentWidth() : 0;
 		}
 
 		internal bool hasTreeIndent(int order)

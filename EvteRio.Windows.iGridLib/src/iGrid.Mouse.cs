@@ -98,11 +98,11 @@ namespace EvteRio.Windows.iGridLib
 		/// <summary>
 		/// The internal column index of the header cell at a level and display order: the column
 		/// at that order. A header cell over several columns is named by its first one, which
-		/// the hit test keeps in mouseData.colHdr.
+		/// the hit test keeps in mouseData.colOrder.
 		/// </summary>
 		internal int getColIndex(int rowIndex, int order)
 		{
-			return RowIndexes[order];
+			return ColIndexesByOrder[order];
 		}
 		/// <summary>The row header's own header cell belongs to column 0, the row text column.</summary>
 		internal int getColIndex(bool isHeaderExtraCell, bool isRowHdrHdr, int rowIndex, int order)
@@ -118,7 +118,7 @@ namespace EvteRio.Windows.iGridLib
 		}
 		internal HeaderItem getHeaderItem(int rowIndex, int colIndex)
 		{
-			return colHdrInfos[cellIndexes[rowIndex * VisibleRowCount + colIndex]];
+			return colHdrInfos[cellIndexes[rowIndex * ColCount + colIndex]];
 		}
 		/// <summary>
 		/// Whether the count columns from order on can be dragged as one, and where to: the
@@ -132,9 +132,9 @@ namespace EvteRio.Windows.iGridLib
 		{
 			flags = new bool[groupCount];
 			start = dragStartIndex;
-			spanCount = VisibleRowCount - count;
+			spanCount = ColCount - count;
 			int last = order + count - 1;
-			if (order < dragStartIndex || last >= VisibleRowCount)
+			if (order < dragStartIndex || last >= ColCount)
 				return false;
 			for (int level = 0; level < groupCount; level++)
 			{
@@ -178,7 +178,7 @@ namespace EvteRio.Windows.iGridLib
 		{
 			for (int level = 0; level < flags.Length; level++)
 			{
-				if (flags[level] && cellIndexes[level * VisibleRowCount + colIndex1] == cellIndexes[level * VisibleRowCount + colIndex2])
+				if (flags[level] && cellIndexes[level * ColCount + colIndex1] == cellIndexes[level * ColCount + colIndex2])
 					return true;
 			}
 			return false;
@@ -189,13 +189,13 @@ namespace EvteRio.Windows.iGridLib
 		/// </summary>
 		internal bool CanMoveColumns(int from, int to, int count, bool[] flags)
 		{
-			if (to < 0 || to > VisibleRowCount - count)
+			if (to < 0 || to > ColCount - count)
 				return false;
 			int before = to - 1 < from ? to - 1 : to - 1 + count;
 			int after = to < from ? to : to + count;
-			if (before < 0 || after >= VisibleRowCount)
+			if (before < 0 || after >= ColCount)
 				return true;
-			return !isInSameBand(RowIndexes[before], RowIndexes[after], flags);
+			return !isInSameBand(ColIndexesByOrder[before], ColIndexesByOrder[after], flags);
 		}
 		/// <summary>
 		/// No column of the span can go into the group box: none is displayed and ungrouped, and
@@ -205,28 +205,28 @@ namespace EvteRio.Windows.iGridLib
 		{
 			for (int o = order; o < order + count; o++)
 			{
-				int colIndex = RowIndexes[o];
+				int colIndex = ColIndexesByOrder[o];
 				if (UpdateColumnAutoHeight(colIndex) || sortObject != null && sortObject.IsGroupKey(colIndex))
 					return false;
 			}
 			return true;
 		}
-		internal bool isReadOnlyCell;
+		internal bool staySorted;
 		internal bool IsCellCurrent(int rowIndex, int colIndex)
 		{
 			return currentCell.rowIndex == rowIndex && currentCell.colIndex == colIndex;
 		}
 		internal bool IsRowSelected(int rowIndex)
 		{
-			return colMoveListener.FindRow(rowIndex) >= 0;
+			return selectedRows.FindRow(rowIndex) >= 0;
 		}
-		/// <summary>Selects or deselects a row: the selected rows are kept in colMoveListener.</summary>
+		/// <summary>Selects or deselects a row: the selected rows are kept in selectedRows.</summary>
 		internal void SelectRow(int rowIndex, bool selected)
 		{
 			if (selected)
-				colMoveListener.Add(rowIndex);
+				selectedRows.Add(rowIndex);
 			else
-				colMoveListener.Remove(rowIndex);
+				selectedRows.Remove(rowIndex);
 			if (isVisualReady)
 				Invalidate();
 		}
@@ -298,7 +298,7 @@ namespace EvteRio.Windows.iGridLib
 					case Keys.End:
 						if (control)
 							row = NextVisibleRow(rowCount, -1);
-						order = NextShownOrder(VisibleRowCount, -1);
+						order = NextShownOrder(ColCount, -1);
 						break;
 					case Keys.Tab:
 						int step = shift ? -1 : 1;
@@ -306,14 +306,14 @@ namespace EvteRio.Windows.iGridLib
 						if (order < 0)
 						{
 							row = NextVisibleRow(row, step);
-							order = NextShownOrder(step > 0 ? -1 : VisibleRowCount, step);
+							order = NextShownOrder(step > 0 ? -1 : ColCount, step);
 						}
 						break;
 				}
 			}
 			if (row < 0 || order < 0)
 				return false;
-			int col = GetColumnForRow(row, RowIndexes[order]);
+			int col = GetColumnForRow(row, ColIndexesByOrder[order]);
 			if (IsCellCurrent(row, col))
 				return false;
 			MoveCurrentCellAndSelect(row, col, shift && key != Keys.Tab, false, false);
@@ -336,7 +336,7 @@ namespace EvteRio.Windows.iGridLib
 
 		/// <summary>
 		/// What lies at a client point: a group box band, the row header's header cell or a
-		/// column header cell (Stage2), a row header (Stage3) or a cell (Stage1) with the button or
+		/// column header cell (ColHdr), a row header (RowHdr) or a cell (Cell) with the button or
 		/// check box under the point; null for anything else. onDivider tells that the point is
 		/// on the divider at the far edge of the header cell found.
 		/// </summary>
@@ -351,9 +351,9 @@ namespace EvteRio.Windows.iGridLib
 			int headerHeight = colHdrVisible ? GetColHdrHeight() : 0;
 			if (y < inner.Y + headerHeight)
 			{
-				hit.areaType = ElementState.Stage2;
-				hit.displayColIndex = 0;
-				hit.colHdrRowSpan = 1;
+				hit.areaType = ElementState.ColHdr;
+				hit.rowOrLevel = 0;
+				hit.colSpan = 1;
 				if (y < inner.Y + GetGroupBoxHeight())
 				{
 					Rectangle[] bands;
@@ -364,7 +364,7 @@ namespace EvteRio.Windows.iGridLib
 					{
 						if (bands[i].Contains(x, y))
 						{
-							hit.colHdr = GetColumnOrder(keys[i].ColIndex);
+							hit.colOrder = GetColumnOrder(keys[i].ColIndex);
 							hit.clientLocation = bands[i];
 							hit.isDraggingFromGroupHdr = true;
 							return hit;
@@ -376,7 +376,7 @@ namespace EvteRio.Windows.iGridLib
 				if (rightToLeft ? x >= header.Right : x < header.X)
 				{
 					hit.IsRowHdrHdr = true;
-					hit.colHdr = 0;
+					hit.colOrder = 0;
 					hit.clientLocation = new Rectangle(rightToLeft ? header.Right : inner.X, header.Y, rowHeader.GetWidth(), header.Height);
 					return hit;
 				}
@@ -387,10 +387,10 @@ namespace EvteRio.Windows.iGridLib
 				return null;
 			Rectangle rows = GetRowsRect(rightToLeft);
 			int rowHeaderWidth = rowHeader.GetWidth();
-			hit.displayColIndex = row;
+			hit.rowOrLevel = row;
 			if (rightToLeft ? x >= rows.Right - rowHeaderWidth : x < rows.X + rowHeaderWidth)
 			{
-				hit.areaType = ElementState.Stage3;
+				hit.areaType = ElementState.RowHdr;
 				hit.clientLocation = GetRowBoundsHdr(row);
 				return hit;
 			}
@@ -402,7 +402,7 @@ namespace EvteRio.Windows.iGridLib
 				// A group row is one cell over all the columns, after its level indent.
 				order = GetRowHeaderColumn();
 				Rectangle cells = GetCellsArea();
-				int indent = info.Level * columnWidth;
+				int indent = info.Level * levelIndentWidth;
 				int width = cells.Width - indent;
 				content = new Rectangle(rightToLeft ? cells.Right - indent - width : cells.X + indent, GetRowTop(row), width, info.Height - horzGridLinePen.Width);
 			}
@@ -414,11 +414,11 @@ namespace EvteRio.Windows.iGridLib
 				Rectangle cell = GetCellBounds(row, order, true);
 				content = new Rectangle(rightToLeft ? cell.X + vertGridLinePen.Width : cell.X, cell.Y, cell.Width - vertGridLinePen.Width, cell.Height - horzGridLinePen.Width);
 			}
-			hit.areaType = ElementState.Stage1;
-			hit.colHdr = order;
-			hit.colHdrRowSpan = 1;
+			hit.areaType = ElementState.Cell;
+			hit.colOrder = order;
+			hit.colSpan = 1;
 			hit.clientLocation = content;
-			hit.ControlUnderMouse = HitTestCell(row, RowIndexes[order], x, y, content.X, content.Y, content.Width, content.Height, rightToLeft, false);
+			hit.ControlUnderMouse = HitTestCell(row, ColIndexesByOrder[order], x, y, content.X, content.Y, content.Width, content.Height, rightToLeft, false);
 			return hit;
 		}
 
@@ -448,7 +448,7 @@ namespace EvteRio.Windows.iGridLib
 				{
 					int first, last;
 					GetHeaderSpan(level, order, out first, out last);
-					if (first != hit.colHdr)
+					if (first != hit.colOrder)
 					{
 						SetHeaderCell(hit, level, order);
 						onDivider = true;
@@ -469,27 +469,27 @@ namespace EvteRio.Windows.iGridLib
 		/// </summary>
 		private void SetHeaderCell(MouseState hit, int level, int order)
 		{
-			int id = cellIndexes[level * VisibleRowCount + RowIndexes[order]];
-			while (level > 0 && cellIndexes[(level - 1) * VisibleRowCount + RowIndexes[order]] == id)
+			int id = cellIndexes[level * ColCount + ColIndexesByOrder[order]];
+			while (level > 0 && cellIndexes[(level - 1) * ColCount + ColIndexesByOrder[order]] == id)
 				level--;
 			int first, last;
 			GetHeaderSpan(level, order, out first, out last);
-			hit.displayColIndex = level;
-			hit.colHdr = first;
-			hit.colHdrRowSpan = last - first + 1;
+			hit.rowOrLevel = level;
+			hit.colOrder = first;
+			hit.colSpan = last - first + 1;
 			hit.clientLocation = getColHdrBounds(level, first);
 		}
 
 		/// <summary>The first and last display order of the header cell at a level and display order.</summary>
 		private void GetHeaderSpan(int level, int order, out int first, out int last)
 		{
-			int offset = level * VisibleRowCount;
-			int id = cellIndexes[offset + RowIndexes[order]];
+			int offset = level * ColCount;
+			int id = cellIndexes[offset + ColIndexesByOrder[order]];
 			first = order;
-			while (first > 0 && cellIndexes[offset + RowIndexes[first - 1]] == id)
+			while (first > 0 && cellIndexes[offset + ColIndexesByOrder[first - 1]] == id)
 				first--;
 			last = order;
-			while (last < VisibleRowCount - 1 && cellIndexes[offset + RowIndexes[last + 1]] == id)
+			while (last < ColCount - 1 && cellIndexes[offset + ColIndexesByOrder[last + 1]] == id)
 				last++;
 		}
 
@@ -540,7 +540,7 @@ namespace EvteRio.Windows.iGridLib
 			}
 			for (; row < end; row++)
 			{
-				if (!IsRowFlagged(row))
+				if (!IsRowShown(row))
 					continue;
 				int height = GetRowData(row).Height;
 				if (y < top + height)
@@ -562,7 +562,7 @@ namespace EvteRio.Windows.iGridLib
 				return bounds;
 			MeasureGroupBands(g);
 			Rectangle box = getGroupBoxBounds(rightToLeft);
-			int height = GetHeaderTextWidth();
+			int height = GetHeaderTextHeight();
 			int bandX = box.X + 6;
 			for (int i = 0; i < bounds.Length; i++)
 			{
@@ -577,8 +577,8 @@ namespace EvteRio.Windows.iGridLib
 		/// <summary>The two hits name the same element (area, cell or header cell).</summary>
 		private static bool IsSameElement(MouseState a, MouseState b)
 		{
-			return !a.IsEmpty && !b.IsEmpty && a.areaType == b.areaType && a.displayColIndex == b.displayColIndex &&
-				a.colHdr == b.colHdr && a.colHdrRowSpan == b.colHdrRowSpan && a.IsRowHdrHdr == b.IsRowHdrHdr &&
+			return !a.IsEmpty && !b.IsEmpty && a.areaType == b.areaType && a.rowOrLevel == b.rowOrLevel &&
+				a.colOrder == b.colOrder && a.colSpan == b.colSpan && a.IsRowHdrHdr == b.IsRowHdrHdr &&
 				a.isDraggingFromGroupHdr == b.isDraggingFromGroupHdr;
 		}
 
@@ -593,7 +593,7 @@ namespace EvteRio.Windows.iGridLib
 
 		internal bool IsOrderShown(int order)
 		{
-			return UpdateColumnAutoHeight(RowIndexes[order]);
+			return UpdateColumnAutoHeight(ColIndexesByOrder[order]);
 		}
 
 		/// <summary>The next visible row after (step 1) or before (step -1) a row, or -1.</summary>
@@ -601,7 +601,7 @@ namespace EvteRio.Windows.iGridLib
 		{
 			for (int row = rowIndex + step; row >= 0 && row < rowCount; row += step)
 			{
-				if (IsRowFlagged(row))
+				if (IsRowShown(row))
 					return row;
 			}
 			return -1;
@@ -610,7 +610,7 @@ namespace EvteRio.Windows.iGridLib
 		/// <summary>The next displayed column's display order after (step 1) or before (step -1) an order, or -1.</summary>
 		private int NextShownOrder(int order, int step)
 		{
-			for (int o = order + step; o >= 0 && o < VisibleRowCount; o += step)
+			for (int o = order + step; o >= 0 && o < ColCount; o += step)
 			{
 				if (IsOrderShown(o))
 					return o;
@@ -645,11 +645,11 @@ namespace EvteRio.Windows.iGridLib
 		private int GetColumnForRow(int rowIndex, int colIndex)
 		{
 			if (IsGroupRow(rowIndex))
-				return RowIndexes[GetRowHeaderColumn()];
+				return ColIndexesByOrder[GetRowHeaderColumn()];
 			if (IsOrderShown(GetColumnOrder(colIndex)))
 				return colIndex;
 			int order = NextShownOrder(-1, 1);
-			return order < 0 ? colIndex : RowIndexes[order];
+			return order < 0 ? colIndex : ColIndexesByOrder[order];
 		}
 
 		/// <summary>A cell takes part in the selection as the painter shows it: its style and its column allow it.</summary>
@@ -661,22 +661,22 @@ namespace EvteRio.Windows.iGridLib
 
 		private bool IsCellSelected(int rowIndex, int colIndex)
 		{
-			return rowMoveListener.IndexOf(new iGCellNavigator(rowIndex, colIndex)) >= 0;
+			return selectedCells.IndexOf(new iGCellNavigator(rowIndex, colIndex)) >= 0;
 		}
 
 		private void SelectCell(int rowIndex, int colIndex, bool selected)
 		{
 			iGCellNavigator cell = new iGCellNavigator(rowIndex, colIndex);
 			if (!selected)
-				rowMoveListener.Remove(cell);
+				selectedCells.Remove(cell);
 			else if (IsCellSelectable(rowIndex, colIndex))
-				rowMoveListener.Add(cell);
+				selectedCells.Add(cell);
 		}
 
 		private void ClearSelection()
 		{
-			rowMoveListener.OnRowsCleared();
-			colMoveListener.ClearAllRows();
+			selectedCells.OnRowsCleared();
+			selectedRows.ClearAllRows();
 		}
 
 		/// <summary>
@@ -694,18 +694,18 @@ namespace EvteRio.Windows.iGridLib
 			int lastOrder = Math.Max(fromOrder, toOrder);
 			for (int row = firstRow; row <= lastRow; row++)
 			{
-				if (!IsRowFlagged(row))
+				if (!IsRowShown(row))
 					continue;
 				if (rows)
 					SelectRow(row, true);
 				else if (IsGroupRow(row))
-					SelectCell(row, RowIndexes[GetRowHeaderColumn()], true);
+					SelectCell(row, ColIndexesByOrder[GetRowHeaderColumn()], true);
 				else
 				{
 					for (int order = firstOrder; order <= lastOrder; order++)
 					{
 						if (IsOrderShown(order))
-							SelectCell(row, RowIndexes[order], true);
+							SelectCell(row, ColIndexesByOrder[order], true);
 					}
 				}
 			}
@@ -719,8 +719,8 @@ namespace EvteRio.Windows.iGridLib
 		/// </summary>
 		private void MoveCurrentCellAndSelect(int rowIndex, int colIndex, bool extend, bool toggle, bool rows)
 		{
-			rows |= HatchAllRows;
-			if (selectionAnchor.IsEmpty || selectionAnchor.rowIndex >= rowCount || selectionAnchor.colIndex >= VisibleRowCount)
+			rows |= RowMode;
+			if (selectionAnchor.IsEmpty || selectionAnchor.rowIndex >= rowCount || selectionAnchor.colIndex >= ColCount)
 				selectionAnchor = currentCell.IsEmpty ? new iGCellNavigator(rowIndex, colIndex) : currentCell;
 			bool wasSelected = rows ? IsRowSelected(rowIndex) : IsCellSelected(rowIndex, colIndex);
 			if (!toggle)
@@ -822,7 +822,7 @@ namespace EvteRio.Windows.iGridLib
 				}
 				for (int row = 0; row < rowCount; row++)
 				{
-					if (!IsRowFlagged(row) || IsGroupRow(row))
+					if (!IsRowShown(row) || IsGroupRow(row))
 						continue;
 					Cell cell = GetCell(row, colIndex);
 					RowInfo info = GetRowData(row);

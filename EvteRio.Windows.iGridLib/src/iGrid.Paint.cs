@@ -60,7 +60,7 @@ namespace EvteRio.Windows.iGridLib
 			if (!vScrollBarShown)
 				return;
 			int lines = e.Delta * SystemInformation.MouseWheelScrollLines / 120;
-			SetVerticalPosition(StripeSource.GetScrollPosition() - lines * StripeSource.SmallChange);
+			SetVerticalPosition(VerticalScrollBar.GetScrollPosition() - lines * VerticalScrollBar.SmallChange);
 			Invalidate();
 		}
 
@@ -68,7 +68,7 @@ namespace EvteRio.Windows.iGridLib
 		private void OnVerticalScroll(object sender, ScrollEventArgs e)
 		{
 			isScrolling = e.Type == ScrollEventType.ThumbTrack;
-			SetVerticalPosition(StripeSource.GetScrollPosition());
+			SetVerticalPosition(VerticalScrollBar.GetScrollPosition());
 			Invalidate();
 		}
 

@@ -27,7 +27,7 @@ namespace EvteRio.Windows.iGridLib {
             int rangeEnd = int.MinValue;
             // Cells whose display order falls in rangeStart..rangeEnd count as part of the
             // selected row's span for the move and hatch highlights.
-            this.GetVisibleRowRange(out rangeStart, out rangeEnd);
+            this.GetSelectableOrderRange(out rangeStart, out rangeEnd);
             bool mouseSelecting = IsMouseSelecting();
             int selRowStart = 0;
             int selRowEnd = 0;
@@ -36,10 +36,10 @@ namespace EvteRio.Windows.iGridLib {
             System.Drawing.Brush selectionBrush = null;
             if (mouseSelecting) {
                 var anchor = (LayoutInfo) mouseData.altArg;
-                this.OrderBounds(anchor.RowIndex, mouseData.displayColIndex, out selRowStart, out selRowEnd);
-                this.OrderBounds(anchor.ColIndex, mouseData.colHdr, out selColStart, out selColEnd);
+                this.OrderBounds(anchor.RowIndex, mouseData.rowOrLevel, out selRowStart, out selRowEnd);
+                this.OrderBounds(anchor.ColIndex, mouseData.colOrder, out selColStart, out selColEnd);
                 System.Drawing.Color selColor;
-                if (HatchAllRows) {
+                if (RowMode) {
                     if (SelectedBackColorOverride.IsEmpty)
                         selColor = SelCellsBackColor;
                     else
@@ -247,7 +247,7 @@ namespace EvteRio.Windows.iGridLib {
                             graphics.ReleaseHdc(hdc);
                         }
                         this.UpdateGroupIndent(row, isAutoGroup, level, ref levelBrushes, ref lastBrushLevel);
-                        if (hasPendingRedraw == true) {
+                        if (treeLinesVisible == true) {
                             branchStates = new System.Collections.Generic.List<iGTreeBranchState>();
                             this.ComputeTreeBranchStates(branchStates, row, true, null);
                         }
@@ -265,7 +265,7 @@ namespace EvteRio.Windows.iGridLib {
                     // Rows outside the vertical clip are skipped for drawing, but the code below
                     // the skipped block still advances rowTop and the stripe parity.
                     if (clipRect.Bottom >= rowTop && clipRect.Top < rowBottom) {
-                        if (colMoveListener != null) {
+                        if (selectedRows != null) {
                             // The lookup keeps its position between rows. A negative result holds
                             // the complement of where the search stopped and is turned back into a
                             // position before the next search. When the position equals Count, it
@@ -273,23 +273,23 @@ namespace EvteRio.Windows.iGridLib {
                             if (colMoveIndex < 0)
                                 colMoveIndex = ~colMoveIndex;
                             if (colMoveIndex == int.MaxValue)
-                                colMoveIndex = colMoveListener.FindRow(row);
-                            else if (colMoveIndex == colMoveListener.Count())
+                                colMoveIndex = selectedRows.FindRow(row);
+                            else if (colMoveIndex == selectedRows.Count())
                                 colMoveIndex = ~colMoveIndex;
                             else
-                                colMoveIndex = colMoveListener.FindRow(row, colMoveIndex);
+                                colMoveIndex = selectedRows.FindRow(row, colMoveIndex);
                             if (colMoveIndex >= 0)
                                 inColMove = true;
                             else
                                 inColMove = false;
                         }
-                        if (HatchAllRows) {
+                        if (RowMode) {
                             inRowMove = false;
                             if (mouseSelecting)
                                 inSelection = (row >= selRowStart && row <= selRowEnd && isGroup == false);
                             else
                                 inSelection = false;
-                        } else if (rowMoveListener != null) {
+                        } else if (selectedCells != null) {
                             // The row-move lookup uses the same complement encoding. On a miss,
                             // the item at the returned insertion point is still accepted when it
                             // belongs to this row, because the probe uses column 0 and the row's
@@ -297,11 +297,11 @@ namespace EvteRio.Windows.iGridLib {
                             if (rowMoveIndex < 0)
                                 rowMoveIndex = ~rowMoveIndex;
                             if (rowMoveIndex == int.MaxValue) {
-                                rowMoveIndex = rowMoveListener.IndexOf(new EvteRio.Windows.iGridLib.iGCellNavigator(row, 0));
-                                if (rowMoveIndex < 0 && ~rowMoveIndex < rowMoveListener.Count() && rowMoveListener.GetItem(~rowMoveIndex).rowIndex == row)
+                                rowMoveIndex = selectedCells.IndexOf(new EvteRio.Windows.iGridLib.iGCellNavigator(row, 0));
+                                if (rowMoveIndex < 0 && ~rowMoveIndex < selectedCells.Count() && selectedCells.GetItem(~rowMoveIndex).rowIndex == row)
                                     rowMoveIndex = ~rowMoveIndex;
-                            } else if (rowMoveIndex != rowMoveListener.Count())
-                                rowMoveIndex = rowMoveListener.FindNextRow(row, rowMoveIndex);
+                            } else if (rowMoveIndex != selectedCells.Count())
+                                rowMoveIndex = selectedCells.FindNextRow(row, rowMoveIndex);
                         }
                         int frozenX = int.MinValue;
                         int frozenWidth = 0;
@@ -317,14 +317,14 @@ namespace EvteRio.Windows.iGridLib {
                         // Paints one cell per pass in display order. A group row paints a single
                         // cell spanning the whole row and then leaves the loop (see the break at
                         // the end).
-                        for (; visIndex < VisibleRowCount; visIndex++) {
+                        for (; visIndex < ColCount; visIndex++) {
                             int colOrder;
                             if (isGroup)
                                 colOrder = GetRowHeaderColumn();
                             else
                                 colOrder = this.GetNextColumn(visIndex);
-                            // RowIndexes maps a display order to an index into columns.
-                            int colIndex = RowIndexes[colOrder];
+                            // ColIndexesByOrder maps a display order to an index into columns.
+                            int colIndex = ColIndexesByOrder[colOrder];
                             EvteRio.Windows.iGridLib.ColumnInfo colInfo = columns[colIndex];
                             bool isTreeCol;
                             if (this.IsTreeMode())
@@ -335,10 +335,10 @@ namespace EvteRio.Windows.iGridLib {
                                 treeButton = rowInfo.TreeButton;
                             else
                                 treeButton = iGTreeButtonState.Absent;
-                            if (HatchAllRows == false) {
-                                if (rowMoveListener != null) {
+                            if (RowMode == false) {
+                                if (selectedCells != null) {
                                     if (rowMoveIndex >= 0)
-                                        inRowMove = (rowMoveListener.IndexOf(new EvteRio.Windows.iGridLib.iGCellNavigator(row, colIndex), rowMoveIndex) >= 0);
+                                        inRowMove = (selectedCells.IndexOf(new EvteRio.Windows.iGridLib.iGCellNavigator(row, colIndex), rowMoveIndex) >= 0);
                                     else
                                         inRowMove = false;
                                 }
@@ -356,7 +356,7 @@ namespace EvteRio.Windows.iGridLib {
                             int horzLineWidth = this.GetHorzLineWidth(row, lastFrozenRow, isGroup, hasFrozenRowLine, hasHorzLines, hasFocusLine, hasVertLines, (kind == EvteRio.Windows.iGridLib.CellKind.Active), out horzLineInside);
                             bool vertLineInside;
                             int vertLineWidth = this.GetVertLineWidth(colOrder, lastFrozenCol, hasFirstColLine, hasVertLines, hasSepLine, hasHorzLines, kind, isGroup, maxHeaderCol, out vertLineInside);
-                            bool isSepCol = (colIndex == maxHeaderRow || isGroup == true || kind == EvteRio.Windows.iGridLib.CellKind.Hidden && RowIndexes[maxHeaderCol] == maxHeaderRow);
+                            bool isSepCol = (colIndex == lastShownColIndex || isGroup == true || kind == EvteRio.Windows.iGridLib.CellKind.Hidden && ColIndexesByOrder[maxHeaderCol] == lastShownColIndex);
                             int cellLeft;
                             int cellTop;
                             int cellHeight;
@@ -395,7 +395,7 @@ namespace EvteRio.Windows.iGridLib {
                                     if (bandsDrawn == false) {
                                         if (isTreeCol == true) {
                                             if (row >= FrozenRowCount && level > 0) {
-                                                int bandsWidth = colInfo.Width + maxLevel * columnWidth;
+                                                int bandsWidth = colInfo.Width + maxLevel * levelIndentWidth;
                                                 int bandsX = cellX;
                                                 if (rightToLeft)
                                                     bandsX -= bandsWidth;
@@ -408,16 +408,16 @@ namespace EvteRio.Windows.iGridLib {
                                     if (isTreeCol == true) {
                                         if (row >= FrozenRowCount) {
                                             // Tree-column indent. The cell is pushed in by level *
-                                            // columnWidth and widened by the unused levels, so
+                                            // levelIndentWidth and widened by the unused levels, so
                                             // column plus indent always spans Width + maxLevel *
-                                            // columnWidth. For example, with columnWidth 16,
+                                            // levelIndentWidth. For example, with levelIndentWidth 16,
                                             // maxLevel 3 and level 1, the cell moves 16 and grows
                                             // by 32.
                                             if (level > 0) {
                                                 if (rightToLeft)
-                                                    cellX -= level * columnWidth;
+                                                    cellX -= level * levelIndentWidth;
                                                 else
-                                                    cellX += level * columnWidth;
+                                                    cellX += level * levelIndentWidth;
                                             }
                                             // A level deeper than maxLevel makes the cell narrower
                                             // by the excess levels, and the width may go negative.
@@ -425,20 +425,20 @@ namespace EvteRio.Windows.iGridLib {
                                             // horizontal row line can be shortened by the same
                                             // amount later.
                                             if (level > maxLevel) {
-                                                cellWidth -= ((level - maxLevel) * columnWidth);
+                                                cellWidth -= ((level - maxLevel) * levelIndentWidth);
                                                 int levelGap;
                                                 if (level <= lastBrushLevel)
                                                     levelGap = lastBrushLevel - level;
                                                 else
                                                     levelGap = level - (lastBrushLevel + 1);
-                                                if (cellWidth + levelGap * columnWidth < 0)
-                                                    indentOverflow = cellWidth + levelGap * columnWidth;
+                                                if (cellWidth + levelGap * levelIndentWidth < 0)
+                                                    indentOverflow = cellWidth + levelGap * levelIndentWidth;
                                                 // indentGap covers the uncolored levels between the
                                                 // last brush level and this one. The gap gives up
                                                 // part of its width when the cell itself has gone
                                                 // negative, and is never below zero.
                                                 if (level > lastBrushLevel) {
-                                                    indentGap = (level - (lastBrushLevel + 1)) * columnWidth;
+                                                    indentGap = (level - (lastBrushLevel + 1)) * levelIndentWidth;
                                                     if (cellWidth < 0) {
                                                         indentGap += cellWidth;
                                                         if (indentGap < 0)
@@ -446,9 +446,9 @@ namespace EvteRio.Windows.iGridLib {
                                                     }
                                                 }
                                             } else
-                                                cellWidth += ((maxLevel - level) * columnWidth);
+                                                cellWidth += ((maxLevel - level) * levelIndentWidth);
                                         } else
-                                            cellWidth += maxLevel * columnWidth;
+                                            cellWidth += maxLevel * levelIndentWidth;
                                         treeColumnPassed = true;
                                     }
                                 } else {
@@ -488,27 +488,27 @@ namespace EvteRio.Windows.iGridLib {
                                     // positioned from it below.
                                     if (level > 0) {
                                         if (rightToLeft) {
-                                            rowStartX -= level * columnWidth;
-                                            cellX -= level * columnWidth;
+                                            rowStartX -= level * levelIndentWidth;
+                                            cellX -= level * levelIndentWidth;
                                         } else {
-                                            rowStartX += level * columnWidth;
-                                            cellX += level * columnWidth;
+                                            rowStartX += level * levelIndentWidth;
+                                            cellX += level * levelIndentWidth;
                                         }
-                                        cellWidth -= level * columnWidth;
+                                        cellWidth -= level * levelIndentWidth;
                                     }
                                     if (canLayout == true) {
                                         if (rightToLeft)
-                                            cellX += ScrollOffset.GetScrollPosition();
+                                            cellX += HorizontalScrollBar.GetScrollPosition();
                                         else
-                                            cellX -= ScrollOffset.GetScrollPosition();
+                                            cellX -= HorizontalScrollBar.GetScrollPosition();
                                     } else
                                         cellWidth = this.ComputeOffsetPosition(cellX, cellWidth, rightToLeft);
                                 }
                                 // Only the current row gets a hatch. Its span grows by each cell
                                 // in range, and by the level indent of the tree column when
                                 // indents are colorized or the range has already started.
-                                if (HatchAllRows == true && currentCell.rowIndex == row && colOrder >= rangeStart && colOrder <= rangeEnd) {
-                                    int indentWidth = (level - lastBrushLevel - 1) * columnWidth;
+                                if (RowMode == true && currentCell.rowIndex == row && colOrder >= rangeStart && colOrder <= rangeEnd) {
+                                    int indentWidth = (level - lastBrushLevel - 1) * levelIndentWidth;
                                     if (hatchX == int.MinValue) {
                                         hatchX = cellX;
                                         hatchInScrollArea = colOrder >= frozenColumnCount;
@@ -590,7 +590,7 @@ namespace EvteRio.Windows.iGridLib {
                                 // press by any button other than the left shows as Hot.
                                 if (!cellEnabled)
                                     state = iGControlState.Disabled;
-                                else if (!mouseData.IsEmpty && mouseData.areaType == EvteRio.Windows.iGridLib.ElementState.Stage1 && mouseData.displayColIndex == row && mouseData.colHdr == colOrder) {
+                                else if (!mouseData.IsEmpty && mouseData.areaType == EvteRio.Windows.iGridLib.ElementState.Cell && mouseData.rowOrLevel == row && mouseData.colOrder == colOrder) {
                                     state = mouseData.controlState;
                                     if (mouseData.controlState == iGControlState.Pressed && mouseData.buttonKeys != System.Windows.Forms.MouseButtons.Left)
                                         state = iGControlState.Hot;
@@ -604,9 +604,9 @@ namespace EvteRio.Windows.iGridLib {
                                 bool isEditing = this.IsCellBeingEdited(row, colIndex);
                                 // In whole-row hatch mode, the focus rectangle is drawn only on
                                 // group rows or when showFocusInRowMode is set.
-                                bool drawFocus = (isCurrent == true && focused == true && isEditing == false && (HatchAllRows == false || rowInfo.Type == EvteRio.Windows.iGridLib.iGRowType.AutoGroupRow || rowInfo.Type == EvteRio.Windows.iGridLib.iGRowType.ManualGroupRow || showFocusInRowMode == true));
+                                bool drawFocus = (isCurrent == true && focused == true && isEditing == false && (RowMode == false || rowInfo.Type == EvteRio.Windows.iGridLib.iGRowType.AutoGroupRow || rowInfo.Type == EvteRio.Windows.iGridLib.iGRowType.ManualGroupRow || showFocusInRowMode == true));
                                 bool selectable;
-                                if (HatchAllRows)
+                                if (RowMode)
                                     selectable = false;
                                 else
                                     selectable = this.PickSelectable(cell.Style, rowInfo.Style, colInfo.CellStyle) & colInfo.AllowSelection;
@@ -616,7 +616,7 @@ namespace EvteRio.Windows.iGridLib {
                                 bool rowMoveMark = inRowMove && selectable == true && moveHighlightEnabled == true && isEditing == false;
                                 bool colMoveMark = inColMove && inColRange == true && moveHighlightEnabled == true && isEditing == false;
                                 bool fillSelection;
-                                if (HatchAllRows)
+                                if (RowMode)
                                     fillSelection = (inColRange == true && inSelection == true);
                                 else
                                     fillSelection = (selectable == true && inSelection == true);
@@ -628,7 +628,7 @@ namespace EvteRio.Windows.iGridLib {
                                 // the far edge.
                                 if (isGroup) {
                                     if (rightToLeft) {
-                                        if (canLayout == true && isScrolling == false && hasPendingRedraw == false) {
+                                        if (canLayout == true && isScrolling == false && treeLinesVisible == false) {
                                             contentWidth = this.ComputeOffsetPosition(rowStartX, cellWidth, rightToLeft) - vertLineWidth;
                                             contentX = rowStartX - contentWidth;
                                         } else {
@@ -643,7 +643,7 @@ namespace EvteRio.Windows.iGridLib {
                                             }
                                         }
                                     } else {
-                                        if (canLayout == true && isScrolling == false && hasPendingRedraw == false) {
+                                        if (canLayout == true && isScrolling == false && treeLinesVisible == false) {
                                             contentX = rowStartX;
                                             contentWidth = this.ComputeOffsetPosition(rowStartX, cellWidth, rightToLeft) - vertLineWidth;
                                         } else {
@@ -697,7 +697,7 @@ namespace EvteRio.Windows.iGridLib {
                                 if (isAutoGroup == true && nextLevel > level) {
                                     drawFlags = this.PickCustomDrawFlags(cell.Style, rowInfo.Style, colInfo.CellStyle);
                                     if ((drawFlags & iGCustomDrawFlags.Background) == 0) {
-                                        int bandWidth = columnWidth - horzLineWidth;
+                                        int bandWidth = levelIndentWidth - horzLineWidth;
                                         if (bandWidth > cellWidth - vertLineWidth)
                                             bandWidth = cellWidth - vertLineWidth;
                                         if (bandWidth > 0) {
@@ -781,7 +781,7 @@ namespace EvteRio.Windows.iGridLib {
                         // Frozen rows have no indent. For scrolled rows, the horizontal line
                         // starts after the colored indent levels (one more level for an auto-group
                         // row, less the branch pen width) and never past the next row's indent.
-                        // For example, columnWidth 16, level 2 auto-group, nextLevel 1 gives
+                        // For example, levelIndentWidth 16, level 2 auto-group, nextLevel 1 gives
                         // min(48 - pen, 16) = 16.
                         int levels;
                         int levelIndent = 0;
@@ -792,12 +792,12 @@ namespace EvteRio.Windows.iGridLib {
                                 levels = level;
                             else
                                 levels = lastBrushLevel + 1;
-                            levelIndent = levels * columnWidth;
+                            levelIndent = levels * levelIndentWidth;
                             if (isAutoGroup)
                                 levelIndent -= TreeBranchPen.Width;
                             levelIndent += indentOverflow;
-                            if (nextLevel * columnWidth <= levelIndent)
-                                levelIndent = nextLevel * columnWidth;
+                            if (nextLevel * levelIndentWidth <= levelIndent)
+                                levelIndent = nextLevel * levelIndentWidth;
                         }
                         int rowEdge;
                         int rowEnd = cellX;
@@ -815,7 +815,7 @@ namespace EvteRio.Windows.iGridLib {
                                 int extraStart;
                                 int extraEnd;
                                 if (rightToLeft) {
-                                    lineEnd = cellsRight + 1 - suspendCount + ScrollOffset.GetScrollPosition();
+                                    lineEnd = cellsRight + 1 - suspendCount + HorizontalScrollBar.GetScrollPosition();
                                     if (suspendCount == 0)
                                         lineEnd -= levelIndent;
                                     lineStart = rowEnd;
@@ -824,7 +824,7 @@ namespace EvteRio.Windows.iGridLib {
                                     if (hasSepLine)
                                         lineStart += separatorLinePen.Width;
                                 } else {
-                                    lineStart = cellsLeft + suspendCount - ScrollOffset.GetScrollPosition();
+                                    lineStart = cellsLeft + suspendCount - HorizontalScrollBar.GetScrollPosition();
                                     if (suspendCount == 0)
                                         lineStart += levelIndent;
                                     lineEnd = rowEnd;
@@ -867,7 +867,7 @@ namespace EvteRio.Windows.iGridLib {
                         }
                         // The hatch is shown only for the current row while the grid is focused,
                         // and only after at least one cell of the row was in range.
-                        bool drawHatch = (HatchAllRows && hatchX > int.MinValue && ShowHatchedBackground && currentCell.rowIndex == row && focused);
+                        bool drawHatch = (RowMode && hatchX > int.MinValue && ShowHatchedBackground && currentCell.rowIndex == row && focused);
                         int hatchY = 0;
                         int hatchHeight = 0;
                         if (drawHatch) {
@@ -880,9 +880,9 @@ namespace EvteRio.Windows.iGridLib {
                             // A hatch that began in frozen columns loses the scroll distance,
                             // because its scrolled part has shifted under the frozen area.
                             if (horzScrollFrozen == true && hatchInScrollArea == false)
-                                hatchWidth -= ScrollOffset.GetScrollPosition();
+                                hatchWidth -= HorizontalScrollBar.GetScrollPosition();
                             bool hatchVertInside;
-                            int hatchVertWidth = this.GetVertLineWidth(System.Math.Min(rangeEnd, this.FindLastVisibleRowIndex()), lastFrozenCol, hasFirstColLine, hasVertLines, hasSepLine, hasHorzLines, EvteRio.Windows.iGridLib.CellKind.Frozen, isGroup, maxHeaderCol, out hatchVertInside);
+                            int hatchVertWidth = this.GetVertLineWidth(System.Math.Min(rangeEnd, this.FindLastShownColOrder()), lastFrozenCol, hasFirstColLine, hasVertLines, hasSepLine, hasHorzLines, EvteRio.Windows.iGridLib.CellKind.Frozen, isGroup, maxHeaderCol, out hatchVertInside);
                             if (hatchVertInside == true)
                                 hatchWidth -= hatchVertWidth;
                             if (rightToLeft)
@@ -924,7 +924,7 @@ namespace EvteRio.Windows.iGridLib {
                                     frozenLineEnd = cellsRight + 1;
                                     frozenLineEnd -= levelIndent;
                                     frozenLineStart = cellsRight + 1 - suspendCount;
-                                    if (hasSepLine == true && lastFrozenCol >= 0 && RowIndexes[lastFrozenCol] == maxHeaderRow)
+                                    if (hasSepLine == true && lastFrozenCol >= 0 && ColIndexesByOrder[lastFrozenCol] == lastShownColIndex)
                                         frozenLineStart += separatorLinePen.Width;
                                     groupLineStart = rowEnd;
                                     groupLineEnd = frozenLineEnd;
@@ -936,7 +936,7 @@ namespace EvteRio.Windows.iGridLib {
                                     frozenLineStart = cellsLeft;
                                     frozenLineStart += levelIndent;
                                     frozenLineEnd = cellsLeft + suspendCount;
-                                    if (hasSepLine == true && lastFrozenCol >= 0 && RowIndexes[lastFrozenCol] == maxHeaderRow)
+                                    if (hasSepLine == true && lastFrozenCol >= 0 && ColIndexesByOrder[lastFrozenCol] == lastShownColIndex)
                                         frozenLineEnd -= separatorLinePen.Width;
                                     groupLineEnd = rowEnd;
                                     groupLineStart = frozenLineStart;
@@ -984,12 +984,12 @@ namespace EvteRio.Windows.iGridLib {
                         // is pressed.
                         iGControlState headerState;
                         if (!mouseData.IsEmpty) {
-                            if (mouseData.areaType == EvteRio.Windows.iGridLib.ElementState.Stage4 && mouseData.displayColIndex == row) {
+                            if (mouseData.areaType == EvteRio.Windows.iGridLib.ElementState.RowHdrGlyph && mouseData.rowOrLevel == row) {
                                 if (((RowHeaderHitInfo) mouseData.altArg).IsOverGlyph == true)
                                     headerState = iGControlState.Hot;
                                 else
                                     headerState = iGControlState.Normal;
-                            } else if (mouseData.areaType == EvteRio.Windows.iGridLib.ElementState.Stage3 && mouseData.displayColIndex == row) {
+                            } else if (mouseData.areaType == EvteRio.Windows.iGridLib.ElementState.RowHdr && mouseData.rowOrLevel == row) {
                                 if (mouseData.controlState == iGControlState.Pressed)
                                     headerState = iGControlState.Hot;
                                 else
@@ -1024,16 +1024,16 @@ namespace EvteRio.Windows.iGridLib {
             if (hasEmptyVertLines == true && (emptyAreaLines & EmptyAreaLineFlags.Vertical) > 0 && rowTop < cellsBottom) {
                 int bottomStart;
                 if (rightToLeft) {
-                    cellX = cellsRight + 1 - maxLevel * columnWidth;
+                    cellX = cellsRight + 1 - maxLevel * levelIndentWidth;
                     bottomStart = cellsRight + 1;
                 } else {
-                    cellX = cellsLeft + maxLevel * columnWidth;
+                    cellX = cellsLeft + maxLevel * levelIndentWidth;
                     bottomStart = cellsLeft;
                 }
                 // cellsBottom becomes exclusive here, so the lines reach the last pixel row.
                 cellsBottom++;
                 int bottomEnd;
-                for (int order = 0; order < VisibleRowCount; order += 1) {
+                for (int order = 0; order < ColCount; order += 1) {
                     // At the first scrolled column, horizontal lines for the frozen part are drawn
                     // first, spaced by the pattern row height as if empty rows continued. Then the
                     // clip and cellX switch to the scrolled area.
@@ -1054,7 +1054,7 @@ namespace EvteRio.Windows.iGridLib {
                         cellX = this.ApplyScrollOffset(cellX, rightToLeft);
                         bottomStart = cellX;
                     }
-                    int colIndex = RowIndexes[order];
+                    int colIndex = ColIndexesByOrder[order];
                     EvteRio.Windows.iGridLib.ColumnInfo emptyColInfo = columns[colIndex];
 
                     if (!this.ShouldUpdateColumn(emptyColInfo.Visible, emptyColInfo.IgnoreGrouping, colIndex))
@@ -1068,7 +1068,7 @@ namespace EvteRio.Windows.iGridLib {
                     // maxHeaderCol. Each line uses its own flag: the separator column needs
                     // hasSepLine, and the others need the first-column or grid line flag.
                     if (emptyKind != EvteRio.Windows.iGridLib.CellKind.Active || this.IsOrderBefore(order, maxHeaderCol) == true) {
-                        if (RowIndexes[order] == maxHeaderRow) {
+                        if (ColIndexesByOrder[order] == lastShownColIndex) {
                             if (hasSepLine == false)
                                 continue;
                         }

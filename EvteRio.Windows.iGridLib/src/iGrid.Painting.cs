@@ -21,11 +21,11 @@ namespace EvteRio.Windows.iGridLib
 		internal bool drawAsFocused;
 		internal bool drawCustomBackgroundEnabled;
 		internal bool colorizeRowLevelIndentEnabled;
-		internal bool hasPendingRedraw;
+		internal bool treeLinesVisible;
 		internal bool treeLinesShowRoot;
 		internal iGTreeLines treeLinesState;
 		internal Pen treeLinePen;
-		internal bool HatchAllRows { get; set; }
+		internal bool RowMode { get; set; }
 		internal bool ShowHatchedBackground { get; set; }
 		internal bool useAltStripe;
 		internal bool showFocusInRowMode;
@@ -79,7 +79,7 @@ namespace EvteRio.Windows.iGridLib
 		internal Icon arrowUpIcon;
 		internal Icon arrowsIcon;
 		internal GridStrings strings;
-		internal const int cDefaultHScrollSmallChange = 0;
+		internal const int cHotShadeAmount = 0;
 		/// <summary>
 		/// Turns a line descriptor into a pen for one paint (the caller disposes it). A line is
 		/// drawn offset pixels left of (or above) the far edge of its cell, so it covers the cell's
@@ -126,7 +126,7 @@ namespace EvteRio.Windows.iGridLib
 		internal int GetVertLineWidth(int order, int lastFrozenCol, bool firstColLine, bool vertLines, bool sepLine, bool horzLines, CellKind kind, bool isGroup, int maxHeaderCol, out bool inside)
 		{
 			inside = true;
-			if (RowIndexes[order] == maxHeaderRow || isGroup || kind == CellKind.Hidden && RowIndexes[maxHeaderCol] == maxHeaderRow)
+			if (ColIndexesByOrder[order] == lastShownColIndex || isGroup || kind == CellKind.Hidden && ColIndexesByOrder[maxHeaderCol] == lastShownColIndex)
 				return sepLine ? separatorLinePen.Width : 0;
 			if (order == lastFrozenCol && firstColLine)
 				return firstColumnPen.Width;

@@ -15,15 +15,15 @@ namespace EvteRio.Windows.iGridLib
 		/// <summary>
 		/// Inserts count copies of row at rowIndex and returns the index actually used, or -1 when
 		/// count is 0. rowIndex may equal rowCount to append. The index used differs from rowIndex
-		/// only when autoPlace is set and the grid is in isReadOnlyCell mode.
+		/// only when autoPlace is set and the grid is in stay-sorted mode.
 		/// </summary>
 		internal int InsertRows(int rowIndex, int count, RowInfo row, bool autoPlace)
 		{
             EndEditing();
             ResetMouseState();
-            // Rows cannot exist until there is at least one entry in VisibleRowCount, since every
-            // row gets one cell per entry.
-            if(VisibleRowCount==0)
+            // Rows cannot exist until there is at least one column, since every row gets one
+            // cell per column.
+            if(ColCount==0)
             {
                 throw new Exception("Cannot add rows to grid without columns");
             }
@@ -36,11 +36,11 @@ namespace EvteRio.Windows.iGridLib
 				return -1;
 			}
             ValidateRowHeightAndLevel(row.Height, row.Level);
-            // Keys are checked only while pageLayout is active. A keyed insert must then be a
+            // Keys are checked only while rowKeyIndex is active. A keyed insert must then be a
             // single row whose key is not already present.
-            if(row.Key!=null && pageLayout.IsActive())
+            if(row.Key!=null && rowKeyIndex.IsActive())
             {
-                if(count>1 || pageLayout.IndexOf(row.Key, rowCount)>=0)
+                if(count>1 || rowKeyIndex.IndexOf(row.Key, rowCount)>=0)
                 {
                     throw new ArgumentException("Key already exists");
                 }
@@ -49,7 +49,7 @@ namespace EvteRio.Windows.iGridLib
             // sorted repositioning, so it matches the final index.
             if(autoPlace)
             {
-                if(isReadOnlyCell)
+                if(staySorted)
                 {
                     rowIndex = GetSortedInsertIndex(row.Type, row.Style, rowIndex);
                 }
@@ -57,10 +57,10 @@ namespace EvteRio.Windows.iGridLib
                 row.TreeStateSet=true;
             }
             // Both group row types count together in groupRowCount. They are rejected in
-            // isReadOnlyCell mode and when the tree column is not first.
+            // stay-sorted mode and when the tree column is not first.
             if(row.Type==iGRowType.AutoGroupRow || row.Type==iGRowType.ManualGroupRow)
             {
-                if(isReadOnlyCell)
+                if(staySorted)
                 {
                     throw new ArgumentException("Cannot create group rows in stay sorted mode");
                 }
@@ -86,7 +86,7 @@ namespace EvteRio.Windows.iGridLib
                 scrollBarNeeded = IsScrollBarNeeded(rowsAreaHeight, border);
             }
             
-            ResetPageRange(rowIndex, count);
+            ResetKeyRange(rowIndex, count);
 
             // Opens a gap of count slots at rowIndex. Each slot maps a row index to a block and an
             // offset inside that block.
@@ -135,7 +135,7 @@ namespace EvteRio.Windows.iGridLib
             int blockIndex=blockCount+newBlocks-1;
             while(blockIndex>=blockCount)
 			{
-				patternTables[blockIndex] = new GridRow(blockSize, VisibleRowCount);
+				patternTables[blockIndex] = new GridRow(blockSize, ColCount);
                 blockIndex--;
 			}				
 			blockCount+=newBlocks;
@@ -167,7 +167,7 @@ namespace EvteRio.Windows.iGridLib
                 blockIndex++;
 			}
 
-			// rowCount must already include the new rows before pageLayout.AddKey runs, since that
+			// rowCount must already include the new rows before rowKeyIndex.AddKey runs, since that
 			// call is given the new total.
 			rowCount+=count;
 									
@@ -178,7 +178,7 @@ namespace EvteRio.Windows.iGridLib
 				blockIndex=rowIndex + count - 1;				
 				while(blockIndex>=rowIndex)
 				{
-					pageLayout.AddKey(blockIndex, key, null, rowCount, cDefaultPageCapacity, false);
+					rowKeyIndex.AddKey(blockIndex, key, null, rowCount, cDefaultPageCapacity, false);
 					blockIndex--;
 				}
 			}
@@ -202,13 +202,13 @@ namespace EvteRio.Windows.iGridLib
 			else
 				focusedRow+=count;
 
-            if(rowMoveListener!=null)
+            if(selectedCells!=null)
             {
-                rowMoveListener.OnRowsInserted(rowIndex, count);
+                selectedCells.OnRowsInserted(rowIndex, count);
             }
-            if(colMoveListener!=null)
+            if(selectedRows!=null)
             {
-                colMoveListener.OnRowsInserted(rowIndex, count);
+                selectedRows.OnRowsInserted(rowIndex, count);
             }
             // Cleared because row positions have shifted.
             cachedIndex=-1;
@@ -269,7 +269,7 @@ namespace EvteRio.Windows.iGridLib
                         }
                     }
                     if(addedHeight>0)
-                        GrowScrollRange(StripeSource.GetScrollPosition()-scrollOffset+addedHeight);
+                        GrowScrollRange(VerticalScrollBar.GetScrollPosition()-scrollOffset+addedHeight);
                 }
 			    UpdateScrollBars();
                 Invalidate();
@@ -304,13 +304,13 @@ namespace EvteRio.Windows.iGridLib
 			ValidateRowRange(rowIndex, count);
             PrepareRowsRemoval(rowIndex, count);
 			
-			ShiftPageLayout(rowIndex, count);
+			ShiftKeys(rowIndex, count);
 			
 			RowSlot slot;
             RowInfo info;
 			// scrollRange starts at the current scroll position and is reduced by every height
 			// leaving the scrollable area above the pivot. It becomes the new scroll range.
-			int scrollRange=StripeSource.GetScrollPosition()-scrollOffset, removedHeight=0, removedShown=0, parityShift=0, pivotShift=0;
+			int scrollRange=VerticalScrollBar.GetScrollPosition()-scrollOffset, removedHeight=0, removedShown=0, parityShift=0, pivotShift=0;
 			int nextRow=rowIndex + count;
 			if(nextRow<FrozenRowCount)
 				nextRow=FrozenRowCount;
@@ -374,13 +374,13 @@ namespace EvteRio.Windows.iGridLib
 			else if(focusedRow>rowIndex)
 				focusedRow-=count;
 
-            if(rowMoveListener!=null)
+            if(selectedCells!=null)
             {
-                rowMoveListener.OnRowsRemoved(rowIndex, count);
+                selectedCells.OnRowsRemoved(rowIndex, count);
             }
-            if(colMoveListener!=null)
+            if(selectedRows!=null)
             {
-                colMoveListener.OnRowsRemoved(rowIndex, count);
+                selectedRows.OnRowsRemoved(rowIndex, count);
             }
             cachedIndex=-1;
 
@@ -441,13 +441,13 @@ namespace EvteRio.Windows.iGridLib
 			visibleRowTotal=0;
 			focusedRow=-1;
 
-            if(rowMoveListener!=null)
+            if(selectedCells!=null)
             {
-                rowMoveListener.OnRowsCleared();
+                selectedCells.OnRowsCleared();
             }
-            if(colMoveListener!=null)
+            if(selectedRows!=null)
             {
-                colMoveListener.ClearAllRows();
+                selectedRows.ClearAllRows();
             }
             NotifyRowsCleared();
             if (scrollBarNeeded)
@@ -529,7 +529,7 @@ namespace EvteRio.Windows.iGridLib
 			{
 				if(type==iGRowType.AutoGroupRow || type==iGRowType.ManualGroupRow)
 				{
-					if(isReadOnlyCell)
+					if(staySorted)
 					{
 						throw new ArgumentException("Cannot create group rows in stay sorted mode");
 					}
@@ -593,7 +593,7 @@ namespace EvteRio.Windows.iGridLib
 						if(rowIndex<pivotRowIndex)
 						{
 							if(rowIndex>=FrozenRowCount)
-								GrowScrollRange(StripeSource.GetScrollPosition() - scrollOffset + newHeight);
+								GrowScrollRange(VerticalScrollBar.GetScrollPosition() - scrollOffset + newHeight);
 							if(updateTotals)
 								parityCount++;
 						}
@@ -617,7 +617,7 @@ namespace EvteRio.Windows.iGridLib
 					if(rowIndex<pivotRowIndex)
 					{
 						if(rowIndex>=FrozenRowCount)
-							ShrinkScrollRange(StripeSource.GetScrollPosition() - scrollOffset - oldHeight);
+							ShrinkScrollRange(VerticalScrollBar.GetScrollPosition() - scrollOffset - oldHeight);
 						if(updateTotals)
 							parityCount--;
 					}
@@ -640,7 +640,7 @@ namespace EvteRio.Windows.iGridLib
 			// A row turns into a group row only where group rows can be made.
 			if (oldInfo.Type != iGRowType.AutoGroupRow && oldInfo.Type!=iGRowType.ManualGroupRow && (info.Type==iGRowType.AutoGroupRow || info.Type==iGRowType.ManualGroupRow))
 			{
-				if(isReadOnlyCell)
+				if(staySorted)
 				{
 					throw new ArgumentException("Cannot create group rows in stay sorted mode");
 				}
@@ -651,7 +651,7 @@ namespace EvteRio.Windows.iGridLib
 			}
 			// The key index is updated after the group-row checks and before the counts change, so
 			// a refused row or a key that another row has leaves the grid as it was.
-			pageLayout.ChangeKey(rowIndex, info.Key, oldInfo.Key, rowCount, cDefaultPageCapacity, true);
+			rowKeyIndex.ChangeKey(rowIndex, info.Key, oldInfo.Key, rowCount, cDefaultPageCapacity, true);
 				
 			if (oldInfo.Type != iGRowType.AutoGroupRow && oldInfo.Type!=iGRowType.ManualGroupRow)
 			{
@@ -765,9 +765,9 @@ namespace EvteRio.Windows.iGridLib
 					if(rowIndex<pivotRowIndex)
 						scrollOffset-=delta;
 					if(delta>0)
-						GrowScrollRange(StripeSource.GetScrollPosition() - scrollOffset);
+						GrowScrollRange(VerticalScrollBar.GetScrollPosition() - scrollOffset);
 					else
-						ShrinkScrollRange(StripeSource.GetScrollPosition() - scrollOffset);
+						ShrinkScrollRange(VerticalScrollBar.GetScrollPosition() - scrollOffset);
 				}
 				return true;
 			}
@@ -917,7 +917,7 @@ namespace EvteRio.Windows.iGridLib
 		/// </summary>
 		internal void ReplaceCell(ref int rowIndex, int colIndex, Cell cell, iGCellStyle rowStyle)
 		{
-			Cell[] cells = new Cell[VisibleRowCount];
+			Cell[] cells = new Cell[ColCount];
 			SetCellPatterns(rowIndex, cells);
 			if(colIndex>=0)
 				cells[colIndex]=cell;
@@ -1101,14 +1101,14 @@ namespace EvteRio.Windows.iGridLib
 		{
 			EndEditing();
 			int[] moved = new int[count];
-			Array.Copy(RowIndexes, fromOrder, moved, 0, count);
+			Array.Copy(ColIndexesByOrder, fromOrder, moved, 0, count);
 			if(fromOrder>toOrder)
-				Array.Copy(RowIndexes, toOrder, RowIndexes, toOrder + count, fromOrder - toOrder);
+				Array.Copy(ColIndexesByOrder, toOrder, ColIndexesByOrder, toOrder + count, fromOrder - toOrder);
 			else
-				Array.Copy(RowIndexes, fromOrder + count, RowIndexes, fromOrder, toOrder - fromOrder);
-			Array.Copy(moved, 0, RowIndexes, toOrder, count);
+				Array.Copy(ColIndexesByOrder, fromOrder + count, ColIndexesByOrder, fromOrder, toOrder - fromOrder);
+			Array.Copy(moved, 0, ColIndexesByOrder, toOrder, count);
 			ResetAutoFitCache();
-			maxHeaderRow=GetLastVisibleRow();
+			lastShownColIndex=GetLastShownColIndex();
 			if(isVisualReady)
 			{
 				UpdateScrollBars();
@@ -1119,22 +1119,22 @@ namespace EvteRio.Windows.iGridLib
         
 		/// <summary>
 		/// With allowZero a zero count is accepted. Otherwise the count must be positive. The range
-		/// must end within VisibleRowCount.
+		/// must end within ColCount.
 		/// </summary>
 		private void ValidateColRange(int start, int count, bool allowZero)
 		{
 			if(allowZero)
 			{
-				if(start<0 || start>=VisibleRowCount || count<0)
+				if(start<0 || start>=ColCount || count<0)
 				{
 					throw new ArgumentOutOfRangeException();
 				}
 			}
-			else if(start<0 || start>=VisibleRowCount || count<=0)
+			else if(start<0 || start>=ColCount || count<=0)
 			{
 				throw new ArgumentOutOfRangeException();
 			}
-			if(start+count>VisibleRowCount)
+			if(start+count>ColCount)
 			{
 				throw new ArgumentException("Invalid col index or count");
 			}
@@ -1174,7 +1174,7 @@ namespace EvteRio.Windows.iGridLib
 
 		internal void ValidateColIndex(int colIndex)
 		{
-			if(colIndex<0 || colIndex>=VisibleRowCount)
+			if(colIndex<0 || colIndex>=ColCount)
 			{
 				throw new ArgumentOutOfRangeException();
 			}
@@ -1202,7 +1202,7 @@ namespace EvteRio.Windows.iGridLib
 			if(order<0)
 				return order;
 			else if(order==GetFirstColumn())
-				return VisibleRowCount - 1;
+				return ColCount - 1;
 			else
 				return order - 1;
 		}
@@ -1212,7 +1212,7 @@ namespace EvteRio.Windows.iGridLib
 		{
 			if(order<0)
 				return order;
-			else if(order==VisibleRowCount - 1)
+			else if(order==ColCount - 1)
 				return GetFirstColumn();
 			else
 				return order + 1;
@@ -1271,7 +1271,7 @@ namespace EvteRio.Windows.iGridLib
         ///<exclude/>
         internal bool HasTreeColumnActive()
 		{
-			return HatchAllRows && isTreeEnabled && VisibleRowCount>dragStartIndex;
+			return RowMode && isTreeEnabled && ColCount>dragStartIndex;
 		}
 
         ///<exclude/>
@@ -1296,19 +1296,19 @@ namespace EvteRio.Windows.iGridLib
 		}
 
         /// <summary>
-        /// With VisibleRowCount 10 and trailingColumns 2 this is 7.
+        /// With ColCount 10 and trailingColumns 2 this is 7.
         /// </summary>
         private int GetLastScrollableColumn()
 		{
-			return VisibleRowCount - trailingColumns - 1;
+			return ColCount - trailingColumns - 1;
 		}
 
         private int GetMaxHeaderRow()
 		{
-			if(maxHeaderRow<=0)
+			if(lastShownColIndex<=0)
 				return 0;
 			int lastScrollable=GetLastScrollableColumn();
-			int headerOrder=GetColumnOrder(maxHeaderRow);
+			int headerOrder=GetColumnOrder(lastShownColIndex);
 			if(lastScrollable>headerOrder)
 				return headerOrder;
 			else
@@ -1325,7 +1325,7 @@ namespace EvteRio.Windows.iGridLib
 			
 			for(order=dragStartIndex; order<=lastScrollable; order++)
 			{
-				if(UpdateColumnAutoHeight(RowIndexes[order]))
+				if(UpdateColumnAutoHeight(ColIndexesByOrder[order]))
 					return order;
 			}
 			return int.MinValue;
@@ -1361,7 +1361,7 @@ namespace EvteRio.Windows.iGridLib
 		{
 			ValidateColIndex(colIndex);
 			// The value returned by ChangeKey is what gets stored as the key.
-			key = columnTextWrap.ChangeKey(colIndex, key, columns[colIndex].Key, VisibleRowCount, 5, checkUnique);
+			key = colKeyIndex.ChangeKey(colIndex, key, columns[colIndex].Key, ColCount, 5, checkUnique);
 			columns[colIndex].Key = key;
 		}
 
@@ -1438,10 +1438,10 @@ namespace EvteRio.Windows.iGridLib
 			ValidateColumn(colIndex, col);
 			ColumnInfo oldCol = columns[colIndex];
 			columns[colIndex]=col;
-			columnTextWrap.ChangeKey(colIndex, col.Key, oldCol.Key, VisibleRowCount, 5, true);
+			colKeyIndex.ChangeKey(colIndex, col.Key, oldCol.Key, ColCount, 5, true);
 			UpdateAutoHeightOnChange(col.AutoHeight, oldCol.AutoHeight);
 			bool countChanged = false, widthChanged = false;
-			// A column counts toward columnWidthSum and treeLevel only while ShouldUpdateColumn
+			// A column counts toward columnWidthSum and shownColCount only while ShouldUpdateColumn
 			// holds. Staying counted applies the width difference, and entering or leaving adds or
 			// removes the full width and one level.
 			if(ShouldUpdateColumn(oldCol.Visible, oldCol.IgnoreGrouping, colIndex))
@@ -1457,11 +1457,11 @@ namespace EvteRio.Windows.iGridLib
 				}
 				else
 				{
-					// If the column leaving was maxHeaderRow, the last visible one is found again.
-					if(colIndex==maxHeaderRow)
-						maxHeaderRow=GetLastVisibleRow();
+					// If the column leaving was lastShownColIndex, the last visible one is found again.
+					if(colIndex==lastShownColIndex)
+						lastShownColIndex=GetLastShownColIndex();
 					columnWidthSum-=oldCol.Width;
-					treeLevel--;
+					shownColCount--;
 					countChanged = true;
 				}
 			}
@@ -1469,12 +1469,12 @@ namespace EvteRio.Windows.iGridLib
 			{
 				if(ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex))
 				{
-					// A column entering becomes maxHeaderRow when none is set or it lies later in
+					// A column entering becomes lastShownColIndex when none is set or it lies later in
 					// display order.
-					if(maxHeaderRow<0 || GetColumnOrder(colIndex)>GetColumnOrder(maxHeaderRow))
-						maxHeaderRow=colIndex;
+					if(lastShownColIndex<0 || GetColumnOrder(colIndex)>GetColumnOrder(lastShownColIndex))
+						lastShownColIndex=colIndex;
 					columnWidthSum+=col.Width;
-					treeLevel++;
+					shownColCount++;
 					countChanged = true;
 				}
 			}

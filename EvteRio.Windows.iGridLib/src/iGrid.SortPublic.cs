@@ -43,10 +43,10 @@ namespace EvteRio.Windows.iGridLib
 		[Category("Behavior"), Description("Determines whether the rows stay sorted when they are added or changed.")]
 		public bool StaySorted
 		{
-			get { return isReadOnlyCell; }
+			get { return staySorted; }
 			set
 			{
-				if (isReadOnlyCell == value)
+				if (staySorted == value)
 					return;
 				if (value && (IsGrouped() || groupRowCount > 0))
 					throw new InvalidOperationException("Cannot turn on stay sorted mode while there are group rows");
@@ -55,7 +55,7 @@ namespace EvteRio.Windows.iGridLib
 					startSorting();
 					finishSorting(true);
 				}
-				isReadOnlyCell = value;
+				staySorted = value;
 			}
 		}
 

@@ -18,7 +18,7 @@ namespace EvteRio.Windows.iGridLib
 		{
 			EndEditing();
 			if (sortObject == null)
-				sortObject = new iGSortObject(this, VisibleRowCount);
+				sortObject = new iGSortObject(this, ColCount);
 			groupCountBeforeSorting = GetSortCount();
 		}
 
@@ -29,9 +29,9 @@ namespace EvteRio.Windows.iGridLib
 		internal void finishSorting(bool sortRows)
 		{
 			int oldWidthSum = columnWidthSum;
-			int oldDisplayedCount = treeLevel;
+			int oldDisplayedCount = shownColCount;
 			UpdateDisplayedColumns();
-			if (oldDisplayedCount != treeLevel)
+			if (oldDisplayedCount != shownColCount)
 				UpdateHeaderAutoHeight(iGHdrAutoHeightFlags.OnShowCol | iGHdrAutoHeightFlags.OnHideCol, false);
 			if (sortRows)
 				SortRows(groupCountBeforeSorting > 0);
@@ -49,9 +49,9 @@ namespace EvteRio.Windows.iGridLib
 		/// </summary>
 		private void UpdateDisplayedColumns()
 		{
-			int widthSum = GetSortedHeight();
+			int widthSum = GetSortIndentWidth();
 			int count = 0;
-			for (int colIndex = 0; colIndex < VisibleRowCount; colIndex++)
+			for (int colIndex = 0; colIndex < ColCount; colIndex++)
 			{
 				if (UpdateColumnAutoHeight(colIndex))
 				{
@@ -60,8 +60,8 @@ namespace EvteRio.Windows.iGridLib
 				}
 			}
 			columnWidthSum = widthSum;
-			treeLevel = count;
-			maxHeaderRow = GetLastVisibleRow();
+			shownColCount = count;
+			lastShownColIndex = GetLastShownColIndex();
 		}
 
 		/// <summary>Called by InsertColumns: the sort entries follow the columns.</summary>
@@ -134,8 +134,8 @@ namespace EvteRio.Windows.iGridLib
 					continue;
 				places.Add(row);
 				CellEntry item = new CellEntry();
-				item.wb = patternSlots[row];
-				item.b = row;
+				item.Slot = patternSlots[row];
+				item.RowIndex = row;
 				items.Add(item);
 			}
 			items.Sort(new CellComparer(this, keys, false));
@@ -150,7 +150,7 @@ namespace EvteRio.Windows.iGridLib
 				current.Add(row);
 			}
 			for (int k = 0; k < places.Count; k++)
-				wanted[places[k] - first] = items[k].b;
+				wanted[places[k] - first] = items[k].RowIndex;
 			for (int i = 0; i < wanted.Count; i++)
 			{
 				int j = current.IndexOf(wanted[i], i);
@@ -206,7 +206,7 @@ namespace EvteRio.Windows.iGridLib
 		private int CompareRows(ColumnSpanInfo[] keys, int keyIndex, int rowX, int rowY)
 		{
 			int colIndex = keys[keyIndex].ColIndex;
-			return CellCompareHelper.a(this, keys, keyIndex, GetCell(rowX, colIndex), GetCell(rowY, colIndex),
+			return CellCompareHelper.CompareCells(this, keys, keyIndex, GetCell(rowX, colIndex), GetCell(rowY, colIndex),
 				GetRowData(rowX).Style, GetRowData(rowY).Style, rowX, rowY, rowX, rowY, false, false);
 		}
 
@@ -272,7 +272,7 @@ namespace EvteRio.Windows.iGridLib
 		/// </summary>
 		internal bool IsSortedBy(int rowIndex, int colIndex, iGSortType part)
 		{
-			if (!isReadOnlyCell)
+			if (!staySorted)
 				return false;
 			if (sortObject == null || sortObject.KeyCount == 0 || rowIndex < FrozenRowCount || !GetRowData(rowIndex).Locked)
 				return false;
@@ -341,7 +341,7 @@ namespace EvteRio.Windows.iGridLib
 				for (int i = 0; i < keys.Length && result == 0; i++)
 				{
 					int colIndex = keys[i].ColIndex;
-					result = CellCompareHelper.a(this, keys, i, cells[colIndex], rows.GetCell(slot.Offset, colIndex),
+					result = CellCompareHelper.CompareCells(this, keys, i, cells[colIndex], rows.GetCell(slot.Offset, colIndex),
 						style, info.Style, tieIndex, row, tieIndex, row, false, false);
 				}
 				if (result < 0 || result == 0 && tieIndex <= row)
@@ -391,10 +391,10 @@ namespace EvteRio.Windows.iGridLib
 		internal void DetectColHeaderSortInfo(int rowIndex, int colIndex, bool flag, out iGSortOrder order, out int level)
 		{
 			GetColumnSortInfo(colIndex, flag, GetSortKeyCount(), out order, out level);
-			int levelOffset = rowIndex * VisibleRowCount;
+			int levelOffset = rowIndex * ColCount;
 			int cellIndex = cellIndexes[levelOffset + colIndex];
 			int spanned = 0;
-			for (int other = 0; other < VisibleRowCount; other++)
+			for (int other = 0; other < ColCount; other++)
 			{
 				if (cellIndexes[levelOffset + other] != cellIndex)
 					continue;
@@ -409,7 +409,7 @@ namespace EvteRio.Windows.iGridLib
 				level = 0;
 		}
 
-		internal CellNavigatorList rowMoveListener;
-		internal RowIndexList colMoveListener;
+		internal CellNavigatorList selectedCells;
+		internal RowIndexList selectedRows;
 	}
 }

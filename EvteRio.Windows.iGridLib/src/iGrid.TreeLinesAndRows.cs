@@ -398,11 +398,11 @@ namespace EvteRio.Windows.iGridLib {
 		{
 			get
 			{
-				return hasPendingRedraw;
+				return treeLinesVisible;
 			}
 			set
 			{
-				hasPendingRedraw = value;
+				treeLinesVisible = value;
 				if (isVisualReady)
 				{
 					Invalidate();
@@ -506,11 +506,11 @@ namespace EvteRio.Windows.iGridLib {
 		{
 			get
 			{
-				return isScrollBarVisible;
+				return stretchComboButton;
 			}
 			set
 			{
-				isScrollBarVisible = value;
+				stretchComboButton = value;
 				if (isVisualReady)
 				{
 					Invalidate();
@@ -536,8 +536,8 @@ namespace EvteRio.Windows.iGridLib {
 			{
 				// Both paint adapters get the same painter as the grid.
 				ControlPaint = value;
-				((PaintAdapter)StripeSource).SetControlPaint(value);
-				((PaintAdapter)ScrollOffset).SetControlPaint(value);
+				((PaintAdapter)VerticalScrollBar).SetControlPaint(value);
+				((PaintAdapter)HorizontalScrollBar).SetControlPaint(value);
 				if (isVisualReady.Equals(true))
 				{
 					Invalidate();
@@ -557,20 +557,20 @@ namespace EvteRio.Windows.iGridLib {
 		{
 			get
 			{
-				return columnWidth;
+				return levelIndentWidth;
 			}
 			set
 			{
-				if (columnWidth == value)
+				if (levelIndentWidth == value)
 				{
 					return;
 				}
-				int oldIndent = columnWidth;
-				columnWidth = value;
+				int oldIndent = levelIndentWidth;
+				levelIndentWidth = value;
 				int count = this.GetSortCount();
 				// The width sum is adjusted by the change instead of being recomputed. Example: 19
 				// to 24 with 3 counted gives +15.
-				columnWidthSum += (columnWidth - oldIndent) * count;
+				columnWidthSum += (levelIndentWidth - oldIndent) * count;
 				if (isVisualReady)
 				{
 					RecalculateLayout();
@@ -803,7 +803,7 @@ namespace EvteRio.Windows.iGridLib {
         /// column. defaultCol is built after that column exists, because it uses
         /// GetFirstFrozenColumn.
         /// </summary>
-        private void ColorShader()
+        private void CreateCollections()
         {
             colCollection = new iGColCollection(this);
             rowCollection = new iGRowCollection(this);
@@ -864,9 +864,9 @@ namespace EvteRio.Windows.iGridLib {
             return alternate;
         }
 
-        internal void SetRowFlag(int rowIndex, bool value)
+        internal void SetRowVisibleUnderGrouping(int rowIndex, bool value)
 		{
-			bool layoutChanged = this.SetRowFlagCore(rowIndex, value);
+			bool layoutChanged = this.SetRowVisibleUnderGroupingCore(rowIndex, value);
 			if (isVisualReady)
 			{
 				if (layoutChanged)
@@ -882,7 +882,7 @@ namespace EvteRio.Windows.iGridLib {
 		/// UpdateRowVisibility reports a layout change. Effective visibility is LevelVisible AND
 		/// Visible, and the height stays the same.
 		/// </summary>
-		private bool SetRowFlagCore(int rowIndex, bool value)
+		private bool SetRowVisibleUnderGroupingCore(int rowIndex, bool value)
 		{
 			RowSlot slot = patternSlots[rowIndex];
 			RowInfo info = patternTables[slot.Block].GetRow(slot.Offset);
@@ -894,7 +894,7 @@ namespace EvteRio.Windows.iGridLib {
 			return UpdateRowVisibility(rowIndex, AndFlags(info.TreeVisible, info.Visible), AndFlags(info.TreeVisible, value), info.Height, info.Height, true);
 		}
 
-		internal bool IsRowFlagged(int rowIndex)
+		internal bool IsRowShown(int rowIndex)
 		{
 			RowInfo info = this.GetRowData(rowIndex);
 			return this.AndFlags(info.TreeVisible, info.Visible);
@@ -931,7 +931,7 @@ namespace EvteRio.Windows.iGridLib {
 				throw new System.ArgumentException();
 			}
 			// Moving is refused in stay sorted mode.
-			if (isReadOnlyCell)
+			if (staySorted)
 			{
 				throw new System.InvalidOperationException("Cannot move rows in stay sorted mode");
 			}
@@ -1101,18 +1101,18 @@ namespace EvteRio.Windows.iGridLib {
             // page layout follow with the same start, target and count.
             ArrayResizer.Move(patternSlots, startIndex, targetIndex, count);
 
-			if (rowMoveListener != null)
+			if (selectedCells != null)
 			{
-				rowMoveListener.MoveRows(startIndex, targetIndex, count);
+				selectedCells.MoveRows(startIndex, targetIndex, count);
 			}
-			if (colMoveListener != null)
+			if (selectedRows != null)
 			{
-				colMoveListener.ShiftRows(startIndex, targetIndex, count);
+				selectedRows.ShiftRows(startIndex, targetIndex, count);
 			}
 			cachedIndex = -1;
 
 			MoveRowData(startIndex, count, targetIndex);
-			pageLayout.MoveRange(rowCount, startIndex, count, targetIndex);
+			rowKeyIndex.MoveRange(rowCount, startIndex, count, targetIndex);
 
 			// The focused row moves with the block when it lies inside the moved range.
 			if (focusedRow >= startIndex && focusedRow < startIndex + count)
@@ -1177,29 +1177,29 @@ namespace EvteRio.Windows.iGridLib {
 			return index;
 		}
 
-		private void ResetPageRange(int startIndex, int count)
+		private void ResetKeyRange(int startIndex, int count)
 		{
-			pageLayout.ResetRange(startIndex, count, rowCount);
+			rowKeyIndex.ResetRange(startIndex, count, rowCount);
 		}
 
 		/// <summary>
 		/// Rebuilds the key index from scratch, one entry per row in row order, then finalizes it
 		/// for rowCount rows.
 		/// </summary>
-		private void RebuildPageLayout()
+		private void RebuildKeyIndex()
 		{
-			pageLayout.Clear();
+			rowKeyIndex.Clear();
 			for (int row = 0; row < rowCount; row++)
 			{
 				string key = this.GetRowData(row).Key;
-				pageLayout.AddKey(row, key, null, rowCount, iGrid.cDefaultPageCapacity, false);
+				rowKeyIndex.AddKey(row, key, null, rowCount, iGrid.cDefaultPageCapacity, false);
 			}
-			pageLayout.Complete(rowCount);
+			rowKeyIndex.Complete(rowCount);
 		}
 
-		private void ShiftPageLayout(int startIndex, int count)
+		private void ShiftKeys(int startIndex, int count)
 		{
-			pageLayout.Shift(startIndex, count, rowCount);
+			rowKeyIndex.Shift(startIndex, count, rowCount);
 		}
 
 		internal void SetRowKey(int rowIndex, string key, bool checkUnique)
@@ -1207,13 +1207,13 @@ namespace EvteRio.Windows.iGridLib {
 			ValidateRowIndex(rowIndex);
 			// The key returned by the index is the one stored on the row, which keeps the row and
 			// the index in agreement.
-			key = pageLayout.ChangeKey(rowIndex, key, GetRowData(rowIndex).Key, rowCount, iGrid.cDefaultPageCapacity, checkUnique);
-			SetRowPageKey(rowIndex, key);
+			key = rowKeyIndex.ChangeKey(rowIndex, key, GetRowData(rowIndex).Key, rowCount, iGrid.cDefaultPageCapacity, checkUnique);
+			SetStoredRowKey(rowIndex, key);
 		}
 
 		private int FindRowIndex(string key)
 		{
-			return pageLayout.IndexOf(key, rowCount);
+			return rowKeyIndex.IndexOf(key, rowCount);
 		}
 
 		internal bool ContainsRowKey(string key)
@@ -1229,7 +1229,7 @@ namespace EvteRio.Windows.iGridLib {
 
         #region PATTERN GENERIC METHODS
 
-		private void SetRowPageKey(int rowIndex, string key)
+		private void SetStoredRowKey(int rowIndex, string key)
 		{
 			RowSlot slot = patternSlots[rowIndex];
 			patternTables[slot.Block].SetKey(slot.Offset, key);
@@ -1241,10 +1241,10 @@ namespace EvteRio.Windows.iGridLib {
 			patternTables[slot.Block].SetCells(slot.Offset, cells);
 		}
 
-		internal iGCellPattern[] ArrayShifter(int rowIndex)
+		internal iGCellPattern[] GetRowCellPatterns(int rowIndex)
 		{
 			this.ValidateRowIndex(rowIndex);
-			iGCellPattern[] patterns = new iGCellPattern[VisibleRowCount];
+			iGCellPattern[] patterns = new iGCellPattern[ColCount];
 			RowSlot slot = patternSlots[rowIndex];
 			GridRow table = patternTables[slot.Block];
 			for (int col = patterns.Length - 1; col >= 0; col--)
@@ -1257,8 +1257,8 @@ namespace EvteRio.Windows.iGridLib {
 		internal void SetRowCellPatterns(int rowIndex, iGCellPattern[] patterns)
 		{
 			ValidateRowIndex(rowIndex);
-			// The array length must equal VisibleRowCount exactly.
-			if (patterns == null || patterns.Length != VisibleRowCount)
+			// The array length must equal ColCount exactly.
+			if (patterns == null || patterns.Length != ColCount)
 			{
 				throw new System.ArgumentException();
 			}
@@ -1266,14 +1266,14 @@ namespace EvteRio.Windows.iGridLib {
 		}
 
 		/// <summary>
-		/// patterns must hold at least offset + VisibleRowCount entries. offset lets a caller copy
+		/// patterns must hold at least offset + ColCount entries. offset lets a caller copy
 		/// from a larger array.
 		/// </summary>
 		internal void CopyCellPatterns(int rowIndex, iGCellPattern[] patterns, int offset)
 		{
 			RowSlot slot = patternSlots[rowIndex];
 			GridRow table = patternTables[slot.Block];
-			for (int col = 0; col < VisibleRowCount; col++)
+			for (int col = 0; col < ColCount; col++)
 			{
 				table.SetCell(slot.Offset, col, patterns[col + offset].Cell);
 			}
@@ -1285,12 +1285,12 @@ namespace EvteRio.Windows.iGridLib {
 		/// <summary>
 		/// Delegates to InsertRows with the grid's row pattern and returns its result.
 		/// </summary>
-		internal int FindRowPatternIndex(int startIndex, int count)
+		internal int InsertDefaultRows(int startIndex, int count)
 		{
 			return this.InsertRows(startIndex, count, this.rowPattern.Row, true);
 		}
 
-		internal int FindRowIndexByPattern(int startIndex, int count, iGRowPattern pattern)
+		internal int InsertRowsByPattern(int startIndex, int count, iGRowPattern pattern)
 		{
 			if (pattern == null)
 			{

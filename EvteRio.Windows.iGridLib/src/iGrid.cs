@@ -14,13 +14,13 @@ namespace EvteRio.Windows.iGridLib
 			// Every header event gets getColIndex minus one as its column index. All helpers here
 			// use the same offset and must stay in step.
 			OnColHdrMouseEnter(new iGColHdrMouseEnterLeaveEventArgs(
-				mouseData.displayColIndex,
+				mouseData.rowOrLevel,
 				getColIndex(
 					mouseData.IsHeaderExtraCell, mouseData.IsRowHdrHdr,
-					mouseData.displayColIndex, mouseData.colHdr) - 1,
+					mouseData.rowOrLevel, mouseData.colOrder) - 1,
 				getHeaderExtraRow(
 					mouseData.IsHeaderExtraCell, mouseData.IsRowHdrHdr,
-					mouseData.colHdr),
+					mouseData.colOrder),
 				mouseData.clientLocation));
 			resetTooltipTimer();
 		}
@@ -28,13 +28,13 @@ namespace EvteRio.Windows.iGridLib
 		private void RaiseColumnHeaderMouseMove(MouseButtons button)
 		{
 			iGColHdrMouseMoveEventArgs e = new iGColHdrMouseMoveEventArgs(
-				mouseData.displayColIndex,
+				mouseData.rowOrLevel,
 				getColIndex(
 					mouseData.IsHeaderExtraCell, mouseData.IsRowHdrHdr,
-					mouseData.displayColIndex, mouseData.colHdr) - 1,
+					mouseData.rowOrLevel, mouseData.colOrder) - 1,
 				getHeaderExtraRow(
 					mouseData.IsHeaderExtraCell, mouseData.IsRowHdrHdr,
-					mouseData.colHdr),
+					mouseData.colOrder),
 				button, mouseData.clientLocation,
 				mouseData.iGLocation);
 			OnColHdrMouseMove(e);
@@ -43,8 +43,8 @@ namespace EvteRio.Windows.iGridLib
 		private void RaiseColumnWidthStartChange(int width)
 		{	
 			iGColWidthEventArgs ea = new iGColWidthEventArgs(
-				mouseData.displayColIndex,
-				getColIndex(mouseData.displayColIndex, mouseData.colHdr) - 1, 
+				mouseData.rowOrLevel,
+				getColIndex(mouseData.rowOrLevel, mouseData.colOrder) - 1, 
 				width);
 			OnColWidthStartChange(ea);
 		}
@@ -52,8 +52,8 @@ namespace EvteRio.Windows.iGridLib
 		private void RaiseColumnWidthEndChange(int width)
 		{
 			iGColWidthEventArgs ea = new iGColWidthEventArgs(
-				mouseData.displayColIndex,
-				getColIndex(mouseData.displayColIndex, mouseData.colHdr) - 1, 
+				mouseData.rowOrLevel,
+				getColIndex(mouseData.rowOrLevel, mouseData.colOrder) - 1, 
 				width);
 			OnColWidthEndChange(ea);
 		}
@@ -61,8 +61,8 @@ namespace EvteRio.Windows.iGridLib
 		private void RaiseColumnWidthChanging(int width)
 		{
 			iGColWidthEventArgs ea = new iGColWidthEventArgs(
-				mouseData.displayColIndex,
-				getColIndex(mouseData.displayColIndex, mouseData.colHdr) - 1, 
+				mouseData.rowOrLevel,
+				getColIndex(mouseData.rowOrLevel, mouseData.colOrder) - 1, 
 				width);
 			OnColWidthChanging(ea);
 		}
@@ -70,16 +70,16 @@ namespace EvteRio.Windows.iGridLib
 		private bool RaiseColumnHeaderMouseDown(MouseButtons button)
 		{
 			iGColHdrMouseDownEventArgs e = new iGColHdrMouseDownEventArgs(
-					mouseData.displayColIndex,
+					mouseData.rowOrLevel,
 					getColIndex(
 						mouseData.IsHeaderExtraCell, 
 						mouseData.IsRowHdrHdr,
-						mouseData.displayColIndex,
-						mouseData.colHdr) - 1,
+						mouseData.rowOrLevel,
+						mouseData.colOrder) - 1,
 					getHeaderExtraRow(
 						mouseData.IsHeaderExtraCell,
 						mouseData.IsRowHdrHdr,
-						mouseData.colHdr),
+						mouseData.colOrder),
 					button, mouseData.clientLocation, 
 					mouseData.iGLocation, ModifierKeys);
 			OnColHdrMouseDown(e);
@@ -90,16 +90,16 @@ namespace EvteRio.Windows.iGridLib
 		private void RaiseColumnHeaderMouseUp(Keys modifierKeys, MouseButtons button)
 		{
 			iGColHdrMouseUpEventArgs e = new iGColHdrMouseUpEventArgs(
-				mouseData.displayColIndex, 
+				mouseData.rowOrLevel, 
 				getColIndex(
 					mouseData.IsHeaderExtraCell, 
 					mouseData.IsRowHdrHdr,
-					mouseData.displayColIndex,
-					mouseData.colHdr) - 1, 
+					mouseData.rowOrLevel,
+					mouseData.colOrder) - 1, 
 				getHeaderExtraRow(
 					mouseData.IsHeaderExtraCell,
 					mouseData.IsRowHdrHdr,
-					mouseData.colHdr),
+					mouseData.colOrder),
 				button, mouseData.clientLocation, 
 				mouseData.iGLocation, modifierKeys);
 			OnColHdrMouseUp(e);
@@ -110,8 +110,8 @@ namespace EvteRio.Windows.iGridLib
 			// A group-box target (isLeft true) is passed unchanged; a header target is reported
 			// one lower.
 			iGColHdrEndDragEventArgs e = new iGColHdrEndDragEventArgs(
-				mouseData.displayColIndex, 
-				getColIndex(mouseData.displayColIndex, mouseData.colHdr) - 1, 
+				mouseData.rowOrLevel, 
+				getColIndex(mouseData.rowOrLevel, mouseData.colOrder) - 1, 
 				isLeft ? toDisplayIndex : toDisplayIndex - 1, isLeft);
 			OnColHdrDragging(e);
 			return e.DoDefault;
@@ -120,8 +120,8 @@ namespace EvteRio.Windows.iGridLib
 		private bool RaiseColumnHeaderStartDrag()
 		{
 			iGColHdrStartDragEventArgs e = new iGColHdrStartDragEventArgs(
-				mouseData.displayColIndex, 
-				getColIndex(mouseData.displayColIndex, mouseData.colHdr) - 1);
+				mouseData.rowOrLevel, 
+				getColIndex(mouseData.rowOrLevel, mouseData.colOrder) - 1);
 			OnColHdrStartDrag(e);
 			return e.DoDefault;
 		}
@@ -129,8 +129,8 @@ namespace EvteRio.Windows.iGridLib
 		private bool RaiseColumnHeaderEndDrag(int toDisplayIndex, bool isLeft)
 		{
 			iGColHdrEndDragEventArgs e = new iGColHdrEndDragEventArgs(
-				mouseData.displayColIndex, 
-				getColIndex(mouseData.displayColIndex, mouseData.colHdr) - 1, 
+				mouseData.rowOrLevel, 
+				getColIndex(mouseData.rowOrLevel, mouseData.colOrder) - 1, 
 				isLeft ? toDisplayIndex : toDisplayIndex - 1, isLeft);
 			OnColHdrEndDrag(e);
 			return e.DoDefault;
@@ -139,7 +139,7 @@ namespace EvteRio.Windows.iGridLib
 		private bool RaiseColumnDividerDoubleClick(int rowIndex, int displayIndex)
 		{
 			iGColDividerDoubleClickEventArgs e = new iGColDividerDoubleClickEventArgs(
-				rowIndex, RowIndexes[displayIndex] - 1);
+				rowIndex, ColIndexesByOrder[displayIndex] - 1);
 			OnColDividerDoubleClick(e);
 			return e.DoDefault;
 		}
@@ -147,16 +147,16 @@ namespace EvteRio.Windows.iGridLib
 		private void RaiseColumnHeaderDoubleClick()
 		{
 			iGColHdrDoubleClickEventArgs e = new iGColHdrDoubleClickEventArgs(
-				mouseData.displayColIndex, 
+				mouseData.rowOrLevel, 
 				getColIndex(
 					mouseData.IsHeaderExtraCell, 
 					mouseData.IsRowHdrHdr,
-					mouseData.displayColIndex,
-					mouseData.colHdr) - 1,
+					mouseData.rowOrLevel,
+					mouseData.colOrder) - 1,
 				getHeaderExtraRow(
 					mouseData.IsHeaderExtraCell,
 					mouseData.IsRowHdrHdr,
-					mouseData.colHdr),
+					mouseData.colOrder),
 				mouseData.clientLocation);
 			OnColHdrDoubleClick(e);
 		}
@@ -164,16 +164,16 @@ namespace EvteRio.Windows.iGridLib
 		private bool RaiseColumnHeaderClick(Keys modifierKeys)
 		{
 			iGColHdrClickEventArgs e = new iGColHdrClickEventArgs(
-				mouseData.displayColIndex,
+				mouseData.rowOrLevel,
 				getColIndex(
 					mouseData.IsHeaderExtraCell,
 					mouseData.IsRowHdrHdr,
-					mouseData.displayColIndex,
-					mouseData.colHdr) - 1, 
+					mouseData.rowOrLevel,
+					mouseData.colOrder) - 1, 
 				getHeaderExtraRow(
 					mouseData.IsHeaderExtraCell,
 					mouseData.IsRowHdrHdr,
-					mouseData.colHdr),
+					mouseData.colOrder),
 				mouseData.clientLocation, modifierKeys);
 			OnColHdrClick(e);
 			return e.DoDefault;
@@ -213,13 +213,13 @@ namespace EvteRio.Windows.iGridLib
 
 				int newWidth;
 				if (isColumnResizing) {
-					int oldOffset = ScrollOffset.GetScrollPosition();
-					widthDelta = DistributeColumnWidth(mouseData.colHdr,
+					int oldOffset = HorizontalScrollBar.GetScrollPosition();
+					widthDelta = DistributeColumnWidth(mouseData.colOrder,
 						resizeData.Indexes, resizeData.Top, widthDelta);
 					
 					if (autoFitColumns) {
-						updateColHdrHeights(0, mouseData.colHdr +
-							mouseData.colHdrRowSpan, false, false);
+						updateColHdrHeights(0, mouseData.colOrder +
+							mouseData.colSpan, false, false);
 					}
 					UpdateHeaderAutoHeight(
 						iGHdrAutoHeightFlags.OnResizeCol, false);
@@ -228,13 +228,13 @@ namespace EvteRio.Windows.iGridLib
 						Invalidate();
 					}
 					
-					newWidth = SumVisibleWidth(mouseData.colHdr,
-						mouseData.colHdrRowSpan);
+					newWidth = SumVisibleWidth(mouseData.colOrder,
+						mouseData.colSpan);
 
 					// Live resizing can scroll the view. Only columns at or past frozenColumnCount
 					// scroll, so only then is the shift recorded in StartRow.
-					int scrolled = oldOffset - ScrollOffset.GetScrollPosition();
-					if (scrolled > 0 && mouseData.colHdr >= frozenColumnCount) {
+					int scrolled = oldOffset - HorizontalScrollBar.GetScrollPosition();
+					if (scrolled > 0 && mouseData.colOrder >= frozenColumnCount) {
 						resizeData.StartRow = resizeData.StartRow + scrolled;
 					}
 				} else {
@@ -271,13 +271,13 @@ namespace EvteRio.Windows.iGridLib
 		}
 
 		/// <summary>
-		/// A divider drag is in progress only while the left button stays pressed over a Stage2
+		/// A divider drag is in progress only while the left button stays pressed over a ColHdr
 		/// area and the cursor is still hotTrackCursor.
 		/// </summary>
 		private bool IsDividerDragActive()
 		{
 			return !mouseData.IsEmpty &&
-				mouseData.areaType == ElementState.Stage2 &&
+				mouseData.areaType == ElementState.ColHdr &&
 				mouseData.controlState == iGControlState.Pressed &&
 				mouseData.buttonKeys == MouseButtons.Left &&
 				Cursor == hotTrackCursor;
@@ -291,11 +291,11 @@ namespace EvteRio.Windows.iGridLib
 		{
 			int[] widths;
 			int resizableCount;
-			GetColumnSpanWidth(mouseData.colHdr, mouseData.colHdrRowSpan,
+			GetColumnSpanWidth(mouseData.colOrder, mouseData.colSpan,
 				out resizableCount, out widths);
 			
-			RaiseColumnWidthStartChange(SumVisibleWidth(mouseData.colHdr,
-				mouseData.colHdrRowSpan));
+			RaiseColumnWidthStartChange(SumVisibleWidth(mouseData.colOrder,
+				mouseData.colSpan));
 			if (mouseData.IsEmpty) {
 				return;
 			}
@@ -312,8 +312,8 @@ namespace EvteRio.Windows.iGridLib
 			int minWidth, maxWidth, left, width;
 			// With a tree indent, the indent is left out of the width. In left-to-right layout it
 			// lies on the left, so left moves past it only there.
-			if (hasTreeIndent(mouseData.colHdr)) {
-				int indent = GetSortedHeight();
+			if (hasTreeIndent(mouseData.colOrder)) {
+				int indent = GetSortIndentWidth();
 				left = mouseData.clientLocation.X;
 				width = mouseData.clientLocation.Width - indent;
 				if (!isRightToLeft) {
@@ -323,7 +323,7 @@ namespace EvteRio.Windows.iGridLib
 				left = mouseData.clientLocation.X;
 				width = mouseData.clientLocation.Width;
 			}
-			GetColumnRangeLimits(mouseData.colHdr, mouseData.colHdrRowSpan,
+			GetColumnRangeLimits(mouseData.colOrder, mouseData.colSpan,
 				left, left + width, true, out maxWidth, out minWidth);
 			mouseData.altArg = new ViewportState(widths, 0,
 				mouseData.iGLocation.X, colLeft, resizableCount, minWidth, maxWidth,
@@ -354,7 +354,7 @@ namespace EvteRio.Windows.iGridLib
 			resizableOutside = 0;
 			int totalWidth = 0;
 			for (int i = 0; i < count; i++, displayIndex++) {
-				int colIndex = RowIndexes[displayIndex];
+				int colIndex = ColIndexesByOrder[displayIndex];
 				ColumnInfo col = columns[colIndex];
 				if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
 					widths[i] = col.Width;
@@ -382,7 +382,7 @@ namespace EvteRio.Windows.iGridLib
 			ref int maxWidth, ref int minWidth)
 		{
 			int minExtent, maxExtent;
-			int colIndex = RowIndexes[displayIndex];
+			int colIndex = ColIndexesByOrder[displayIndex];
 			ColumnInfo col = columns[colIndex];
 			if (!visibleOnly || ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
 				// A fixed-size column adds its current width to both limits. A negative MinWidth
@@ -446,8 +446,8 @@ namespace EvteRio.Windows.iGridLib
 				// widths taken by the following columns
 				int followingMin = 0;
 				int followingMax = 0;
-				for (int i = displayIndex + count; i < VisibleRowCount; i++) {
-					int colIndex = RowIndexes[i];
+				for (int i = displayIndex + count; i < ColCount; i++) {
+					int colIndex = ColIndexesByOrder[i];
 					ColumnInfo col = columns[colIndex];
 					if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
 						if (col.Resizable) {
@@ -538,8 +538,8 @@ namespace EvteRio.Windows.iGridLib
 			// in a pass took its share unclamped.
 			while (errorDelta != 0 || firstPass) {
 				int unclamped = adjustCount;
-				for (int order = displayIndex, j = 0; j < adjustCount && order < VisibleRowCount; order++) {
-					int colIndex = RowIndexes[order];
+				for (int order = displayIndex, j = 0; j < adjustCount && order < ColCount; order++) {
+					int colIndex = ColIndexesByOrder[order];
 					ColumnInfo col = columns[colIndex];
 					bool adjustable = col.Resizable;
 					if (delta < 0) {
@@ -597,7 +597,7 @@ namespace EvteRio.Windows.iGridLib
 		{
 			int width = 0;
 			for (int i = displayIndex + count - 1; i >= displayIndex; i--) {
-				int colIndex = RowIndexes[i];
+				int colIndex = ColIndexesByOrder[i];
 				ColumnInfo col = columns[colIndex];
 				if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
 					width += col.Width;
@@ -625,11 +625,11 @@ namespace EvteRio.Windows.iGridLib
 					}
 					deltaX = ClampResizeDelta(deltaX, resizeData);
 					
-					if (DistributeColumnWidth(mouseData.colHdr, resizeData.Indexes,
+					if (DistributeColumnWidth(mouseData.colOrder, resizeData.Indexes,
 						resizeData.Top, deltaX) != 0) {
 						if (autoFitColumns) {
-							updateColHdrHeights(0, mouseData.colHdr +
-								mouseData.colHdrRowSpan, false, false);
+							updateColHdrHeights(0, mouseData.colOrder +
+								mouseData.colSpan, false, false);
 						}
 						UpdateHeaderAutoHeight(
 							iGHdrAutoHeightFlags.OnResizeCol, false);
@@ -641,11 +641,11 @@ namespace EvteRio.Windows.iGridLib
 				}
 			}
 			
-			mouseData.clientLocation = getColHdrBounds(mouseData.displayColIndex,
-				mouseData.colHdr);
+			mouseData.clientLocation = getColHdrBounds(mouseData.rowOrLevel,
+				mouseData.colOrder);
 			
 			ViewportState finalData = (ViewportState)mouseData.altArg;
-			int newWidth = SumVisibleWidth(mouseData.colHdr, mouseData.colHdrRowSpan);
+			int newWidth = SumVisibleWidth(mouseData.colOrder, mouseData.colSpan);
 			// ColWidthEndChange is raised only when the width differs from the Flags value saved
 			// at drag start.
 			if (newWidth != finalData.Flags) {
@@ -680,7 +680,7 @@ namespace EvteRio.Windows.iGridLib
 			if (check) {
 				int width = 0;
 				for (int i = displayIndex + count - 1; i >= displayIndex; i--) {
-					int colIndex = RowIndexes[i];
+					int colIndex = ColIndexesByOrder[i];
 					ColumnInfo col = columns[colIndex];
 					if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
 						if (col.Resizable) {
@@ -768,11 +768,11 @@ namespace EvteRio.Windows.iGridLib
 				if (hasTreeLayout && y < getGroupBoxBounds(isRightToLeft).Bottom) {
 					// dragging over the group box
 					int groupPos = getGroupBoxInsertPos(g, x, isRightToLeft, out markX);
-					colIndex = RowIndexes[mouseData.colHdr];
+					colIndex = ColIndexesByOrder[mouseData.colOrder];
 					bool showMark;
 					if (!dragData.IsVisible) {
 						showMark = false;
-					} else if (mouseData.colHdrRowSpan > 1) {
+					} else if (mouseData.colSpan > 1) {
 						showMark = true;
 					} else if (sortObject != null &&
 						sortObject.entries[colIndex].SortOrder != iGSortOrder.None) {
@@ -788,10 +788,10 @@ namespace EvteRio.Windows.iGridLib
 						if (sortObject != null && sortObject.Count != 0 &&
 							groupPos == sortObject.Count) {
 							markY = getGroupBoxItemTop(groupPos - 1, border) +
-								GetHeaderTextWidth();
+								GetHeaderTextHeight();
 						} else {
 							markY = getGroupBoxItemTop(groupPos, border) +
-								GetHeaderTextWidth();
+								GetHeaderTextHeight();
 						}
 						// Taking the column out of its current group position shifts later
 						// positions down by one. A sorted column at position 1 dropped at 3 ends
@@ -839,7 +839,7 @@ namespace EvteRio.Windows.iGridLib
 					bool isLeft;
 					bool found;
 					int shift = 0;
-					if (treeLevel == 0) {
+					if (shownColCount == 0) {
 						found = true;
 						toColHdr = dragData.Level;
 						if (isRightToLeft) {
@@ -858,7 +858,7 @@ namespace EvteRio.Windows.iGridLib
 							// to a visible one.
 							if (x >= markX + colWidth / 2) {
 								while (toColHdr > dragData.Level + dragData.Offset) {
-									colIndex = RowIndexes[toColHdr - 1];
+									colIndex = ColIndexesByOrder[toColHdr - 1];
 									col = columns[colIndex];
 									if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
 										break;
@@ -867,13 +867,13 @@ namespace EvteRio.Windows.iGridLib
 									markX += colWidth;
 									colWidth = 0;
 								}
-							} else if (toColHdr == VisibleRowCount - 1) {
+							} else if (toColHdr == ColCount - 1) {
 								// Past the last column, shift 1 places the drop after it.
 								shift = 1;
 							} else {
 								do {
 									toColHdr++;
-									colIndex = RowIndexes[toColHdr];
+									colIndex = ColIndexesByOrder[toColHdr];
 									col = columns[colIndex];
 									if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
 										colWidth = col.Width;
@@ -886,7 +886,7 @@ namespace EvteRio.Windows.iGridLib
 						} else {
 							if (x <= markX + colWidth / 2) {
 								while (toColHdr > dragData.Level + dragData.Offset) {
-									colIndex = RowIndexes[toColHdr - 1];
+									colIndex = ColIndexesByOrder[toColHdr - 1];
 									col = columns[colIndex];
 									if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
 										break;
@@ -894,13 +894,13 @@ namespace EvteRio.Windows.iGridLib
 									toColHdr--;
 									colWidth = 0;
 								}
-							} else if (toColHdr == VisibleRowCount - 1) {
+							} else if (toColHdr == ColCount - 1) {
 								shift = 1;
 							} else {
 								do {
 									toColHdr++;
 									markX += colWidth;
-									colIndex = RowIndexes[toColHdr];
+									colIndex = ColIndexesByOrder[toColHdr];
 									col = columns[colIndex];
 									if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
 										colWidth = col.Width;
@@ -913,14 +913,14 @@ namespace EvteRio.Windows.iGridLib
 						
 						if (toColHdr > dragData.Level + dragData.Offset && shift == 0) {
 							while (true) {
-								colIndex = RowIndexes[toColHdr];
+								colIndex = ColIndexesByOrder[toColHdr];
 								col = columns[colIndex];
 								if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex) ||
-									isInSameBand(RowIndexes[toColHdr - 1], colIndex,
+									isInSameBand(ColIndexesByOrder[toColHdr - 1], colIndex,
 									dragData.Flags)) {
 									break;
 								}
-								if (toColHdr == VisibleRowCount - 1) {
+								if (toColHdr == ColCount - 1) {
 									shift = 1;
 									break;
 								}
@@ -928,10 +928,10 @@ namespace EvteRio.Windows.iGridLib
 							}
 						} else if (toColHdr < dragData.Level) {
 							for (; toColHdr > 1; toColHdr--) {
-								colIndex = RowIndexes[toColHdr - 1];
+								colIndex = ColIndexesByOrder[toColHdr - 1];
 								col = columns[colIndex];
 								if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex) ||
-									isInSameBand(colIndex, RowIndexes[toColHdr],
+									isInSameBand(colIndex, ColIndexesByOrder[toColHdr],
 									dragData.Flags)) {
 									break;
 								}
@@ -1025,7 +1025,7 @@ namespace EvteRio.Windows.iGridLib
 				to = displayIndex - 1;
 			}
 			for (; from <= to; from++) {
-				int colIndex = RowIndexes[from];
+				int colIndex = ColIndexesByOrder[from];
 				if (UpdateColumnAutoHeight(colIndex)) {
 					return true;
 				}
@@ -1044,16 +1044,16 @@ namespace EvteRio.Windows.iGridLib
 					}
 				}
 				
-				if (mouseData.lastDragColHdr == mouseData.colHdr) {
+				if (mouseData.lastDragColHdr == mouseData.colOrder) {
 					return false;
 				}
 				// Recorded before the checks below, so a header whose drag was refused is not
 				// offered again while it is the pressed header.
-				mouseData.lastDragColHdr = mouseData.colHdr;
+				mouseData.lastDragColHdr = mouseData.colOrder;
 				
 				int targetStart, targetEnd;
 				bool[] flags;
-				if (!GetColumnMoveRange(mouseData.colHdr, mouseData.colHdrRowSpan,
+				if (!GetColumnMoveRange(mouseData.colOrder, mouseData.colSpan,
 					out targetStart, out targetEnd, out flags)) {
 					return false;
 				}
@@ -1065,7 +1065,7 @@ namespace EvteRio.Windows.iGridLib
 				}
 				
 				int parentStart, parentCount;
-				getParentSpan(mouseData.colHdr, out parentStart, out parentCount);
+				getParentSpan(mouseData.colOrder, out parentStart, out parentCount);
 				// When the pressed header belongs to a parent span of the matching kind, the whole
 				// parent span is dragged instead.
 				if (parentCount > 1) {
@@ -1083,7 +1083,7 @@ namespace EvteRio.Windows.iGridLib
 					}
 				}
 				mouseData.altArg = CreateDragImageState(targetStart, targetEnd, flags,
-					mouseData.colHdr, mouseData.colHdrRowSpan);
+					mouseData.colOrder, mouseData.colSpan);
 			}
 			return true;
 		}
@@ -1094,7 +1094,7 @@ namespace EvteRio.Windows.iGridLib
 			return !mouseData.IsEmpty &&
 				mouseData.controlState == iGControlState.Pressed &&
 				mouseData.buttonKeys == MouseButtons.Left &&
-				mouseData.areaType == ElementState.Stage2 &&
+				mouseData.areaType == ElementState.ColHdr &&
 				mouseData.altArg != null &&
 				mouseData.altArg is RenderInfo;
 		}
@@ -1119,14 +1119,14 @@ namespace EvteRio.Windows.iGridLib
 						// dropped into the group box
 						if (mouseData.isDraggingFromGroupHdr) {
 							startSorting();
-							sortObject.MoveGroupColumn(RowIndexes[mouseData.colHdr],
+							sortObject.MoveGroupColumn(ColIndexesByOrder[mouseData.colOrder],
 								dragData.Index);
 						} else {
 							int groupableCount = 0;
 							int firstCol = 0;
-							for (int i = mouseData.colHdr;
-								i < mouseData.colHdr + mouseData.colHdrRowSpan; i++) {
-								int colIndex = RowIndexes[i];
+							for (int i = mouseData.colOrder;
+								i < mouseData.colOrder + mouseData.colSpan; i++) {
+								int colIndex = ColIndexesByOrder[i];
 								if (UpdateColumnAutoHeight(colIndex)) {
 									if (groupableCount == 0) {
 										firstCol = colIndex;
@@ -1140,21 +1140,21 @@ namespace EvteRio.Windows.iGridLib
 								sortObject.MoveGroupColumn(firstCol, dragData.Index);
 							} else {
 								sortObject.InsertGroupColumns(dragData.Index,
-									mouseData.colHdr, mouseData.colHdrRowSpan);
+									mouseData.colOrder, mouseData.colSpan);
 							}
 						}
 						finishSorting(true);
 					} else if (mouseData.isDraggingFromGroupHdr) {
 						startSorting();
 						sortObject.SetSortOrderAt(
-							sortObject.entries[RowIndexes[mouseData.colHdr]].Position,
+							sortObject.entries[ColIndexesByOrder[mouseData.colOrder]].Position,
 							iGSortOrder.None);
 						// The pressed header follows its column, so ColHdrMouseUp names the dragged one.
-						mouseData.colHdr += dragData.Index - dragData.Level;
+						mouseData.colOrder += dragData.Index - dragData.Level;
 						MoveColumns(dragData.Level, dragData.Index, dragData.Offset);
 						finishSorting(true);
 					} else {
-						mouseData.colHdr += dragData.Index - dragData.Level;
+						mouseData.colOrder += dragData.Index - dragData.Level;
 						MoveColumns(dragData.Level, dragData.Index, dragData.Offset);
 					}
 				} else if (mouseData.IsEmpty) {
@@ -1191,15 +1191,15 @@ namespace EvteRio.Windows.iGridLib
 					drawAtTheEndAllPhases(gg);
 				}
 
-				int colIndex = RowIndexes[mouseData.colHdr];
-				HeaderItem item = getHeaderItem(mouseData.displayColIndex, colIndex);
+				int colIndex = ColIndexesByOrder[mouseData.colOrder];
+				HeaderItem item = getHeaderItem(mouseData.rowOrLevel, colIndex);
 				iGIndent headerTextIndent = new iGIndent(-1, -1, -1, -1);
 				
-				int indent = getIndentWidth(mouseData.colHdr + mouseData.colHdrRowSpan - 1);
+				int indent = getIndentWidth(mouseData.colOrder + mouseData.colSpan - 1);
 				headerTextIndent.Right = headerTextIndent.Right + indent;
 				int width = mouseData.clientLocation.Width - indent;
 				int height = mouseData.clientLocation.Height -
-					getHeaderExtraHeight(mouseData.displayColIndex);
+					getHeaderExtraHeight(mouseData.rowOrLevel);
 				if (isRightToLeft) {
 					headerTextIndent = CellLayout.MirrorIndent(headerTextIndent);
 				}
@@ -1247,11 +1247,11 @@ namespace EvteRio.Windows.iGridLib
 					Color styleBackColor;
 					Color styleForeColor;
 					Font font;
-					ResolveCellStyle(mouseData.displayColIndex, colIndex, true, item.Style,
+					ResolveCellStyle(mouseData.rowOrLevel, colIndex, true, item.Style,
 						null, columns[colIndex].HeaderStyle, controlState, false, false, false,
 						false, out styleBackColor, out styleForeColor, out font);
 					
-					DrawCellContent(gg, mouseData.displayColIndex, colIndex, true,
+					DrawCellContent(gg, mouseData.rowOrLevel, colIndex, true,
 						paintProvider.GetControlPaint(), 1, 1, width, height, int.MinValue,
 						width, height, isRightToLeft, true, item.Value, null, item.ImageIndex,
 						item.Style, null, columns[colIndex].HeaderStyle,
@@ -1263,10 +1263,10 @@ namespace EvteRio.Windows.iGridLib
 						styleBackColor, styleForeColor, font);
 				}
 				
-				// A drop is allowed only when the span is not locked and isReadOnlyCell is false.
+				// A drop is allowed only when the span is not locked and staySorted is false.
 				result = new RenderInfo(cellHdrBmp, headerAreaBmp, targetStart, targetEnd, flags,
-					!isColSpanLocked(mouseData.colHdr, mouseData.colHdrRowSpan) &&
-					!isReadOnlyCell, spanStart, spanCount, headerTextIndent);
+					!isColSpanLocked(mouseData.colOrder, mouseData.colSpan) &&
+					!staySorted, spanStart, spanCount, headerTextIndent);
 			}
 			return result;
 		}
