@@ -24,19 +24,19 @@ namespace EvteRio.Windows.iGridLib
 
 		/// <summary>The value of the cell.</summary>
 		[DefaultValue(null)]
-		public object Value { get { return OwnerGrid.EnsureCell(RowIndex, ColIndex).Value; } set { RowIndex = OwnerGrid.SetCellItem(RowIndex, ColIndex, value, true, true); } }
+		public object Value { get { return OwnerGrid.EnsureCell(RowIndex, ColIndex).Value; } set { RowIndex = OwnerGrid.UpdateCellValue(RowIndex, ColIndex, value, true, true); } }
 
 		/// <summary>The drop-down list item of the cell.</summary>
 		[DefaultValue(null)]
-		public object AuxValue { get { return OwnerGrid.EnsureCell(RowIndex, ColIndex).AuxValue; } set { RowIndex = OwnerGrid.SetCellData(RowIndex, ColIndex, value, true); } }
+		public object AuxValue { get { return OwnerGrid.EnsureCell(RowIndex, ColIndex).AuxValue; } set { RowIndex = OwnerGrid.UpdateCellAuxValue(RowIndex, ColIndex, value, true); } }
 
 		/// <summary>The index of the image shown in the cell; -1 shows none.</summary>
 		[DefaultValue(-1)]
-		public int ImageIndex { get { return OwnerGrid.EnsureCell(RowIndex, ColIndex).ImageIndex; } set { RowIndex = OwnerGrid.SetCellNumber(RowIndex, ColIndex, value, true); } }
+		public int ImageIndex { get { return OwnerGrid.EnsureCell(RowIndex, ColIndex).ImageIndex; } set { RowIndex = OwnerGrid.UpdateCellImageIndex(RowIndex, ColIndex, value, true); } }
 
 		/// <summary>The style of the cell; null uses the row and column styles.</summary>
 		[DefaultValue(null)]
-		public iGCellStyle Style { get { return OwnerGrid.EnsureCell(RowIndex, ColIndex).Style; } set { RowIndex = OwnerGrid.SetCellStyleChecked(RowIndex, ColIndex, value, true); } }
+		public iGCellStyle Style { get { return OwnerGrid.EnsureCell(RowIndex, ColIndex).Style; } set { RowIndex = OwnerGrid.UpdateCellStyle(RowIndex, ColIndex, value, true); } }
 
 		[Browsable(false)]
 		public iGRow Row { get { return new iGRow(OwnerGrid, RowIndex); } }

@@ -92,7 +92,7 @@ namespace EvteRio.Windows.iGridLib
 
 		/// <summary>The string key of the column; keys are unique within the grid.</summary>
 		[DefaultValue(null)]
-		public string Key { get { return OwnerGrid.GetColumn(ColIndex).Key; } set { OwnerGrid.SetColumnHeaderText(ColIndex, value, true); } }
+		public string Key { get { return OwnerGrid.GetColumn(ColIndex).Key; } set { OwnerGrid.SetColumnKey(ColIndex, value, true); } }
 
 		/// <summary>The style of the column's cells; it cannot be null.</summary>
 		public iGCellStyle CellStyle { get { return OwnerGrid.GetColumn(ColIndex).CellStyle; } set { OwnerGrid.SetColumnStyle(ColIndex, value); } }

@@ -311,7 +311,7 @@ namespace EvteRio.Windows.iGridLib
                 // Two paths. When IsSortedBy returns true, the row gets a replacement
                 // style object through ReplaceCell. Otherwise the existing style is changed in
                 // place through DefaultCellStyle.
-                if (OwnerGrid.IsSortedBy(RowIndex, -1, iGSortType.CellStyle))
+                if (OwnerGrid.IsSortedBy(RowIndex, -1, iGSortType.RowStyle))
                 {
                     // The old style is read with GetRowData here, while the getter uses GetRow.
                     iGCellStyle oldStyle = OwnerGrid.GetRowData(RowIndex).Style;
@@ -374,7 +374,7 @@ namespace EvteRio.Windows.iGridLib
             {
                 OwnerGrid.ValidateRowIndex(RowIndex);
                 // The same sequence as the BackColor setter, applied to ForeColor.
-                if (OwnerGrid.IsSortedBy(RowIndex, -1, iGSortType.CellStyle))
+                if (OwnerGrid.IsSortedBy(RowIndex, -1, iGSortType.RowStyle))
                 {
                     iGCellStyle oldStyle = OwnerGrid.GetRowData(RowIndex).Style;
                     iGCellStyle newStyle = oldStyle != null ? oldStyle.Clone() : new iGCellStyle();
@@ -423,7 +423,7 @@ namespace EvteRio.Windows.iGridLib
                 OwnerGrid.ValidateRowIndex(RowIndex);
                 // The same sequence as the BackColor setter, applied to Font. The old and the
                 // copied style end up referring to the same Font object.
-                if (OwnerGrid.IsSortedBy(RowIndex, -1, iGSortType.CellStyle))
+                if (OwnerGrid.IsSortedBy(RowIndex, -1, iGSortType.RowStyle))
                 {
                     iGCellStyle oldStyle = OwnerGrid.GetRowData(RowIndex).Style;
                     iGCellStyle newStyle = oldStyle != null ? oldStyle.Clone() : new iGCellStyle();

@@ -89,7 +89,7 @@ namespace EvteRio.Windows.iGridLib
 			for (int order = displayStart; order < displayStart + count; order++)
 			{
 				int colIndex = grid.ColIndexesByOrder[order];
-				if (IsGroupKey(colIndex) || !grid.UpdateColumnAutoHeight(colIndex))
+				if (IsGroupKey(colIndex) || !grid.IsColumnShown(colIndex))
 					continue;
 				iGSortOrder sortOrder = TakeKey(colIndex);
 				groups.Insert(position++, colIndex);

@@ -4,12 +4,12 @@ namespace EvteRio.Windows.iGridLib
 {
 	internal enum iGSortType
 	{
-		CellStyle = 0,
-		Progress = 1,
-		DataBoundDropDown = 2,
-		MinMax = 3,
-		Image = 4,
-		Custom = 5,
-		Unlimited = 6
+		RowStyle = 0,
+		AuxValue = 1,
+		DropDownText = 2,
+		Value = 3,
+		ImageIndex = 4,
+		Style = 5,
+		Cell = 6
 	}
 }

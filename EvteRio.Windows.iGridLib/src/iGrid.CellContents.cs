@@ -244,7 +244,7 @@ namespace EvteRio.Windows.iGridLib {
         private int FindLastShownColOrder() {
             for (int i = ColCount - 1; i >= 0; i--) {
                 int colOrder = GetNextColumn(i);
-                if (UpdateColumnAutoHeight(ColIndexesByOrder[colOrder])) return colOrder;
+                if (IsColumnShown(ColIndexesByOrder[colOrder])) return colOrder;
             }
             return -1;
         }
@@ -302,7 +302,7 @@ namespace EvteRio.Windows.iGridLib {
             // Only visible indexes below both frozenColumnCount and ColCount are checked.
             for (int order = System.Math.Min(frozenColumnCount, ColCount) - 1; order >= 0; order--) {
                 int colIndex = ColIndexesByOrder[order];
-                if (UpdateColumnAutoHeight(colIndex)) return order;
+                if (IsColumnShown(colIndex)) return order;
             }
             return -1;
         }

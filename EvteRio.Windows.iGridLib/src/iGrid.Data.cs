@@ -126,7 +126,7 @@ namespace EvteRio.Windows.iGridLib
 			for (int i = 0; i < count; i++)
 			{
 				ColumnInfo col = columns[index + i];
-				if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, index + i))
+				if (IsColumnShown(col.Visible, col.IgnoreGrouping, index + i))
 				{
 					columnWidthSum += col.Width;
 					shownColCount++;
@@ -240,7 +240,7 @@ namespace EvteRio.Windows.iGridLib
 				{
 					int colIndex = ColIndexesByOrder[order];
 					ColumnInfo col = columns[colIndex];
-					if (!ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex))
+					if (!IsColumnShown(col.Visible, col.IgnoreGrouping, colIndex))
 						continue;
 					Cell cell = GetCell(rowIndex, colIndex);
 					System.Drawing.Font font = ResolveCellFont(rowIndex, colIndex, false, cell.Style, info.Style, col.CellStyle, iGControlState.Normal, alternate, !alternate, false, false);
@@ -341,7 +341,7 @@ namespace EvteRio.Windows.iGridLib
 				width = col.MaxWidth;
 			if (width == col.Width)
 				return false;
-			if (!keepCount && ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex))
+			if (!keepCount && IsColumnShown(col.Visible, col.IgnoreGrouping, colIndex))
 				columnWidthSum += width - col.Width;
 			columns[colIndex].Width = width;
 			return true;

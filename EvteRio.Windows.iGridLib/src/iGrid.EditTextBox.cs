@@ -261,10 +261,10 @@ namespace EvteRio.Windows.iGridLib
             this.editCell = iGCellNavigator.Empty;
             if (editedCell.IsEmpty == false)
             {
-                editedCell.rowIndex = this.SetCellItem(editedCell.rowIndex, editedCell.colIndex, value, true, false);
-                editedCell.rowIndex = this.SetCellNumber(editedCell.rowIndex, editedCell.colIndex, imageIndex, true);
+                editedCell.rowIndex = this.UpdateCellValue(editedCell.rowIndex, editedCell.colIndex, value, true, false);
+                editedCell.rowIndex = this.UpdateCellImageIndex(editedCell.rowIndex, editedCell.colIndex, imageIndex, true);
                 if (hasDropDownControl == true)
-                    editedCell.rowIndex = this.SetCellData(editedCell.rowIndex, editedCell.colIndex, dropDownControlItem, true);
+                    editedCell.rowIndex = this.UpdateCellAuxValue(editedCell.rowIndex, editedCell.colIndex, dropDownControlItem, true);
             }
 
             // Remember the Focused state - to set it back to the grid later:

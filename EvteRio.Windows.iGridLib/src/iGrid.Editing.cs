@@ -138,7 +138,7 @@ namespace EvteRio.Windows.iGridLib
 		{
 			iGCellNavigator cell = dropDownCell;
 			HideDropDown();
-			SetCellItem(cell.rowIndex, cell.colIndex, e.Value, true, true);
+			UpdateCellValue(cell.rowIndex, cell.colIndex, e.Value, true, true);
 			Focus();
 		}
 		/// <summary>The drop-down form has hidden: a drop-down list shown for a cell is released.</summary>

@@ -393,7 +393,7 @@ namespace EvteRio.Windows.iGridLib
 				int cellBottom = headerBottom;
 				int colIndex = ColIndexesByOrder[colOrder];
 				ColumnInfo column = columns[colIndex];
-				if (!ShouldUpdateColumn(column.Visible, column.IgnoreGrouping, colIndex))
+				if (!IsColumnShown(column.Visible, column.IgnoreGrouping, colIndex))
 					continue;
 
 				int level = 0;
@@ -432,7 +432,7 @@ namespace EvteRio.Windows.iGridLib
 						{
 							int spanColIndex = ColIndexesByOrder[endOrder];
 							ColumnInfo spanColumn = columns[spanColIndex];
-							if (ShouldUpdateColumn(spanColumn.Visible, spanColumn.IgnoreGrouping, spanColIndex))
+							if (IsColumnShown(spanColumn.Visible, spanColumn.IgnoreGrouping, spanColIndex))
 							{
 								// The first drawn column is widened by GetSortIndentWidth(). colX
 								// advances by the same amount below, and the two must stay in

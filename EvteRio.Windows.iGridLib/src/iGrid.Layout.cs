@@ -67,7 +67,7 @@ namespace EvteRio.Windows.iGridLib
 		{
 			int colIndex = ColIndexesByOrder[order];
 			ColumnInfo col = columns[colIndex];
-			if (!ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex))
+			if (!IsColumnShown(col.Visible, col.IgnoreGrouping, colIndex))
 				return 0;
 			int width = col.Width;
 			if (first)
@@ -248,7 +248,7 @@ namespace EvteRio.Windows.iGridLib
 			{
 				int colIndex = ColIndexesByOrder[order];
 				ColumnInfo col = columns[colIndex];
-				if (!ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex))
+				if (!IsColumnShown(col.Visible, col.IgnoreGrouping, colIndex))
 					continue;
 				if (col.Resizable)
 					resizableWidth += col.Width;
@@ -262,7 +262,7 @@ namespace EvteRio.Windows.iGridLib
 			{
 				int colIndex = ColIndexesByOrder[order];
 				ColumnInfo col = columns[colIndex];
-				if (!ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex) || !col.Resizable)
+				if (!IsColumnShown(col.Visible, col.IgnoreGrouping, colIndex) || !col.Resizable)
 					continue;
 				TrySetColumnWidth(colIndex, (int)((long)col.Width * room / resizableWidth), false);
 			}
@@ -328,7 +328,7 @@ namespace EvteRio.Windows.iGridLib
 					{
 						int colIndex = ColIndexesByOrder[order];
 						ColumnInfo col = columns[colIndex];
-						if (!ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex))
+						if (!IsColumnShown(col.Visible, col.IgnoreGrouping, colIndex))
 							continue;
 						HeaderItem item = getHeaderItem(level, colIndex);
 						Font font = ResolveCellFont(level, colIndex, true, item.Style, null, col.HeaderStyle, iGControlState.Normal, false, false, false, false);

@@ -206,7 +206,7 @@ namespace EvteRio.Windows.iGridLib
 			for (int o = order; o < order + count; o++)
 			{
 				int colIndex = ColIndexesByOrder[o];
-				if (UpdateColumnAutoHeight(colIndex) || sortObject != null && sortObject.IsGroupKey(colIndex))
+				if (IsColumnShown(colIndex) || sortObject != null && sortObject.IsGroupKey(colIndex))
 					return false;
 			}
 			return true;
@@ -593,7 +593,7 @@ namespace EvteRio.Windows.iGridLib
 
 		internal bool IsOrderShown(int order)
 		{
-			return UpdateColumnAutoHeight(ColIndexesByOrder[order]);
+			return IsColumnShown(ColIndexesByOrder[order]);
 		}
 
 		/// <summary>The next visible row after (step 1) or before (step -1) a row, or -1.</summary>
@@ -781,7 +781,7 @@ namespace EvteRio.Windows.iGridLib
 				newValue = Convert.ChangeType((int)next, value.GetType());
 			else
 				newValue = next == CheckState.Checked;
-			SetCellItem(rowIndex, colIndex, newValue, true, false);
+			UpdateCellValue(rowIndex, colIndex, newValue, true, false);
 		}
 
 		/// <summary>

@@ -152,7 +152,7 @@ namespace EvteRio.Windows.iGridLib {
             bool pendingRedraw = this.HasPendingRedraw();
             int lastBrushLevel = -1;
             int level;
-            int maxHeaderCol = this.GetMaxHeaderRow();
+            int maxHeaderCol = this.GetLastShownScrollableOrder();
             bool treeActive = HasTreeColumnActive();
             bool enabled = Enabled;
             int inset = this.GetHorzScrollInset();
@@ -387,7 +387,7 @@ namespace EvteRio.Windows.iGridLib {
                                         this.SetClipRect(graphics, cellX, cellsLeft, cellsTop, cellsWidth, cellsHeight, rightToLeft);
                                         cellX = this.ApplyScrollOffset(cellX, rightToLeft);
                                     }
-                                    if (kind == EvteRio.Windows.iGridLib.CellKind.Disabled || !this.ShouldUpdateColumn(colInfo.Visible, colInfo.IgnoreGrouping, colIndex))
+                                    if (kind == EvteRio.Windows.iGridLib.CellKind.Disabled || !this.IsColumnShown(colInfo.Visible, colInfo.IgnoreGrouping, colIndex))
                                         continue;
                                     // Tree-level bands are drawn once per row, before the tree
                                     // column's own cell, covering the column plus the full indent
@@ -1057,7 +1057,7 @@ namespace EvteRio.Windows.iGridLib {
                     int colIndex = ColIndexesByOrder[order];
                     EvteRio.Windows.iGridLib.ColumnInfo emptyColInfo = columns[colIndex];
 
-                    if (!this.ShouldUpdateColumn(emptyColInfo.Visible, emptyColInfo.IgnoreGrouping, colIndex))
+                    if (!this.IsColumnShown(emptyColInfo.Visible, emptyColInfo.IgnoreGrouping, colIndex))
                         continue;
                     if (rightToLeft)
                         cellX -= emptyColInfo.Width;

@@ -887,7 +887,7 @@ namespace EvteRio.Windows.iGridLib
 		}
         
         /// <summary>
-        /// No validation. EnsureCell is the checked variant. SetCell, SetCellValue, SetCellIndex
+        /// No validation. EnsureCell is the checked variant. SetCell, SetCellValue, SetCellImageIndex
         /// and SetCellStyle likewise do not validate.
         /// </summary>
         internal Cell GetCell(int rowIndex, int colIndex)
@@ -934,7 +934,7 @@ namespace EvteRio.Windows.iGridLib
 				Invalidate();
 		}
 
-		internal void SetCellValueChecked(int rowIndex, int colIndex, object auxValue)
+		internal void SetCellAuxValue(int rowIndex, int colIndex, object auxValue)
 		{
 			ValidateCell(rowIndex, colIndex);
 			RowSlot slot=patternSlots[rowIndex];
@@ -943,7 +943,7 @@ namespace EvteRio.Windows.iGridLib
 				Invalidate();
 		}
 
-		internal void SetCellIndex(int rowIndex, int colIndex, int imageIndex)
+		internal void SetCellImageIndex(int rowIndex, int colIndex, int imageIndex)
 		{
 			RowSlot slot=patternSlots[rowIndex];
 			patternTables[slot.Block].SetCellImageIndex(slot.Offset, colIndex, imageIndex);
@@ -975,12 +975,12 @@ namespace EvteRio.Windows.iGridLib
 		/// If the row is sorted on this value, it is repositioned before the value is stored.
 		/// Callers must use the returned index, not the rowIndex they passed.
 		/// </summary>
-		internal int SetCellData(int rowIndex, int colIndex, object auxValue, bool refresh)
+		internal int UpdateCellAuxValue(int rowIndex, int colIndex, object auxValue, bool refresh)
 		{
-			bool resort = IsSortedBy(rowIndex, colIndex, iGSortType.Progress);
+			bool resort = IsSortedBy(rowIndex, colIndex, iGSortType.AuxValue);
 			if(!resort)
 			{
-				if(IsSortedBy(rowIndex, colIndex, iGSortType.DataBoundDropDown) && IsDropDownTextSorted(rowIndex, colIndex))
+				if(IsSortedBy(rowIndex, colIndex, iGSortType.DropDownText) && IsDropDownTextSorted(rowIndex, colIndex))
 					resort=true;
 			}
 			if(resort)
@@ -990,14 +990,14 @@ namespace EvteRio.Windows.iGridLib
                 iGCellStyle rowStyle = GetRowData(rowIndex).Style;
 				ReplaceCell(ref rowIndex, colIndex, cell, rowStyle);
 			}
-			SetCellValueChecked(rowIndex, colIndex, auxValue);
+			SetCellAuxValue(rowIndex, colIndex, auxValue);
 			if(refresh)
 				RefreshRow(rowIndex);
 			return rowIndex;
 		}
         
 		/// <summary>
-		/// Returns the row's index after the change, as SetCellData and SetCellNumber do.
+		/// Returns the row's index after the change, as UpdateCellAuxValue and UpdateCellImageIndex do.
 		/// </summary>
 		internal int SetCellDropDownValue(int rowIndex, int colIndex, object value, bool refresh)
 		{
@@ -1011,19 +1011,19 @@ namespace EvteRio.Windows.iGridLib
             if(UsesDropDownControl(PickDrawType(cellStyle, rowStyle, colStyle), dropDownControl))
             {
                 object item = dropDownControl.GetItemByValue(value, false);
-                rowIndex = SetCellData(rowIndex, colIndex, item, refresh);
+                rowIndex = UpdateCellAuxValue(rowIndex, colIndex, item, refresh);
                 if(item!=null)
                 {
-                    rowIndex = SetCellNumber(rowIndex, colIndex, dropDownControl.GetItemImageIndex(item), refresh);
+                    rowIndex = UpdateCellImageIndex(rowIndex, colIndex, dropDownControl.GetItemImageIndex(item), refresh);
                 }
             }
             return rowIndex;
 		}
         
-		internal int SetCellItem(int rowIndex, int colIndex, object value, bool refresh, bool updateDropDown)
+		internal int UpdateCellValue(int rowIndex, int colIndex, object value, bool refresh, bool updateDropDown)
 		{
 			ValidateCell(rowIndex, colIndex);
-			if(IsSortedBy(rowIndex, colIndex, iGSortType.MinMax))
+			if(IsSortedBy(rowIndex, colIndex, iGSortType.Value))
 			{
 				Cell cell = GetCell(rowIndex, colIndex);
 				cell.Value=value;
@@ -1038,26 +1038,26 @@ namespace EvteRio.Windows.iGridLib
 			return rowIndex;
 		}
 
-		internal int SetCellNumber(int rowIndex, int colIndex, int imageIndex, bool refresh)
+		internal int UpdateCellImageIndex(int rowIndex, int colIndex, int imageIndex, bool refresh)
 		{
 			ValidateCell(rowIndex, colIndex);
-			if(IsSortedBy(rowIndex, colIndex, iGSortType.Image))
+			if(IsSortedBy(rowIndex, colIndex, iGSortType.ImageIndex))
 			{
 				Cell cell = GetCell(rowIndex, colIndex);
 				cell.ImageIndex=imageIndex;
                 iGCellStyle rowStyle = GetRowData(rowIndex).Style;
 				ReplaceCell(ref rowIndex, colIndex, cell, rowStyle);
 			}
-			SetCellIndex(rowIndex, colIndex, imageIndex);
+			SetCellImageIndex(rowIndex, colIndex, imageIndex);
 			if(refresh)
 				RefreshRow(rowIndex);
 			return rowIndex;
 		}
 
-		internal int SetCellStyleChecked(int rowIndex, int colIndex, iGCellStyle style, bool refresh)
+		internal int UpdateCellStyle(int rowIndex, int colIndex, iGCellStyle style, bool refresh)
 		{
 			ValidateCell(rowIndex, colIndex);
-			if(IsSortedBy(rowIndex, colIndex, iGSortType.Custom))
+			if(IsSortedBy(rowIndex, colIndex, iGSortType.Style))
 			{
 				Cell cell = GetCell(rowIndex, colIndex);
 				cell.Style=style;
@@ -1070,10 +1070,10 @@ namespace EvteRio.Windows.iGridLib
 			return rowIndex;
 		}
 
-		internal int SetCellObject(int rowIndex, int colIndex, Cell cell, bool refresh)
+		internal int UpdateCell(int rowIndex, int colIndex, Cell cell, bool refresh)
 		{
 			ValidateCell(rowIndex, colIndex);
-			if(IsSortedBy(rowIndex, colIndex, iGSortType.Unlimited))
+			if(IsSortedBy(rowIndex, colIndex, iGSortType.Cell))
 			{
                 iGCellStyle rowStyle = GetRowData(rowIndex).Style;
 				ReplaceCell(ref rowIndex, colIndex, cell, rowStyle);
@@ -1303,7 +1303,7 @@ namespace EvteRio.Windows.iGridLib
 			return ColCount - trailingColumns - 1;
 		}
 
-        private int GetMaxHeaderRow()
+        private int GetLastShownScrollableOrder()
 		{
 			if(lastShownColIndex<=0)
 				return 0;
@@ -1318,34 +1318,34 @@ namespace EvteRio.Windows.iGridLib
 		/// <summary>
 		/// Returns int.MinValue when no column in the scrollable range qualifies.
 		/// </summary>
-		private int FindFirstAutoHeightRow()
+		private int FindFirstShownScrollableOrder()
 		{
 		    int lastScrollable=GetLastScrollableColumn();
 			int order;
 			
 			for(order=dragStartIndex; order<=lastScrollable; order++)
 			{
-				if(UpdateColumnAutoHeight(ColIndexesByOrder[order]))
+				if(IsColumnShown(ColIndexesByOrder[order]))
 					return order;
 			}
 			return int.MinValue;
 		}
 
-		internal bool UpdateColumnAutoHeight(int colIndex)
+		internal bool IsColumnShown(int colIndex)
 		{
-			return IsColumnAutoHeightActive(columns[colIndex].Visible, columns[colIndex].IgnoreGrouping, colIndex, true);
+			return IsColumnShown(columns[colIndex].Visible, columns[colIndex].IgnoreGrouping, colIndex, true);
 		}
 
-		internal bool ShouldUpdateColumn(bool visible, bool ignoreGrouping, int colIndex)
+		internal bool IsColumnShown(bool visible, bool ignoreGrouping, int colIndex)
 		{
-			return IsColumnAutoHeightActive(visible, ignoreGrouping, colIndex, true);
+			return IsColumnShown(visible, ignoreGrouping, colIndex, true);
 		}
         
 		/// <summary>
 		/// Requires a visible column at index 1 or above. Grouping excludes it only when
 		/// checkGrouping is set and ignoreGrouping is false.
 		/// </summary>
-		internal bool IsColumnAutoHeightActive(bool visible, bool ignoreGrouping, int colIndex, bool checkGrouping)
+		internal bool IsColumnShown(bool visible, bool ignoreGrouping, int colIndex, bool checkGrouping)
 		{
 			if(visible)
 			{
@@ -1357,7 +1357,7 @@ namespace EvteRio.Windows.iGridLib
 			return false;
 		}
         
-		internal void SetColumnHeaderText(int colIndex, string key, bool checkUnique)
+		internal void SetColumnKey(int colIndex, string key, bool checkUnique)
 		{
 			ValidateColIndex(colIndex);
 			// The value returned by ChangeKey is what gets stored as the key.
@@ -1441,12 +1441,12 @@ namespace EvteRio.Windows.iGridLib
 			colKeyIndex.ChangeKey(colIndex, col.Key, oldCol.Key, ColCount, 5, true);
 			UpdateAutoHeightOnChange(col.AutoHeight, oldCol.AutoHeight);
 			bool countChanged = false, widthChanged = false;
-			// A column counts toward columnWidthSum and shownColCount only while ShouldUpdateColumn
+			// A column counts toward columnWidthSum and shownColCount only while IsColumnShown
 			// holds. Staying counted applies the width difference, and entering or leaving adds or
 			// removes the full width and one level.
-			if(ShouldUpdateColumn(oldCol.Visible, oldCol.IgnoreGrouping, colIndex))
+			if(IsColumnShown(oldCol.Visible, oldCol.IgnoreGrouping, colIndex))
 			{
-				if(ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex))
+				if(IsColumnShown(col.Visible, col.IgnoreGrouping, colIndex))
 				{
 					int widthDelta = col.Width - oldCol.Width;
 					if(widthDelta!=0)
@@ -1467,7 +1467,7 @@ namespace EvteRio.Windows.iGridLib
 			}
 			else
 			{
-				if(ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex))
+				if(IsColumnShown(col.Visible, col.IgnoreGrouping, colIndex))
 				{
 					// A column entering becomes lastShownColIndex when none is set or it lies later in
 					// display order.

@@ -53,7 +53,7 @@ namespace EvteRio.Windows.iGridLib
 			int count = 0;
 			for (int colIndex = 0; colIndex < ColCount; colIndex++)
 			{
-				if (UpdateColumnAutoHeight(colIndex))
+				if (IsColumnShown(colIndex))
 				{
 					widthSum += columns[colIndex].Width;
 					count++;
@@ -280,7 +280,7 @@ namespace EvteRio.Windows.iGridLib
 				return true;
 			if (sortObject.GetSortOrder(colIndex) == iGSortOrder.None)
 				return false;
-			return part != iGSortType.Progress && part != iGSortType.Image;
+			return part != iGSortType.AuxValue && part != iGSortType.ImageIndex;
 		}
 
 		/// <summary>The cell's text is its drop-down text, so the cell sorts by that text.</summary>
@@ -399,7 +399,7 @@ namespace EvteRio.Windows.iGridLib
 				if (cellIndexes[levelOffset + other] != cellIndex)
 					continue;
 				spanned++;
-				if (level >= 0 && UpdateColumnAutoHeight(other) && GetColumnSortOrder(other) != order)
+				if (level >= 0 && IsColumnShown(other) && GetColumnSortOrder(other) != order)
 				{
 					order = iGSortOrder.None;
 					level = -1;

@@ -356,7 +356,7 @@ namespace EvteRio.Windows.iGridLib
 			for (int i = 0; i < count; i++, displayIndex++) {
 				int colIndex = ColIndexesByOrder[displayIndex];
 				ColumnInfo col = columns[colIndex];
-				if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
+				if (IsColumnShown(col.Visible, col.IgnoreGrouping, colIndex)) {
 					widths[i] = col.Width;
 					totalWidth += col.Width;
 					if (col.Resizable) {
@@ -384,7 +384,7 @@ namespace EvteRio.Windows.iGridLib
 			int minExtent, maxExtent;
 			int colIndex = ColIndexesByOrder[displayIndex];
 			ColumnInfo col = columns[colIndex];
-			if (!visibleOnly || ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
+			if (!visibleOnly || IsColumnShown(col.Visible, col.IgnoreGrouping, colIndex)) {
 				// A fixed-size column adds its current width to both limits. A negative MinWidth
 				// counts as 0.
 				if (!col.Resizable) {
@@ -449,7 +449,7 @@ namespace EvteRio.Windows.iGridLib
 				for (int i = displayIndex + count; i < ColCount; i++) {
 					int colIndex = ColIndexesByOrder[i];
 					ColumnInfo col = columns[colIndex];
-					if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
+					if (IsColumnShown(col.Visible, col.IgnoreGrouping, colIndex)) {
 						if (col.Resizable) {
 							if (col.MinWidth > 0) {
 								followingMin += col.MinWidth;
@@ -548,7 +548,7 @@ namespace EvteRio.Windows.iGridLib
 						// are excluded there.
 						adjustable &= order < excludedStart || !(order < excludedStart + excludedCount);
 					}
-					if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
+					if (IsColumnShown(col.Visible, col.IgnoreGrouping, colIndex)) {
 						if (adjustable) {
 							int colWidth = col.Width;
 							int width;
@@ -599,7 +599,7 @@ namespace EvteRio.Windows.iGridLib
 			for (int i = displayIndex + count - 1; i >= displayIndex; i--) {
 				int colIndex = ColIndexesByOrder[i];
 				ColumnInfo col = columns[colIndex];
-				if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
+				if (IsColumnShown(col.Visible, col.IgnoreGrouping, colIndex)) {
 					width += col.Width;
 				}
 			}
@@ -682,7 +682,7 @@ namespace EvteRio.Windows.iGridLib
 				for (int i = displayIndex + count - 1; i >= displayIndex; i--) {
 					int colIndex = ColIndexesByOrder[i];
 					ColumnInfo col = columns[colIndex];
-					if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
+					if (IsColumnShown(col.Visible, col.IgnoreGrouping, colIndex)) {
 						if (col.Resizable) {
 							result = true;
 						}
@@ -860,7 +860,7 @@ namespace EvteRio.Windows.iGridLib
 								while (toColHdr > dragData.Level + dragData.Offset) {
 									colIndex = ColIndexesByOrder[toColHdr - 1];
 									col = columns[colIndex];
-									if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
+									if (IsColumnShown(col.Visible, col.IgnoreGrouping, colIndex)) {
 										break;
 									}
 									toColHdr--;
@@ -875,7 +875,7 @@ namespace EvteRio.Windows.iGridLib
 									toColHdr++;
 									colIndex = ColIndexesByOrder[toColHdr];
 									col = columns[colIndex];
-									if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
+									if (IsColumnShown(col.Visible, col.IgnoreGrouping, colIndex)) {
 										colWidth = col.Width;
 										markX -= colWidth;
 										break;
@@ -888,7 +888,7 @@ namespace EvteRio.Windows.iGridLib
 								while (toColHdr > dragData.Level + dragData.Offset) {
 									colIndex = ColIndexesByOrder[toColHdr - 1];
 									col = columns[colIndex];
-									if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
+									if (IsColumnShown(col.Visible, col.IgnoreGrouping, colIndex)) {
 										break;
 									}
 									toColHdr--;
@@ -902,7 +902,7 @@ namespace EvteRio.Windows.iGridLib
 									markX += colWidth;
 									colIndex = ColIndexesByOrder[toColHdr];
 									col = columns[colIndex];
-									if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex)) {
+									if (IsColumnShown(col.Visible, col.IgnoreGrouping, colIndex)) {
 										colWidth = col.Width;
 										break;
 									}
@@ -915,7 +915,7 @@ namespace EvteRio.Windows.iGridLib
 							while (true) {
 								colIndex = ColIndexesByOrder[toColHdr];
 								col = columns[colIndex];
-								if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex) ||
+								if (IsColumnShown(col.Visible, col.IgnoreGrouping, colIndex) ||
 									isInSameBand(ColIndexesByOrder[toColHdr - 1], colIndex,
 									dragData.Flags)) {
 									break;
@@ -930,7 +930,7 @@ namespace EvteRio.Windows.iGridLib
 							for (; toColHdr > 1; toColHdr--) {
 								colIndex = ColIndexesByOrder[toColHdr - 1];
 								col = columns[colIndex];
-								if (ShouldUpdateColumn(col.Visible, col.IgnoreGrouping, colIndex) ||
+								if (IsColumnShown(col.Visible, col.IgnoreGrouping, colIndex) ||
 									isInSameBand(colIndex, ColIndexesByOrder[toColHdr],
 									dragData.Flags)) {
 									break;
@@ -946,7 +946,7 @@ namespace EvteRio.Windows.iGridLib
 						// A drop from the group header back onto the headers is always allowed.
 						// Otherwise a drop onto the span itself is never offered, and a move needs
 						// at least one column between span and target for which
-						// UpdateColumnAutoHeight is true.
+						// IsColumnShown is true.
 						if (mouseData.isDraggingFromGroupHdr) {
 							canDrop = true;
 						} else if (toColHdr < dragData.Level ||
@@ -1026,7 +1026,7 @@ namespace EvteRio.Windows.iGridLib
 			}
 			for (; from <= to; from++) {
 				int colIndex = ColIndexesByOrder[from];
-				if (UpdateColumnAutoHeight(colIndex)) {
+				if (IsColumnShown(colIndex)) {
 					return true;
 				}
 			}
@@ -1127,7 +1127,7 @@ namespace EvteRio.Windows.iGridLib
 							for (int i = mouseData.colOrder;
 								i < mouseData.colOrder + mouseData.colSpan; i++) {
 								int colIndex = ColIndexesByOrder[i];
-								if (UpdateColumnAutoHeight(colIndex)) {
+								if (IsColumnShown(colIndex)) {
 									if (groupableCount == 0) {
 										firstCol = colIndex;
 									}
