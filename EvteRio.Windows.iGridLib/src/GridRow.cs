@@ -113,14 +113,14 @@ namespace EvteRio.Windows.iGridLib
 			rows[offset].Level = level;
 		}
 
-		internal void SetLocked(int offset, bool value)
+		internal void SetSortable(int offset, bool value)
 		{
-			rows[offset].Locked = value;
+			rows[offset].Sortable = value;
 		}
 
-		internal void SetMarked(int offset, bool value)
+		internal void SetSelectable(int offset, bool value)
 		{
-			rows[offset].Marked = value;
+			rows[offset].Selectable = value;
 		}
 
 		internal void SetTreeButton(int offset, iGTreeButtonState state)

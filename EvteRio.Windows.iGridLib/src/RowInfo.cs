@@ -22,9 +22,9 @@ namespace EvteRio.Windows.iGridLib
 		public bool TreeStateSet;
 		public bool Expanded;
 		/// <summary>Written by iGRow.Sortable.</summary>
-		public bool Locked;
+		public bool Sortable;
 		/// <summary>Written by iGRow.Selectable; only a selectable row shows its selection.</summary>
-		public bool Marked;
+		public bool Selectable;
 		public object Tag;
 	}
 }

@@ -189,7 +189,7 @@ namespace EvteRio.Windows.iGridLib
         /// </summary>
         [DefaultValue(true)]
         [Category("Behavior"), Description("Determines whether the row can change its position while sorting.")]
-        public bool Sortable { get { return OwnerGrid.GetRow(RowIndex).Locked; } set { OwnerGrid.SetRowLocked(RowIndex, value); } }
+        public bool Sortable { get { return OwnerGrid.GetRow(RowIndex).Sortable; } set { OwnerGrid.SetRowSortable(RowIndex, value); } }
         
         /// <summary>
         /// The state of the row's tree button.
@@ -210,7 +210,7 @@ namespace EvteRio.Windows.iGridLib
         /// </summary>
         [Category("Behavior"), Description("Indicates whether the specified row can be selected.")]
         [DefaultValue(true)]
-        public bool Selectable { get { return OwnerGrid.GetRow(RowIndex).Marked; } set { OwnerGrid.SetRowMarked(RowIndex, value); } }
+        public bool Selectable { get { return OwnerGrid.GetRow(RowIndex).Selectable; } set { OwnerGrid.SetRowSelectable(RowIndex, value); } }
         /// <summary>
         /// Indicates whether the specified row is selected.
         /// </summary>
@@ -832,7 +832,7 @@ namespace EvteRio.Windows.iGridLib
                 iGCellStyle style = OwnerGrid.GetRow(RowIndex).Style;
                 if (style == null) return iGBool.NotSet;
                 // This is the cell-level Selectable of the row style. It is separate from the
-                // row's own Selectable property, which is stored through SetRowMarked.
+                // row's own Selectable property, which is stored through SetRowSelectable.
                 return style.Selectable;
             }
             set

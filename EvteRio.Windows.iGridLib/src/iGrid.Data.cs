@@ -13,7 +13,7 @@ namespace EvteRio.Windows.iGridLib
 		internal int blockCount;
 		internal int blockSize;
 		internal int rowCount;
-		internal int visibleRowCount;
+		internal int unsortableRowCount;
 		internal int visibleRowTotal;
 		internal int totalRowHeight;
 		internal int groupRowCount;

@@ -378,7 +378,7 @@ namespace EvteRio.Windows.iGridLib {
                                 // the Hidden cell and the split line drawn after the row.
                                 bool startsFrozen = kind == EvteRio.Windows.iGridLib.CellKind.Active && colOrder >= dragStartIndex && frozenX == int.MinValue;
                                 int indentGap = 0;
-                                bool colMoveHighlight = inColMove && rowInfo.Marked && moveHighlightEnabled && colOrder >= rangeStart && colOrder <= rangeEnd;
+                                bool colMoveHighlight = inColMove && rowInfo.Selectable && moveHighlightEnabled && colOrder >= rangeStart && colOrder <= rangeEnd;
                                 if (isGroup == false) {
                                     // When the first non-frozen column is reached, the clip
                                     // switches to the scrollable cell area and cellX shifts by the
@@ -612,7 +612,7 @@ namespace EvteRio.Windows.iGridLib {
                                     selectable = this.PickSelectable(cell.Style, rowInfo.Style, colInfo.CellStyle) & colInfo.AllowSelection;
                                 // Hidden cells and group rows always count as inside the range, so
                                 // the row-mode highlights cover them.
-                                bool inColRange = (rowInfo.Marked && colOrder >= rangeStart && colOrder <= rangeEnd) || kind == EvteRio.Windows.iGridLib.CellKind.Hidden || isGroup == true;
+                                bool inColRange = (rowInfo.Selectable && colOrder >= rangeStart && colOrder <= rangeEnd) || kind == EvteRio.Windows.iGridLib.CellKind.Hidden || isGroup == true;
                                 bool rowMoveMark = inRowMove && selectable == true && moveHighlightEnabled == true && isEditing == false;
                                 bool colMoveMark = inColMove && inColRange == true && moveHighlightEnabled == true && isEditing == false;
                                 bool fillSelection;

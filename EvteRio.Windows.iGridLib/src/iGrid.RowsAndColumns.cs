@@ -71,8 +71,8 @@ namespace EvteRio.Windows.iGridLib
                 groupRowCount+=count;
             }
 			PrepareRowsInsert(rowIndex, count);
-			if(!row.Locked)
-				visibleRowCount+=count;
+			if(!row.Sortable)
+				unsortableRowCount+=count;
 			
             // The scroll bar need is captured before the change. Columns are auto-fitted after the
             // insert only if that need flips.
@@ -325,8 +325,8 @@ namespace EvteRio.Windows.iGridLib
 				{
 					groupRowCount--;
 				}
-				if(!info.Locked)
-					visibleRowCount--;
+				if(!info.Sortable)
+					unsortableRowCount--;
 			    if(AndFlags(info.Visible, info.TreeVisible))
 				{
 					removedHeight+=info.Height;
@@ -423,7 +423,7 @@ namespace EvteRio.Windows.iGridLib
             ResetCurrentCell();
             ResetMouseState();
             groupRowCount=0;
-			visibleRowCount=0;
+			unsortableRowCount=0;
 			bool scrollBarNeeded=false;
             // This must be read before rowCount is zeroed. With no rows left, widths are
             // recomputed only if a scroll bar was needed before.
@@ -664,12 +664,12 @@ namespace EvteRio.Windows.iGridLib
 			{
 				groupRowCount--;
 			}
-			if(oldInfo.Locked!=info.Locked)
+			if(oldInfo.Sortable!=info.Sortable)
 			{
-				if(info.Locked)
-					visibleRowCount--;
+				if(info.Sortable)
+					unsortableRowCount--;
 				else
-					visibleRowCount++;
+					unsortableRowCount++;
 			}
 			if(keepTreeState)
 			{
@@ -823,29 +823,29 @@ namespace EvteRio.Windows.iGridLib
 		}
 
 		/// <summary>
-		/// Locked rows are left out of visibleRowCount. The early return keeps the counter from
+		/// Sortable rows are left out of unsortableRowCount. The early return keeps the counter from
 		/// drifting on repeated calls.
 		/// </summary>
-		internal void SetRowLocked(int rowIndex, bool locked)
+		internal void SetRowSortable(int rowIndex, bool sortable)
 		{
 			ValidateRowIndex(rowIndex);
 			RowSlot slot=patternSlots[rowIndex];
-			if(patternTables[slot.Block].GetRow(slot.Offset).Locked==locked)
+			if(patternTables[slot.Block].GetRow(slot.Offset).Sortable==sortable)
 				return;
-			if(locked)
-				visibleRowCount--;
+			if(sortable)
+				unsortableRowCount--;
 			else
-				visibleRowCount++;
-			patternTables[slot.Block].SetLocked(slot.Offset, locked);
+				unsortableRowCount++;
+			patternTables[slot.Block].SetSortable(slot.Offset, sortable);
 		}
 
-		internal void SetRowMarked(int rowIndex, bool marked)
+		internal void SetRowSelectable(int rowIndex, bool selectable)
 		{
 			ValidateRowIndex(rowIndex);
 			RowSlot slot=patternSlots[rowIndex];
-			if(patternTables[slot.Block].GetRow(slot.Offset).Marked==marked)
+			if(patternTables[slot.Block].GetRow(slot.Offset).Selectable==selectable)
 				return;
-			patternTables[slot.Block].SetMarked(slot.Offset, marked);
+			patternTables[slot.Block].SetSelectable(slot.Offset, selectable);
 		}
 
 		internal void SetRowTreeButton(int rowIndex, iGTreeButtonState state)

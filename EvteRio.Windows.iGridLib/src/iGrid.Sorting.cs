@@ -130,7 +130,7 @@ namespace EvteRio.Windows.iGridLib
 			List<CellEntry> items = new List<CellEntry>();
 			for (int row = first; row < rowCount; row++)
 			{
-				if (!GetRowData(row).Locked)
+				if (!GetRowData(row).Sortable)
 					continue;
 				places.Add(row);
 				CellEntry item = new CellEntry();
@@ -173,7 +173,7 @@ namespace EvteRio.Windows.iGridLib
 			for (int row = FrozenRowCount; row < rowCount; row++)
 			{
 				RowInfo info = GetRowData(row);
-				if (info.Type != iGRowType.Normal || !info.Locked)
+				if (info.Type != iGRowType.Normal || !info.Sortable)
 					continue;
 				int level = 0;
 				if (previous >= 0)
@@ -274,7 +274,7 @@ namespace EvteRio.Windows.iGridLib
 		{
 			if (!staySorted)
 				return false;
-			if (sortObject == null || sortObject.KeyCount == 0 || rowIndex < FrozenRowCount || !GetRowData(rowIndex).Locked)
+			if (sortObject == null || sortObject.KeyCount == 0 || rowIndex < FrozenRowCount || !GetRowData(rowIndex).Sortable)
 				return false;
 			if (colIndex < 0)
 				return true;
@@ -335,7 +335,7 @@ namespace EvteRio.Windows.iGridLib
 				RowSlot slot = patternSlots[row];
 				GridRow rows = patternTables[slot.Block];
 				RowInfo info = rows.GetRow(slot.Offset);
-				if (!info.Locked)
+				if (!info.Sortable)
 					continue;
 				int result = 0;
 				for (int i = 0; i < keys.Length && result == 0; i++)
