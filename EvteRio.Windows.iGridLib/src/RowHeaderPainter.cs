@@ -29,9 +29,9 @@ namespace EvteRio.Windows.iGridLib
 		/// <summary>
 		/// Draws one row header cell GetWidth() wide on screen (rowIndex -1 for the blank cells
 		/// below the last row). The header grid lines are drawn at its inner edge and bottom
-		/// like those of the row header's column header cell; inColMove marks a selected row.
+		/// like those of the row header's column header cell; rowSelected marks a selected row.
 		/// </summary>
-		internal void DrawCell(Graphics g, int x, int y, int height, int rowIndex, iGControlState state, iGRowHdrGlyph glyph, Color backColor, bool inColMove, bool rightToLeft)
+		internal void DrawCell(Graphics g, int x, int y, int height, int rowIndex, iGControlState state, iGRowHdrGlyph glyph, Color backColor, bool rowSelected, bool rightToLeft)
 		{
 			int width = GetWidth();
 			if (width <= 0 || height <= 0)
@@ -45,7 +45,7 @@ namespace EvteRio.Windows.iGridLib
 			int horzLineWidth = drawHorzLine ? grid.horizontalLinePen.Width : 0;
 			int contentX = rightToLeft ? x + vertLineWidth : x;
 			DrawContent(g, contentX, y, width - vertLineWidth, height - horzLineWidth, state, backColor,
-				inColMove, true, grid.drawingSystemBackground, rightToLeft);
+				rowSelected, true, grid.drawingSystemBackground, rightToLeft);
 			if (drawVertLine)
 			{
 				int lineX = rightToLeft ? x + vertLineWidth - vertOffset : x + width - vertOffset;
@@ -67,27 +67,27 @@ namespace EvteRio.Windows.iGridLib
 		/// grid lines (DrawRowHdrContents). The back colour is the style's, else the grid's row
 		/// header back colour.
 		/// </summary>
-		internal void DrawCell(Graphics g, int x, int y, int width, int height, int rowIndex, iGControlState state, iGRowHdrGlyph glyph, iGStyleBase style, bool inColMove, bool drawBackground, bool drawSystemBackground, bool rightToLeft)
+		internal void DrawCell(Graphics g, int x, int y, int width, int height, int rowIndex, iGControlState state, iGRowHdrGlyph glyph, iGStyleBase style, bool rowSelected, bool drawBackground, bool drawSystemBackground, bool rightToLeft)
 		{
 			Color backColor;
 			if (style != null && !style.BackColor.IsEmpty)
 				backColor = style.BackColor;
 			else
 				backColor = grid.GetRowHeaderBackColor();
-			DrawContent(g, x, y, width, height, state, backColor, inColMove, drawBackground, drawSystemBackground, rightToLeft);
+			DrawContent(g, x, y, width, height, state, backColor, rowSelected, drawBackground, drawSystemBackground, rightToLeft);
 		}
 
 		/// <summary>
 		/// The system background is drawn whatever drawBackground says, as DrawHeaderItem does for
 		/// the column headers.
 		/// </summary>
-		private void DrawContent(Graphics g, int x, int y, int width, int height, iGControlState state, Color backColor, bool inColMove, bool drawBackground, bool drawSystemBackground, bool rightToLeft)
+		private void DrawContent(Graphics g, int x, int y, int width, int height, iGControlState state, Color backColor, bool rowSelected, bool drawBackground, bool drawSystemBackground, bool rightToLeft)
 		{
 			if (width <= 0 || height <= 0)
 				return;
-			if (inColMove && state == iGControlState.Normal)
+			if (rowSelected && state == iGControlState.Normal)
 				state = iGControlState.Pressed;
-			else if (inColMove && state == iGControlState.Hot)
+			else if (rowSelected && state == iGControlState.Hot)
 				state = iGControlState.HotPressed;
 			if (drawSystemBackground)
 			{

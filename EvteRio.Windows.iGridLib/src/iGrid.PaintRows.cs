@@ -19,10 +19,10 @@ namespace EvteRio.Windows.iGridLib {
             IiGControlPaint defaultPaint = PaintProvider.GetControlPaint();
             // int.MaxValue means "not searched yet" for the move-highlight lookups below. A
             // negative value holds the complement of a position from the previous lookup.
-            int rowMoveIndex = int.MaxValue;
-            int colMoveIndex = int.MaxValue;
-            bool inRowMove = false;
-            bool inColMove = false;
+            int selectedCellPos = int.MaxValue;
+            int selectedRowPos = int.MaxValue;
+            bool cellSelected = false;
+            bool rowSelected = false;
             int rangeStart = int.MinValue;
             int rangeEnd = int.MinValue;
             // Cells whose display order falls in rangeStart..rangeEnd count as part of the
@@ -270,38 +270,38 @@ namespace EvteRio.Windows.iGridLib {
                             // the complement of where the search stopped and is turned back into a
                             // position before the next search. When the position equals Count, it
                             // is complemented again, so no further rows are marked.
-                            if (colMoveIndex < 0)
-                                colMoveIndex = ~colMoveIndex;
-                            if (colMoveIndex == int.MaxValue)
-                                colMoveIndex = selectedRows.FindRow(row);
-                            else if (colMoveIndex == selectedRows.Count())
-                                colMoveIndex = ~colMoveIndex;
+                            if (selectedRowPos < 0)
+                                selectedRowPos = ~selectedRowPos;
+                            if (selectedRowPos == int.MaxValue)
+                                selectedRowPos = selectedRows.FindRow(row);
+                            else if (selectedRowPos == selectedRows.Count())
+                                selectedRowPos = ~selectedRowPos;
                             else
-                                colMoveIndex = selectedRows.FindRow(row, colMoveIndex);
-                            if (colMoveIndex >= 0)
-                                inColMove = true;
+                                selectedRowPos = selectedRows.FindRow(row, selectedRowPos);
+                            if (selectedRowPos >= 0)
+                                rowSelected = true;
                             else
-                                inColMove = false;
+                                rowSelected = false;
                         }
                         if (RowMode) {
-                            inRowMove = false;
+                            cellSelected = false;
                             if (mouseSelecting)
                                 inSelection = (row >= selRowStart && row <= selRowEnd && isGroup == false);
                             else
                                 inSelection = false;
                         } else if (selectedCells != null) {
-                            // The row-move lookup uses the same complement encoding. On a miss,
+                            // The selected-cell lookup uses the same complement encoding. On a miss,
                             // the item at the returned insertion point is still accepted when it
                             // belongs to this row, because the probe uses column 0 and the row's
                             // first entry may have a higher column.
-                            if (rowMoveIndex < 0)
-                                rowMoveIndex = ~rowMoveIndex;
-                            if (rowMoveIndex == int.MaxValue) {
-                                rowMoveIndex = selectedCells.IndexOf(new EvteRio.Windows.iGridLib.iGCellNavigator(row, 0));
-                                if (rowMoveIndex < 0 && ~rowMoveIndex < selectedCells.Count() && selectedCells.GetItem(~rowMoveIndex).rowIndex == row)
-                                    rowMoveIndex = ~rowMoveIndex;
-                            } else if (rowMoveIndex != selectedCells.Count())
-                                rowMoveIndex = selectedCells.FindNextRow(row, rowMoveIndex);
+                            if (selectedCellPos < 0)
+                                selectedCellPos = ~selectedCellPos;
+                            if (selectedCellPos == int.MaxValue) {
+                                selectedCellPos = selectedCells.IndexOf(new EvteRio.Windows.iGridLib.iGCellNavigator(row, 0));
+                                if (selectedCellPos < 0 && ~selectedCellPos < selectedCells.Count() && selectedCells.GetItem(~selectedCellPos).rowIndex == row)
+                                    selectedCellPos = ~selectedCellPos;
+                            } else if (selectedCellPos != selectedCells.Count())
+                                selectedCellPos = selectedCells.FindNextRow(row, selectedCellPos);
                         }
                         int frozenX = int.MinValue;
                         int frozenWidth = 0;
@@ -337,10 +337,10 @@ namespace EvteRio.Windows.iGridLib {
                                 treeButton = iGTreeButtonState.Absent;
                             if (RowMode == false) {
                                 if (selectedCells != null) {
-                                    if (rowMoveIndex >= 0)
-                                        inRowMove = (selectedCells.IndexOf(new EvteRio.Windows.iGridLib.iGCellNavigator(row, colIndex), rowMoveIndex) >= 0);
+                                    if (selectedCellPos >= 0)
+                                        cellSelected = (selectedCells.IndexOf(new EvteRio.Windows.iGridLib.iGCellNavigator(row, colIndex), selectedCellPos) >= 0);
                                     else
-                                        inRowMove = false;
+                                        cellSelected = false;
                                 }
                                 if (mouseSelecting)
                                     inSelection = (row >= selRowStart && row <= selRowEnd && colOrder >= selColStart && !(colOrder > selColEnd));
@@ -378,7 +378,7 @@ namespace EvteRio.Windows.iGridLib {
                                 // the Hidden cell and the split line drawn after the row.
                                 bool startsFrozen = kind == EvteRio.Windows.iGridLib.CellKind.Active && colOrder >= dragStartIndex && frozenX == int.MinValue;
                                 int indentGap = 0;
-                                bool colMoveHighlight = inColMove && rowInfo.Selectable && moveHighlightEnabled && colOrder >= rangeStart && colOrder <= rangeEnd;
+                                bool rowSelectionBands = rowSelected && rowInfo.Selectable && selectionHighlightEnabled && colOrder >= rangeStart && colOrder <= rangeEnd;
                                 if (isGroup == false) {
                                     // When the first non-frozen column is reached, the clip
                                     // switches to the scrollable cell area and cellX shifts by the
@@ -399,7 +399,7 @@ namespace EvteRio.Windows.iGridLib {
                                                 int bandsX = cellX;
                                                 if (rightToLeft)
                                                     bandsX -= bandsWidth;
-                                                this.DrawTreeColumnBands(graphics, row, level, nextLevel, isGroup, firstCell, beforeRange && !(colOrder < rangeStart), kind == EvteRio.Windows.iGridLib.CellKind.Active, startsFrozen, bandsX, bandsWidth, rowTop, rowInfo.Height, rowInfo.CellsHeight, rowInfo.Style, colMoveHighlight, focused, levelBrushes, lastFrozenRow, hasFrozenRowLine, hasHorzLines, hasFocusLine, hasVertLines, pendingRedraw, hasGroupLine, groupPen, groupOffset, groupExtra, rightToLeft, branchStates, (oddRow == true && isGroup == false), (oddRow == false && isGroup == false));
+                                                this.DrawTreeColumnBands(graphics, row, level, nextLevel, isGroup, firstCell, beforeRange && !(colOrder < rangeStart), kind == EvteRio.Windows.iGridLib.CellKind.Active, startsFrozen, bandsX, bandsWidth, rowTop, rowInfo.Height, rowInfo.CellsHeight, rowInfo.Style, rowSelectionBands, focused, levelBrushes, lastFrozenRow, hasFrozenRowLine, hasHorzLines, hasFocusLine, hasVertLines, pendingRedraw, hasGroupLine, groupPen, groupOffset, groupExtra, rightToLeft, branchStates, (oddRow == true && isGroup == false), (oddRow == false && isGroup == false));
                                             }
                                             bandsDrawn = true;
                                         }
@@ -480,7 +480,7 @@ namespace EvteRio.Windows.iGridLib {
                                                 }
                                             }
                                         }
-                                        this.DrawTreeColumnBands(graphics, row, level, nextLevel, isGroup, true, true, false, false, groupX, groupWidth, rowTop, rowInfo.Height, rowInfo.CellsHeight, rowInfo.Style, colMoveHighlight, focused, levelBrushes, lastFrozenRow, hasFrozenRowLine, hasHorzLines, hasFocusLine, hasVertLines, pendingRedraw, hasGroupLine, groupPen, groupOffset, groupExtra, rightToLeft, branchStates, (oddRow == true && isGroup == false), (oddRow == false && isGroup == false));
+                                        this.DrawTreeColumnBands(graphics, row, level, nextLevel, isGroup, true, true, false, false, groupX, groupWidth, rowTop, rowInfo.Height, rowInfo.CellsHeight, rowInfo.Style, rowSelectionBands, focused, levelBrushes, lastFrozenRow, hasFrozenRowLine, hasHorzLines, hasFocusLine, hasVertLines, pendingRedraw, hasGroupLine, groupPen, groupOffset, groupExtra, rightToLeft, branchStates, (oddRow == true && isGroup == false), (oddRow == false && isGroup == false));
                                     }
                                     cellWidth = columnWidthSum;
                                     // The group cell starts after its level indent and loses that
@@ -613,8 +613,8 @@ namespace EvteRio.Windows.iGridLib {
                                 // Hidden cells and group rows always count as inside the range, so
                                 // the row-mode highlights cover them.
                                 bool inColRange = (rowInfo.Selectable && colOrder >= rangeStart && colOrder <= rangeEnd) || kind == EvteRio.Windows.iGridLib.CellKind.Hidden || isGroup == true;
-                                bool rowMoveMark = inRowMove && selectable == true && moveHighlightEnabled == true && isEditing == false;
-                                bool colMoveMark = inColMove && inColRange == true && moveHighlightEnabled == true && isEditing == false;
+                                bool cellSelectedMark = cellSelected && selectable == true && selectionHighlightEnabled == true && isEditing == false;
+                                bool rowSelectedMark = rowSelected && inColRange == true && selectionHighlightEnabled == true && isEditing == false;
                                 bool fillSelection;
                                 if (RowMode)
                                     fillSelection = (inColRange == true && inSelection == true);
@@ -680,8 +680,8 @@ namespace EvteRio.Windows.iGridLib {
                                 System.Drawing.Color foreColor;
                                 System.Drawing.Color backColor;
                                 System.Drawing.Font font;
-                                this.ResolveCellStyle(row, colIndex, false, cell.Style, rowInfo.Style, colInfo.CellStyle, state, (oddRow == true && isGroup == false), (oddRow == false && isGroup == false), rowMoveMark, colMoveMark, out backColor, out foreColor, out font);
-                                this.ApplyStateBackColor(ref backColor, drawFocus, rowMoveMark, colMoveMark, cellEnabled, focused);
+                                this.ResolveCellStyle(row, colIndex, false, cell.Style, rowInfo.Style, colInfo.CellStyle, state, (oddRow == true && isGroup == false), (oddRow == false && isGroup == false), cellSelectedMark, rowSelectedMark, out backColor, out foreColor, out font);
+                                this.ApplyStateBackColor(ref backColor, drawFocus, cellSelectedMark, rowSelectedMark, cellEnabled, focused);
                                 iGTreeBranchState branchState;
                                 // branchStates is indexed by level and exists only after a pending
                                 // redraw created it on the first scrolled row.
@@ -690,7 +690,7 @@ namespace EvteRio.Windows.iGridLib {
                                 else
                                     branchState = iGTreeBranchState.None;
                                 iGCustomDrawFlags drawFlags;
-                                this.DrawCellContent(graphics, row, colIndex, false, defaultPaint, contentX, cellTop, contentWidth, innerHeight, fillX, fillWidth, fillHeight, rightToLeft, true, cell.Value, cell.AuxValue, cell.ImageIndex, cell.Style, rowInfo.Style, colInfo.CellStyle, isCurrent, drawFocus, rowMoveMark, colMoveMark, state, readOnly, this.PickSingleClickEdit(cell.Style, rowInfo.Style, colInfo.CellStyle), focused, rowInfo.Type, treeButton, rowInfo.Expanded, treeButtonSize, treeButtonSpace, branchState, true, true, false, backColor, foreColor, font);
+                                this.DrawCellContent(graphics, row, colIndex, false, defaultPaint, contentX, cellTop, contentWidth, innerHeight, fillX, fillWidth, fillHeight, rightToLeft, true, cell.Value, cell.AuxValue, cell.ImageIndex, cell.Style, rowInfo.Style, colInfo.CellStyle, isCurrent, drawFocus, cellSelectedMark, rowSelectedMark, state, readOnly, this.PickSingleClickEdit(cell.Style, rowInfo.Style, colInfo.CellStyle), focused, rowInfo.Type, treeButton, rowInfo.Expanded, treeButtonSize, treeButtonSpace, branchState, true, true, false, backColor, foreColor, font);
                                 // An auto-group row with child rows gets a colored band under its
                                 // content in this level's brush. The band is at most the inner
                                 // width, and is skipped when the cell paints its own background.
@@ -998,7 +998,7 @@ namespace EvteRio.Windows.iGridLib {
                                 headerState = iGControlState.Normal;
                         } else
                             headerState = iGControlState.Normal;
-                        rowHeader.DrawCell(graphics, rowHeaderX, rowTop, rowInfo.Height, row, headerState, this.GetRowHdrGlyph(row), this.GetRowHdrBackColor(row), inColMove, rightToLeft);
+                        rowHeader.DrawCell(graphics, rowHeaderX, rowTop, rowInfo.Height, row, headerState, this.GetRowHdrGlyph(row), this.GetRowHdrBackColor(row), rowSelected, rightToLeft);
                     }
                     // Stripe parity flips for every row, including rows outside the clip, so
                     // colors stay the same during partial repaints.

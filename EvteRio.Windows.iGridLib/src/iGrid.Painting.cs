@@ -29,7 +29,7 @@ namespace EvteRio.Windows.iGridLib
 		internal bool ShowHatchedBackground { get; set; }
 		internal bool useAltStripe;
 		internal bool showFocusInRowMode;
-		internal bool moveHighlightEnabled;
+		internal bool selectionHighlightEnabled;
 		internal bool forceTreeButtons;
 		internal bool isTreeEnabled;
 		internal bool hasGroupRows;
