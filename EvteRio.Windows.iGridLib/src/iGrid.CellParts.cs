@@ -179,9 +179,9 @@ namespace EvteRio.Windows.iGridLib
                         isFrozen = colOrder < frozenColumnCount;
                         break;
                     case CellKind.Hidden:
-                        // A Hidden kind takes its frozen state from the column where the drag
-                        // started, not from this column.
-                        isFrozen = dragStartIndex < frozenColumnCount;
+                        // A Hidden kind takes its frozen state from the first scrollable column,
+                        // not from this column.
+                        isFrozen = firstScrollableOrder < frozenColumnCount;
                         break;
                     default:
                         isFrozen = true;

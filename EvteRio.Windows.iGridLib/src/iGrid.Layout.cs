@@ -13,7 +13,7 @@ namespace EvteRio.Windows.iGridLib
 		internal int parityCount;
 		internal int scrollOffset;
 		internal int suspendCount;
-		internal int dragStartIndex;
+		internal int firstScrollableOrder;
 		internal int groupCount;
 		internal int borderWidth;
 		internal float dpiY;

@@ -124,17 +124,17 @@ namespace EvteRio.Windows.iGridLib
 		/// Whether the count columns from order on can be dragged as one, and where to: the
 		/// targets start to end (display orders once the span is taken out). A header cell over
 		/// the span on a higher level keeps the span inside it; without one every order from
-		/// dragStartIndex on is a target. flags marks the levels whose cells lie inside the span,
+		/// firstScrollableOrder on is a target. flags marks the levels whose cells lie inside the span,
 		/// which a drop must not split. False when the span cuts a header cell in two or holds
 		/// the row text column.
 		/// </summary>
 		internal bool GetColumnMoveRange(int order, int count, out int start, out int spanCount, out bool[] flags)
 		{
 			flags = new bool[groupCount];
-			start = dragStartIndex;
+			start = firstScrollableOrder;
 			spanCount = ColCount - count;
 			int last = order + count - 1;
-			if (order < dragStartIndex || last >= ColCount)
+			if (order < firstScrollableOrder || last >= ColCount)
 				return false;
 			for (int level = 0; level < groupCount; level++)
 			{
@@ -148,7 +148,7 @@ namespace EvteRio.Windows.iGridLib
 				}
 				if (first != otherFirst)
 					return false;
-				start = Math.Max(first, dragStartIndex);
+				start = Math.Max(first, firstScrollableOrder);
 				spanCount = end - count + 1;
 				break;
 			}

@@ -374,9 +374,9 @@ namespace EvteRio.Windows.iGridLib {
                                 cellHeight = rowInfo.Height - rowInfo.CellsHeight;
                             } else {
                                 // startsFrozen is true only for the first Active cell at or after
-                                // dragStartIndex. That cell anchors frozenX and frozenBottom for
+                                // firstScrollableOrder. That cell anchors frozenX and frozenBottom for
                                 // the Hidden cell and the split line drawn after the row.
-                                bool startsFrozen = kind == EvteRio.Windows.iGridLib.CellKind.Active && colOrder >= dragStartIndex && frozenX == int.MinValue;
+                                bool startsFrozen = kind == EvteRio.Windows.iGridLib.CellKind.Active && colOrder >= firstScrollableOrder && frozenX == int.MinValue;
                                 int indentGap = 0;
                                 bool rowSelectionBands = rowSelected && rowInfo.Selectable && selectionHighlightEnabled && colOrder >= rangeStart && colOrder <= rangeEnd;
                                 if (isGroup == false) {

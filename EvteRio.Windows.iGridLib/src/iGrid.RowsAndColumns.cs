@@ -1243,7 +1243,7 @@ namespace EvteRio.Windows.iGridLib
 
 		/// <summary>
 		/// Indexes below 1 are Hidden when the tree column is active, and Disabled otherwise.
-		/// Indexes from dragStartIndex through the last scrollable column are Active. Everything
+		/// Indexes from firstScrollableOrder through the last scrollable column are Active. Everything
 		/// else is Frozen.
 		/// </summary>
 		private CellKind GetHitArea(int order, bool treeActive)
@@ -1255,7 +1255,7 @@ namespace EvteRio.Windows.iGridLib
 				else
 					return CellKind.Disabled;
 			}
-			else if(treeActive && order>=dragStartIndex && order<=GetLastScrollableColumn())
+			else if(treeActive && order>=firstScrollableOrder && order<=GetLastScrollableColumn())
 			{
 				return CellKind.Active;
 			}
@@ -1271,7 +1271,7 @@ namespace EvteRio.Windows.iGridLib
         ///<exclude/>
         internal bool HasTreeColumnActive()
 		{
-			return RowMode && isTreeEnabled && ColCount>dragStartIndex;
+			return RowMode && isTreeEnabled && ColCount>firstScrollableOrder;
 		}
 
         ///<exclude/>
@@ -1323,7 +1323,7 @@ namespace EvteRio.Windows.iGridLib
 		    int lastScrollable=GetLastScrollableColumn();
 			int order;
 			
-			for(order=dragStartIndex; order<=lastScrollable; order++)
+			for(order=firstScrollableOrder; order<=lastScrollable; order++)
 			{
 				if(IsColumnShown(ColIndexesByOrder[order]))
 					return order;

@@ -374,7 +374,7 @@ namespace EvteRio.Windows.iGridLib
 		private void GetScrollableRangeBounds(ref int maxWidth, ref int minWidth)
 		{
 			int lastCol = GetLastScrollableColumn();
-			AccumulateColumnRange(dragStartIndex, lastCol - dragStartIndex + 1, true,
+			AccumulateColumnRange(firstScrollableOrder, lastCol - firstScrollableOrder + 1, true,
 				ref maxWidth, ref minWidth);
 		}
 
@@ -428,15 +428,15 @@ namespace EvteRio.Windows.iGridLib
 			minWidth = 0;
 			CellKind kind = GetHitArea(displayIndex, HasTreeColumnActive());
 			// A Disabled area allows no range, and both limits stay 0. For a Hidden area the
-			// limits cover the scrollable columns from dragStartIndex to the last scrollable one,
+			// limits cover the scrollable columns from firstScrollableOrder to the last scrollable one,
 			// not the given span.
 			if (kind == CellKind.Disabled) {
 				return;
 			}
 			if (kind == CellKind.Hidden) {
 				GetScrollableRangeBounds(ref maxWidth, ref minWidth);
-				displayIndex = dragStartIndex;
-				count = GetLastScrollableColumn() - dragStartIndex + 1;
+				displayIndex = firstScrollableOrder;
+				count = GetLastScrollableColumn() - firstScrollableOrder + 1;
 			} else {
 				AccumulateColumnRange(displayIndex, count, visibleOnly,
 					ref maxWidth, ref minWidth);
