@@ -11,10 +11,10 @@ namespace EvteRio.Windows.iGridLib
 		NotSet = -1,
 		None = 0,
 		AllowThreeStates = 1,
-		Clipped = 2,
+		HasEllipsisButton = 2,
 		DisableDropDownText = 4,
 		Multiline = 8,
 		NoTextSubstitution = 16,
-		Underlined = 32
+		ComboButtonAlwaysActive = 32
 	}
 }

@@ -3,6 +3,6 @@ namespace EvteRio.Windows.iGridLib
 	internal enum Direction
 	{
 		None = 0,
-		Up = 1
+		Editing = 1
 	}
 }

@@ -47,13 +47,13 @@ namespace
             this.FormBorderStyle = FormBorderStyle.None;
             ShowInTaskbar = false;
             Name = "iGFormDropDown";
-            this.Deactivate += new System.EventHandler(deactivate);
+            this.Deactivate += new System.EventHandler(HandleDeactivate);
 
         }
 
         #region Fields
         private Control ownerControl;
-        bool useFadeAnimation;
+        bool slideUpward;
         bool sizable;
         private Form ownerForm;
         private Control redrawTarget;
@@ -122,7 +122,7 @@ namespace
                 return AW_BLEND;
             }
 
-            return useFadeAnimation ? AW_SLIDE | AW_VER_NEGATIVE : AW_SLIDE | AW_VER_POSITIVE;
+            return slideUpward ? AW_SLIDE | AW_VER_NEGATIVE : AW_SLIDE | AW_VER_POSITIVE;
 
         }
 
@@ -175,7 +175,7 @@ namespace
         }
 
        
-        private void deactivate(object sender, EventArgs e)
+        private void HandleDeactivate(object sender, EventArgs e)
         {
             if (!suppressDeactivate)
             {
@@ -256,10 +256,10 @@ namespace
         /// <summary>
         /// Selects the direction of the slide animation when showing the form.
         /// </summary>
-        public bool UseFadeAnimation
+        public bool SlideUpward
         {
-            get { return useFadeAnimation; }
-            set { useFadeAnimation = value; }
+            get { return slideUpward; }
+            set { slideUpward = value; }
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace EvteRio.Windows.iGridLib {
             lastDisplayIndex = -1;
             bool treeActive = HasTreeColumnActive();
             for (int i = 0; i < ColCount; i++) {
-                CellKind kind = GetHitArea(i, treeActive);
+                CellKind kind = GetColumnKind(i, treeActive);
                 if (kind == CellKind.Hidden || kind == CellKind.Disabled) {
                     continue;
                 }
@@ -515,9 +515,9 @@ namespace EvteRio.Windows.iGridLib {
                     }
                 }
                 System.Drawing.Rectangle ellipsis;
-                // The ellipsis is shown only when the Clipped flag is set and buttons are shown,
+                // The ellipsis is shown only when the HasEllipsisButton flag is set and buttons are shown,
                 // that is, for the current cell or with forceTreeButtons.
-                bool showEllipsis = (drawFlags & CellDrawFlags.Clipped) == 0 || !showButtons ? false : drawEllipsisButton;
+                bool showEllipsis = (drawFlags & CellDrawFlags.HasEllipsisButton) == 0 || !showButtons ? false : drawEllipsisButton;
                 if (showEllipsis) {
                     ellipsis = GetPaddedButtonRect(limitFirst, y, limitLength, height, isFlipped);
                     if (isFlipped) {
@@ -546,10 +546,10 @@ namespace EvteRio.Windows.iGridLib {
                     combo = System.Drawing.Rectangle.Empty;
                 }
                 System.Drawing.Rectangle bounds;
-                // A Centered draw type gives the whole remaining span to the check box. The
+                // A CheckBox draw type gives the whole remaining span to the check box. The
                 // content span is then emptied, so highlight passes treat the entire background as
                 // the control part.
-                bool onlyCheck = drawType == SortMode.Centered;
+                bool onlyCheck = drawType == SortMode.CheckBox;
                 if (onlyCheck) {
                     bounds = new System.Drawing.Rectangle(limitFirst, y, limitLength, height);
                     limitFirst = x;
@@ -615,7 +615,7 @@ namespace EvteRio.Windows.iGridLib {
                     DrawEllipsisButton(g, controlPaint, rowIndex, colIndex, state, readOnly, singleClickEdit, ellipsis, isFlipped);
                 }
                 if (showCombo) {
-                    DrawComboButton(g, controlPaint, rowIndex, colIndex, isCurrent, !((drawFlags & CellDrawFlags.Underlined) == CellDrawFlags.Underlined), singleClickEdit, state, readOnly, combo);
+                    DrawComboButton(g, controlPaint, rowIndex, colIndex, isCurrent, !((drawFlags & CellDrawFlags.ComboButtonAlwaysActive) == CellDrawFlags.ComboButtonAlwaysActive), singleClickEdit, state, readOnly, combo);
                 }
                 bool customForeground = (customDrawFlags & iGCustomDrawFlags.Foreground) == iGCustomDrawFlags.Foreground;
                 if (!customForeground) {
@@ -659,7 +659,7 @@ namespace EvteRio.Windows.iGridLib {
                             FillHighlightRect(g, ShadowColor, bgLeft, y, bgWidth, bgHeight, limitFirst, limitLength, controlsPart, imagesPart, true);
                         }
                     }
-                    if (drawType != SortMode.Centered) {
+                    if (drawType != SortMode.CheckBox) {
                         if (textVisible && text != null && text.Length > 0) {
                             iGIndent textIndent = ApplyImageIndent(cellQuery, rowQuery, colQuery, imgSize, indent, align);
                             using (System.Drawing.StringFormat sf = CreateStringFormat(rowIndex, colIndex, isColHdr, cellQuery, rowQuery, colQuery))

@@ -15,9 +15,9 @@ namespace EvteRio.Windows.iGridLib
         {
             if (isHot && (GetHotTrackFlags() & iGHdrHotTrackFlags.Icon) != 0)
             {
-                if (disabledImageAttributes == null)
+                if (hotImageAttributes == null)
                 {
-                    disabledImageAttributes = new ImageAttributes();
+                    hotImageAttributes = new ImageAttributes();
 
                     // create a color matrix object  
                     ColorMatrix cm = new ColorMatrix();
@@ -26,12 +26,12 @@ namespace EvteRio.Windows.iGridLib
                     cm.Matrix00 = cm.Matrix11 = cm.Matrix22 = cm.Matrix33 = cm.Matrix44 = 1;
 
                     // lighten or darken them
-                    cm.Matrix40 = cm.Matrix41 = cm.Matrix42 = disabledImageOpacity / 100f;
+                    cm.Matrix40 = cm.Matrix41 = cm.Matrix42 = hotImageBrightness / 100f;
 
-                    disabledImageAttributes.SetColorMatrix(cm);
+                    hotImageAttributes.SetColorMatrix(cm);
                 }
                 g.DrawImage(imageList.Images[imageIndex], new System.Drawing.Rectangle(new System.Drawing.Point(x, y), imageList.ImageSize),
-                    0, 0, imageList.ImageSize.Width, imageList.ImageSize.Height, GraphicsUnit.Pixel, disabledImageAttributes);
+                    0, 0, imageList.ImageSize.Width, imageList.ImageSize.Height, GraphicsUnit.Pixel, hotImageAttributes);
             }
             else
                 if (Printing)
@@ -158,7 +158,7 @@ namespace EvteRio.Windows.iGridLib
                 visibleRect = GridRect(isRightToLeft);
 
             int colOrder = GetColumnOrder(colIndex);
-            CellKind cellKind = GetRowHitArea(colOrder);
+            CellKind cellKind = GetColumnKind(colOrder);
             bool isFrozen;
 
             if (isFixedCell)
@@ -208,7 +208,7 @@ namespace EvteRio.Windows.iGridLib
             // For this draw type only the check box is tested, and the image and text checks never
             // run. The size is taken with unbounded limits and no indent, so it is the natural
             // size.
-            if (!isFixedCell && drawType == SortMode.Centered)
+            if (!isFixedCell && drawType == SortMode.CheckBox)
             {
                 int diam = GetCheckBoxSizeFor(PaintProvider.GetControlPaint(), int.MaxValue, int.MaxValue, new iGIndent(0, 0, 0, 0));
 
@@ -583,7 +583,7 @@ namespace EvteRio.Windows.iGridLib
                 IsTreeButtonHit(hitX, hitY, rowIndex, GetColumnOrder(colIndex), row.Type, row.Level, x, y, width, height))
                     return iGControl.TreeButton;
 
-            if ((drawFlags & CellDrawFlags.Clipped) != 0)
+            if ((drawFlags & CellDrawFlags.HasEllipsisButton) != 0)
             {
                 Size ellipsisSize = GetButtonSize(width, height);
 
@@ -626,7 +626,7 @@ namespace EvteRio.Windows.iGridLib
                 if (comboBounds.Contains(hitX, hitY))
                     return iGControl.ComboButton;
             }
-            else if (drawType == SortMode.Centered)
+            else if (drawType == SortMode.CheckBox)
             { 
                 IiGControlPaint painter;
                 

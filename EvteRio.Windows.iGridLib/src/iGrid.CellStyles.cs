@@ -674,23 +674,23 @@ namespace EvteRio.Windows.iGridLib
         }
 
         /// <summary>
-        /// SortMode.Ascending marks "not set" at every level, and when all three levels hold it the
+        /// SortMode.NotSet marks "not set" at every level, and when all three levels hold it the
         /// result is Descending. Keep these two values in step with the drawing code that reads
         /// DrawType.
         /// </summary>
         internal SortMode PickDrawType(iGStyleBase cellStyle, iGStyleBase rowStyle, iGStyleBase colStyle)
         {
-            if (cellStyle != null && cellStyle.DrawType != SortMode.Ascending)
+            if (cellStyle != null && cellStyle.DrawType != SortMode.NotSet)
             {
                 return cellStyle.DrawType;
             }
-            if (rowStyle != null && rowStyle.DrawType != SortMode.Ascending)
+            if (rowStyle != null && rowStyle.DrawType != SortMode.NotSet)
             {
                 return rowStyle.DrawType;
             }
-            if (colStyle.DrawType == SortMode.Ascending)
+            if (colStyle.DrawType == SortMode.NotSet)
             {
-                return SortMode.Descending;
+                return SortMode.Text;
             }
             return colStyle.DrawType;
         }
@@ -861,7 +861,7 @@ namespace EvteRio.Windows.iGridLib
             this.Invalidate(new Rectangle(0, this.GetRowTop(rowIndex), this.Width, this.GetRowData(rowIndex).Height));
         }
 
-        internal int ResolveCellLimit(int rowIndex, int colIndex, bool isHeader, object value, object auxValue, int imageIndex, iGStyleBase cellStyle, iGStyleBase rowStyle, iGStyleBase colStyle)
+        internal int ResolveCellImageIndex(int rowIndex, int colIndex, bool isHeader, object value, object auxValue, int imageIndex, iGStyleBase cellStyle, iGStyleBase rowStyle, iGStyleBase colStyle)
         {
             bool showText;
             bool showImage;
@@ -933,9 +933,9 @@ namespace EvteRio.Windows.iGridLib
 
         private void ResolveCellDetails(int rowIndex, int colIndex, bool isHeader, object value, object auxValue, int imageIndex, iGStyleBase cellStyle, iGStyleBase rowStyle, iGStyleBase colStyle, SortMode drawType, CellDrawFlags drawTypeFlags, CellStyleResult drawFlags, IiGDropDownControl dropDownControl, out bool showText, out string text, out bool showImage, out int resultImageIndex, out ImageList imageList)
         {
-            // An Unsorted draw type hides both text and image, but text still gets the raw value's
+            // A None draw type hides both text and image, but text still gets the raw value's
             // ToString. Callers asking only for text therefore still get a value.
-            if (drawType == SortMode.Unsorted)
+            if (drawType == SortMode.None)
             {
                 showText = false;
                 text = ((value == null) ? null : value.ToString());
@@ -971,10 +971,10 @@ namespace EvteRio.Windows.iGridLib
         private bool ResolveCellRequiresImage(bool isHeader, iGStyleBase cellStyle, iGStyleBase rowStyle, iGStyleBase colStyle, SortMode drawType, CellStyleResult drawFlags, IiGDropDownControl dropDownControl, ref int imageIndex, out ImageList imageList)
         {
             imageList = this.ResolveImageList(cellStyle, rowStyle, colStyle, isHeader, drawType, dropDownControl);
-            return this.HasDrawFlag(drawFlags);
+            return this.HasShowImageFlag(drawFlags);
         }
 
-        private bool HasDrawFlag(CellStyleResult drawFlags)
+        private bool HasShowImageFlag(CellStyleResult drawFlags)
         {
             return (drawFlags & CellStyleResult.ShowImage) == CellStyleResult.ShowImage;
         }

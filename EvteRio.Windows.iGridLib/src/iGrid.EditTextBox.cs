@@ -232,7 +232,7 @@ namespace EvteRio.Windows.iGridLib
                     break;
             }
 
-            this.editState = Direction.Up;
+            this.editState = Direction.Editing;
             this.editCell = new iGCellNavigator(rowIndex, colIndex);
 
             this.CreateAutoComplete(rowIndex, colIndex, cellStyle, rowStyle, colStyle);
@@ -310,12 +310,12 @@ namespace EvteRio.Windows.iGridLib
         }
         private bool IsCellBeingEdited(int rowIndex, int colIndex)
         {
-            return this.editState == Direction.Up &&
+            return this.editState == Direction.Editing &&
                 this.editCell.rowIndex == rowIndex && this.editCell.colIndex == colIndex;
         }
         private bool CanAccessEditTextBox()
         {
-            return this.editState == Direction.Up && this.editCell.IsEmpty == false;
+            return this.editState == Direction.Editing && this.editCell.IsEmpty == false;
         }
         internal int GetEditSelectionStart()
         {
@@ -744,7 +744,7 @@ namespace EvteRio.Windows.iGridLib
         // the drop-down list of a cell (which holds the focus, so the grid still paints as focused).
         private bool IsDropDownShown()
         {
-            if ((this.editCell.IsEmpty == true || this.editState != Direction.Up) && this.dropDownList == null || this.dropDownManager == null)
+            if ((this.editCell.IsEmpty == true || this.editState != Direction.Editing) && this.dropDownList == null || this.dropDownManager == null)
                 return false;
             return this.dropDownManager.IsShown();
         }

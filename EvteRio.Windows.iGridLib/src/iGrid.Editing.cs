@@ -169,7 +169,7 @@ namespace EvteRio.Windows.iGridLib
 		/// <summary>A text cell with a drop-down control shows and edits through that control.</summary>
 		internal bool UsesDropDownControl(SortMode drawType, IiGDropDownControl control)
 		{
-			return control != null && drawType == SortMode.Descending;
+			return control != null && drawType == SortMode.Text;
 		}
 		/// <summary>A cell shows a combo button where it uses a drop-down control.</summary>
 		internal bool HasComboButton(SortMode drawType, CellDrawFlags flags, IiGDropDownControl control)

@@ -379,7 +379,7 @@ namespace EvteRio.Windows.iGridLib
 		/// <summary>Over a divider whose columns can be resized the cursor is the resize cursor.</summary>
 		private void UpdateDividerCursor(MouseState hit, bool onDivider)
 		{
-			if (hit != null && onDivider && IsColumnSpanClipped(true, hit.colOrder, hit.colSpan))
+			if (hit != null && onDivider && IsColumnSpanResizable(true, hit.colOrder, hit.colSpan))
 				Cursor = hotTrackCursor;
 			else if (Cursor == hotTrackCursor)
 				ResetCursor();

@@ -608,7 +608,7 @@ namespace EvteRio.Windows.iGridLib
 
 		private Rectangle GetContentRect(Rectangle bounds, iGStyleBase cellStyle, iGStyleBase rowStyle, iGStyleBase colStyle, bool withButton)
 		{
-			if (withButton && (PickDrawTypeFlags(cellStyle, rowStyle, colStyle) & CellDrawFlags.Clipped) != 0)
+			if (withButton && (PickDrawTypeFlags(cellStyle, rowStyle, colStyle) & CellDrawFlags.HasEllipsisButton) != 0)
 			{
 				int buttonWidth = GetButtonSize(bounds.Width, bounds.Height).Width + buttonPadding;
 				bounds.Width -= buttonWidth;
@@ -943,7 +943,7 @@ namespace EvteRio.Windows.iGridLib
 			if (showImage && imageList != null && resultImageIndex >= 0 && resultImageIndex < imageList.Images.Count)
 				imageSize = imageList.ImageSize;
 			int width;
-			if (PickDrawType(cellStyle, rowStyle, colStyle) == SortMode.Centered)
+			if (PickDrawType(cellStyle, rowStyle, colStyle) == SortMode.CheckBox)
 			{
 				width = indent.Left + indent.Right + GetCheckBoxSizeFor(paintProvider.GetControlPaint(), int.MaxValue, int.MaxValue, new iGIndent(0, 0, 0, 0));
 			}
@@ -976,7 +976,7 @@ namespace EvteRio.Windows.iGridLib
 			ImageList imageList;
 			ResolveCellState(rowIndex, colIndex, isHeader, value, auxValue, imageIndex, cellStyle, rowStyle, colStyle, out showText, out text, out showImage, out resultImageIndex, out imageList);
 			iGIndent indent = PickContentIndent(cellStyle, rowStyle, colStyle);
-			if (PickDrawType(cellStyle, rowStyle, colStyle) == SortMode.Centered)
+			if (PickDrawType(cellStyle, rowStyle, colStyle) == SortMode.CheckBox)
 				return indent.Top + indent.Bottom + GetCheckBoxSizeFor(paintProvider.GetControlPaint(), int.MaxValue, int.MaxValue, new iGIndent(0, 0, 0, 0));
 			Size imageSize = Size.Empty;
 			if (showImage && imageList != null && resultImageIndex >= 0 && resultImageIndex < imageList.Images.Count)

@@ -351,7 +351,7 @@ namespace EvteRio.Windows.iGridLib {
                             if (isGroup == true)
                                 kind = EvteRio.Windows.iGridLib.CellKind.Frozen;
                             else
-                                kind = this.GetHitArea(colOrder, treeActive);
+                                kind = this.GetColumnKind(colOrder, treeActive);
                             bool horzLineInside;
                             int horzLineWidth = this.GetHorzLineWidth(row, lastFrozenRow, isGroup, hasFrozenRowLine, hasHorzLines, hasFocusLine, hasVertLines, (kind == EvteRio.Windows.iGridLib.CellKind.Active), out horzLineInside);
                             bool vertLineInside;
@@ -1063,7 +1063,7 @@ namespace EvteRio.Windows.iGridLib {
                         cellX -= emptyColInfo.Width;
                     else
                         cellX += emptyColInfo.Width;
-                    EvteRio.Windows.iGridLib.CellKind emptyKind = this.GetHitArea(order, treeActive);
+                    EvteRio.Windows.iGridLib.CellKind emptyKind = this.GetColumnKind(order, treeActive);
                     // Vertical lines are drawn only for columns that are not Active or come before
                     // maxHeaderCol. Each line uses its own flag: the separator column needs
                     // hasSepLine, and the others need the first-column or grid line flag.

@@ -71,8 +71,8 @@ namespace EvteRio.Windows.iGridLib
 		internal Color SelCellsBackColor { get; set; }
 		internal Color ShadowColor { get; set; }
 		internal Color ForeColorDisabled { get; set; }
-		internal ImageAttributes disabledImageAttributes;
-		internal int disabledImageOpacity;
+		internal ImageAttributes hotImageAttributes;
+		internal int hotImageBrightness;
 		internal Image scrollBarCustomButtonImage;
 		internal ImageList altImageList;
 		internal ImageList defaultImageList;

@@ -1228,7 +1228,7 @@ namespace EvteRio.Windows.iGridLib
 			return order<end;
 		}
 
-		private bool IsFirstLevelIndex(int order, int ignored)
+		private bool IsRowHeaderOrder(int order, int ignored)
 		{
 			if(order<1)
 				return true;
@@ -1236,7 +1236,7 @@ namespace EvteRio.Windows.iGridLib
 				return false;
 		}
 
-		private bool IsBelowFirstLevel(int index)
+		private bool IsRowHeaderColumn(int index)
 		{
 			return index<1;
 		}
@@ -1246,7 +1246,7 @@ namespace EvteRio.Windows.iGridLib
 		/// Indexes from firstScrollableOrder through the last scrollable column are Active. Everything
 		/// else is Frozen.
 		/// </summary>
-		private CellKind GetHitArea(int order, bool treeActive)
+		private CellKind GetColumnKind(int order, bool treeActive)
 		{
 			if(order<1)
 			{
@@ -1263,9 +1263,9 @@ namespace EvteRio.Windows.iGridLib
 				return CellKind.Frozen;
 		}
 
-		private CellKind GetRowHitArea(int order)
+		private CellKind GetColumnKind(int order)
 		{
-			return GetHitArea(order, HasTreeColumnActive());
+			return GetColumnKind(order, HasTreeColumnActive());
 		}
 
         ///<exclude/>
@@ -1351,7 +1351,7 @@ namespace EvteRio.Windows.iGridLib
 			{
 				if(ignoreGrouping || !checkGrouping || !IsColumnGrouped(colIndex))
 				{
-					return !IsBelowFirstLevel(colIndex);
+					return !IsRowHeaderColumn(colIndex);
 				}
 			}
 			return false;

@@ -426,7 +426,7 @@ namespace EvteRio.Windows.iGridLib
 		{
 			maxWidth = 0;
 			minWidth = 0;
-			CellKind kind = GetHitArea(displayIndex, HasTreeColumnActive());
+			CellKind kind = GetColumnKind(displayIndex, HasTreeColumnActive());
 			// A Disabled area allows no range, and both limits stay 0. For a Hidden area the
 			// limits cover the scrollable columns from firstScrollableOrder to the last scrollable one,
 			// not the given span.
@@ -674,7 +674,7 @@ namespace EvteRio.Windows.iGridLib
 		/// Returns true when the span has a displayable resizable column and, with autofit, its
 		/// limits still leave room, with the minimum below the maximum.
 		/// </summary>
-		private bool IsColumnSpanClipped(bool check, int displayIndex, int count)
+		private bool IsColumnSpanResizable(bool check, int displayIndex, int count)
 		{
 			bool result = false;
 			if (check) {
