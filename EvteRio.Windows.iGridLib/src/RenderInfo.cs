@@ -5,38 +5,38 @@ namespace EvteRio.Windows.iGridLib
 {
   internal struct RenderInfo
   {
-    public Bitmap ImageOn;
-    public Bitmap ImageOff;
-    public int Width;
-    public int Height;
+    public Bitmap DragImage;
+    public Bitmap HeaderImage;
+    public int FirstTarget;
+    public int LastTarget;
     /// <summary>
     /// Being an array, its elements are shared by every copy of this struct.
     /// </summary>
     public bool[] Flags;
-    public bool IsVisible;
-    public int Index;
-    public bool IsHovered;
-    public bool IsPressed;
-    public iGIndent Indent;
-    public int Level;
-    public int Offset;
+    public bool Movable;
+    public int Target;
+    public bool InGroupBox;
+    public bool Accepted;
+    public iGIndent HeaderIndent;
+    public int SpanStart;
+    public int SpanCount;
 
-    public RenderInfo(Bitmap imageOn, Bitmap imageOff, int width, int height, bool[] flags, bool isVisible, int level, int offset, iGIndent indent)
+    public RenderInfo(Bitmap dragImage, Bitmap headerImage, int firstTarget, int lastTarget, bool[] flags, bool movable, int spanStart, int spanCount, iGIndent headerIndent)
     {
-      ImageOn = imageOn;
-      ImageOff = imageOff;
-      Width = width;
-      Height = height;
+      DragImage = dragImage;
+      HeaderImage = headerImage;
+      FirstTarget = firstTarget;
+      LastTarget = lastTarget;
       Flags = flags;
-      IsVisible = isVisible;
+      Movable = movable;
       // A struct constructor must assign every field, so the three fields not passed in are set
       // here.
-      Index = -1;
-      IsPressed = false;
-      IsHovered = false;
-      Indent = indent;
-      Level = level;
-      Offset = offset;
+      Target = -1;
+      Accepted = false;
+      InGroupBox = false;
+      HeaderIndent = headerIndent;
+      SpanStart = spanStart;
+      SpanCount = spanCount;
     }
   }
 

@@ -7,34 +7,34 @@ namespace EvteRio.Windows.iGridLib
 	internal struct ViewportState
 	{
 		/// <summary>The widths of the span's columns at the start, by display order from the span's first.</summary>
-		public int[] Indexes;
+		public int[] StartWidths;
 		/// <summary>The pixels a live resize has scrolled the view.</summary>
-		public int StartRow;
+		public int ScrolledPixels;
 		/// <summary>The last mouse x handled.</summary>
-		public int EndRow;
+		public int LastMouseX;
 		/// <summary>The x of the resize line.</summary>
-		public int RowCount;
+		public int LineX;
 		/// <summary>The number of resizable columns in the span.</summary>
-		public int Top;
+		public int ResizableCount;
 		/// <summary>The smallest width of the span.</summary>
-		public int Left;
+		public int MinWidth;
 		/// <summary>The largest width of the span; negative is unlimited.</summary>
-		public int Right;
+		public int MaxWidth;
 		/// <summary>The left edge of the span without its tree indent.</summary>
-		public int X;
+		public int SpanLeft;
 		/// <summary>The width of the span at the start, without its tree indent.</summary>
-		public int Flags;
-		public ViewportState(int[] indexes, int startRow, int endRow, int rowCount, int top, int left, int right, int x, int flags)
+		public int StartWidth;
+		public ViewportState(int[] startWidths, int scrolledPixels, int lastMouseX, int lineX, int resizableCount, int minWidth, int maxWidth, int spanLeft, int startWidth)
 		{
-			Indexes = indexes;
-			StartRow = startRow;
-			EndRow = endRow;
-			RowCount = rowCount;
-			Top = top;
-			Left = left;
-			Right = right;
-			X = x;
-			Flags = flags;
+			StartWidths = startWidths;
+			ScrolledPixels = scrolledPixels;
+			LastMouseX = lastMouseX;
+			LineX = lineX;
+			ResizableCount = resizableCount;
+			MinWidth = minWidth;
+			MaxWidth = maxWidth;
+			SpanLeft = spanLeft;
+			StartWidth = startWidth;
 		}
 	}
 }

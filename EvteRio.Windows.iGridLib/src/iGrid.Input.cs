@@ -100,7 +100,7 @@ namespace EvteRio.Windows.iGridLib
 				if (IsDividerDragActive())
 				{
 					if (mouseData.altArg is ViewportState)
-						ResizeColumnByDrag(e.X, ((ViewportState)mouseData.altArg).EndRow);
+						ResizeColumnByDrag(e.X, ((ViewportState)mouseData.altArg).LastMouseX);
 				}
 				else if (mouseData.areaType == ElementState.ColHdr)
 				{

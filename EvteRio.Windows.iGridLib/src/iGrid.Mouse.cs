@@ -44,8 +44,8 @@ namespace EvteRio.Windows.iGridLib
 			if (mouseData.altArg is RenderInfo)
 			{
 				RenderInfo dragData = (RenderInfo)mouseData.altArg;
-				dragData.ImageOn.Dispose();
-				dragData.ImageOff.Dispose();
+				dragData.DragImage.Dispose();
+				dragData.HeaderImage.Dispose();
 			}
 			mouseData.Clear();
 			if (isVisualReady)

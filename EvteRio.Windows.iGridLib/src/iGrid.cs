@@ -193,16 +193,16 @@ namespace EvteRio.Windows.iGridLib
 			int deltaX = newMousePos - mouseData.iGLocation.X;
 			int widthDelta = 0;
 
-			// After a live resize scrolled the view, StartRow holds the scrolled pixels. Mouse
+			// After a live resize scrolled the view, ScrolledPixels holds them. Mouse
 			// travel in the widening direction, past the last handled position, first uses up that
 			// amount and moves the drag anchor instead of widening the column.
-			if (resizeData.StartRow > 0 &&
-				(newMousePos - resizeData.EndRow > 0 && !isRightToLeft ||
-				newMousePos - resizeData.EndRow < 0 && isRightToLeft)) {
-				deltaX = newMousePos - resizeData.EndRow;
+			if (resizeData.ScrolledPixels > 0 &&
+				(newMousePos - resizeData.LastMouseX > 0 && !isRightToLeft ||
+				newMousePos - resizeData.LastMouseX < 0 && isRightToLeft)) {
+				deltaX = newMousePos - resizeData.LastMouseX;
 				mouseData.iGLocation.X += deltaX;
 				deltaX = Math.Abs(deltaX);
-				resizeData.StartRow = resizeData.StartRow - deltaX;
+				resizeData.ScrolledPixels = resizeData.ScrolledPixels - deltaX;
 			} else {
 				if (isRightToLeft) {
 					// In right-to-left layout the divider is on the column's left, so moving left
@@ -215,7 +215,7 @@ namespace EvteRio.Windows.iGridLib
 				if (isColumnResizing) {
 					int oldOffset = HorizontalScrollBar.GetScrollPosition();
 					widthDelta = DistributeColumnWidth(mouseData.colOrder,
-						resizeData.Indexes, resizeData.Top, widthDelta);
+						resizeData.StartWidths, resizeData.ResizableCount, widthDelta);
 					
 					if (autoFitColumns) {
 						updateColHdrHeights(0, mouseData.colOrder +
@@ -232,26 +232,26 @@ namespace EvteRio.Windows.iGridLib
 						mouseData.colSpan);
 
 					// Live resizing can scroll the view. Only columns at or past frozenColumnCount
-					// scroll, so only then is the shift recorded in StartRow.
+					// scroll, so only then is the shift recorded in ScrolledPixels.
 					int scrolled = oldOffset - HorizontalScrollBar.GetScrollPosition();
 					if (scrolled > 0 && mouseData.colOrder >= frozenColumnCount) {
-						resizeData.StartRow = resizeData.StartRow + scrolled;
+						resizeData.ScrolledPixels = resizeData.ScrolledPixels + scrolled;
 					}
 				} else {
 					// The line is set at the old position before the move and at the new one after
 					// it. BeginColumnResizeState and FinishColumnResize each make one call, so
 					// these calls must stay paired.
-					setResizeLine(resizeData.RowCount);
+					setResizeLine(resizeData.LineX);
 					if (isRightToLeft) {
-						resizeData.RowCount = mouseData.clientLocation.Left -
+						resizeData.LineX = mouseData.clientLocation.Left -
 							widthDelta;
 					} else {
-						resizeData.RowCount = mouseData.clientLocation.Right +
+						resizeData.LineX = mouseData.clientLocation.Right +
 							widthDelta - 1;
 					}
-					setResizeLine(resizeData.RowCount);
+					setResizeLine(resizeData.LineX);
 					
-					newWidth = resizeData.Flags + widthDelta;
+					newWidth = resizeData.StartWidth + widthDelta;
 				}
 
 				if (widthDelta != 0) {
@@ -265,8 +265,8 @@ namespace EvteRio.Windows.iGridLib
 			}
 			
 			// Stored back so the next move compares against this position and sees the updated
-			// StartRow.
-			resizeData.EndRow = newMousePos;
+			// ScrolledPixels.
+			resizeData.LastMouseX = newMousePos;
 			mouseData.altArg = resizeData;
 		}
 
@@ -617,16 +617,16 @@ namespace EvteRio.Windows.iGridLib
 			// not the resize is committed. In live mode every move has already applied them.
 			if (!isColumnResizing) {
 				resizeData = (ViewportState)mouseData.altArg;
-				setResizeLine(resizeData.RowCount);
+				setResizeLine(resizeData.LineX);
 				if (commit) {
-					deltaX = resizeData.EndRow - mouseData.iGLocation.X;
+					deltaX = resizeData.LastMouseX - mouseData.iGLocation.X;
 					if (RightToLeft == RightToLeft.Yes) {
 						deltaX = -deltaX;
 					}
 					deltaX = ClampResizeDelta(deltaX, resizeData);
 					
-					if (DistributeColumnWidth(mouseData.colOrder, resizeData.Indexes,
-						resizeData.Top, deltaX) != 0) {
+					if (DistributeColumnWidth(mouseData.colOrder, resizeData.StartWidths,
+						resizeData.ResizableCount, deltaX) != 0) {
 						if (autoFitColumns) {
 							updateColHdrHeights(0, mouseData.colOrder +
 								mouseData.colSpan, false, false);
@@ -648,24 +648,24 @@ namespace EvteRio.Windows.iGridLib
 			int newWidth = SumVisibleWidth(mouseData.colOrder, mouseData.colSpan);
 			// ColWidthEndChange is raised only when the width differs from the Flags value saved
 			// at drag start.
-			if (newWidth != finalData.Flags) {
+			if (newWidth != finalData.StartWidth) {
 				RaiseColumnWidthEndChange(newWidth);
 			}
 			resetColResize();
 		}
 		
 		/// <summary>
-		/// Keeps the span between the limits stored at drag start. Flags is the base width the
-		/// delta applies to, Left is the minimum and Right the maximum, and a negative Right means
-		/// no upper limit. For Flags 100, Left 40 and deltaX -80, the result is -60.
+		/// Keeps the span between the limits stored at drag start. StartWidth is the base width the
+		/// delta applies to, MinWidth is the minimum and MaxWidth the maximum, and a negative
+		/// MaxWidth means no upper limit. For StartWidth 100, MinWidth 40 and deltaX -80, the result is -60.
 		/// </summary>
 		private int ClampResizeDelta(int deltaX, ViewportState resizeData)
 		{
-			if (resizeData.Flags + deltaX < resizeData.Left) {
-				return resizeData.Left - resizeData.Flags;
+			if (resizeData.StartWidth + deltaX < resizeData.MinWidth) {
+				return resizeData.MinWidth - resizeData.StartWidth;
 			}
-			if (resizeData.Right >= 0 && resizeData.Flags + deltaX > resizeData.Right) {
-				return resizeData.Right - resizeData.Flags;
+			if (resizeData.MaxWidth >= 0 && resizeData.StartWidth + deltaX > resizeData.MaxWidth) {
+				return resizeData.MaxWidth - resizeData.StartWidth;
 			}
 			return deltaX;
 		}
@@ -731,25 +731,25 @@ namespace EvteRio.Windows.iGridLib
 			// Everything is composed in the buffer and copied to the screen in one call: first the
 			// saved header area, then the dragged header at 60% opacity, then the drop marker.
 			using (Graphics g = CreateGraphics())
-			using (Bitmap buffer = new Bitmap(dragData.ImageOff.Width,
-				dragData.ImageOff.Height, g))
+			using (Bitmap buffer = new Bitmap(dragData.HeaderImage.Width,
+				dragData.HeaderImage.Height, g))
 			using (Graphics bufferGraphics = Graphics.FromImage(buffer)) {
 				int border = GetBorderWidth();
 				// Drawing on the control leaves out its border.
 				g.SetClip(new Rectangle(border, border, Width - 2 * border,
 					Height - 2 * border));
-				bufferGraphics.DrawImageUnscaled(dragData.ImageOff, 0, 0);
+				bufferGraphics.DrawImageUnscaled(dragData.HeaderImage, 0, 0);
 				
 				// the dragged header image follows the mouse
 				int markX = mouseData.clientLocation.X + x - mouseData.iGLocation.X +
-					dragData.Indent.Left;
+					dragData.HeaderIndent.Left;
 				int markY;
-				if (hasTreeLayout && dragData.IsVisible) {
+				if (hasTreeLayout && dragData.Movable) {
 					markY = mouseData.clientLocation.Y + y - mouseData.iGLocation.Y +
-						dragData.Indent.Top;
+						dragData.HeaderIndent.Top;
 					int headerHeight = GetColHdrHeight();
 					// Keeps the dragged image vertically inside the header area.
-					int overflow = markY + dragData.ImageOn.Height - headerHeight - border;
+					int overflow = markY + dragData.DragImage.Height - headerHeight - border;
 					if (overflow > 0) {
 						markY -= overflow;
 					}
@@ -757,11 +757,11 @@ namespace EvteRio.Windows.iGridLib
 						markY = border;
 					}
 				} else {
-					markY = mouseData.clientLocation.Y + dragData.Indent.Top;
+					markY = mouseData.clientLocation.Y + dragData.HeaderIndent.Top;
 				}
-				bufferGraphics.DrawImage(dragData.ImageOn,
-					new Rectangle(markX, markY, dragData.ImageOn.Width, dragData.ImageOn.Height),
-					0, 0, dragData.ImageOn.Width, dragData.ImageOn.Height,
+				bufferGraphics.DrawImage(dragData.DragImage,
+					new Rectangle(markX, markY, dragData.DragImage.Width, dragData.DragImage.Height),
+					0, 0, dragData.DragImage.Width, dragData.DragImage.Height,
 					GraphicsUnit.Pixel, createAlphaAttributes(0.6f));
 				
 				bool accepted = false;
@@ -770,7 +770,7 @@ namespace EvteRio.Windows.iGridLib
 					int groupPos = getGroupBoxInsertPos(g, x, isRightToLeft, out markX);
 					colIndex = ColIndexesByOrder[mouseData.colOrder];
 					bool showMark;
-					if (!dragData.IsVisible) {
+					if (!dragData.Movable) {
 						showMark = false;
 					} else if (mouseData.colSpan > 1) {
 						showMark = true;
@@ -803,9 +803,9 @@ namespace EvteRio.Windows.iGridLib
 						}
 						
 						// ColHdrDragging is raised only when the target changes. For the same
-						// group-box target, the previous answer kept in IsPressed is reused.
-						if (dragData.IsHovered && dragData.Index == groupPos) {
-							accepted = dragData.IsPressed;
+						// group-box target, the previous answer kept in Accepted is reused.
+						if (dragData.InGroupBox && dragData.Target == groupPos) {
+							accepted = dragData.Accepted;
 						} else {
 							accepted = RaiseColumnHeaderDragging(groupPos, true);
 							// The handler may end the mouse operation, so return before the stale
@@ -821,15 +821,15 @@ namespace EvteRio.Windows.iGridLib
 							bufferGraphics.DrawIconUnstretched(arrowUpIcon,
 								new Rectangle(markX - arrowUpIcon.Width / 2, markY, 0, 0));
 						}
-						// IsHovered marks a group-box target and Index the target position.
-						// IsPressed tells CompleteColumnDrop whether a drop here is accepted.
-						dragData.Index = groupPos;
-						dragData.IsHovered = true;
-						dragData.IsPressed = accepted;
+						// InGroupBox marks a group-box target and Target the target position.
+						// Accepted tells CompleteColumnDrop whether a drop here is accepted.
+						dragData.Target = groupPos;
+						dragData.InGroupBox = true;
+						dragData.Accepted = accepted;
 						mouseData.altArg = dragData;
 					} else {
-						dragData.IsPressed = false;
-						dragData.Index = -1;
+						dragData.Accepted = false;
+						dragData.Target = -1;
 						mouseData.altArg = dragData;
 					}
 				} else {
@@ -841,7 +841,7 @@ namespace EvteRio.Windows.iGridLib
 					int shift = 0;
 					if (shownColCount == 0) {
 						found = true;
-						toColHdr = dragData.Level;
+						toColHdr = dragData.SpanStart;
 						if (isRightToLeft) {
 							markX = Width - border - rowHeader.GetWidth();
 						} else {
@@ -857,7 +857,7 @@ namespace EvteRio.Windows.iGridLib
 							// inserts after it. Hidden columns are skipped so the mark lands next
 							// to a visible one.
 							if (x >= markX + colWidth / 2) {
-								while (toColHdr > dragData.Level + dragData.Offset) {
+								while (toColHdr > dragData.SpanStart + dragData.SpanCount) {
 									colIndex = ColIndexesByOrder[toColHdr - 1];
 									col = columns[colIndex];
 									if (IsColumnShown(col.Visible, col.IgnoreGrouping, colIndex)) {
@@ -881,11 +881,11 @@ namespace EvteRio.Windows.iGridLib
 										break;
 									}
 									colWidth = 0;
-								} while (toColHdr < dragData.Level);
+								} while (toColHdr < dragData.SpanStart);
 							}
 						} else {
 							if (x <= markX + colWidth / 2) {
-								while (toColHdr > dragData.Level + dragData.Offset) {
+								while (toColHdr > dragData.SpanStart + dragData.SpanCount) {
 									colIndex = ColIndexesByOrder[toColHdr - 1];
 									col = columns[colIndex];
 									if (IsColumnShown(col.Visible, col.IgnoreGrouping, colIndex)) {
@@ -907,11 +907,11 @@ namespace EvteRio.Windows.iGridLib
 										break;
 									}
 									colWidth = 0;
-								} while (toColHdr < dragData.Level);
+								} while (toColHdr < dragData.SpanStart);
 							}
 						}
 						
-						if (toColHdr > dragData.Level + dragData.Offset && shift == 0) {
+						if (toColHdr > dragData.SpanStart + dragData.SpanCount && shift == 0) {
 							while (true) {
 								colIndex = ColIndexesByOrder[toColHdr];
 								col = columns[colIndex];
@@ -926,7 +926,7 @@ namespace EvteRio.Windows.iGridLib
 								}
 								toColHdr++;
 							}
-						} else if (toColHdr < dragData.Level) {
+						} else if (toColHdr < dragData.SpanStart) {
 							for (; toColHdr > 1; toColHdr--) {
 								colIndex = ColIndexesByOrder[toColHdr - 1];
 								col = columns[colIndex];
@@ -949,28 +949,28 @@ namespace EvteRio.Windows.iGridLib
 						// IsColumnShown is true.
 						if (mouseData.isDraggingFromGroupHdr) {
 							canDrop = true;
-						} else if (toColHdr < dragData.Level ||
-							toColHdr + shift > dragData.Level + dragData.Offset) {
-							canDrop = IsAnyVisibleColumnInRange(dragData.Level,
-								dragData.Offset, toColHdr + shift);
+						} else if (toColHdr < dragData.SpanStart ||
+							toColHdr + shift > dragData.SpanStart + dragData.SpanCount) {
+							canDrop = IsAnyVisibleColumnInRange(dragData.SpanStart,
+								dragData.SpanCount, toColHdr + shift);
 						} else {
 							canDrop = false;
 						}
 						// Targets past the dragged span are reduced by its size, which gives the
-						// index once the span is removed. With Level 2, Offset 3 and target 7, the
-						// index becomes 4.
-						if (toColHdr >= dragData.Level + dragData.Offset) {
-							toColHdr += shift - dragData.Offset;
+						// index once the span is removed. With SpanStart 2, SpanCount 3 and target 7,
+						// the index becomes 4.
+						if (toColHdr >= dragData.SpanStart + dragData.SpanCount) {
+							toColHdr += shift - dragData.SpanCount;
 						}
 						
-						// The target must also lie between dragData.Width and dragData.Height.
-						if (canDrop && dragData.Width <= toColHdr &&
-							dragData.Height >= toColHdr) {
-							if (!dragData.IsHovered && dragData.Index == toColHdr) {
-								accepted = dragData.IsPressed;
+						// The target must also lie between dragData.FirstTarget and dragData.LastTarget.
+						if (canDrop && dragData.FirstTarget <= toColHdr &&
+							dragData.LastTarget >= toColHdr) {
+							if (!dragData.InGroupBox && dragData.Target == toColHdr) {
+								accepted = dragData.Accepted;
 							} else {
-								accepted = CanMoveColumns(dragData.Level, toColHdr,
-									dragData.Offset, dragData.Flags);
+								accepted = CanMoveColumns(dragData.SpanStart, toColHdr,
+									dragData.SpanCount, dragData.Flags);
 								if (accepted) {
 									accepted = RaiseColumnHeaderDragging(toColHdr, false);
 									if (mouseData.IsEmpty) {
@@ -989,7 +989,7 @@ namespace EvteRio.Windows.iGridLib
 								}
 								markX -= 8;
 								if (mouseData.isDraggingFromGroupHdr) {
-									markY = dragData.ImageOff.Height -
+									markY = dragData.HeaderImage.Height -
 										columnHeaderRows[0].Height / 2 - 4;
 								} else {
 									markY = mouseData.clientLocation.Y +
@@ -999,13 +999,13 @@ namespace EvteRio.Windows.iGridLib
 									new Rectangle(markX, markY, 0, 0));
 							}
 						}
-						dragData.IsPressed = accepted;
-						dragData.Index = toColHdr;
-						dragData.IsHovered = false;
+						dragData.Accepted = accepted;
+						dragData.Target = toColHdr;
+						dragData.InGroupBox = false;
 						mouseData.altArg = dragData;
 					} else {
-						dragData.IsPressed = false;
-						dragData.Index = -1;
+						dragData.Accepted = false;
+						dragData.Target = -1;
 						mouseData.altArg = dragData;
 					}
 				}
@@ -1107,20 +1107,20 @@ namespace EvteRio.Windows.iGridLib
 			RenderInfo dragData = (RenderInfo)mouseData.altArg;
 			// Only a drop whose last target was accepted is applied. Otherwise the images are
 			// released and the control repainted.
-			if (commit && dragData.IsPressed) {
-				if (RaiseColumnHeaderEndDrag(dragData.Index, dragData.IsHovered)) {
+			if (commit && dragData.Accepted) {
+				if (RaiseColumnHeaderEndDrag(dragData.Target, dragData.InGroupBox)) {
 					if (mouseData.IsEmpty) {
 						return;
 					}
 					
 					// When inserting into the group box, a single groupable column that is already
 					// sorted is moved within the grouping instead of being inserted again.
-					if (dragData.IsHovered) {
+					if (dragData.InGroupBox) {
 						// dropped into the group box
 						if (mouseData.isDraggingFromGroupHdr) {
 							startSorting();
 							sortObject.MoveGroupColumn(ColIndexesByOrder[mouseData.colOrder],
-								dragData.Index);
+								dragData.Target);
 						} else {
 							int groupableCount = 0;
 							int firstCol = 0;
@@ -1137,9 +1137,9 @@ namespace EvteRio.Windows.iGridLib
 							startSorting();
 							if (groupableCount == 1 && sortObject != null &&
 								sortObject.entries[firstCol].SortOrder != iGSortOrder.None) {
-								sortObject.MoveGroupColumn(firstCol, dragData.Index);
+								sortObject.MoveGroupColumn(firstCol, dragData.Target);
 							} else {
-								sortObject.InsertGroupColumns(dragData.Index,
+								sortObject.InsertGroupColumns(dragData.Target,
 									mouseData.colOrder, mouseData.colSpan);
 							}
 						}
@@ -1150,12 +1150,12 @@ namespace EvteRio.Windows.iGridLib
 							sortObject.entries[ColIndexesByOrder[mouseData.colOrder]].Position,
 							iGSortOrder.None);
 						// The pressed header follows its column, so ColHdrMouseUp names the dragged one.
-						mouseData.colOrder += dragData.Index - dragData.Level;
-						MoveColumns(dragData.Level, dragData.Index, dragData.Offset);
+						mouseData.colOrder += dragData.Target - dragData.SpanStart;
+						MoveColumns(dragData.SpanStart, dragData.Target, dragData.SpanCount);
 						finishSorting(true);
 					} else {
-						mouseData.colOrder += dragData.Index - dragData.Level;
-						MoveColumns(dragData.Level, dragData.Index, dragData.Offset);
+						mouseData.colOrder += dragData.Target - dragData.SpanStart;
+						MoveColumns(dragData.SpanStart, dragData.Target, dragData.SpanCount);
 					}
 				} else if (mouseData.IsEmpty) {
 					return;
@@ -1164,8 +1164,8 @@ namespace EvteRio.Windows.iGridLib
 			
 			// The two bitmaps made by CreateDragImageState belong to the drag state and are
 			// released here.
-			dragData.ImageOn.Dispose();
-			dragData.ImageOff.Dispose();
+			dragData.DragImage.Dispose();
+			dragData.HeaderImage.Dispose();
 			Invalidate();
 		}
 
