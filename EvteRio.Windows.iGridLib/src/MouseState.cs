@@ -19,16 +19,16 @@ namespace EvteRio.Windows.iGridLib
 		internal bool IsHeaderExtraCell;
 		internal bool IsRowHdrHdr;
 		/// <summary>The press or hover is on a group box band.</summary>
-		internal bool isDraggingFromGroupHdr;
+		internal bool isOnGroupBox;
 		/// <summary>Client bounds of the header cell.</summary>
-		internal Rectangle clientLocation;
+		internal Rectangle clientBounds;
 		/// <summary>The press point in client coordinates.</summary>
-		internal Point iGLocation;
+		internal Point pressLocation;
 		/// <summary>The payload of the operation: ViewportState, RenderInfo, LayoutInfo or RowHeaderHitInfo.</summary>
-		internal object altArg;
+		internal object operationState;
 		internal ElementState areaType;
 		internal iGControlState controlState;
-		internal MouseButtons buttonKeys;
+		internal MouseButtons buttons;
 		internal iGControl ControlUnderMouse;
 		internal bool MouseInside;
 
@@ -51,13 +51,13 @@ namespace EvteRio.Windows.iGridLib
 			lastDragColHdr = -1;
 			IsHeaderExtraCell = false;
 			IsRowHdrHdr = false;
-			isDraggingFromGroupHdr = false;
-			clientLocation = Rectangle.Empty;
-			iGLocation = Point.Empty;
-			altArg = null;
+			isOnGroupBox = false;
+			clientBounds = Rectangle.Empty;
+			pressLocation = Point.Empty;
+			operationState = null;
 			areaType = ElementState.Cell;
 			controlState = iGControlState.Normal;
-			buttonKeys = MouseButtons.None;
+			buttons = MouseButtons.None;
 			ControlUnderMouse = iGControl.None;
 			MouseInside = false;
 		}

@@ -1,8 +1,8 @@
 namespace EvteRio.Windows.iGridLib
 {
 	/// <summary>
-	/// The state of a column resize by the divider, kept in iGrid.mouseData.altArg. It is a value
-	/// type: the resize code writes it back after each change.
+	/// The state of a column resize by the divider, kept in iGrid.mouseData.operationState. It is a
+	/// value type: the resize code writes it back after each change.
 	/// </summary>
 	internal struct ViewportState
 	{

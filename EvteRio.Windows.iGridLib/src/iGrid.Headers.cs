@@ -131,7 +131,7 @@ namespace EvteRio.Windows.iGridLib
 				// A band is hot only while the mouse is over the group box on row 0.
 				if (mouseData.IsEmpty || mouseData.areaType != ElementState.ColHdr ||
 					mouseData.rowOrLevel != 0 || mouseData.IsHeaderExtraCell ||
-					mouseData.IsRowHdrHdr || !mouseData.isDraggingFromGroupHdr)
+					mouseData.IsRowHdrHdr || !mouseData.isOnGroupBox)
 				{
 					hotColIndex = -1;
 				}
@@ -295,7 +295,7 @@ namespace EvteRio.Windows.iGridLib
 			{
 				if (Cursor == hotTrackCursor)
 					state = iGControlState.Hot;
-				else if (isTrackingMouse && isCaptured && mouseData.buttonKeys == MouseButtons.Left)
+				else if (isTrackingMouse && isCaptured && mouseData.buttons == MouseButtons.Left)
 					state = iGControlState.Pressed;
 				else
 					state = iGControlState.Hot;
@@ -324,7 +324,7 @@ namespace EvteRio.Windows.iGridLib
 
 			int hotCellIndex;
 			if (!mouseData.IsEmpty && mouseData.areaType == ElementState.ColHdr &&
-				!mouseData.IsHeaderExtraCell && !mouseData.IsRowHdrHdr && !mouseData.isDraggingFromGroupHdr)
+				!mouseData.IsHeaderExtraCell && !mouseData.IsRowHdrHdr && !mouseData.isOnGroupBox)
 			{
 				// cellIndexes is level-major: the entry for level L and column index c is at L *
 				// ColCount + c.

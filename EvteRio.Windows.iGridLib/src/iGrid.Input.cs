@@ -30,8 +30,8 @@ namespace EvteRio.Windows.iGridLib
 			// Every press starts from a new state: lastDragColHdr is -1 again, so a header dragged
 			// in an earlier press can be dragged again.
 			hit.controlState = iGControlState.Pressed;
-			hit.buttonKeys = e.Button;
-			hit.iGLocation = e.Location;
+			hit.buttons = e.Button;
+			hit.pressLocation = e.Location;
 			hit.MouseInside = true;
 			mouseData = hit;
 			isCaptured = true;
@@ -49,7 +49,7 @@ namespace EvteRio.Windows.iGridLib
 					if (!mouseData.IsEmpty)
 					{
 						mouseData.controlState = iGControlState.Hot;
-						mouseData.buttonKeys = MouseButtons.None;
+						mouseData.buttons = MouseButtons.None;
 					}
 				}
 				else if (!mouseData.IsEmpty && left && Cursor == hotTrackCursor)
@@ -72,7 +72,7 @@ namespace EvteRio.Windows.iGridLib
 					if (hit.ControlUnderMouse == iGControl.ComboButton)
 						ShowCurrentCellDropDown(Keys.None);
 					else if (hit.ControlUnderMouse == iGControl.None && !shift && !control)
-						hit.altArg = new LayoutInfo { RowIndex = row, ColIndex = hit.colOrder };
+						hit.operationState = new LayoutInfo { RowIndex = row, ColIndex = hit.colOrder };
 				}
 			}
 			else if (hit.areaType == ElementState.RowHdr && left)
@@ -99,12 +99,12 @@ namespace EvteRio.Windows.iGridLib
 			{
 				if (IsDividerDragActive())
 				{
-					if (mouseData.altArg is ViewportState)
-						ResizeColumnByDrag(e.X, ((ViewportState)mouseData.altArg).LastMouseX);
+					if (mouseData.operationState is ViewportState)
+						ResizeColumnByDrag(e.X, ((ViewportState)mouseData.operationState).LastMouseX);
 				}
 				else if (mouseData.areaType == ElementState.ColHdr)
 				{
-					if (mouseData.buttonKeys == MouseButtons.Left && !mouseData.IsRowHdrHdr)
+					if (mouseData.buttons == MouseButtons.Left && !mouseData.IsRowHdrHdr)
 						PaintDragIndicator(e.X, e.Y);
 				}
 				else if (mouseData.areaType == ElementState.Cell)
@@ -143,17 +143,17 @@ namespace EvteRio.Windows.iGridLib
 				{
 					CompleteColumnDrop(true);
 					if (!mouseData.IsEmpty)
-						mouseData.altArg = null;
+						mouseData.operationState = null;
 				}
 				else
-					click = mouseData.buttonKeys == MouseButtons.Left && !wasDoubleClick && mouseData.clientLocation.Contains(e.Location);
+					click = mouseData.buttons == MouseButtons.Left && !wasDoubleClick && mouseData.clientBounds.Contains(e.Location);
 				if (mouseData.IsEmpty)
 				{
 					UpdateHover(e.X, e.Y, false, MouseButtons.None);
 					return;
 				}
 				mouseData.controlState = iGControlState.Hot;
-				mouseData.buttonKeys = MouseButtons.None;
+				mouseData.buttons = MouseButtons.None;
 				int sortColumn = -1;
 				if (click && RaiseColumnHeaderClick(modifiers) && !mouseData.IsEmpty && !mouseData.IsRowHdrHdr)
 					sortColumn = getColIndex(mouseData.rowOrLevel, mouseData.colOrder);
@@ -164,31 +164,31 @@ namespace EvteRio.Windows.iGridLib
 			}
 			else if (mouseData.areaType == ElementState.Cell)
 			{
-				bool clickOnCell = mouseData.buttonKeys == MouseButtons.Left && mouseData.ControlUnderMouse == iGControl.None && !wasDoubleClick &&
+				bool clickOnCell = mouseData.buttons == MouseButtons.Left && mouseData.ControlUnderMouse == iGControl.None && !wasDoubleClick &&
 					(modifiers & (Keys.Shift | Keys.Control)) == Keys.None;
 				int row = mouseData.rowOrLevel;
 				int order = mouseData.colOrder;
 				if (IsMouseSelecting())
 				{
-					LayoutInfo anchor = (LayoutInfo)mouseData.altArg;
-					mouseData.altArg = null;
+					LayoutInfo anchor = (LayoutInfo)mouseData.operationState;
+					mouseData.operationState = null;
 					if (anchor.RowIndex != row || anchor.ColIndex != order)
 					{
 						SelectRange(new iGCellNavigator(anchor.RowIndex, ColIndexesByOrder[anchor.ColIndex]), row, ColIndexesByOrder[order], RowMode);
 						clickOnCell = false;
 					}
 				}
-				else if (mouseData.buttonKeys == MouseButtons.Left && mouseData.ControlUnderMouse == iGControl.CheckBox && mouseData.MouseInside)
+				else if (mouseData.buttons == MouseButtons.Left && mouseData.ControlUnderMouse == iGControl.CheckBox && mouseData.MouseInside)
 					ToggleCheckBox(row, ColIndexesByOrder[order]);
 				mouseData.controlState = iGControlState.Hot;
-				mouseData.buttonKeys = MouseButtons.None;
+				mouseData.buttons = MouseButtons.None;
 				if (clickOnCell)
 					StartCellEditOnClick(row, ColIndexesByOrder[order], pressedCellWasCurrent);
 			}
 			else
 			{
 				mouseData.controlState = iGControlState.Hot;
-				mouseData.buttonKeys = MouseButtons.None;
+				mouseData.buttons = MouseButtons.None;
 			}
 			if (isVisualReady)
 				Invalidate();
@@ -208,7 +208,7 @@ namespace EvteRio.Windows.iGridLib
 			suppressClick = true;
 			if (mouseData.areaType == ElementState.ColHdr)
 			{
-				if (Cursor == hotTrackCursor && !mouseData.IsRowHdrHdr && !mouseData.isDraggingFromGroupHdr)
+				if (Cursor == hotTrackCursor && !mouseData.IsRowHdrHdr && !mouseData.isOnGroupBox)
 				{
 					// The second press started a resize; it is dropped so its release keeps the new width.
 					if (IsDividerDragActive())
@@ -359,7 +359,7 @@ namespace EvteRio.Windows.iGridLib
 				return;
 			}
 			hit.controlState = iGControlState.Hot;
-			hit.iGLocation = new System.Drawing.Point(x, y);
+			hit.pressLocation = new System.Drawing.Point(x, y);
 			bool entered = !IsSameElement(hit, mouseData);
 			if ((entered || hit.ControlUnderMouse != mouseData.ControlUnderMouse) && isVisualReady)
 				Invalidate();
@@ -436,8 +436,8 @@ namespace EvteRio.Windows.iGridLib
 				FinishColumnResize(false);
 			else if (IsColumnDragActive())
 				CompleteColumnDrop(false);
-			if (!mouseData.IsEmpty && mouseData.altArg is RenderInfo)
-				mouseData.altArg = null;
+			if (!mouseData.IsEmpty && mouseData.operationState is RenderInfo)
+				mouseData.operationState = null;
 			isCaptured = false;
 			isTrackingMouse = false;
 			ResetMouseState();

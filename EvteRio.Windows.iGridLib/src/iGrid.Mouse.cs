@@ -41,9 +41,9 @@ namespace EvteRio.Windows.iGridLib
 				return;
 			if (resizeLineX >= 0)
 				setResizeLine(resizeLineX);
-			if (mouseData.altArg is RenderInfo)
+			if (mouseData.operationState is RenderInfo)
 			{
-				RenderInfo dragData = (RenderInfo)mouseData.altArg;
+				RenderInfo dragData = (RenderInfo)mouseData.operationState;
 				dragData.DragImage.Dispose();
 				dragData.HeaderImage.Dispose();
 			}
@@ -63,7 +63,7 @@ namespace EvteRio.Windows.iGridLib
 		/// <summary>A column resize has ended: its state goes and the header shows its new look.</summary>
 		internal void resetColResize()
 		{
-			mouseData.altArg = null;
+			mouseData.operationState = null;
 			if (isVisualReady)
 				Invalidate();
 		}
@@ -93,7 +93,7 @@ namespace EvteRio.Windows.iGridLib
 		/// <summary>A drag selection is under way: the mouse payload is its anchor (LayoutInfo).</summary>
 		internal bool IsMouseSelecting()
 		{
-			return mouseData.altArg is LayoutInfo;
+			return mouseData.operationState is LayoutInfo;
 		}
 		/// <summary>
 		/// The internal column index of the header cell at a level and display order: the column
@@ -365,8 +365,8 @@ namespace EvteRio.Windows.iGridLib
 						if (bands[i].Contains(x, y))
 						{
 							hit.colOrder = GetColumnOrder(keys[i].ColIndex);
-							hit.clientLocation = bands[i];
-							hit.isDraggingFromGroupHdr = true;
+							hit.clientBounds = bands[i];
+							hit.isOnGroupBox = true;
 							return hit;
 						}
 					}
@@ -377,7 +377,7 @@ namespace EvteRio.Windows.iGridLib
 				{
 					hit.IsRowHdrHdr = true;
 					hit.colOrder = 0;
-					hit.clientLocation = new Rectangle(rightToLeft ? header.Right : inner.X, header.Y, rowHeader.GetWidth(), header.Height);
+					hit.clientBounds = new Rectangle(rightToLeft ? header.Right : inner.X, header.Y, rowHeader.GetWidth(), header.Height);
 					return hit;
 				}
 				return HitTestHeaderCell(x, y, hit, out onDivider) ? hit : null;
@@ -391,7 +391,7 @@ namespace EvteRio.Windows.iGridLib
 			if (rightToLeft ? x >= rows.Right - rowHeaderWidth : x < rows.X + rowHeaderWidth)
 			{
 				hit.areaType = ElementState.RowHdr;
-				hit.clientLocation = GetRowBoundsHdr(row);
+				hit.clientBounds = GetRowBoundsHdr(row);
 				return hit;
 			}
 			RowInfo info = GetRowData(row);
@@ -417,7 +417,7 @@ namespace EvteRio.Windows.iGridLib
 			hit.areaType = ElementState.Cell;
 			hit.colOrder = order;
 			hit.colSpan = 1;
-			hit.clientLocation = content;
+			hit.clientBounds = content;
 			hit.ControlUnderMouse = HitTestCell(row, ColIndexesByOrder[order], x, y, content.X, content.Y, content.Width, content.Height, rightToLeft, false);
 			return hit;
 		}
@@ -440,7 +440,7 @@ namespace EvteRio.Windows.iGridLib
 			if (getColHdrAt(x, y, false, out order, out left, out width, 0, rightToLeft, out isLeft))
 			{
 				SetHeaderCell(hit, level, order);
-				Rectangle bounds = hit.clientLocation;
+				Rectangle bounds = hit.clientBounds;
 				if (rightToLeft ? x < bounds.Left + 4 : x >= bounds.Right - 4)
 					onDivider = true;
 				else if ((rightToLeft ? x >= bounds.Right - 3 : x < bounds.Left + 3) &&
@@ -477,7 +477,7 @@ namespace EvteRio.Windows.iGridLib
 			hit.rowOrLevel = level;
 			hit.colOrder = first;
 			hit.colSpan = last - first + 1;
-			hit.clientLocation = getColHdrBounds(level, first);
+			hit.clientBounds = getColHdrBounds(level, first);
 		}
 
 		/// <summary>The first and last display order of the header cell at a level and display order.</summary>
@@ -579,7 +579,7 @@ namespace EvteRio.Windows.iGridLib
 		{
 			return !a.IsEmpty && !b.IsEmpty && a.areaType == b.areaType && a.rowOrLevel == b.rowOrLevel &&
 				a.colOrder == b.colOrder && a.colSpan == b.colSpan && a.IsRowHdrHdr == b.IsRowHdrHdr &&
-				a.isDraggingFromGroupHdr == b.isDraggingFromGroupHdr;
+				a.isOnGroupBox == b.isOnGroupBox;
 		}
 
 		#endregion Hit testing

@@ -35,7 +35,7 @@ namespace EvteRio.Windows.iGridLib {
             int selColEnd = 0;
             System.Drawing.Brush selectionBrush = null;
             if (mouseSelecting) {
-                var anchor = (LayoutInfo) mouseData.altArg;
+                var anchor = (LayoutInfo) mouseData.operationState;
                 this.OrderBounds(anchor.RowIndex, mouseData.rowOrLevel, out selRowStart, out selRowEnd);
                 this.OrderBounds(anchor.ColIndex, mouseData.colOrder, out selColStart, out selColEnd);
                 System.Drawing.Color selColor;
@@ -592,7 +592,7 @@ namespace EvteRio.Windows.iGridLib {
                                     state = iGControlState.Disabled;
                                 else if (!mouseData.IsEmpty && mouseData.areaType == EvteRio.Windows.iGridLib.ElementState.Cell && mouseData.rowOrLevel == row && mouseData.colOrder == colOrder) {
                                     state = mouseData.controlState;
-                                    if (mouseData.controlState == iGControlState.Pressed && mouseData.buttonKeys != System.Windows.Forms.MouseButtons.Left)
+                                    if (mouseData.controlState == iGControlState.Pressed && mouseData.buttons != System.Windows.Forms.MouseButtons.Left)
                                         state = iGControlState.Hot;
                                     // Hot is kept only when hotTrackSuppressed is true and no
                                     // drop-down is open; otherwise the cell shows Normal.
@@ -985,7 +985,7 @@ namespace EvteRio.Windows.iGridLib {
                         iGControlState headerState;
                         if (!mouseData.IsEmpty) {
                             if (mouseData.areaType == EvteRio.Windows.iGridLib.ElementState.RowHdrGlyph && mouseData.rowOrLevel == row) {
-                                if (((RowHeaderHitInfo) mouseData.altArg).IsOverGlyph == true)
+                                if (((RowHeaderHitInfo) mouseData.operationState).IsOverGlyph == true)
                                     headerState = iGControlState.Hot;
                                 else
                                     headerState = iGControlState.Normal;

@@ -21,7 +21,7 @@ namespace EvteRio.Windows.iGridLib
 				getHeaderExtraRow(
 					mouseData.IsHeaderExtraCell, mouseData.IsRowHdrHdr,
 					mouseData.colOrder),
-				mouseData.clientLocation));
+				mouseData.clientBounds));
 			resetTooltipTimer();
 		}
 
@@ -35,8 +35,8 @@ namespace EvteRio.Windows.iGridLib
 				getHeaderExtraRow(
 					mouseData.IsHeaderExtraCell, mouseData.IsRowHdrHdr,
 					mouseData.colOrder),
-				button, mouseData.clientLocation,
-				mouseData.iGLocation);
+				button, mouseData.clientBounds,
+				mouseData.pressLocation);
 			OnColHdrMouseMove(e);
 		}
 
@@ -80,8 +80,8 @@ namespace EvteRio.Windows.iGridLib
 						mouseData.IsHeaderExtraCell,
 						mouseData.IsRowHdrHdr,
 						mouseData.colOrder),
-					button, mouseData.clientLocation, 
-					mouseData.iGLocation, ModifierKeys);
+					button, mouseData.clientBounds, 
+					mouseData.pressLocation, ModifierKeys);
 			OnColHdrMouseDown(e);
 			// DoDefault lets a handler veto the default handling of the press.
 			return e.DoDefault;
@@ -100,8 +100,8 @@ namespace EvteRio.Windows.iGridLib
 					mouseData.IsHeaderExtraCell,
 					mouseData.IsRowHdrHdr,
 					mouseData.colOrder),
-				button, mouseData.clientLocation, 
-				mouseData.iGLocation, modifierKeys);
+				button, mouseData.clientBounds, 
+				mouseData.pressLocation, modifierKeys);
 			OnColHdrMouseUp(e);
 		}
 
@@ -157,7 +157,7 @@ namespace EvteRio.Windows.iGridLib
 					mouseData.IsHeaderExtraCell,
 					mouseData.IsRowHdrHdr,
 					mouseData.colOrder),
-				mouseData.clientLocation);
+				mouseData.clientBounds);
 			OnColHdrDoubleClick(e);
 		}
 
@@ -174,7 +174,7 @@ namespace EvteRio.Windows.iGridLib
 					mouseData.IsHeaderExtraCell,
 					mouseData.IsRowHdrHdr,
 					mouseData.colOrder),
-				mouseData.clientLocation, modifierKeys);
+				mouseData.clientBounds, modifierKeys);
 			OnColHdrClick(e);
 			return e.DoDefault;
 		}
@@ -187,10 +187,10 @@ namespace EvteRio.Windows.iGridLib
 		{
 			bool isRightToLeft = RightToLeft == RightToLeft.Yes;
 			
-			ViewportState resizeData = (ViewportState)mouseData.altArg;
+			ViewportState resizeData = (ViewportState)mouseData.operationState;
 			// deltaX is measured from the press point, not from the previous move. Each move
 			// therefore recomputes the widths from those saved at drag start.
-			int deltaX = newMousePos - mouseData.iGLocation.X;
+			int deltaX = newMousePos - mouseData.pressLocation.X;
 			int widthDelta = 0;
 
 			// After a live resize scrolled the view, ScrolledPixels holds them. Mouse
@@ -200,7 +200,7 @@ namespace EvteRio.Windows.iGridLib
 				(newMousePos - resizeData.LastMouseX > 0 && !isRightToLeft ||
 				newMousePos - resizeData.LastMouseX < 0 && isRightToLeft)) {
 				deltaX = newMousePos - resizeData.LastMouseX;
-				mouseData.iGLocation.X += deltaX;
+				mouseData.pressLocation.X += deltaX;
 				deltaX = Math.Abs(deltaX);
 				resizeData.ScrolledPixels = resizeData.ScrolledPixels - deltaX;
 			} else {
@@ -243,10 +243,10 @@ namespace EvteRio.Windows.iGridLib
 					// these calls must stay paired.
 					setResizeLine(resizeData.LineX);
 					if (isRightToLeft) {
-						resizeData.LineX = mouseData.clientLocation.Left -
+						resizeData.LineX = mouseData.clientBounds.Left -
 							widthDelta;
 					} else {
-						resizeData.LineX = mouseData.clientLocation.Right +
+						resizeData.LineX = mouseData.clientBounds.Right +
 							widthDelta - 1;
 					}
 					setResizeLine(resizeData.LineX);
@@ -267,7 +267,7 @@ namespace EvteRio.Windows.iGridLib
 			// Stored back so the next move compares against this position and sees the updated
 			// ScrolledPixels.
 			resizeData.LastMouseX = newMousePos;
-			mouseData.altArg = resizeData;
+			mouseData.operationState = resizeData;
 		}
 
 		/// <summary>
@@ -279,13 +279,13 @@ namespace EvteRio.Windows.iGridLib
 			return !mouseData.IsEmpty &&
 				mouseData.areaType == ElementState.ColHdr &&
 				mouseData.controlState == iGControlState.Pressed &&
-				mouseData.buttonKeys == MouseButtons.Left &&
+				mouseData.buttons == MouseButtons.Left &&
 				Cursor == hotTrackCursor;
 		}
 
 		/// <summary>
 		/// ColWidthStartChange is raised before any state is built. If a handler ends the mouse
-		/// operation, the resize never starts and altArg is not set.
+		/// operation, the resize never starts and operationState is not set.
 		/// </summary>
 		private void BeginColumnResizeState()
 		{
@@ -304,9 +304,9 @@ namespace EvteRio.Windows.iGridLib
 			int colLeft;
 			bool isRightToLeft = RightToLeft == RightToLeft.Yes;
 			if (isRightToLeft) {
-				colLeft = mouseData.clientLocation.Left;
+				colLeft = mouseData.clientBounds.Left;
 			} else {
-				colLeft = mouseData.clientLocation.Right - 1;
+				colLeft = mouseData.clientBounds.Right - 1;
 			}
 			
 			int minWidth, maxWidth, left, width;
@@ -314,19 +314,19 @@ namespace EvteRio.Windows.iGridLib
 			// lies on the left, so left moves past it only there.
 			if (hasTreeIndent(mouseData.colOrder)) {
 				int indent = GetSortIndentWidth();
-				left = mouseData.clientLocation.X;
-				width = mouseData.clientLocation.Width - indent;
+				left = mouseData.clientBounds.X;
+				width = mouseData.clientBounds.Width - indent;
 				if (!isRightToLeft) {
 					left += indent;
 				}
 			} else {
-				left = mouseData.clientLocation.X;
-				width = mouseData.clientLocation.Width;
+				left = mouseData.clientBounds.X;
+				width = mouseData.clientBounds.Width;
 			}
 			GetColumnRangeLimits(mouseData.colOrder, mouseData.colSpan,
 				left, left + width, true, out maxWidth, out minWidth);
-			mouseData.altArg = new ViewportState(widths, 0,
-				mouseData.iGLocation.X, colLeft, resizableCount, minWidth, maxWidth,
+			mouseData.operationState = new ViewportState(widths, 0,
+				mouseData.pressLocation.X, colLeft, resizableCount, minWidth, maxWidth,
 				left, width);
 
 			// Live resizing applies widths on every move and draws no line. Otherwise only the
@@ -609,17 +609,17 @@ namespace EvteRio.Windows.iGridLib
 		private void FinishColumnResize(bool commit)
 		{
 			mouseData.controlState = iGControlState.Normal;
-			mouseData.buttonKeys = MouseButtons.None;
+			mouseData.buttons = MouseButtons.None;
 			ViewportState resizeData;
 			int deltaX;
 			
 			// In line mode the widths are applied only here, and the line is removed whether or
 			// not the resize is committed. In live mode every move has already applied them.
 			if (!isColumnResizing) {
-				resizeData = (ViewportState)mouseData.altArg;
+				resizeData = (ViewportState)mouseData.operationState;
 				setResizeLine(resizeData.LineX);
 				if (commit) {
-					deltaX = resizeData.LastMouseX - mouseData.iGLocation.X;
+					deltaX = resizeData.LastMouseX - mouseData.pressLocation.X;
 					if (RightToLeft == RightToLeft.Yes) {
 						deltaX = -deltaX;
 					}
@@ -641,10 +641,10 @@ namespace EvteRio.Windows.iGridLib
 				}
 			}
 			
-			mouseData.clientLocation = getColHdrBounds(mouseData.rowOrLevel,
+			mouseData.clientBounds = getColHdrBounds(mouseData.rowOrLevel,
 				mouseData.colOrder);
 			
-			ViewportState finalData = (ViewportState)mouseData.altArg;
+			ViewportState finalData = (ViewportState)mouseData.operationState;
 			int newWidth = SumVisibleWidth(mouseData.colOrder, mouseData.colSpan);
 			// ColWidthEndChange is raised only when the width differs from the Flags value saved
 			// at drag start.
@@ -727,7 +727,7 @@ namespace EvteRio.Windows.iGridLib
 			
 			int colIndex;
 			ColumnInfo col;
-			RenderInfo dragData = (RenderInfo)mouseData.altArg;
+			RenderInfo dragData = (RenderInfo)mouseData.operationState;
 			// Everything is composed in the buffer and copied to the screen in one call: first the
 			// saved header area, then the dragged header at 60% opacity, then the drop marker.
 			using (Graphics g = CreateGraphics())
@@ -741,11 +741,11 @@ namespace EvteRio.Windows.iGridLib
 				bufferGraphics.DrawImageUnscaled(dragData.HeaderImage, 0, 0);
 				
 				// the dragged header image follows the mouse
-				int markX = mouseData.clientLocation.X + x - mouseData.iGLocation.X +
+				int markX = mouseData.clientBounds.X + x - mouseData.pressLocation.X +
 					dragData.HeaderIndent.Left;
 				int markY;
 				if (hasTreeLayout && dragData.Movable) {
-					markY = mouseData.clientLocation.Y + y - mouseData.iGLocation.Y +
+					markY = mouseData.clientBounds.Y + y - mouseData.pressLocation.Y +
 						dragData.HeaderIndent.Top;
 					int headerHeight = GetColHdrHeight();
 					// Keeps the dragged image vertically inside the header area.
@@ -757,7 +757,7 @@ namespace EvteRio.Windows.iGridLib
 						markY = border;
 					}
 				} else {
-					markY = mouseData.clientLocation.Y + dragData.HeaderIndent.Top;
+					markY = mouseData.clientBounds.Y + dragData.HeaderIndent.Top;
 				}
 				bufferGraphics.DrawImage(dragData.DragImage,
 					new Rectangle(markX, markY, dragData.DragImage.Width, dragData.DragImage.Height),
@@ -826,11 +826,11 @@ namespace EvteRio.Windows.iGridLib
 						dragData.Target = groupPos;
 						dragData.InGroupBox = true;
 						dragData.Accepted = accepted;
-						mouseData.altArg = dragData;
+						mouseData.operationState = dragData;
 					} else {
 						dragData.Accepted = false;
 						dragData.Target = -1;
-						mouseData.altArg = dragData;
+						mouseData.operationState = dragData;
 					}
 				} else {
 					// dragging over the column headers
@@ -947,7 +947,7 @@ namespace EvteRio.Windows.iGridLib
 						// Otherwise a drop onto the span itself is never offered, and a move needs
 						// at least one column between span and target for which
 						// IsColumnShown is true.
-						if (mouseData.isDraggingFromGroupHdr) {
+						if (mouseData.isOnGroupBox) {
 							canDrop = true;
 						} else if (toColHdr < dragData.SpanStart ||
 							toColHdr + shift > dragData.SpanStart + dragData.SpanCount) {
@@ -988,12 +988,12 @@ namespace EvteRio.Windows.iGridLib
 									markX += shift * colWidth;
 								}
 								markX -= 8;
-								if (mouseData.isDraggingFromGroupHdr) {
+								if (mouseData.isOnGroupBox) {
 									markY = dragData.HeaderImage.Height -
 										columnHeaderRows[0].Height / 2 - 4;
 								} else {
-									markY = mouseData.clientLocation.Y +
-										mouseData.clientLocation.Height / 2 - 4;
+									markY = mouseData.clientBounds.Y +
+										mouseData.clientBounds.Height / 2 - 4;
 								}
 								bufferGraphics.DrawIconUnstretched(arrowsIcon,
 									new Rectangle(markX, markY, 0, 0));
@@ -1002,11 +1002,11 @@ namespace EvteRio.Windows.iGridLib
 						dragData.Accepted = accepted;
 						dragData.Target = toColHdr;
 						dragData.InGroupBox = false;
-						mouseData.altArg = dragData;
+						mouseData.operationState = dragData;
 					} else {
 						dragData.Accepted = false;
 						dragData.Target = -1;
-						mouseData.altArg = dragData;
+						mouseData.operationState = dragData;
 					}
 				}
 				
@@ -1036,10 +1036,10 @@ namespace EvteRio.Windows.iGridLib
 		private bool TryBeginColumnDrag(int x, int y)
 		{
 			// A drag starts only after the mouse moves 5 pixels horizontally, or also vertically
-			// in tree layout. Smaller moves keep altArg null, and nothing is drawn.
-			if (mouseData.altArg == null) {
-				if (Math.Abs(x - mouseData.iGLocation.X) < 5) {
-					if (!hasTreeLayout || Math.Abs(y - mouseData.iGLocation.Y) < 5) {
+			// in tree layout. Smaller moves keep operationState null, and nothing is drawn.
+			if (mouseData.operationState == null) {
+				if (Math.Abs(x - mouseData.pressLocation.X) < 5) {
+					if (!hasTreeLayout || Math.Abs(y - mouseData.pressLocation.Y) < 5) {
 						return false;
 					}
 				}
@@ -1072,17 +1072,17 @@ namespace EvteRio.Windows.iGridLib
 					bool[] parentFlags;
 					int parentTargetStart, parentTargetEnd;
 					int spanKind = getSpanKind(parentStart, parentCount);
-					if (mouseData.isDraggingFromGroupHdr && spanKind == 0 ||
-						!mouseData.isDraggingFromGroupHdr && spanKind == 1) {
+					if (mouseData.isOnGroupBox && spanKind == 0 ||
+						!mouseData.isOnGroupBox && spanKind == 1) {
 						if (GetColumnMoveRange(parentStart, parentCount, out parentTargetStart,
 							out parentTargetEnd, out parentFlags)) {
-							mouseData.altArg = CreateDragImageState(parentTargetStart, parentTargetEnd,
+							mouseData.operationState = CreateDragImageState(parentTargetStart, parentTargetEnd,
 								parentFlags, parentStart, parentCount);
 							return true;
 						}
 					}
 				}
-				mouseData.altArg = CreateDragImageState(targetStart, targetEnd, flags,
+				mouseData.operationState = CreateDragImageState(targetStart, targetEnd, flags,
 					mouseData.colOrder, mouseData.colSpan);
 			}
 			return true;
@@ -1090,21 +1090,21 @@ namespace EvteRio.Windows.iGridLib
 
 		private bool IsColumnDragActive()
 		{
-			// altArg must hold a RenderInfo; a column resize keeps a ViewportState there.
+			// operationState must hold a RenderInfo; a column resize keeps a ViewportState there.
 			return !mouseData.IsEmpty &&
 				mouseData.controlState == iGControlState.Pressed &&
-				mouseData.buttonKeys == MouseButtons.Left &&
+				mouseData.buttons == MouseButtons.Left &&
 				mouseData.areaType == ElementState.ColHdr &&
-				mouseData.altArg != null &&
-				mouseData.altArg is RenderInfo;
+				mouseData.operationState != null &&
+				mouseData.operationState is RenderInfo;
 		}
 
 		private void CompleteColumnDrop(bool commit)
 		{
 			mouseData.controlState = iGControlState.Normal;
-			mouseData.buttonKeys = MouseButtons.None;
+			mouseData.buttons = MouseButtons.None;
 
-			RenderInfo dragData = (RenderInfo)mouseData.altArg;
+			RenderInfo dragData = (RenderInfo)mouseData.operationState;
 			// Only a drop whose last target was accepted is applied. Otherwise the images are
 			// released and the control repainted.
 			if (commit && dragData.Accepted) {
@@ -1117,7 +1117,7 @@ namespace EvteRio.Windows.iGridLib
 					// sorted is moved within the grouping instead of being inserted again.
 					if (dragData.InGroupBox) {
 						// dropped into the group box
-						if (mouseData.isDraggingFromGroupHdr) {
+						if (mouseData.isOnGroupBox) {
 							startSorting();
 							sortObject.MoveGroupColumn(ColIndexesByOrder[mouseData.colOrder],
 								dragData.Target);
@@ -1144,7 +1144,7 @@ namespace EvteRio.Windows.iGridLib
 							}
 						}
 						finishSorting(true);
-					} else if (mouseData.isDraggingFromGroupHdr) {
+					} else if (mouseData.isOnGroupBox) {
 						startSorting();
 						sortObject.SetSortOrderAt(
 							sortObject.entries[ColIndexesByOrder[mouseData.colOrder]].Position,
@@ -1197,8 +1197,8 @@ namespace EvteRio.Windows.iGridLib
 				
 				int indent = getIndentWidth(mouseData.colOrder + mouseData.colSpan - 1);
 				headerTextIndent.Right = headerTextIndent.Right + indent;
-				int width = mouseData.clientLocation.Width - indent;
-				int height = mouseData.clientLocation.Height -
+				int width = mouseData.clientBounds.Width - indent;
+				int height = mouseData.clientBounds.Height -
 					getHeaderExtraHeight(mouseData.rowOrLevel);
 				if (isRightToLeft) {
 					headerTextIndent = CellLayout.MirrorIndent(headerTextIndent);
@@ -1208,7 +1208,7 @@ namespace EvteRio.Windows.iGridLib
 				// added to the text indent. This is skipped when dragging from the group header
 				// with custom header paint.
 				if (drawingSystemBackground) {
-					if (!mouseData.isDraggingFromGroupHdr ||
+					if (!mouseData.isOnGroupBox ||
 						!IsCustomHeaderPaint(paintProvider.GetControlPaint())) {
 						iGIndent headerIndent = paintProvider.GetControlPaint().GetHeaderIndent(isRightToLeft);
 						width -= headerIndent.Right + headerIndent.Left;
