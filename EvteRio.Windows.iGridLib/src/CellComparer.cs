@@ -20,8 +20,8 @@ public CellComparer(iGrid grid, ColumnSpanInfo[] sortKeys, bool compareFlag)
 
 public int Compare(CellEntry x, CellEntry y)
 {
-GridRow rowsX = grid.patternTables[x.Slot.Block];
-GridRow rowsY = grid.patternTables[y.Slot.Block];
+GridRow rowsX = grid.rowBlocks[x.Slot.Block];
+GridRow rowsY = grid.rowBlocks[y.Slot.Block];
 
 int result = 0;
 // Keys apply in order; the first key with a nonzero result decides, and later keys only break

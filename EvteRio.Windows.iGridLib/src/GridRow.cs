@@ -3,7 +3,7 @@ using System;
 namespace EvteRio.Windows.iGridLib
 {
 	/// <summary>
-	/// A block of rows (an element of iGrid.patternTables): room for a fixed number of rows, each
+	/// A block of rows (an element of iGrid.rowBlocks): room for a fixed number of rows, each
 	/// with its RowInfo and one Cell per column. Rows are only added at the end; freed rows are
 	/// reused through iGrid.pendingRows.
 	/// </summary>

@@ -1,7 +1,7 @@
 namespace EvteRio.Windows.iGridLib
 {
 	/// <summary>
-	/// Where a row is stored: the block in iGrid.patternTables and the offset in that block.
+	/// Where a row is stored: the block in iGrid.rowBlocks and the offset in that block.
 	/// </summary>
 	internal struct RowSlot
 	{

@@ -6,8 +6,8 @@ namespace EvteRio.Windows.iGridLib
 {
 	public partial class iGrid
 	{
-		internal GridRow[] patternTables;
-		internal RowSlot[] patternSlots;
+		internal GridRow[] rowBlocks;
+		internal RowSlot[] rowSlots;
 		internal Stack pendingRows;
 		internal Cell[] defaultCells;
 		internal int blockCount;
@@ -38,17 +38,17 @@ namespace EvteRio.Windows.iGridLib
 		internal iGCellCollection cellCollection;
 		internal iGCellStyle[] groupRowStyles;
 		internal const int cDefaultPageCapacity = 0;
-		/// <summary>Rows per block of patternTables.</summary>
+		/// <summary>Rows per block of rowBlocks.</summary>
 		internal const int cDefaultBlockSize = 256;
 		internal const int cDefaultColWidth = 75;
 		internal const int cDefaultRowHeight = 17;
 
-		internal void CreatePatternTables()
+		internal void CreateRowBlocks()
 		{
 			blockSize = cDefaultBlockSize;
-			patternTables = new GridRow[4];
+			rowBlocks = new GridRow[4];
 			blockCount = 0;
-			patternSlots = new RowSlot[0];
+			rowSlots = new RowSlot[0];
 			pendingRows = new Stack();
 			defaultCells = new Cell[0];
 			columns = new ColumnInfo[0];
@@ -95,7 +95,7 @@ namespace EvteRio.Windows.iGridLib
 			for (int i = 0; i < count; i++)
 				defaultCells[index + i] = cell;
 			for (int block = 0; block < blockCount; block++)
-				patternTables[block].InsertColumns(index, count, cell);
+				rowBlocks[block].InsertColumns(index, count, cell);
 			colKeyIndex.ResetRange(index, count, oldCount);
 
 			int levels = Math.Max(groupCount, 1);
@@ -165,7 +165,7 @@ namespace EvteRio.Windows.iGridLib
 		}
 
 		/// <summary>
-		/// Row data stays in its block when rows move; only patternSlots, which ShiftRows has
+		/// Row data stays in its block when rows move; only rowSlots, which ShiftRows has
 		/// already moved, maps row indexes to it. The current cell moves with its row, and the
 		/// moved rows take the tree visibility of their new place.
 		/// </summary>
@@ -286,8 +286,8 @@ namespace EvteRio.Windows.iGridLib
 				return false;
 			bool oldVisible = AndFlags(info.Visible, info.TreeVisible);
 			info.TreeVisible = treeVisible;
-			RowSlot slot = patternSlots[rowIndex];
-			patternTables[slot.Block].SetRow(slot.Offset, info);
+			RowSlot slot = rowSlots[rowIndex];
+			rowBlocks[slot.Block].SetRow(slot.Offset, info);
 			return UpdateRowVisibility(rowIndex, oldVisible, AndFlags(info.Visible, treeVisible), info.Height, info.Height, true);
 		}
 

@@ -177,8 +177,8 @@ namespace EvteRio.Windows.iGridLib {
                 EvteRio.Windows.iGridLib.GridRow table;
                 EvteRio.Windows.iGridLib.RowInfo rowInfo;
                 if (row >= 0) {
-                    slot = patternSlots[row];
-                    table = patternTables[slot.Block];
+                    slot = rowSlots[row];
+                    table = rowBlocks[slot.Block];
                     rowInfo = table.GetRow(slot.Offset);
                     isAutoGroup = rowInfo.Type == EvteRio.Windows.iGridLib.iGRowType.AutoGroupRow;
                     isGroup = isAutoGroup || rowInfo.Type == EvteRio.Windows.iGridLib.iGRowType.ManualGroupRow;
@@ -201,8 +201,8 @@ namespace EvteRio.Windows.iGridLib {
                     // frozen block and that index are skipped and never painted.
                     if (nextRow == FrozenRowCount)
                         nextRow = pivotRowIndex;
-                    EvteRio.Windows.iGridLib.RowSlot nextSlot = patternSlots[nextRow];
-                    EvteRio.Windows.iGridLib.RowInfo nextInfo = patternTables[nextSlot.Block].GetRow(nextSlot.Offset);
+                    EvteRio.Windows.iGridLib.RowSlot nextSlot = rowSlots[nextRow];
+                    EvteRio.Windows.iGridLib.RowInfo nextInfo = rowBlocks[nextSlot.Block].GetRow(nextSlot.Offset);
                     // Frozen rows are always treated as level 0 and get no tree indent.
                     if (this.AndFlags(nextInfo.Visible, nextInfo.TreeVisible)) {
                         if (nextRow >= FrozenRowCount)

@@ -90,7 +90,7 @@ namespace EvteRio.Windows.iGridLib
 
             // Opens a gap of count slots at rowIndex. Each slot maps a row index to a block and an
             // offset inside that block.
-            patternSlots = (RowSlot[])ArrayResizer.InsertRange(patternSlots, typeof(RowSlot), rowIndex, count, rowCount, false);
+            rowSlots = (RowSlot[])ArrayResizer.InsertRange(rowSlots, typeof(RowSlot), rowIndex, count, rowCount, false);
             int remaining = count;
             RowSlot slot;
             int slotIndex = rowIndex;
@@ -99,8 +99,8 @@ namespace EvteRio.Windows.iGridLib
             while(pendingRows.Count>0 && remaining>0)
             {
                 slot=(RowSlot)pendingRows.Pop();
-                patternSlots[slotIndex] = slot;
-                GridRow block = patternTables[slot.Block];
+                rowSlots[slotIndex] = slot;
+                GridRow block = rowBlocks[slot.Block];
                 block.ResetCells(slot.Offset, defaultCells);
                 block.SetRow(slot.Offset, row);
                 slotIndex++;
@@ -112,22 +112,22 @@ namespace EvteRio.Windows.iGridLib
             // 50 left, 50-30=20 gives 1 block. With 25 left, 25-30<0 gives 0 blocks.
             int newBlocks = remaining;
 			if(blockCount>0)
-				newBlocks-=blockSize-patternTables[blockCount-1].Count;
+				newBlocks-=blockSize-rowBlocks[blockCount-1].Count;
 			if(newBlocks<0)
 				newBlocks=0;
 			else
 				newBlocks=(newBlocks-1)/blockSize+1;
 
             // The block table at least doubles, and grows further if one doubling is not enough.
-            if(newBlocks+blockCount>patternTables.Length)
+            if(newBlocks+blockCount>rowBlocks.Length)
             {
-                int newLength=2 * patternTables.Length;
+                int newLength=2 * rowBlocks.Length;
                 if(newLength<newBlocks+blockCount)
                     newLength=newBlocks+blockCount;
                 GridRow[] newTables = new GridRow[newLength];
                 if(blockCount>0)
-                    Array.Copy(patternTables, 0, newTables, 0, blockCount);
-                patternTables=newTables;
+                    Array.Copy(rowBlocks, 0, newTables, 0, blockCount);
+                rowBlocks=newTables;
             }
                         
             // New blocks are created from the top down. This leaves blockIndex at the old last
@@ -135,7 +135,7 @@ namespace EvteRio.Windows.iGridLib
             int blockIndex=blockCount+newBlocks-1;
             while(blockIndex>=blockCount)
 			{
-				patternTables[blockIndex] = new GridRow(blockSize, ColCount);
+				rowBlocks[blockIndex] = new GridRow(blockSize, ColCount);
                 blockIndex--;
 			}				
 			blockCount+=newBlocks;
@@ -147,7 +147,7 @@ namespace EvteRio.Windows.iGridLib
 			// consecutive offsets within a block.
 			while (remaining>0)
 			{
-				GridRow block=patternTables[blockIndex];
+				GridRow block=rowBlocks[blockIndex];
 				int room=blockSize-block.Count;
 				if (room>remaining)
 					room=remaining;
@@ -157,7 +157,7 @@ namespace EvteRio.Windows.iGridLib
                     int i = 0;
                     while (i < room)
                     {
-                        patternSlots[slotIndex] = new RowSlot(blockIndex, offset);
+                        rowSlots[slotIndex] = new RowSlot(blockIndex, offset);
                         offset++;
                         slotIndex++;
                         i++;
@@ -262,8 +262,8 @@ namespace EvteRio.Windows.iGridLib
                             firstPushed=FrozenRowCount;
                         for(int i=firstPushed + pushedOut - 1; i>=firstPushed; i--)
                         {
-                            slot=patternSlots[i];
-                            RowInfo info = patternTables[slot.Block].GetRow(slot.Offset);
+                            slot=rowSlots[i];
+                            RowInfo info = rowBlocks[slot.Block].GetRow(slot.Offset);
                             if(AndFlags(info.Visible, info.TreeVisible))
                                 addedHeight+=info.Height;
                         }
@@ -318,9 +318,9 @@ namespace EvteRio.Windows.iGridLib
 			// The block rows stay allocated for that reuse.
 			for(int i=rowIndex + count - 1; i>=rowIndex; i--)
 			{
-			    slot=patternSlots[i];
+			    slot=rowSlots[i];
 			    pendingRows.Push(slot);
-				info=patternTables[slot.Block].GetRow(slot.Offset);
+				info=rowBlocks[slot.Block].GetRow(slot.Offset);
 				if(info.Type==iGRowType.AutoGroupRow || info.Type==iGRowType.ManualGroupRow)
 				{
 					groupRowCount--;
@@ -350,8 +350,8 @@ namespace EvteRio.Windows.iGridLib
 				// removing row 0 makes row 2 frozen.
 				if(HasScrollableRows() && i<FrozenRowCount && nextRow<rowCount)
 				{
-					slot=patternSlots[nextRow++];
-					info=patternTables[slot.Block].GetRow(slot.Offset);
+					slot=rowSlots[nextRow++];
+					info=rowBlocks[slot.Block].GetRow(slot.Offset);
 					if(AndFlags(info.Visible, info.TreeVisible))
 					{
 						scrollRange-=info.Height;
@@ -364,7 +364,7 @@ namespace EvteRio.Windows.iGridLib
 			// Closes the gap by moving the slots after the removed range down.
 			int tailCount = rowCount - count - rowIndex;
 			if(tailCount>0)
-				Array.Copy(patternSlots, rowIndex + count, patternSlots, rowIndex, tailCount);			
+				Array.Copy(rowSlots, rowIndex + count, rowSlots, rowIndex, tailCount);			
 		    rowCount-=count;
             
 			// A focused row inside the removed range moves to the nearest visible row before
@@ -413,7 +413,7 @@ namespace EvteRio.Windows.iGridLib
 		}
         
         /// <summary>
-        /// Drops every row but keeps patternTables at its current length. pendingRows is cleared
+        /// Drops every row but keeps rowBlocks at its current length. pendingRows is cleared
         /// too, since its slots refer to the dropped blocks.
         /// </summary>
         internal void ClearRows()
@@ -434,7 +434,7 @@ namespace EvteRio.Windows.iGridLib
 			rowCount=0;
 			int i=0;
 			for(; i<blockCount; i++)
-				patternTables[i]=null;
+				rowBlocks[i]=null;
 			blockCount=0;
 			pendingRows.Clear();
 			totalRowHeight=0;
@@ -470,8 +470,8 @@ namespace EvteRio.Windows.iGridLib
         /// </summary>
         internal RowInfo GetRowData(int rowIndex)
         {
-            RowSlot slot=patternSlots[rowIndex];
-            return patternTables[slot.Block].GetRow(slot.Offset);
+            RowSlot slot=rowSlots[rowIndex];
+            return rowBlocks[slot.Block].GetRow(slot.Offset);
         }
 
 		/// <summary>
@@ -482,8 +482,8 @@ namespace EvteRio.Windows.iGridLib
 		{
 			ValidateRowIndex(rowIndex);
 			ValidateHeight(height);
-            RowSlot slot=patternSlots[rowIndex];
-			GridRow block=patternTables[slot.Block];
+            RowSlot slot=rowSlots[rowIndex];
+			GridRow block=rowBlocks[slot.Block];
             RowInfo info = block.GetRow(slot.Offset);
 			if(info.Height==height)
 				return;
@@ -518,8 +518,8 @@ namespace EvteRio.Windows.iGridLib
 		internal void SetRowType(int rowIndex, iGRowType type)
 		{
 			ValidateRowIndex(rowIndex);
-            RowSlot slot=patternSlots[rowIndex];
-			iGRowType oldType=patternTables[slot.Block].GetRow(slot.Offset).Type;
+            RowSlot slot=rowSlots[rowIndex];
+			iGRowType oldType=rowBlocks[slot.Block].GetRow(slot.Offset).Type;
 			if(oldType==type)
 				return;
 		    
@@ -544,7 +544,7 @@ namespace EvteRio.Windows.iGridLib
 			{
 				groupRowCount--;
 			}
-			patternTables[slot.Block].SetRowType(slot.Offset, type);
+			rowBlocks[slot.Block].SetRowType(slot.Offset, type);
 			if(isVisualReady)
 				Invalidate();
 		}
@@ -552,8 +552,8 @@ namespace EvteRio.Windows.iGridLib
 		internal void SetRowData(int rowIndex, RowInfo info)
         {
 			ValidateRowIndex(rowIndex);
-            RowSlot slot=patternSlots[rowIndex];
-			patternTables[slot.Block].SetRow(slot.Offset, info);
+            RowSlot slot=rowSlots[rowIndex];
+			rowBlocks[slot.Block].SetRow(slot.Offset, info);
 			if(isVisualReady)
 				Invalidate();
 		}
@@ -632,8 +632,8 @@ namespace EvteRio.Windows.iGridLib
 			ValidateRowIndex(rowIndex);
 			ValidateRowHeightAndLevel(info.Height, info.Level);
 
-            RowSlot slot=patternSlots[rowIndex];
-			GridRow block=patternTables[slot.Block];
+            RowSlot slot=rowSlots[rowIndex];
+			GridRow block=rowBlocks[slot.Block];
 
             RowInfo oldInfo = block.GetRow(slot.Offset);
 
@@ -708,8 +708,8 @@ namespace EvteRio.Windows.iGridLib
 
 		private void ApplyRowVisibility(int rowIndex, bool visible)
 		{
-			RowSlot slot=patternSlots[rowIndex];
-			GridRow block=patternTables[slot.Block];
+			RowSlot slot=rowSlots[rowIndex];
+			GridRow block=rowBlocks[slot.Block];
             RowInfo info = block.GetRow(slot.Offset);
 			if(info.Visible==visible)
 				return;
@@ -816,8 +816,8 @@ namespace EvteRio.Windows.iGridLib
 		{
 			ValidateRowIndex(rowIndex);
 			ValidateLevel(level);
-			RowSlot slot=patternSlots[rowIndex];
-			patternTables[slot.Block].SetLevel(slot.Offset, level);
+			RowSlot slot=rowSlots[rowIndex];
+			rowBlocks[slot.Block].SetLevel(slot.Offset, level);
 			if(isVisualReady)
 				Invalidate();
 		}
@@ -829,30 +829,30 @@ namespace EvteRio.Windows.iGridLib
 		internal void SetRowSortable(int rowIndex, bool sortable)
 		{
 			ValidateRowIndex(rowIndex);
-			RowSlot slot=patternSlots[rowIndex];
-			if(patternTables[slot.Block].GetRow(slot.Offset).Sortable==sortable)
+			RowSlot slot=rowSlots[rowIndex];
+			if(rowBlocks[slot.Block].GetRow(slot.Offset).Sortable==sortable)
 				return;
 			if(sortable)
 				unsortableRowCount--;
 			else
 				unsortableRowCount++;
-			patternTables[slot.Block].SetSortable(slot.Offset, sortable);
+			rowBlocks[slot.Block].SetSortable(slot.Offset, sortable);
 		}
 
 		internal void SetRowSelectable(int rowIndex, bool selectable)
 		{
 			ValidateRowIndex(rowIndex);
-			RowSlot slot=patternSlots[rowIndex];
-			if(patternTables[slot.Block].GetRow(slot.Offset).Selectable==selectable)
+			RowSlot slot=rowSlots[rowIndex];
+			if(rowBlocks[slot.Block].GetRow(slot.Offset).Selectable==selectable)
 				return;
-			patternTables[slot.Block].SetSelectable(slot.Offset, selectable);
+			rowBlocks[slot.Block].SetSelectable(slot.Offset, selectable);
 		}
 
 		internal void SetRowTreeButton(int rowIndex, iGTreeButtonState state)
 		{
 			ValidateRowIndex(rowIndex);
-			RowSlot slot=patternSlots[rowIndex];
-			patternTables[slot.Block].SetTreeButton(slot.Offset, state);
+			RowSlot slot=rowSlots[rowIndex];
+			rowBlocks[slot.Block].SetTreeButton(slot.Offset, state);
 			if(isVisualReady)
 				Invalidate();
 		}
@@ -862,14 +862,14 @@ namespace EvteRio.Windows.iGridLib
 		/// </summary>
 		internal void SetRowSlotState(int rowIndex, int state, bool value)
 		{
-			RowSlot slot=patternSlots[rowIndex];
-			patternTables[slot.Block].SetSlotState(slot.Offset, state, value);
+			RowSlot slot=rowSlots[rowIndex];
+			rowBlocks[slot.Block].SetSlotState(slot.Offset, state, value);
 		}
 
 		internal void SetRowExpandedFlag(int rowIndex, bool expanded)
 		{
-			RowSlot slot=patternSlots[rowIndex];
-			patternTables[slot.Block].SetExpandedFlag(slot.Offset, expanded);
+			RowSlot slot=rowSlots[rowIndex];
+			rowBlocks[slot.Block].SetExpandedFlag(slot.Offset, expanded);
 		}
 
 		internal void SetRowStyle(int rowIndex, iGCellStyle style)
@@ -880,8 +880,8 @@ namespace EvteRio.Windows.iGridLib
 		
         internal void ApplyRowStyle(int rowIndex, iGCellStyle style)
 		{			
-			RowSlot slot=patternSlots[rowIndex];
-			patternTables[slot.Block].SetStyle(slot.Offset, style);
+			RowSlot slot=rowSlots[rowIndex];
+			rowBlocks[slot.Block].SetStyle(slot.Offset, style);
 			if(isVisualReady)
 				Invalidate();
 		}
@@ -892,8 +892,8 @@ namespace EvteRio.Windows.iGridLib
         /// </summary>
         internal Cell GetCell(int rowIndex, int colIndex)
 		{
-			RowSlot slot=patternSlots[rowIndex];
-			return patternTables[slot.Block].GetCell(slot.Offset, colIndex);
+			RowSlot slot=rowSlots[rowIndex];
+			return rowBlocks[slot.Block].GetCell(slot.Offset, colIndex);
 		}
 
 		internal Cell EnsureCell(int rowIndex, int colIndex)
@@ -904,8 +904,8 @@ namespace EvteRio.Windows.iGridLib
 
 		internal void SetCell(int rowIndex, int colIndex, Cell cell)
 		{
-			RowSlot slot=patternSlots[rowIndex];
-			patternTables[slot.Block].SetCell(slot.Offset, colIndex, cell);
+			RowSlot slot=rowSlots[rowIndex];
+			rowBlocks[slot.Block].SetCell(slot.Offset, colIndex, cell);
 			if(isVisualReady)
 				Invalidate();
 		}
@@ -928,8 +928,8 @@ namespace EvteRio.Windows.iGridLib
 
 		internal void SetCellValue(int rowIndex, int colIndex, object value)
 		{
-			RowSlot slot=patternSlots[rowIndex];
-			patternTables[slot.Block].SetCellValue(slot.Offset, colIndex, value);
+			RowSlot slot=rowSlots[rowIndex];
+			rowBlocks[slot.Block].SetCellValue(slot.Offset, colIndex, value);
 			if(isVisualReady)
 				Invalidate();
 		}
@@ -937,24 +937,24 @@ namespace EvteRio.Windows.iGridLib
 		internal void SetCellAuxValue(int rowIndex, int colIndex, object auxValue)
 		{
 			ValidateCell(rowIndex, colIndex);
-			RowSlot slot=patternSlots[rowIndex];
-			patternTables[slot.Block].SetCellAuxValue(slot.Offset, colIndex, auxValue);
+			RowSlot slot=rowSlots[rowIndex];
+			rowBlocks[slot.Block].SetCellAuxValue(slot.Offset, colIndex, auxValue);
 			if(isVisualReady)
 				Invalidate();
 		}
 
 		internal void SetCellImageIndex(int rowIndex, int colIndex, int imageIndex)
 		{
-			RowSlot slot=patternSlots[rowIndex];
-			patternTables[slot.Block].SetCellImageIndex(slot.Offset, colIndex, imageIndex);
+			RowSlot slot=rowSlots[rowIndex];
+			rowBlocks[slot.Block].SetCellImageIndex(slot.Offset, colIndex, imageIndex);
 			if(isVisualReady)
 				Invalidate();
 		}
 
 		internal void SetCellStyle(int rowIndex, int colIndex, iGCellStyle style)
 		{
-			RowSlot slot=patternSlots[rowIndex];
-			patternTables[slot.Block].SetCellStyle(slot.Offset, colIndex, style);
+			RowSlot slot=rowSlots[rowIndex];
+			rowBlocks[slot.Block].SetCellStyle(slot.Offset, colIndex, style);
 			if(isVisualReady)
 				Invalidate();
 		}

@@ -88,9 +88,9 @@ namespace EvteRio.Windows.iGridLib
 			{
 				for (int row = FrozenRowCount; row < rowCount; row++)
 				{
-					RowSlot slot = patternSlots[row];
-					if (patternTables[slot.Block].GetRow(slot.Offset).Type == iGRowType.Normal)
-						patternTables[slot.Block].SetLevel(slot.Offset, levels);
+					RowSlot slot = rowSlots[row];
+					if (rowBlocks[slot.Block].GetRow(slot.Offset).Type == iGRowType.Normal)
+						rowBlocks[slot.Block].SetLevel(slot.Offset, levels);
 				}
 			}
 			if (keys.Length > 0)
@@ -134,7 +134,7 @@ namespace EvteRio.Windows.iGridLib
 					continue;
 				places.Add(row);
 				CellEntry item = new CellEntry();
-				item.Slot = patternSlots[row];
+				item.Slot = rowSlots[row];
 				item.RowIndex = row;
 				items.Add(item);
 			}
@@ -332,8 +332,8 @@ namespace EvteRio.Windows.iGridLib
 			{
 				if (row == skipRow)
 					continue;
-				RowSlot slot = patternSlots[row];
-				GridRow rows = patternTables[slot.Block];
+				RowSlot slot = rowSlots[row];
+				GridRow rows = rowBlocks[slot.Block];
 				RowInfo info = rows.GetRow(slot.Offset);
 				if (!info.Sortable)
 					continue;

@@ -809,7 +809,7 @@ namespace EvteRio.Windows.iGridLib {
             rowCollection = new iGRowCollection(this);
             cellCollection = new iGCellCollection(this);
             colPattern = new iGColPattern(this);
-            CreatePatternTables();
+            CreateRowBlocks();
 
             InsertColumns(0, null, 1, false);
 
@@ -884,13 +884,13 @@ namespace EvteRio.Windows.iGridLib {
 		/// </summary>
 		private bool SetRowVisibleUnderGroupingCore(int rowIndex, bool value)
 		{
-			RowSlot slot = patternSlots[rowIndex];
-			RowInfo info = patternTables[slot.Block].GetRow(slot.Offset);
+			RowSlot slot = rowSlots[rowIndex];
+			RowInfo info = rowBlocks[slot.Block].GetRow(slot.Offset);
 			if (info.Visible == value)
 			{
 				return false;
 			}
-			patternTables[slot.Block].SetVisible(slot.Offset, value);
+			rowBlocks[slot.Block].SetVisible(slot.Offset, value);
 			return UpdateRowVisibility(rowIndex, AndFlags(info.TreeVisible, info.Visible), AndFlags(info.TreeVisible, value), info.Height, info.Height, true);
 		}
 
@@ -1099,7 +1099,7 @@ namespace EvteRio.Windows.iGridLib {
 			}
             // Order matters here. Slots move first, then listeners, the cached index, row data and
             // page layout follow with the same start, target and count.
-            ArrayResizer.Move(patternSlots, startIndex, targetIndex, count);
+            ArrayResizer.Move(rowSlots, startIndex, targetIndex, count);
 
 			if (selectedCells != null)
 			{
@@ -1231,22 +1231,22 @@ namespace EvteRio.Windows.iGridLib {
 
 		private void SetStoredRowKey(int rowIndex, string key)
 		{
-			RowSlot slot = patternSlots[rowIndex];
-			patternTables[slot.Block].SetKey(slot.Offset, key);
+			RowSlot slot = rowSlots[rowIndex];
+			rowBlocks[slot.Block].SetKey(slot.Offset, key);
 		}
 
 		private void SetCellPatterns(int rowIndex, Cell[] cells)
 		{
-			RowSlot slot = patternSlots[rowIndex];
-			patternTables[slot.Block].SetCells(slot.Offset, cells);
+			RowSlot slot = rowSlots[rowIndex];
+			rowBlocks[slot.Block].SetCells(slot.Offset, cells);
 		}
 
 		internal iGCellPattern[] GetRowCellPatterns(int rowIndex)
 		{
 			this.ValidateRowIndex(rowIndex);
 			iGCellPattern[] patterns = new iGCellPattern[ColCount];
-			RowSlot slot = patternSlots[rowIndex];
-			GridRow table = patternTables[slot.Block];
+			RowSlot slot = rowSlots[rowIndex];
+			GridRow table = rowBlocks[slot.Block];
 			for (int col = patterns.Length - 1; col >= 0; col--)
 			{
 				patterns[col] = new iGCellPattern(table.GetCell(slot.Offset, col));
@@ -1271,8 +1271,8 @@ namespace EvteRio.Windows.iGridLib {
 		/// </summary>
 		internal void CopyCellPatterns(int rowIndex, iGCellPattern[] patterns, int offset)
 		{
-			RowSlot slot = patternSlots[rowIndex];
-			GridRow table = patternTables[slot.Block];
+			RowSlot slot = rowSlots[rowIndex];
+			GridRow table = rowBlocks[slot.Block];
 			for (int col = 0; col < ColCount; col++)
 			{
 				table.SetCell(slot.Offset, col, patterns[col + offset].Cell);
