@@ -10,7 +10,7 @@ namespace EvteRio.Windows.iGridLib
 {
     public partial class iGrid : System.Windows.Forms.Control, ISupportInitialize
     {
-        #region Methods(protected)
+        #region Rows, cells and columns
 
 		/// <summary>
 		/// Inserts count copies of row at rowIndex and returns the index actually used, or -1 when

@@ -296,7 +296,7 @@ namespace EvteRio.Windows.iGridLib {
 			OnCustomDrawBackground(args);
 		}
 
-        #region HELPER METHOD
+        #region EVENT RAISERS
 
 		protected virtual void OnCustomDrawLevelIndentPart(iGCustomDrawLevelIndentPartEventArgs e) {
 			if (levelIndentPartHandler != null) {
@@ -352,7 +352,7 @@ namespace EvteRio.Windows.iGridLib {
 			}
 		}
 
-        #endregion HELPER METHOD
+        #endregion EVENT RAISERS
 
         #region Design serializer related methods
 
@@ -1280,7 +1280,7 @@ namespace EvteRio.Windows.iGridLib {
 		}
 		#endregion PATTERN GENERIC METHODS
 
-		#region ROW ROW STYLE
+		#region ROW INSERTION
 
 		/// <summary>
 		/// Delegates to InsertRows with the grid's row pattern and returns its result.
@@ -1299,6 +1299,6 @@ namespace EvteRio.Windows.iGridLib {
 			return this.InsertRows(startIndex, count, pattern.Row, true);
 		}
 
-        #endregion ROW ROW STYLE
+        #endregion ROW INSERTION
     }
 }
