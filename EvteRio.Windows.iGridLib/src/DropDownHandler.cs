@@ -79,7 +79,7 @@ namespace EvteRio.Windows.iGridLib
 					watcher.HandleDestroyedCallback += new HandleDestroyedEventHandler(HandleHostFormHandleDestroyed);
 					captionActive = new FlagForwarder(watcher);
 				}
-				captionActive.ForwardedFlag = true;
+				captionActive.NcActivateOverride = true;
 			}
 			form.ShowDropDown();
 			if (activate)
@@ -124,7 +124,7 @@ namespace EvteRio.Windows.iGridLib
 			if (form.Visible)
 				return;
 			if (captionActive != null)
-				captionActive.ForwardedFlag = false;
+				captionActive.NcActivateOverride = false;
 			grid.HandleDropDownHidden();
 		}
 

@@ -1,7 +1,7 @@
 namespace EvteRio.Windows.iGridLib
 {
     /// <summary>
-    /// Exposes NcActivateOverride of the given ControlHandleWatcher as ForwardedFlag. Reads and
+    /// Exposes NcActivateOverride of the given ControlHandleWatcher under the same name. Reads and
     /// writes go straight through, and no copy is kept.
     /// </summary>
     internal class FlagForwarder
@@ -13,7 +13,7 @@ namespace EvteRio.Windows.iGridLib
             this.properties = properties;
         }
 
-        public bool ForwardedFlag
+        public bool NcActivateOverride
         {
             get { return this.properties.NcActivateOverride; }
             set { this.properties.NcActivateOverride = value; }
